@@ -1,0 +1,13 @@
+using System;
+using Elrevia.Delphi;
+using Elrevia.Delphi.Runtime;
+using Elrevia.Delphi.System;
+namespace Solbevio.Sockets
+{
+#region Type MessageDecoderList
+    [Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdMessageCoder")]
+    public partial class MessageDecoderList : IDisposable
+    {
+    }
+    #endregion
+}

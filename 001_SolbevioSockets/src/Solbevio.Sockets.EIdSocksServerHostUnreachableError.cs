@@ -1,0 +1,95 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+namespace Solbevio.Sockets
+{
+	/// <summary>
+	/// SOCKS error for an unreachable host, under EIdSocksError.
+	/// </summary>
+	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
+	public class EIdSocksServerHostUnreachableError : EIdSocksError
+	{
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
+		new public class hz : EIdSocksError.hf
+		{
+			
+			/// <summary>
+			/// Parent link is the EIdSocksError entry.
+			/// </summary>
+			public  hz() : base()
+			{
+				FInstanceTypeHandle = typeof(EIdSocksServerHostUnreachableError).TypeHandle;
+				FClassParent = EIdSocksError.hf.ayu;
+			}
+			/// <summary>
+			/// Stores the shared instance, then forces EIdSocksServerHostUnreachableError's class
+			/// constructor to run.
+			/// </summary>
+			static hz()
+			{
+				azo = new EIdSocksServerHostUnreachableError.hz();
+				RuntimeHelpers.RunClassConstructor(typeof(EIdSocksServerHostUnreachableError).TypeHandle);
+			}
+			
+			/// <summary>
+			/// Message-only factory.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(string AMsg)
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdSocksServerHostUnreachableError(AMsg);
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+			/// <summary>
+			/// Parameterless factory.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307()
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdSocksServerHostUnreachableError();
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+			/// <summary>
+			/// Factory that keeps innerException.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdSocksServerHostUnreachableError(message, innerException);
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+		}
+		
+	}
+	
+}

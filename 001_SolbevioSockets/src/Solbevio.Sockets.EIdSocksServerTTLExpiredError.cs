@@ -1,0 +1,95 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+namespace Solbevio.Sockets
+{
+	/// <summary>
+	/// SOCKS error for an expired TTL, under EIdSocksError.
+	/// </summary>
+	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
+	public class EIdSocksServerTTLExpiredError : EIdSocksError
+	{
+		
+		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		new public class ib : EIdSocksError.hf
+		{
+			
+			/// <summary>
+			/// Parent link is the EIdSocksError entry.
+			/// </summary>
+			public  ib() : base()
+			{
+				FInstanceTypeHandle = typeof(EIdSocksServerTTLExpiredError).TypeHandle;
+				FClassParent = EIdSocksError.hf.ayu;
+			}
+			/// <summary>
+			/// Stores the shared instance, then forces EIdSocksServerTTLExpiredError's class
+			/// constructor to run.
+			/// </summary>
+			static ib()
+			{
+				azq = new EIdSocksServerTTLExpiredError.ib();
+				RuntimeHelpers.RunClassConstructor(typeof(EIdSocksServerTTLExpiredError).TypeHandle);
+			}
+			
+			/// <summary>
+			/// Message-only factory.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(string AMsg)
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdSocksServerTTLExpiredError(AMsg);
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+			/// <summary>
+			/// Parameterless factory.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307()
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdSocksServerTTLExpiredError();
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+			/// <summary>
+			/// Factory that keeps innerException.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdSocksServerTTLExpiredError(message, innerException);
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+		}
+		
+	}
+	
+}

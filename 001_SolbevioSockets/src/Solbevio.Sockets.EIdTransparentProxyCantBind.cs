@@ -1,0 +1,96 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+namespace Solbevio.Sockets
+{
+	/// <summary>
+	/// Exception for a transparent proxy that cannot bind. Its unit attribute names
+	/// IdExceptionCore, not the proxy unit.
+	/// </summary>
+	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
+	public class EIdTransparentProxyCantBind : EIdException
+	{
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
+		new public class hb : EIdException.bf
+		{
+			
+			/// <summary>
+			/// Parent link is the EIdException entry, matching the declared base.
+			/// </summary>
+			public  hb() : base()
+			{
+				FInstanceTypeHandle = typeof(EIdTransparentProxyCantBind).TypeHandle;
+				FClassParent = EIdException.bf.asw;
+			}
+			/// <summary>
+			/// Stores the shared instance, then forces EIdTransparentProxyCantBind's class
+			/// constructor to run.
+			/// </summary>
+			static hb()
+			{
+				ayq = new EIdTransparentProxyCantBind.hb();
+				RuntimeHelpers.RunClassConstructor(typeof(EIdTransparentProxyCantBind).TypeHandle);
+			}
+			
+			/// <summary>
+			/// Message-only factory. The finally block returns null if construction throws.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(string AMsg)
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdTransparentProxyCantBind(AMsg);
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+			/// <summary>
+			/// Parameterless factory.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307()
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdTransparentProxyCantBind();
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+			/// <summary>
+			/// Factory that keeps innerException.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			{
+				object result = default(object);
+				System.Object instance = default(System.Object);
+				try
+				{
+					object Self = new EIdTransparentProxyCantBind(message, innerException);
+					instance = Self;
+				}
+				finally
+				{
+					result = instance;
+				}
+				return result;
+			}
+		}
+		
+	}
+	
+}

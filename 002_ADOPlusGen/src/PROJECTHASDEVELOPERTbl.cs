@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace ADOPlusGen
+{
+	using ADOPlus;
+	
+	/// <summary>
+	/// Adds no filters, so reads use the base class's default query.
+	/// </summary>
+	public class PROJECTHASDEVELOPERTbl : PROJECTHASDEVELOPERBase {
+		
+		public PROJECTHASDEVELOPERTbl(DBConnection aConnection) : 
+				base(aConnection) {
+		}
+	}
+}
+
+#pragma warning restore 1591

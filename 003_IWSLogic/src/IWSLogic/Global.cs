@@ -1,0 +1,9 @@
+namespace IWSLogic
+{
+    /// <summary>
+    /// Empty class with no members; it only provides a type name to reference.
+    /// </summary>
+    public class Global
+    {
+    }
+}

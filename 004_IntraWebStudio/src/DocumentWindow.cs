@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using System.ComponentModel.Design;
+
+namespace IntraWebStudio
+{
+    public class DocumentWindow : Control
+    {
+        public DocumentWindow()
+        {
+        }
+
+        public void SetDesigner(IRootDesigner rootDesigner)
+        {
+            Control c = (Control)rootDesigner.GetView(ViewTechnology.WindowsForms);
+            Controls.Add(c);
+            c.Dock = DockStyle.Fill;
+        }
+    }
+}

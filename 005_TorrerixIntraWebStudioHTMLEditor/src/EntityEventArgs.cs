@@ -1,0 +1,4 @@
+namespace Torrerix.IntraWeb.Studio.HTMLEditor
+{
+	public delegate void EntityChangedHandler(object sender, EntityEventArgs e);
+}

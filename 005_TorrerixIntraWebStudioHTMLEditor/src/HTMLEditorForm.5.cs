@@ -1,0 +1,288 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using System.Threading;
+using System.Diagnostics;
+
+using Torrerix.Base;
+using Comzept.Genesis.NetRix;
+using Comzept.Genesis.NetRix.UI;
+using Comzept.Genesis.NetRix.WebEditing.Elements;
+
+namespace Torrerix.IntraWeb.Studio.HTMLEditor
+{
+	public partial class HTMLEditorForm : FormTemplateMain
+	{
+		private void InitInsertModeAttributes()
+		{
+			if (ob.Count == 0) 
+			{
+				ob.Add("field","field");
+				ob.Add("FreeFormText","IWS_FreeFormText");
+				ob.Add("LinkToRoot","IWS_LinkToRoot");
+				ob.Add("LinkToModule","IWS_LinkToModule");
+				ob.Add("LinkToDataModule","IWS_LinkToDataModule");
+				ob.Add("IteratorBegin","it_begin");
+				ob.Add("IteratorContent","IWS_IteratorContent");
+				ob.Add("IteratorEnd","it_end");
+				ob.Add("Variable","var");
+			}
+		}
+
+		private void onEntityTableMenuItemClick(object sender, System.EventArgs e)
+		{
+			HtmlEntityTable entityTable = new HtmlEntityTable();
+			entityTable.Closed += new EventHandler(OnEntityTableClose);
+			jm.Checked = !jm.Checked;
+			MenuItem menu = jm;
+			if (menu.Checked)
+			{
+				entityTable.EntityChanged += new EntityChangedHandler(OnEntityChanged);
+				entityTable.AlwaysOnTop = true;
+				entityTable.Show();
+			}
+			else
+			{
+				entityTable.Close();
+			}
+		}
+
+		private void OnEntityTableClose(object sender, EventArgs e)
+		{
+			jm.Checked = false;
+		}
+
+		private void OnEntityChanged(object sender, EntityEventArgs e)
+		{
+			lo.Document.InsertHtml(e.Entity,false);
+		}
+
+
+		private void tutorialMenuItem_Click(object sender, EventArgs e)
+		{
+			Process.Start("http://www.vendor.example/IWS/docs/");
+		}
+
+
+		private void HtmlEditor_DocumentChanged(object sender, EventArgs e)
+		{
+			if (!em)
+				em = lo.IsDirty;
+
+			fu.Text = (em) ? "*Document changed" : "Document changed";
+		}
+
+
+		private void toolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+		{
+			ToolBarButton toolBarButton = e.Button;
+			string toolbarbuttonTag;
+			if (toolBarButton.Tag is string)				
+				toolbarbuttonTag = (string)toolBarButton.Tag;
+			else
+				toolbarbuttonTag = toolBarButton.Tag.ToString();
+
+			switch (toolbarbuttonTag)
+			{
+				case "button":
+					ky.Pushed = true;
+					break;
+				case "hidden":
+					ky.Pushed = false;
+					break;
+				case "InsertMode.FreeFormText":
+					SetPropertyGrid(lp);
+					break;
+				case "InsertMode.LinkToModule":
+				case "InsertMode.LinkToDataModule":
+					break;
+			}
+		}
+
+		private void ReadUILanguage()
+		{
+			CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentUICulture;
+			string lng = ci.Name;
+			try 
+			{ 
+				lng = lng.Split('-')[1].ToLower(); 
+			} 
+			catch
+			{
+			}
+		}
+
+		public void SetPropertyGrid(IElement element)
+		{
+			try
+			{
+				if (element is ImageElement && (string)element.GetAttribute("iwstype") == "it_begin")
+					ml.SelectedObject = new IWSIterator(element);
+				else
+					if (element is ImageElement && (string)element.GetAttribute("iwstype") == "it_end")
+					ml.SelectedObject = null;
+				else
+					if (element is ImageElement && (string)element.GetAttribute("iwstype") == "it")
+					ml.SelectedObject = new IWSIterator2(element);
+				else
+					if (element is InputElement && (string)element.GetAttribute("iwstype") == "var")
+					ml.SelectedObject = new IWSVariable(element);
+				else
+					ml.SelectedObject = element;
+
+				bab0239a8d11abdc.Items.Clear();
+				mm.Items.Clear();
+
+				a6c70ae95ecb828c = lo.Selection.GetParentHierarchy(element);
+				el = lo.Selection.GetChildHierarchy(element);
+				bab0239a8d11abdc.BeginUpdate();
+				mm.BeginUpdate();
+				bab0239a8d11abdc.Enabled = false;
+				mm.Enabled = false;
+
+				if (a6c70ae95ecb828c != null && a6c70ae95ecb828c.Count > 0)
+				{
+					foreach (IElement item in a6c70ae95ecb828c)
+					{
+						if (!IsMember(item))
+							bab0239a8d11abdc.Items.Add(item.TagName);
+					}
+					if (bab0239a8d11abdc.Items.Count > 0)
+						bab0239a8d11abdc.SelectedIndex = 0;
+				}
+				if (el != null && el.Count > 0 )
+				{
+					foreach (IElement item in el)
+					{
+						if (item != null && !IsMember(item))
+							mm.Items.Add(item.TagName);
+					}
+					if (mm.Items.Count > 0)
+						mm.SelectedIndex = 0;
+				}
+			}
+			catch 
+			{
+			}
+			finally
+			{
+				bab0239a8d11abdc.Enabled = true;
+				mm.Enabled = true;
+				bab0239a8d11abdc.EndUpdate();
+				mm.EndUpdate();
+				mm.Invalidate();
+				bab0239a8d11abdc.Invalidate();
+			}
+		}
+
+		private void BringToFrontMenu_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.BringToFront();
+		}
+
+		private void SendToBackMenu_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.SendToBack();
+		}
+
+		private void onSnapmenuItemClick(object sender, System.EventArgs e)
+		{
+			MenuItem menu = ks;
+			bool showGrid = ks.Checked;
+
+			menu.Checked = !showGrid;
+			lo.AbsolutePositioningEnabled = ks.Checked;
+			lo.MultipleSelectionEnabled = ks.Checked;
+			lo.GridVisible = ks.Checked;
+			lo.SnapEnabled = ks.Checked;
+
+			ky.Pushed = ks.Checked;
+			kz.Pushed = ks.Checked;
+			c0424b3bb12df3ba.Pushed = ks.Checked;
+			lf.Pushed = ks.Checked;
+			lh.Pushed = ks.Checked;
+
+			ca729f4647a9324e.Enabled = ks.Checked;
+			lm.Enabled = ks.Checked;
+			d4235cdb3a086465.Enabled = ks.Checked;
+			lj.Enabled = ks.Checked;
+			lk.Enabled = ks.Checked;
+			ll.Enabled = ks.Checked;
+			bc7e5c690e342b80.Enabled = ks.Checked;
+			d9f15674c486c60b.Enabled = ks.Checked;
+		}
+
+		private void bringToFrontMenuItemClick(object sender, System.EventArgs e)
+		{
+			lo.Selection.BringToFront();
+		}
+
+		private void sendToBackMenuItemClick(object sender, System.EventArgs e)
+		{
+			lo.Selection.SendToBack();
+		}
+
+
+
+		#region Alignment Handlers
+		private void AlignLeftMenu_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.AlignLeft();
+		}
+
+		private void AlignRightMenu_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.AlignRight();
+		}
+
+		private void AlignTopMenu_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.AlignTop();
+		}
+
+		private void AlignBottomMenu_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.AlignBottom();
+		}
+
+		#endregion
+
+		private void AlignElementClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
+		{
+			string tag = e.Button.Tag.ToString();
+			switch (tag)
+			{
+				case "BringToFront":
+					lo.Selection.BringToFront();
+					break;
+				case "SendToBack":
+					lo.Selection.SendToBack();
+					break;
+				case "AlignLeft":
+					lo.Selection.AlignLeft();
+					break;
+				case "AlignRight":
+					lo.Selection.AlignRight();
+					break;
+				case "AlignHorizontalCenter":
+					lo.Selection.AlignHorizontalCenter();
+					break;
+				case "AlignTop":
+					lo.Selection.AlignTop();
+					break;
+				case "AlignBottom":
+					lo.Selection.AlignBottom();
+					break;
+				case "AlignVerticalCenter":
+					lo.Selection.AlignVerticalCenter();
+					break;
+				case "AbsolutePosition":
+					bool bl = !this.lh.Pushed;
+					lh.Pushed = bl;
+					this.onSnapmenuItemClick(sender,EventArgs.Empty);
+					break;
+			}
+		}
+
+	}
+}

@@ -1,0 +1,470 @@
+#region Using directives
+
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+using Torrerix.Base;
+
+using Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs;
+
+using Comzept.Genesis.NetRix;
+using Comzept.Genesis.NetRix.WebEditing;
+using Comzept.Genesis.NetRix.WebEditing.Behaviors;
+
+using NetSpell.SpellChecker;
+using NetSpell.SpellChecker.Dictionary;
+using Word = NetSpell.SpellChecker.Dictionary.Word;
+
+#endregion
+
+namespace Torrerix.IntraWeb.Studio.HTMLEditor {
+	/// <summary>
+	/// The visual HTML editor.
+	/// </summary>
+	public partial class HTMLEditorForm : FormTemplateMain
+	{
+		private static string It_begin = string.Concat( AppDomain.CurrentDomain.BaseDirectory, "It_begin.gif" );
+		private static string It_End = string.Concat( AppDomain.CurrentDomain.BaseDirectory, "It_End.gif" );
+		private static string It = string.Concat( AppDomain.CurrentDomain.BaseDirectory, "It.gif" );
+		private static Hashtable hfontSize = new Hashtable();
+
+		#region "Spelling"
+
+		/// <summary>Same function as in Dictionary.cs for suggestions , but create new algorithm</summary>
+		/// <param name="AWord">word to check against dictionary</param>
+		public ArrayList GenerateSuggestions( string AWord ) {
+			SuggestionEnum se = SuggestionEnum.PhoneticNearMiss;
+			int maxSuggestions = 8;
+
+			if (f4eee4b38e33ecea( AWord )) {
+				return null;
+			}
+
+			ArrayList tmp = new ArrayList();
+			ArrayList ret = new ArrayList();
+
+			if (se == SuggestionEnum.PhoneticNearMiss || se == SuggestionEnum.Phonetic) {
+				if (c441726665161907.PhoneticRules.Count > 0) {
+					Hashtable codes = new Hashtable();
+					foreach (string s in c441726665161907.tp) {
+						string pCode = c441726665161907.PhoneticCode( s );
+						if (pCode.Length > 0 && !codes.ContainsKey( pCode )) {
+							codes.Add( pCode, pCode );
+						}
+					}
+
+					if (codes.Count > 0) {
+						foreach (Word w in c441726665161907.BaseWords.Values) {
+							if (!codes.ContainsKey( w.PhoneticCode )) {
+								continue;
+							}
+
+							foreach (string s2 in c441726665161907.ExpandWord( w )) {
+								Word cWord = new Word();
+								cWord.Text = s2;
+								cWord.to = EditDistance( AWord, s2 );
+								tmp.Add( cWord );
+							}
+						}
+					}
+				}
+			}
+
+			if (se == SuggestionEnum.PhoneticNearMiss || se == SuggestionEnum.NearMiss) {
+				su( AWord, ref tmp );
+				c484de05ada18bf5( AWord, ref tmp );
+				e9b08eaa1c53891c( AWord, ref tmp );
+				st( AWord, ref tmp );
+				afe1bd57396e0b21( AWord, ref tmp );
+				sv( AWord, ref tmp );
+			}
+
+			// need to sort tmp by word Distance and return the sorted words in ret
+			tmp.Sort();
+			ret.Clear();
+			for (int i = 0; i < tmp.Count; i++) {
+				string text = ((Word)tmp[i]).Text;
+				if (!ret.Contains( text )) {
+					ret.Add( text );
+				}
+
+				// stop returning words after we have reached the max amount
+				if (ret.Count >= maxSuggestions && maxSuggestions > 0) {
+					break;
+				}
+			}
+
+			return ret;
+		}
+
+		/// <summary>raised when words in word checking is checked</summary>
+		/// <remarks>only available when BackgroundService = true</remarks>
+		private bool theHtmlEditor_WordChecker( object sender, SpellingEventArgs e ) {
+			return !f4eee4b38e33ecea( e.Word );
+		}
+
+		private bool theHtmlEditor_WordCheckerStop( )
+		{
+			return false;
+
+		}
+
+		private void theHtmlEditor_WordSpellCheck( object sender, QWhale.Editor.WordSpellEventArgs e ) {
+			if (e.ColorStyle == 3 || e.Text.ToLower()=="nbsp") {
+				e.Correct = true;
+				return;
+			}
+			// Check the word 
+			e.Correct = f4eee4b38e33ecea( e.Text );
+		}
+
+		private void dictionary_DictionaryLoaded( object sender, EventArgs e ) {
+			this.StartBackgoundSpellingCheck( true );
+		}
+
+		private void dictionary_DictionaryLoading( object sender, EventArgs e ) {
+			lo.SpellChecker.BackgroundService = false;
+		}
+
+		#endregion
+
+		#region "IW Methods"
+
+		///<summary>Insert an Iterator Region in the HTMl code</summary>
+		private void mnuInsertIterator_Click( object sender, EventArgs e ) {
+
+			string s = en.ShowIteratorDialog();
+			if (s != "") {
+				s = s.Replace( "{IT}", It );
+				s = s.Replace( "{ITB}", It_begin );
+				s = s.Replace( "{ITE}", It_End );
+				sb( s );
+			}
+		}
+
+		///<summary>Insert a TOC Iterator Region in the HTMl code</summary>
+		private void tlbInsertTOC_Click( object sender, EventArgs e ) {
+			sb(
+				"<IMG src=\"" + It_begin +
+				"\" iwstype=\"it_begin\" type=\"TOC\"><IMG src=\"" + It_End +
+				"\" iwstype=\"it_end\">"
+				);
+		}
+
+		/// <summary>show the spell checker in online, running in the background</summary>
+		public void StartBackgoundSpellingCheck( bool AEnable ) {
+			try {
+				if (AEnable) {
+					lo.SpellChecker.WordChecker += new WordCheckerHandler( theHtmlEditor_WordChecker );
+					lo.SpellChecker.WordCheckerStop += new WordCheckerStopHandler( theHtmlEditor_WordCheckerStop );
+					//Start it
+					lo.SpellChecker.BackgroundService = true;
+					lo.SpellChecker.DoWordCheckingHighlights( lo.SpellChecker.HighLightStyle, true );
+				}
+				else {
+					lo.SpellChecker.BackgroundService = false;
+					lo.SpellChecker.RemoveWordCheckingHighlights();
+				}
+			}
+			catch{
+			}
+		}
+		private void mnuSpellContinousCheck_Clicked( object sender, EventArgs e ) {
+			nf.Checked = !nf.Checked;
+			jt.Enabled = !nf.Checked;
+			// Enable  disable the condinouos checking
+			this.StartBackgoundSpellingCheck( nf.Checked );
+		}
+
+		private void ReFillImages( object sender, EventArgs e ) {
+			base.ReFillImageList( ref je );
+		}
+
+		private void InsertNavigation( string AName ) {
+			string prefix = c57a6315d050c928.dd0a22b50fc46e2f( "", 248032940 );
+			InsertVariable( prefix + AName.ToLower() + c57a6315d050c928.dd0a22b50fc46e2f( "", 733782886 ) );
+			sb( AName );
+			InsertVariable( "{%/" + AName.ToLower() + c57a6315d050c928.dd0a22b50fc46e2f( "", 966181195 ) );
+		}
+
+		private void mnuNavigation_Click( object sender, EventArgs e ) {
+			switch (((MenuItem)sender).Index) {
+				case 0:
+					InsertNavigation( "First" );
+					break;
+				case 1:
+					InsertNavigation( "Previous" );
+					break;
+				case 2:
+					InsertNavigation( "Next" );
+					break;
+				case 3:
+					InsertNavigation( "Last" );
+					break;
+			}
+		}
+
+		private void InsertVariable( string AName ) {
+			AName = AName.Replace( c57a6315d050c928.dd0a22b50fc46e2f( "", 1572800922 ), "" ).Replace( c57a6315d050c928.dd0a22b50fc46e2f( "", 200925058 ), "" );
+			sb( "<input type=\"text\" iwstype=\"var\" style=\"background-color:ivory;font-weight:bold\" value=\"" + AName + "\">" );
+		}
+
+		#endregion
+
+		#region "Events"
+
+		#region "Window / Menu - Commands"
+
+		/// <summary>Information Menu Assistent, who others can visit us.....</summary>
+		private void mnuMainInformationAbout_Click( object sender, EventArgs e ) {
+			en.ShowAboutBox( this );
+		}
+
+		/// <summary>Exit the editor</summary>
+		private void tbrExitMain_Click( object sender, EventArgs e ) {
+			this.Dispose( true );
+		}
+
+		#endregion
+
+		#region "Toolbar Commands"
+
+		/// <summary>View html in a RichText Field and update it automatically</summary>
+		private void tbrShowHTML_Click( object sender, EventArgs e )
+		{ 
+			this.da48d3b53fb4f3e0.Visible = this.a23d6fe933f5d44b.Visible = ni.Checked;
+		}
+
+		#endregion
+
+		#region "HTML Editor Specific Events"
+
+		#region "HTML Editor - Literal variable button"
+
+		private void mnuInsertVariable_Click( object sender, EventArgs e ) {
+			string Result = en.GetVariable();
+			if (Result != null) {
+				InsertVariable( Result );
+			}
+		}
+
+		#endregion
+
+		#region "Online SpellCheck Properties"
+
+		/// <summary>hide the changes in spell checker tree</summary>
+		private void tmrHideChanges_Tick( object sender, EventArgs e ) {
+			f6b336e6e9eb9047.Enabled = false;
+			this.StartBackgoundSpellingCheck( true );
+		}
+
+		#endregion
+
+		#endregion
+
+		#endregion
+
+		private void cboStyle_SelectedIndexChanged( object sender, EventArgs e) {
+			if (this.a12a92ed19517b1a.SelectedIndex > -1) {
+				lo.TextFormatting.SetHtmlFormat( (HtmlFormat)a12a92ed19517b1a.SelectedItem );
+			}
+		}
+		private void cboSize_KeyPress( object sender, KeyPressEventArgs e)
+		{
+			if(e.KeyChar == '\r')
+			{
+				this.nv.SelectedIndex = nv.Items.IndexOf( (System.Object)this.nv.Text );
+			}
+		}
+		private void cboSize_SelectedIndexChanged( object sender, EventArgs e)
+		{
+			if(this.nv.SelectedIndex > -1){
+				FontUnit fu;
+				switch( this.nv.SelectedIndex ){
+					case 0:
+						fu = FontUnit.XXSmall;
+						break;
+					case 1:
+						fu = FontUnit.XSmall;
+						break;
+					case 2:
+						fu = FontUnit.Small;
+						break;
+					case 3:
+						fu = FontUnit.Medium;
+						break;
+					case 4:
+						fu = FontUnit.Large;
+						break;
+					case 5:
+						fu = FontUnit.XLarge;
+						break;
+					case 6:
+						fu = FontUnit.XXLarge;
+						break;
+					default:
+						fu = FontUnit.Medium;
+						break;
+				}
+				lo.TextFormatting.FontSize = fu;
+			}
+		}
+		private void cboName_SelectedIndexChanged( object sender, EventArgs e)
+		{
+			lo.TextFormatting.FontName = this.nu.Text;
+			os();
+		}
+		private void cboName_KeyPress( object sender, KeyPressEventArgs e)
+		{
+			if( e.KeyChar == '\r'){
+				lo.TextFormatting.FontName = this.nu.Text;
+				os();
+			}
+		}
+		private void tmrHTMLShow_Tick( object sender, EventArgs e)
+		{
+			if(this.c441726665161907 == null)return;
+			if ( od ) return;
+
+			od = true;
+			try{
+				int cstart = this.nj.SelectionStart;
+
+				string s = this.nj.Text;
+
+				string result = "";
+				bool inWord = false;
+				string word = "";
+
+				for( int i = 0; i < s.Length; i++ ){
+					char c = s[i];
+
+					if( "qwertyuiopasdfghjklzxcvbnm1234567890".IndexOf( c.ToString().ToLower() ) > -1 ){
+						word = word + c;
+						inWord = true;
+						continue;
+					}
+
+					if( inWord ){
+						inWord = false;
+						if( f4eee4b38e33ecea( word ) )
+							result = result + "\\cf0 ";
+						else
+							result = result + "\\cf1 ";
+						result = result + word;
+						word = "";
+					}
+
+					if( "\\{}".IndexOf( c ) > -1 ) {
+						result = result + "\\";
+					}
+					result = result + c;
+				}
+
+				if( inWord ){
+					if( f4eee4b38e33ecea( word ) )
+						result = result + "\\cf0 ";
+					else
+						result = result + "\\cf1 ";
+					result = result + word;
+				}
+
+				string header = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fswiss\\fprq2\\fcharset0 Microsoft Sans Serif;}{\\f1\\fswiss\\fcharset0 Arial;}}\r\n{\\colortbl ;\\red255\\green0\\blue0;}\r\n{\\*\\generator Msftedit 5.41.15.1507;}\\viewkind4\\uc1\\pard\\f0\\fs20";
+
+				this.nj.Rtf = header + result + "\\f1\\par\r\n}\r\n\0";
+				this.nj.SelectionStart = cstart;
+			}finally{
+				od = false;
+			}
+		}
+		private void contextMenu_Popup( object sender, EventArgs e)
+		{
+			while (this.ez.MenuItems[0] != e0ccf0b9168b123d){
+				this.ez.MenuItems.RemoveAt( 0);
+			}
+			string spellWord = this.lo.SpellChecker.WordUnderPointer( false );
+			if(f4eee4b38e33ecea( spellWord ))
+			{
+				this.nw.Visible = false;
+				this.e0ccf0b9168b123d.Visible = false;
+				return;
+			}
+
+			this.nw.Visible = true;
+			ArrayList suggestions = GenerateSuggestions( spellWord );
+			if(suggestions.Count > 0)
+			{
+				this.e0ccf0b9168b123d.Visible = false;
+				int count = 0;
+
+				foreach ( string suggestion in suggestions)
+				{
+					MenuItem mnu = new MenuItem( suggestion );
+					if( count == 0 ){
+						mnu.DefaultItem = true;
+					}
+					mnu.Click += new EventHandler( ChangeOccurance_Click );
+
+					ez.MenuItems.Add( count, mnu );
+					count++;
+				}
+			}
+			else
+			{
+				this.e0ccf0b9168b123d.Visible = true;
+			}
+		}
+		private void ChangeOccurance_Click( object sender, EventArgs e)
+		{
+			this.lo.SpellChecker.ReplaceWordUnderPointer( false, ((MenuItem)sender).Text );
+		}
+
+		private void tlbInsertLink_Click(object sender, EventArgs e)
+		{
+            lo.Document.InsertInputButton();
+		}
+
+		private class HatchBehavior: BaseBehavior {
+			private HatchBrush hatchBrush;
+			public HatchBehavior( ) {
+				base.HtmlZOrderFlag = HtmlZOrder.AboveContent;
+				hatchBrush = new HatchBrush( HatchStyle.Percent60, Color.FromArgb( 128, Color.Black ), Color.Transparent );
+			}
+			public override void Draw( int leftBounds, int topBounds, int rightBounds, int bottomBounds, IntPtr hdc ) {
+				Graphics graphics = Graphics.FromHdc( hdc );
+				graphics.FillRectangle( hatchBrush,
+					Math.Max( 0, leftBounds ), topBounds,
+					rightBounds - leftBounds, bottomBounds - topBounds );
+			}
+			public override string Name {
+				get {
+					return "Custom Hatch";
+				}
+			}
+		}
+	}
+
+	///<summary>A Custom class useable for ContextMenu</summary>
+	public class MenuItemWithTag: MenuItem{
+		public object Tag;
+	}
+
+
+	///<summary>A class for variable serializing , handling etc.</summary>
+	public class IWSVariable{
+		protected Comzept.Genesis.NetRix.WebEditing.Elements.IElement FElem;
+		public IWSVariable(Comzept.Genesis.NetRix.WebEditing.Elements.IElement Elem){
+			FElem = Elem;
+		}
+		[Category("Variable")]
+		[DefaultValue("")]
+		public string Name{
+			get{return (string)(object)FElem.GetAttribute("value");}
+			set{FElem.SetAttribute("value", value);}
+		}
+	}
+}

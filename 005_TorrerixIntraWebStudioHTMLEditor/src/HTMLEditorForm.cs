@@ -1,0 +1,367 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.Resources;
+using Comzept.Genesis.NetRix;
+using Comzept.Genesis.ContainerRuntime;
+using Comzept.Genesis.CodeEditorRuntime.Events;
+using WebEditing = Comzept.Genesis.NetRix.WebEditing;
+using Comzept.Genesis.NetRix.WebEditing.PropertyGrid;
+using Comzept.Genesis.NetRix.WebEditing.Behaviors.TableDesigner;
+using IAppServices = Torrerix.Base.IntraWebStudioAppServices;
+using Torrerix.Base.Res;
+
+namespace Torrerix.IntraWeb.Studio.HTMLEditor
+{
+  //---------------------------------------------------------------------
+  public partial class HTMLEditorForm : Torrerix.Base.FormTemplateMain
+  {
+    private const int ConnectionModem      = 1;
+    private const int ConnectionLan        = 2;
+    private const int ConnectionProxy      = 4;
+    private const int ConnectionOffline    = 32;
+    private const int ConnectionConfigured = 64;
+    //---------------------------------------------------------------------
+    private DialogResult ShowHyperlinkDialog(
+      ITypeDescriptorContext e, ref string hyperlink)
+    {
+      DialogResult Result = DialogResult.Cancel;
+
+      // anstatt die Reverse Proxy zu konfigurieren :
+      hyperlink = hyperlink.Replace( "%7B", "{" ).Replace( "%7D", "}" ).Replace( "%25", "%" );
+
+      string typeName = e.Instance.GetType().ToString();
+      if (typeName == "Comzept.Genesis.NetRix.WebEditing.Elements.AnchorElement")
+      {
+        WebEditing.Elements.AnchorElement anchor =
+          (WebEditing.Elements.AnchorElement)e.Instance;
+        if (en.ShowHyperlinkDialog(
+          anchor.target, hyperlink, GetPinServersList()))
+        {
+          hyperlink = en.GetHyperlinkUrl();
+          anchor.target = en.GetHyperlinkTarget();
+          Result = DialogResult.OK;
+        }
+      }
+      else if (typeName == string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1892029295))
+        || typeName == string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1625681322))
+        || typeName == string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 908313030)))
+      {
+        Result = DialogResult.Ignore;
+      }
+      else if (typeName == string.Intern(
+        Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 642345703)))
+      {
+        if (en.ShowImageDialog(hyperlink))
+        {
+          hyperlink = en.GetImageUrl();
+          Result = DialogResult.OK;
+        }
+      }
+      else
+      {
+        ea13c5731a94d3d3.Filter = string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1002723799));
+        if (ea13c5731a94d3d3.ShowDialog() == DialogResult.OK)
+        {
+          hyperlink = ea13c5731a94d3d3.FileName;
+          Result = DialogResult.OK;
+        }
+      }
+
+      return Result;
+    }
+    //---------------------------------------------------------------------
+    protected override void Dispose( bool disposing )
+    {
+      if( disposing )
+      {
+        if(a6edfc7c39af4174 != null)
+        {
+          a6edfc7c39af4174.Dispose();
+        }
+      }
+      try
+      {
+        base.Dispose( disposing );
+      }
+      catch{}
+
+      if (oc != null)
+      {
+        IWSWordListEntry entry = ((IWSWordListEntry)ce97d9def0aed902[oc]);
+        if (entry != null)
+        {
+          entry.Usage--;
+          if (entry.Usage == 0) 
+          {
+            if (entry.WordList != null)
+            {
+              entry.WordList.Dispose();
+              entry.WordList = null;
+            }
+            ce97d9def0aed902.Remove(oc);
+          }
+        }
+        oc = null;
+        c441726665161907 = null;
+      }
+    }
+    private string GetConnectionState()
+    {
+      string state;
+
+      InternetConnectState connection = lo.GetConnectionState();
+      int flags = (int)connection;
+      state = string.Intern(
+        Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 410916541))
+        + flags + ".";
+      if ((flags & ConnectionLan) != 0)
+        state = state + string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 856130076));
+      if ((flags & ConnectionModem) != 0)
+      {
+        state = state + string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 149475533));
+        if ((flags & ConnectionConfigured) != 0)
+          state = state + string.Intern(
+            Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1050252748));
+        else
+          state = state + string.Intern(
+            Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1691306870));
+      }
+      if ((flags & ConnectionProxy) != 0)
+        state = state + string.Intern(
+          Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 116094943));
+
+      if ((flags & ConnectionOffline) != 0)
+        state = state + " Offline";
+      else
+        state = state + " Online";
+
+      return state;
+    }
+    //---------------------------------------------------------------------
+    private void BeAbsoluteMenu_Click(object sender, EventArgs e)
+    {
+      gi.Checked = !gi.Checked;
+      lo.AbsolutePositioningEnabled = gi.Checked;
+    }
+    //---------------------------------------------------------------------
+    private void SwitchChecked(object sender, System.EventArgs e)
+    {
+      ((MenuItem)sender).Checked = !((MenuItem)sender).Checked;
+    }
+    //---------------------------------------------------------------------
+    private void SetEditMenu( bool state )
+    {
+      gm.Enabled                  = state;
+      gn.Enabled                  = state;
+      go.Enabled                  = state;
+      df02672978c33467.Enabled    = state;
+
+      lo.DesignModeEnabled        = state;
+
+      la.Enabled                  = state;
+      fdd180d41936818b.Enabled    = state;
+      le.Enabled                  = state;
+      li.Enabled                  = state;
+      ky.Enabled                  = state;
+      d5b24880076d17d7.Enabled    = state;
+      kz.Enabled                  = state;
+      cb06d850399ae18d.Enabled    = state;
+      lf.Enabled                  = state;
+      c0424b3bb12df3ba.Enabled    = state;
+      iv.Enabled                  = state;
+      ld.Enabled                  = state;
+      lc.Enabled                  = state;
+      lb.Enabled                  = state;
+    }
+    //---------------------------------------------------------------------
+    private void toolBarRightClick(object sender, 
+      ToolBarButtonClickEventArgs e)
+    {
+      switch ((string)e.Button.Tag.ToString().ToLower())
+      {
+        case "show_html":
+          if (e.Button.Pushed)
+            SetEditMenu(true);
+          else
+            SetEditMenu(false);
+          break;
+        case "show_grid":
+          lo.GridVisible = e.Button.Pushed;
+          if (!e.Button.Pushed)
+          {
+            b44c7c15d45d98f2.Buttons[3].Pushed = false;
+            lo.SnapEnabled = false;
+          }
+          break;
+        case "snap_grid":
+          lo.SnapEnabled = e.Button.Pushed;
+          if (e.Button.Pushed)
+          {
+            b44c7c15d45d98f2.Buttons[2].Pushed = true;
+            lo.GridVisible = true;
+          }
+          break;
+        case "show_border":
+          lo.BordersVisible = e.Button.Pushed;
+          break;
+        case "element_helpline":
+          if (ip.Checked)
+            menuItem29_Click(sender, new System.EventArgs());
+          else if (gb.Checked)
+            menuItemActivateHelpLine_Click(sender, new System.EventArgs());
+          break;
+        case "show_helpline":
+          if (e.Button.Pushed)
+          {
+            WebEditing.Behaviors.HelpLine.HelpLine helpLine = lo.HelpLine;
+            helpLine.SnapElements = true;
+            helpLine.SnapEnabled = true;
+            lo.ActivateHelpLine();
+          }
+          else
+          {
+            lo.DeactivateHelpLine();
+          }
+          break;
+        case "element_multisel":
+          lo.MultipleSelectionEnabled = e.Button.Pushed;
+          break;
+        case "element_abs":
+          lo.AbsolutePositioningEnabled = e.Button.Pushed;
+          break;
+        case "element_linkcss":
+          lo.LinkedStylesheetsEnabled = e.Button.Pushed;
+          break;
+        case "element_table":
+          if (e.Button.Pushed)
+          {
+            // construct table-designer properties 
+            TableDesignerProperties tdprops = new TableDesignerProperties();
+
+            tdprops.WithCellSelection = hw.Checked;
+            tdprops.CellSelectionColor = Color.LightGray;
+            tdprops.CellSelectionBorderColor = Color.Black;
+            tdprops.SliderAddMode = hx.Checked;
+            tdprops.SliderActivated = io.Checked;
+            tdprops.ProcessTABKey = true; // Enable the TAB-Key for the table-control
+
+            lo.ActivateTableDesigner(tdprops);
+          }
+          else
+          {
+            lo.DeactivateTableDesigner();
+          }
+          break;
+        case "element_autourl":
+          lo.AutoUrlModeEnabled = e.Button.Pushed;
+          break;
+      }
+    }
+    //---------------------------------------------------------------------
+    private void toolBarLeftClick(object sender, ToolBarButtonClickEventArgs e)
+    {
+      ToolBarButton button = e.Button;
+      string command     = (button.Tag != null) ? button.Tag.ToString() : string.Empty;
+
+      if (command == 
+        string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
+        "", 1833727741))
+       ) lo.Redo();
+      else if (command == 
+        string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
+        "", 631463501))
+        ) lo.Delete();
+      else if (command == 
+        string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
+        "", 1765088402))
+        ) menuItem36_Click(sender, new
+        System.EventArgs());
+    }
+    //---------------------------------------------------------------------
+    private void toolBarButton4_Click(object sender, System.EventArgs e)
+    {
+      if (lo.CanRedo)
+        lo.Redo();
+    }
+    //---------------------------------------------------------------------
+    private void toolBarButton13_Click(object sender, System.EventArgs e)
+    {
+      lo.Selection.ClearSelection();
+    }
+    //---------------------------------------------------------------------
+    private void toolBarButton14_Click(object sender, System.EventArgs e)
+    {
+      lo.Delete();
+    }
+    //---------------------------------------------------------------------
+    private void menuItemFind_Click(object sender, System.EventArgs e)
+    {
+      if (ey.SelectedIndex == 0)
+      {
+        if (d3df1734acac4a36 != null)
+        {
+          bool found = lo.Find(d3df1734acac4a36.Search, 
+            d3df1734acac4a36.Match, d3df1734acac4a36.Word, 
+            d3df1734acac4a36.Up);
+          if (!found)
+          {
+            string NotFound = string.Intern(
+              Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
+              "", 2049241170)) + d3df1734acac4a36.Search + 
+              string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
+              "", 1932414396));
+            MessageBox.Show(NotFound);
+          }
+        }
+      }
+    }
+    //---------------------------------------------------------------------
+    private void toolBarButtonAttribEditor_Click(object sender, System.EventArgs e)
+    {
+      
+      EditTag attributeEditor = new EditTag();
+
+      string sOuterHtml = lo.Selection.GetOuterHtml();
+      attributeEditor.HtmlText = sOuterHtml;
+      if (attributeEditor.ShowDialog() == DialogResult.OK)
+      {
+        sOuterHtml = attributeEditor.HtmlText;
+        lo.Selection.SetOuterHtml(sOuterHtml);
+      }
+    }
+    //---------------------------------------------------------------------
+    private void toolBarButton6_Click(object sender, System.EventArgs e)
+    {
+      MetaTag MetaTagEditor = new MetaTag();
+      MetaTagEditor.MetaElements = lo.DocumentProperties.NamedMetaTags;
+      if (MetaTagEditor.ShowDialog() == DialogResult.OK)
+        lo.DocumentProperties.NamedMetaTags = MetaTagEditor.MetaElements;
+    }
+    //---------------------------------------------------------------------
+    private void toolBarButton2_Click(object sender, System.EventArgs e)
+    {
+      en.ShowPropertiesForm();
+    }
+    //---------------------------------------------------------------------
+    private void edit_OnModifyAppletData(
+      Comzept.Genesis.NetRix.Events.DocumentEventArgs e)
+    {
+      WebEditing.Elements.AnchorElement anchor
+        = ((WebEditing.Elements.AnchorElement)e.SrcElement);
+
+      if (en.ShowHyperlinkDialog(anchor.target, anchor.href, GetPinServersList()))
+      {
+        anchor.href  = en.GetHyperlinkUrl();
+        anchor.target = en.GetHyperlinkTarget();
+      }
+    }
+  }
+}

@@ -1,0 +1,564 @@
+namespace Torrerix.IntraWeb.Studio.HTMLEditor
+{
+	using System;
+	using System.Drawing;
+	using System.Collections;
+	using System.Windows.Forms;
+	using Microsoft.Win32;
+	using System.Resources;
+	
+	
+	public partial class HTMLEditorForm : Torrerix.Base.FormTemplateMain
+	{
+		private static Hashtable buttonLookupTable;
+
+		private const int btnBold_Clicked = 0;
+		private const int btnUnderline_Clicked = 1;
+		private const int btnItalic_Clicked = 2;
+		private const int btnSuperscript = 3;
+		private const int btnSubscript = 4;
+		private const int btnAlignLeft = 5;
+		private const int btnAlignCenter = 6;
+		private const int btnAlignRight = 7;
+		private const int btnInsertNumberedList = 8;
+		private const int btnInsertBulletedList = 9;
+		private const int btnIndent = 10;
+		private const int btnOutdent = 11;
+		private const int btnInsertTable = 12;
+		private const int btnInsertRowHtml4 = 13;
+		private const int btnInsertColumnHtml4 = 14;
+		private const int btnDeleteRowHtml4 = 15;
+		private const int btnDeleteColumnHtml4 = 16;
+		private const int btnMergeCellsHtml4 = 17;
+		private const int btnMergeCellsHorizontallyHtml4Left = 18;
+		private const int btnMergeCellsHorizontallyHtml4Right = 19;
+		private const int btnMergeCellsVerticallyHtml4Up = 20;
+		private const int btnMergeCellsVerticallyHtml4Down = 21;
+		private const int btnFontBigger = 22;
+		private const int btnFontSmaller = 23;
+		
+		private void toggleDesignSourceView() 
+		{
+			if (2 == ey.SelectedIndex) 
+			{
+				gn.Visible = false;
+				gp.Visible = false;
+				go.Visible = false;
+				b6394eb01043ddc4.Visible = false;
+				gm.Visible = false;
+				mv.Visible = false;
+				hn.Visible = false;
+				mw.Visible = false;
+				a0385a04cc6dd913.Visible = false;
+				bcc51da30bb364de.Visible = false;
+				ml.Enabled = false;
+				ml.SelectedObject = null;
+				mm.Items.Clear();
+				mm.Text = "";
+				mm.Enabled = false;
+				bab0239a8d11abdc.Items.Clear();
+				bab0239a8d11abdc.Text = "";
+				bab0239a8d11abdc.Enabled = false;
+				mn.Text = "";
+				hb.Visible = false;
+				fe783acbca2dade6.Visible = false;
+				hd.Visible = false;
+				c31e743f13375d55.Visible = false;
+				bcbc05afe2adbbd9.Visible = false;
+				fs.Visible = false;
+				kd.Visible = false;
+				c93b6a3e65da537f.Visible = false;
+			}
+			if (1 == ey.SelectedIndex) 
+			{
+				gn.Visible = false;
+				gp.Visible = false;
+				go.Visible = false;
+				mv.Visible = false;
+				b6394eb01043ddc4.Visible = false;
+				gm.Visible = true;
+				hn.Visible = false;
+				mw.Visible = false;
+				a0385a04cc6dd913.Visible = false;
+				bcc51da30bb364de.Visible = false;
+				ml.Enabled = false;
+				ml.SelectedObject = null;
+				mm.Items.Clear();
+				mm.Text = "";
+				mm.Enabled = false;
+				bab0239a8d11abdc.Items.Clear();
+				bab0239a8d11abdc.Text = "";
+				bab0239a8d11abdc.Enabled = false;
+				mn.Text = "";
+				hb.Visible = false;
+				fe783acbca2dade6.Visible = false;
+				hd.Visible = false;
+				c31e743f13375d55.Visible = false;
+				bcbc05afe2adbbd9.Visible = false;
+				fs.Visible = false;
+				kd.Visible = false;
+				c93b6a3e65da537f.Visible = false;
+				a12a92ed19517b1a.Visible = false;
+				nu.Visible = false;
+				nv.Visible = false;
+			}
+			if (0 == ey.SelectedIndex) 
+			{
+				gn.Visible = true;
+				gp.Visible = true;
+				go.Visible = true;
+				b6394eb01043ddc4.Visible = true;
+				gm.Visible = true;
+				hn.Visible = true;
+				mw.Visible = true;
+				a0385a04cc6dd913.Visible = true;
+				bcc51da30bb364de.Visible = true;
+				ml.Enabled = true;
+				mm.Enabled = true;
+				bab0239a8d11abdc.Enabled = true;
+				hb.Visible = true;
+				fe783acbca2dade6.Visible = true;
+				hd.Visible = true;
+				c31e743f13375d55.Visible = true;
+				bcbc05afe2adbbd9.Visible = true;
+				fs.Visible = true;
+				kd.Visible = true;
+				c93b6a3e65da537f.Visible = true;
+				a12a92ed19517b1a.Visible = true;
+				nu.Visible = true;
+				nv.Visible = true;
+			}
+		}
+
+		private void tabControl1_SelectionChanged(object sender, System.EventArgs e)
+		{
+			if (ny == -1)
+				return;
+
+			if(ny == ey.SelectedIndex)
+				return;
+
+			if (0 == ny) 
+			{
+				Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions formatterOptions = new Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions(' ', 2, 100, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, false);
+				nb.Text = dab2d838616ce7d6(lo.GetFormattedHtml(formatterOptions));
+				em = lo.IsDirty;
+			} 
+			else if (1 == ny)
+			{
+				try
+				{
+					// Deal with Unicode encodings. 
+					lo.Encoding = System.Text.Encoding.UTF8;
+					oe(ow(nb.Text), "");
+					kq = false;
+				}
+				catch (Exception)
+				{
+					ey.SelectedIndex = 1;
+					MessageBox.Show(this, "Can't switch to designer view because the HTML is invalid.");
+				}
+			}
+			toggleDesignSourceView();
+			ny = ey.SelectedIndex;
+		}
+
+		private void toolBarButton1_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertForm();
+		}
+
+		private void menuItem7_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertPreformatted();
+		}
+
+		private void menuItem18_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertAddress();
+		}
+
+		private void menuItem19_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertDel();
+		}
+
+		private void fileUploadToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertHtml("<input type=file name=undefined>");
+		}
+
+		private void passwordToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertInputPassword();
+		}
+
+		private void inputTextAreaToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertAcronym();
+		}
+
+		private void menuItemInsertIns_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertIns();
+		}
+
+		private void menuItemInsertKeyboard_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertKeyboard();
+		}
+
+		private void menuItemInsertVariable_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertVariable();
+		}
+
+		private void menuItemInsertTeletype_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertTeletype();
+		}
+
+		private void menuItemInsertRtlmark_Click(object sender, System.EventArgs e)
+		{
+			lo.Document.InsertBidirectionalOverride();
+		}
+
+		private void scriptToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			Comzept.Genesis.NetRix.WebEditing.Elements.IElement newElement = lo.Document.InsertScript();
+			Comzept.Genesis.NetRix.WebEditing.Elements.ScriptElement scriptElement = (Comzept.Genesis.NetRix.WebEditing.Elements.ScriptElement)newElement;
+			scriptElement.language = string.Intern(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1084266815));
+				
+			// Try to reselect the element. 
+			try 
+			{
+				lo.Document.SetActiveElement(scriptElement, true);
+			}
+			catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException) 
+			{
+				// Ignore this exception. 
+			}
+				
+			SetPropertyGrid(scriptElement);
+			mn.Text = scriptElement.TagName;
+
+			EditTag dialog = new EditTag();
+			string tempContent = scriptElement.ScriptContent;
+			if (tempContent == null)
+			{
+				tempContent = string.Empty;
+			}
+			dialog.HtmlText = tempContent;
+			dialog.Text = "Edit JavaScript Code";
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				tempContent = dialog.HtmlText;
+				scriptElement.ScriptContent = tempContent;
+			}
+		}
+
+		private void menuItemInsertHidden_Click(object sender, System.EventArgs e)
+		{
+			lo.Document . InsertInputHidden (); 
+		}
+
+		private void menuItemInsertTextBox_Click(object sender, System.EventArgs e)
+		{
+			lo.Document . InsertInputTextBox ();    
+		}
+
+		private void menuItemInsertTextArea_Click(object sender, System.EventArgs e)
+		{
+			lo.Document . InsertInputTextArea (); 
+		}
+
+		private void inputListBoxToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			lo.Document . InsertInputListBox (); 
+		}
+
+		private void menuItemInputRadioButton_Click(object sender, System.EventArgs e)
+		{
+			lo.Document . InsertInputRadioButton (); 
+		}
+
+		private void menuItemInputCheckbox_Click(object sender, System.EventArgs e)
+		{
+			lo.Document . InsertInputCheckbox (); 
+		}
+
+		private void btnBold_toggleSourceCode(object sender, System.EventArgs e)
+		{
+			int intStyle = ho.Pushed ? 1 : 0; //Bold checked
+			if(jo.Pushed)
+				intStyle += 2; //Italic checked          
+
+			if(ed1baa483ab4c82d.Pushed) //Underline checked
+				intStyle += 4;
+
+			Font font = new Font(lo . TextFormatting.FontName, 12, (FontStyle)intStyle);
+			il.Font = font;
+			if(il.ShowDialog() == DialogResult.OK)
+			{
+				lo . TextFormatting.FontName = il.Font.Name;
+
+				bool bBold = il.Font.Bold;                           
+
+				if(bBold != ho.Pushed)
+				{
+					lo . TextFormatting.ToggleBold();                         
+				}
+
+				if(il . Font  .Italic != jo.Pushed)
+				{
+					lo . TextFormatting.ToggleItalics();
+				}
+
+				if(il . Font  .Underline != ed1baa483ab4c82d.Pushed)
+				{					
+					lo . TextFormatting.ToggleUnderline();
+				}
+			}
+		}
+
+		private void menuItem36_Click(object sender, System.EventArgs e)
+		{
+			using (Dialogs.BookmarkForm dialog = new Dialogs.BookmarkForm())
+			{
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					lo.Document.InsertBookmark(dialog.i());
+				}
+			}
+		}
+
+		private void btnBlockDefault_toggleParagraph(object sender, System.EventArgs e)
+		{
+			ccc6571bb87dfd03.Checked = !ccc6571bb87dfd03.Checked;
+			if (ccc6571bb87dfd03.Checked) 
+			{
+				lo.BlockDefault = Comzept.Genesis.NetRix.BlockDefaultType.DefaultIsBreak;
+				jq.Checked = false;
+			}
+		}
+
+		private void menuItem29_Click(object sender, System.EventArgs e)
+		{
+			jq.Checked = !jq.Checked;
+			if (jq.Checked) 
+			{
+				lo.BlockDefault = Comzept.Genesis.NetRix.BlockDefaultType.DefaultIsParagraph;
+				ccc6571bb87dfd03.Checked = false;
+			}
+		}
+
+		private void menuItem34_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.SetHtmlFormat(Comzept.Genesis.NetRix.HtmlFormat.Normal);
+		}
+
+		private void menuItem20_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.WrapSelectionInSpan();
+		}
+
+		private void menuItem21_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.WrapSelectionInDiv();
+		}
+
+		private void menuItem17_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.WrapSelectionInBlockQuote();
+		}
+
+		private void menuItem35_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.WrapSelectionInHyperlink(string.Intern(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1841450687)));
+		}
+
+		private void menuItem37_Click(object sender, System.EventArgs e)
+		{
+			lo.Selection.RemoveHyperlink();
+		}
+
+		private void menuItemInsertImage_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		private void menuItem41_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.DirectionRtlDocument(false);
+		}
+
+		private void menuItem42_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.DirectionRtlDocument(true);
+		}
+
+		private void menuItem43_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.DirectionRtlBlock(false);
+		}
+
+		private void menuItem44_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.DirectionRtlBlock(true);
+		}
+
+		private void menuItem45_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.DirectionRtlInline(false);
+		}
+
+		private void menuItem46_Click(object sender, System.EventArgs e)
+		{
+			lo.TextFormatting.DirectionRtlInline(true);
+		}
+
+		private void toolbar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
+		{
+			if (null == buttonLookupTable) 
+			{
+				Hashtable temp = new Hashtable(48, 0.5f);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1609590840), btnBold_Clicked);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 111724322), btnUnderline_Clicked);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 362366306), btnItalic_Clicked);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1178974285), btnSuperscript);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 878166685), btnSubscript);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1219253461), btnAlignLeft);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 178308543), btnAlignCenter);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 242207767), btnAlignRight);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1723274131), btnInsertNumberedList);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 185427435), btnInsertBulletedList);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1768374091), btnIndent);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 823105594), btnOutdent);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 775307657), btnInsertTable);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 282340159), btnInsertRowHtml4);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1432358303), btnInsertColumnHtml4);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 255686036), btnDeleteRowHtml4);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1771023992), btnDeleteColumnHtml4);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1299603805), btnMergeCellsHtml4);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 654857155), btnMergeCellsHorizontallyHtml4Left);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 74909166), btnMergeCellsHorizontallyHtml4Right);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 453840915), btnMergeCellsVerticallyHtml4Up);
+				temp.Add(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 776194196), btnMergeCellsVerticallyHtml4Down);
+				temp.Add("fontBigger", btnFontBigger);
+				temp.Add("fontSmaller", btnFontSmaller);
+				buttonLookupTable = temp;
+			}
+
+			ToolBarButton button = e.Button;
+			string toolTip = button.Tag.ToString();
+
+			if (toolTip == null)
+				return;
+
+			object buttonIndex = buttonLookupTable[toolTip];
+			if (buttonIndex == null)
+				return;
+
+			switch((int)buttonIndex) 
+			{
+				case btnBold_Clicked: 
+					lo.TextFormatting.ToggleBold(); 
+					break;
+				case btnUnderline_Clicked: 
+					lo.TextFormatting.ToggleUnderline(); 
+					break;
+				case btnItalic_Clicked: 
+					lo.TextFormatting.ToggleItalics(); 
+					break;
+				case btnSuperscript: 
+					lo.TextFormatting.ToggleSuperscript(); 
+					break;
+				case btnSubscript: 
+					lo.TextFormatting.ToggleSubscript(); 
+					break;
+				case btnAlignLeft: 
+					lo.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Left); 
+					break;
+				case btnAlignCenter: 
+					lo.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Center); 
+					break;
+				case btnAlignRight: 
+					lo.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Right); 
+					break;
+				case btnInsertNumberedList: 
+					lo.Document.CreateOrderedList(); 
+					break;
+				case btnInsertBulletedList: 
+					lo.Document.CreateUnorderedList(); 
+					break;
+				case btnIndent: 
+					lo.TextFormatting.Indent(); 
+					break;
+				case btnOutdent: 
+					lo.TextFormatting.UnIndent(); 
+					break;
+				case btnInsertTable: 
+					d813a5ed1c48c633 (null, null); 
+					break;
+				case btnInsertRowHtml4: 
+					lo.TableFormatter.InsertTableRow(); 
+					break;
+				case btnInsertColumnHtml4: 
+					lo.TableFormatter.InsertTableColumn(); 
+					break;
+				case btnDeleteRowHtml4: 
+					lo.TableFormatter.DeleteTableRow(); 
+					break;
+				case btnDeleteColumnHtml4: 
+					lo.TableFormatter.DeleteTableColumn(); 
+					break;
+				case btnMergeCellsHtml4: 
+					lo.TableFormatter.MergeCells(); 
+					break;
+				case btnMergeCellsHorizontallyHtml4Left: 
+					lo.TableFormatter.MergeLeft(); 
+					break;
+				case btnMergeCellsHorizontallyHtml4Right: 
+					lo.TableFormatter.MergeRight(); 
+					break;
+				case btnMergeCellsVerticallyHtml4Up: 
+					lo.TableFormatter.MergeUp(); 
+					break;
+				case btnMergeCellsVerticallyHtml4Down: 
+					lo.TableFormatter.MergeDown(); 
+					break;
+				case btnFontBigger: 
+					lo.TextFormatting.FontSize += 1;
+
+					Comzept.Genesis.NetRix.WebEditing.Elements.IElement tempElement;
+					tempElement  = lo.Selection.Element;
+					if (!(tempElement is Comzept.Genesis.NetRix.WebEditing.Elements.FontElement)) 
+					{
+						lo.Selection.SelectElement(tempElement.ElementDom.FirstChild);
+					}
+					break;
+				case btnFontSmaller: 
+					lo.TextFormatting.FontSize -= 1;
+
+					tempElement  = lo.Selection.Element;
+					if (!(tempElement is Comzept.Genesis.NetRix.WebEditing.Elements.FontElement)) 
+					{
+						lo.Selection.SelectElement(tempElement.ElementDom.FirstChild);
+					}
+					break;
+			}
+		}
+
+		private void TableCellAlignment_Click(object sender, System.EventArgs e)
+		{
+			try 
+			{
+				string tempStr = lo.TextFormatting.GetHtmlFormat().ToString();
+				MessageBox.Show(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1131338051) + tempStr, Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1014685551));
+			} 
+			catch (Exception ex) 
+			{
+				MessageBox.Show(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1442306573) + ex.Message);
+			}
+		}
+	}
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Windows.Forms;
+
+using Torrerix.Base;
+using Torrerix.IntraWeb.Studio.DB.Logic;
+
+namespace Torrerix.IntraWeb.Studio
+{
+    public class Connection
+    {
+        public string Name;
+    }
+
+    public class WebServiceConnection : Connection
+    {
+        private string FUrl;
+
+        public static string FixupServerUrl(string AServer)
+        {
+            if (AServer.EndsWith("ashx"))
+            {
+                string temp = AServer;
+                int start = 0;
+                int len = AServer.Length;
+                AServer = temp.Substring(start, len - "ashx".Length);
+            }
+
+            if (!AServer.EndsWith("/"))
+            {
+                AServer = AServer + "/";
+            }
+
+            if (AServer.IndexOf("Torrerix.IntraWeb.Studio.WebAdm.WAService") <= 0)
+            {
+                AServer = "Torrerix.IntraWeb.Studio.WebAdm.WAService/" + AServer;
+            }
+
+            return AServer;
+        }
+
+        public string Url
+        {
+            get
+            {
+                return FUrl;
+            }
+
+            set
+            {
+                FUrl = FixupServerUrl(value);
+            }
+        }
+
+    }
+
+    public class WebServiceConnectionFromRegistry : WebServiceConnection
+    {
+
+    }
+
+    public class PersonalConnection : Connection
+    {
+        public PersonalConnection(string AName)
+        {
+            Name = AName;
+        }
+    }
+}

@@ -1,0 +1,470 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.Windows.Forms;
+using System.Data;
+using System.Reflection;
+
+using Microsoft.Win32;
+
+using Torrerix.Base;
+
+using Torrerix.IntraWeb.Studio.DB.Logic;
+using Torrerix.IntraWeb.Studio.WebService;
+
+namespace Torrerix.IntraWeb.Studio
+{
+	public partial class FormMain : FormTemplateMain
+	{
+		private void ShowDocumentProperties(ServerDoc doc)
+		{
+			string str;
+			aex.Items.Clear();
+			if (doc == null)
+				return;
+			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1870505227);
+			AddProperty(str, doc.GetName());
+			if ((doc.GetDocumentType() == DocumentType.Document || doc.GetDocumentType() == DocumentType.ManagedDoc))
+			{
+				AddProperty("Title", doc.GetDefaultDocItem().GetTitle());
+			}
+			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1364632214);
+			AddProperty(str, GetDocumentTypeName(doc));
+			if (doc.GetIndex() > -1)
+			{
+				str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1963784670);
+				AddProperty(str, doc.GetIndex().ToString());
+			}
+			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1693131741);
+			AddProperty(str, doc.GetDefaultDocItem().GetSize().ToString() + " Bytes");
+			if (doc.GetDefaultDocItem().LockedByName() != "")
+			{
+				str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 926143178);
+				AddProperty(str, doc.GetDefaultDocItem().LockedByName());
+			}
+			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1089176799);
+			DateTime lastModifiedDate = doc.GetDefaultDocItem().GetLastModifiedDate();
+			AddProperty(str, lastModifiedDate.ToString());
+			ServerDoc template = doc.GetTemplate();
+			if (template != null)
+			{
+				str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1471859797);
+				AddProperty(str, template.GetHTTPRef(age.d2ba7ccfb6f08a1b().FPK != template.Project.FPK));
+			}
+			else
+			{
+				str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1763724422);
+				AddProperty(str, "");
+			}
+			if ((doc.GetDocumentType() == DocumentType.Document || doc.GetDocumentType() == DocumentType.ManagedDoc))
+			{
+				if (doc.GetIncludeInRSSFeed())
+				{
+					string str3 = "Include in RSS Feed";
+					string str4 = "True";
+					AddProperty(str3, str4);
+				}
+				else
+				{
+					AddProperty("Include in RSS Feed", "False");
+				}
+			}
+			if ((doc.GetDocumentType() == DocumentType.Document || doc.GetDocumentType() == DocumentType.ManagedDoc)
+				|| doc.GetDocumentType() == DocumentType.Template)
+			{
+				ServerDoc serverDoc = doc.GetCSS();
+				if (serverDoc != null)
+				{
+					string str2 = "Stylesheet";
+					AddProperty(str2, serverDoc.GetHTTPRef(age.d2ba7ccfb6f08a1b().FPK != serverDoc.Project.FPK));
+				}
+				else
+				{
+					string str2 = "Stylesheet";
+					AddProperty(str2, "");
+				}
+			}
+			str = "IWS Identifier";
+			AddProperty(str, doc.GetIWSIdentifier());
+		}
+
+		private void ShowFolderProperties(ServerFolder folder)
+		{
+			string str;
+			aex.Items.Clear();
+			if (folder == null)
+				return;
+			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1772018006);
+			AddProperty(str, folder.GetName());
+			AddProperty("Title", folder.GetTitle());
+			AddProperty("IWS Identifier", folder.GetIWSIdentifier());
+			ServerDoc serverDoc = null;
+			bool inherited = folder.UseParentTemplate();
+			string str2;
+			if (!inherited)
+			{
+				serverDoc = folder.GetDefaultTemplate();
+			}
+			else
+			{
+				ServerFolder serverFolder = folder.Parent;
+				while (serverFolder != null && serverFolder.UseParentTemplate())
+					serverFolder = serverFolder.Parent;
+				if (serverFolder != null)
+				{
+					serverDoc = serverFolder.GetDefaultTemplate();
+				}
+			}
+			if (serverDoc == null)
+				str2 = "None";
+			else
+				str2 = serverDoc.GetHTTPRef(age.d2ba7ccfb6f08a1b().FPK != serverDoc.Project.FPK);
+			if (inherited)
+			{
+				str2 += " ( inherited from parent )";
+			}
+			str = "Default template";
+			AddProperty(str, str2);
+		}
+
+		private void RefreshSelectedDocuments(bool reload)
+		{
+			SetBusy();
+			try
+			{
+				foreach (ListViewItem lvi in eb2ff4faeac3cdc5.SelectedItems)
+				{
+					ServerDoc serverDoc = (ServerDoc)lvi.Tag;
+					if (reload)
+						serverDoc.a819a21d7335e098();
+					ahj(lvi, serverDoc);
+				}
+				if (eb2ff4faeac3cdc5.SelectedItems.Count == 1)
+				{
+					foreach (ListViewItem item in baff7dfdf186a0dd.Items)
+					{
+						d601e2b4ed606731(item, (ServerDocItem)item.Tag);
+					}
+					ShowDocumentProperties(agy());
+				}
+				else if (eb2ff4faeac3cdc5.SelectedItems.Count == 0)
+				{
+					ShowFolderProperties(c3c33d550a651c43());
+				}
+				else
+				{
+					ahl();
+				}
+			}
+			finally
+			{
+				SetIdle();
+			}
+		}
+
+		internal void RefreshDocuments(ServerFolder folder, bool refresh)
+		{
+			SetBusy();
+			try
+			{
+				foreach (ListViewItem lvi in eb2ff4faeac3cdc5.Items)
+				{
+					ServerDoc serverDoc = (ServerDoc)lvi.Tag;
+					ahj(lvi, serverDoc);
+				}
+				if (eb2ff4faeac3cdc5.SelectedItems.Count == 1)
+				{
+					foreach (ListViewItem item in baff7dfdf186a0dd.Items)
+					{
+						d601e2b4ed606731(item, (ServerDocItem)item.Tag);
+					}
+				}
+			}
+			finally
+			{
+				SetIdle();
+			}
+		}
+
+		public void AddProperty(string AName, string AValue)
+		{
+			ListViewItem lvi = new ListViewItem(AName);
+			lvi.SubItems.Add(AValue);
+			aex.Items.Add(lvi);
+		}
+
+		private void ShowDocumentItems(ServerDoc doc)
+		{
+			if (d2ba7ccfb6f08a1b().GetIsMultiLanguage())
+			{
+				baff7dfdf186a0dd.Items.Clear();
+				if (eb2ff4faeac3cdc5.SelectedItems.Count > 1 || doc == null)
+				{
+					ahd();
+				}
+				else if (doc.GetDocumentType() == DocumentType.Document || doc.GetDocumentType() == DocumentType.Variable
+					|| doc.GetDocumentType() == DocumentType.TextVariable || doc.GetDocumentType() == DocumentType.Template)
+				{
+					a75ce679cbe5e34b();
+					IWSStringDictionary iWSStringDictionary = doc.GetDocItemList();
+					foreach (DictionaryEntry entry in iWSStringDictionary)
+					{
+						ListViewItem lvi = new ListViewItem((string)entry.Value);
+						ServerDocItem serverDocItem = doc.GetDocItem((int)entry.Key);
+						d601e2b4ed606731(lvi, serverDocItem);
+						baff7dfdf186a0dd.Items.Add(lvi);
+					}
+					baff7dfdf186a0dd.Sort();
+				}
+				else
+				{
+					ahd();
+				}
+			}
+			if (eb2ff4faeac3cdc5.SelectedItems.Count == 1)
+			{
+				ShowDocumentProperties(doc);
+			}
+			else if (eb2ff4faeac3cdc5.SelectedItems.Count == 0)
+			{
+				ShowFolderProperties(c3c33d550a651c43());
+			}
+			else
+			{
+				ahl();
+			}
+		}
+
+		private void SetView(View view)
+		{
+			eb2ff4faeac3cdc5.View = view;
+			de6a2cbcbe97c72a.Checked = false;
+			abw.Checked = false;
+			e70dbe4df413a5c1.Checked = false;
+			abx.Checked = false;
+			switch (view)
+			{
+				case View.LargeIcon:
+					e70dbe4df413a5c1.Checked = true;
+					break;
+				case View.SmallIcon:
+					abx.Checked = true;
+					break;
+				case View.List:
+					abw.Checked = true;
+					break;
+				case View.Details:
+					de6a2cbcbe97c72a.Checked = true;
+					break;
+				default:
+					break;
+			}
+		}
+
+		private void SetView(string view)
+		{
+			if (view == View.List.ToString())
+			{
+				SetView(View.List);
+			}
+			else if (view == View.Details.ToString())
+			{
+				SetView(View.Details);
+			}
+		}
+
+		private void LoadRegisteredConnections()
+		{
+			RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1225936108));
+			if (registryKey != null)
+			{
+				string[] valueNames = registryKey.GetValueNames();
+				string[] array = valueNames;
+				for (int i = 0; i < array.Length; i++)
+				{
+					string text = array[i];
+					string url = (string)registryKey.GetValue(text);
+					WebServiceConnection webServiceConnection = new WebServiceConnectionFromRegistry();
+					webServiceConnection.Url = url;
+					webServiceConnection.Name = webServiceConnection.Url;
+					FDatabases.Add(webServiceConnection);
+				}
+			}
+		}
+
+		private void ProcessArgument(string argument)
+		{
+		}
+
+		private void FormMain_Load(object sender, EventArgs e)
+		{
+			ade.Visible = false;
+			aeu.TabPages.Remove(afy);
+			base.ReFillImageList(ref acx);
+			base.ReFillImageList(ref aci);
+			base.ReFillImageList(ref adb);
+			base.ReFillImageList(ref e23ae664c07b9483);
+			base.ReFillImageList(ref afm);
+			FDatabases = new ArrayList();
+			FEditors = new ArrayList();
+			FExternalEditors = new ArrayList();
+			FileIcons.SetLargeImageList(adb);
+			FileIcons.SetSmallImageList(e23ae664c07b9483);
+			acn.Visible = false;
+			aej.Visible = false;
+			afi.Visible = false;
+			acm.Visible = false;
+			acl.Visible = false;
+			ack.Visible = false;
+			eed4048bb8f21a4f.Visible = false;
+			a31f21609bf08ad2.Visible = false;
+			b023ae8577062ee1.Visible = false;
+			acu.Visible = false;
+			aba.ImageIndex = 1;
+			aba.SelectedImageIndex = 1;
+			eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(0, true);
+			baff7dfdf186a0dd.ListViewItemSorter = new i(0);
+			SaveConfig();
+			eb5f2d62dade5d29.atj();
+			agt();
+			d678dfcec390e4b3(null, null);
+			FDatabases.AddRange(eb5f2d62dade5d29.ati);
+			LoadRegisteredConnections();
+			ServerLogic.BeginCallWebservice += new EventHandler(ajs);
+			ServerLogic.EndCallWebservice += new EventHandler(f3504b798a14aa1c);
+			e845f2716a0ba760();
+			SelectConnection(null, null, null);
+			ahe(null);
+			if (eb5f2d62dade5d29.e977ab48cd7afb56)
+			{
+				base.WindowState = FormWindowState.Maximized;
+			}
+			else
+			{
+				base.WindowState = FormWindowState.Normal;
+			}
+			if (be5e1eb5bf5c633b != null)
+			{
+				ProcessArgument(be5e1eb5bf5c633b);
+			}
+			else
+			{
+				SelectConnection(new PersonalConnection(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1758441633)), null, null);
+				if (agf == null)
+				{
+					Visible = false;
+					Application.Exit();
+					return;
+				}
+			}
+			if (d2ba7ccfb6f08a1b() == null && agf != null)
+			{
+				SelectProjectForm.SelectProject(this);
+			}
+			adh.Width = abl.Width;
+			if (eb5f2d62dade5d29.atd)
+			{
+				new formTipDay().ShowDialog(this);
+			}
+		}
+
+		private void FillFolderNode(System.Windows.Forms.TreeNode parentNode)
+		{
+			parentNode.Nodes.Clear();
+			System.Windows.Forms.TreeNode treeNode;
+			foreach (ProjectTreeDS.FolderRow folderRow in agw(parentNode).GetFolders())
+			{
+				treeNode = new System.Windows.Forms.TreeNode(folderRow.Name);
+				ServerFolder serverFolder = ServerLogic.GetServerFolder(folderRow);
+				treeNode.Tag = serverFolder;
+				int folderId = serverFolder.FPK;
+				if (folderId == d2ba7ccfb6f08a1b().GetSkinID())
+				{
+					treeNode.ImageIndex = 6;
+					treeNode.SelectedImageIndex = 6;
+				}
+				parentNode.Nodes.Add(treeNode);
+				FillFolderNode(treeNode);
+			}
+		}
+
+		internal static void HandleException(Exception exception)
+		{
+			ahs(GetFormMain(), exception);
+		}
+
+		internal static string ExtractTagContent(string text, string tag)
+		{
+			string upperText = text.ToUpper();
+			tag = tag.ToUpper();
+			int start = upperText.IndexOf(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1365703029) + tag, 0);
+			if (start == -1)
+				return text;
+			while (upperText.Substring(start, 1) != com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 387975865))
+			{
+				++start;
+			}
+			++start;
+			int end = upperText.IndexOf(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 995963607) + tag, start);
+			if (end != -1)
+			{
+				return text.Substring(start, end - start);
+			}
+			return text;
+		}
+
+		internal static string GetVersionText()
+		{
+			return string.Concat(new string[5]
+			{
+				System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major.ToString(),
+				com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 89531202),
+				System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor.ToString(),
+				com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 265322154),
+				System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build.ToString()
+			});
+		}
+
+		private void aba_BeforeExpand(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
+		{
+			FillFolderNode(e.Node);
+		}
+
+		private void NewFolder_Click(object sender, EventArgs e)
+		{
+			Torrerix.IntraWeb.Studio.Wizards.NewFolder.ShowWizard(c3c33d550a651c43());
+			string folderName = c1b54b3ebd35a511();
+			if (aba.SelectedNode.Parent != null)
+			{
+				System.Windows.Forms.TreeNode node = this.aba.SelectedNode.Parent;
+				FillFolderNode(node);
+			}
+			else
+			{
+				System.Windows.Forms.TreeNode node = this.aba.Nodes[0];
+				FillFolderNode(node);
+			}
+			agr(folderName);
+		}
+
+		private void FolderAction_Click(object sender, EventArgs e)
+		{
+			dccfcd7670a34f4c();
+		}
+
+		private void aba_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			if (e.Button == System.Windows.Forms.MouseButtons.Right)
+			{
+				System.Windows.Forms.TreeNode nodeAt = aba.GetNodeAt(e.X, e.Y);
+				if (nodeAt != null)
+				{
+					aba.SelectedNode = nodeAt;
+					System.Windows.Forms.TreeNode selectedNode = aba.SelectedNode;
+					aat.Enabled = selectedNode != aba.Nodes[0];
+					aa393c5e66c66a74.Show(aba, new Point(e.X, e.Y));
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,671 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+using System.Threading;
+
+using Torrerix.Base;
+using Torrerix.IntraWeb.Studio.WebService;
+
+namespace Torrerix.IntraWeb.Studio
+{
+	public partial class FormMain : FormTemplateMain
+	{
+		private ServerProject FProjectClicked = null;
+		private bool statusPanelProxyClicked;
+
+		private void mnu1Edit_Popup(object sender, EventArgs e)
+		{
+			if (agz() != null)
+			{
+				this.aed.Visible = this.adz.Visible = FExternalEditors.IndexOf(agz()) != -1;
+				this.acc.Visible = !this.aed.Visible;
+				this.e2ab4595bd484f6d.Visible = this.acc.Visible && agz().Doc().GetDocumentType() != DocumentType.Other;
+
+				this.de4db6576719aa2d.Visible = true;
+				this.acb.Visible = false;
+				this.acd.Visible = true;
+				this.ace.Visible = true;
+				this.acf.Visible = true;
+				this.acg.Visible = true;
+				this.aeg.Visible = false;
+				this.adx.Visible = false;
+				this.adm.Visible = true;
+			}
+			else
+			{
+				this.acc.Visible = false;
+				this.de4db6576719aa2d.Visible = false;
+				this.acb.Visible = agy() != null;
+				if (this.acb.Visible)
+				{
+					this.acb.Visible = agy().GetDocumentType() != DocumentType.Other;
+				}
+
+				this.acf.Visible = false;
+				this.acg.Visible = false;
+				this.acd.Visible = false;
+				this.ace.Visible = false;
+				this.e2ab4595bd484f6d.Visible = false;
+				this.aeg.Visible = false;
+				this.adx.Visible = false;
+				this.adm.Visible = false;
+				this.aed.Visible = this.adz.Visible = false;
+			}
+		}
+
+		private void miDelete_Click(object sender, EventArgs e)
+		{
+			int li;
+			for (li = baff7dfdf186a0dd.Items.Count - 1; 0<=li; li--)
+			{
+				if (baff7dfdf186a0dd.Items[li].Selected)
+				{
+					agy().DeleteDocItem((ServerDocItem)baff7dfdf186a0dd.Items[li].Tag);
+					baff7dfdf186a0dd.Items.RemoveAt(li);
+				}
+			}
+
+			dd6d0b4151d616ae(agy());
+		}
+
+		private void miOpen_Click(object sender, EventArgs e)
+		{
+			aig(agz());
+		}
+
+		void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			bool sort = c3c33d550a651c43().GetFileOrderAlphabetical();
+			if (sort)
+				this.eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(0, true);
+			else
+				this.eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(3, true);
+
+			ahk(agw(e.Node));
+		}
+
+		private void miProperties_Click(object sender, EventArgs e)
+		{
+			PropertiesForm.Show(this, agz(), d2ba7ccfb6f08a1b());
+		}
+
+		private void miSetOutSync_Click(object sender, EventArgs e)
+		{
+			ServerDocItem item = agz();
+			if (item != null)
+			{
+				item.MarkOutSync();
+
+				dd6d0b4151d616ae(agy());
+			}
+		}
+
+		private void miSetDefal_Click(object sender, EventArgs e)
+		{
+			ServerDocItem item = agz();
+			if (item != null)
+			{
+				aig(item);
+			}
+		}
+
+		private void miSetInSync_Click(object sender, EventArgs e)
+		{
+			ServerDocItem item = agz();
+			if (item != null)
+			{
+				item.MarkInSync();
+
+				dd6d0b4151d616ae(agy());
+			}
+		}
+
+		private void mnuSetAsDefaultFile_Click(object sender, EventArgs e)
+		{
+			if (agz() != null)
+			{
+				ServerDocItem item = agz();
+
+				if (item != null)
+				{
+					aig(item);
+				}
+			}
+			else if (agy() != null)
+			{
+				ServerDocItem defaultFile = agy().GetDefaultDocItem();
+
+				if (defaultFile != null)
+				{
+					aig(defaultFile);
+				}
+			}
+		}
+
+		private void mnuLinkFile_Click(object sender, EventArgs e)
+		{
+			if (agz() != null)
+			{
+				ServerDocItem linkFile = agz();
+
+				if (linkFile != null)
+				{
+					aig(linkFile);
+				}
+			}
+			else if (agy() != null)
+			{
+				ServerDocItem defaultFile = agy().GetDefaultDocItem();
+
+				if (defaultFile != null)
+				{
+					aig(defaultFile);
+				}
+			}
+		}
+
+		private void toolButtonReserved_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void miLanguages_Click(object sender, EventArgs e)
+		{
+			ProjectLanguagesForm.Show(this, d2ba7ccfb6f08a1b());
+
+			if (d2ba7ccfb6f08a1b() != null)
+			{
+				ahe(new ServerProject(d2ba7ccfb6f08a1b().FPK, d2ba7ccfb6f08a1b().GetFolders().FPK));
+			}
+		}
+
+		private void miAbout_Click(object sender, EventArgs e)
+		{
+			AboutForm about = new AboutForm();
+			about.ShowDialog();
+		}
+
+		private void miAddForm_Click(object sender, EventArgs e)
+		{
+			string name = string.Format("", "");
+
+			if (c3c33d550a651c43().GetObject(name) != null)
+			{
+				int counter = 1;
+				while (c3c33d550a651c43().GetObject(string.Format("", counter.ToString())) != null)
+				{
+					counter = counter + 1;
+				}
+				name = string.Format("", counter.ToString());
+			}
+
+			ListViewItem li = new ListViewItem(name);
+			ServerDoc res = c3c33d550a651c43().CreateDoc(name, DocumentType.IWForm);
+			li.Tag = res;
+			li.ImageIndex = 1;
+			this.eb2ff4faeac3cdc5.Items.Add(li);
+
+			ahj(li, res);
+			li.BeginEdit();
+		}
+
+		private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+		{
+			switch (this.b44c7c15d45d98f2.Buttons.IndexOf(e.Button))
+			{
+				case 0:
+					ail(sender, e);
+					break;
+				case 1:
+					miRelink_Click(sender, e);
+					break;
+				case 2:
+					command2_Click(sender, e);
+					break;
+				case 3:
+					a4b1aa8bafdfc4d7(sender, e);
+					break;
+				case 4:
+					toolButtonReserved_Click(sender, e);
+					break;
+				case 6:
+					menuItem31_Click(sender, e);
+					break;
+				case 7:
+					aim(sender, e);
+					break;
+				case 8:
+					aiv(sender, e);
+					break;
+				case 9:
+					miLanguages_Click(sender, e);
+					break;
+				case 13:
+					b52b862ab5741109(sender, e);
+					break;
+				case 14:
+					miAddForm_Click(sender, e);
+					break;
+				case 15:
+					f4e66560233436bc(sender, e);
+					break;
+				case 16:
+					aih(sender, e);
+					break;
+				case 17:
+					ahw(sender, e);
+					break;
+				case 18:
+					ed82df01d4fc9b63(sender, e);
+					break;
+				case 20:
+					mitDel_Click(sender, e);
+					break;
+				case 22:
+					e51ebbcdec746057(sender, e);
+					break;
+			}
+		}
+
+		public void DoAsyncAction(int AAction, int AFolder, string AMessage)
+		{
+			SetBusy();
+			ProgressForm.ShowStatus(AMessage, this);
+			try
+			{
+				int actionId = ServerLogic.awl.be47f9d159180646(AAction, AFolder);
+
+				if (actionId != -1)
+				{
+					while (ServerLogic.awl.a2c4ed8fe686808d(actionId) != 1)
+					{
+						for (int i = 0; i < 25; i++)
+						{
+							Thread.Sleep(100);
+							Application.DoEvents();
+						}
+					}
+				}
+			}
+			finally
+			{
+				SetIdle();
+				ProgressForm.Close();
+			}
+		}
+
+		public void HandleMaintainance(Exception E)
+		{
+			SetBusy();
+			ProgressForm.ShowStatus(E.Message, this);
+			try
+			{
+				while (ServerLogic.awl.a2c4ed8fe686808d(-1) != 1)
+				{
+					for (int i = 0; i < 25; i++)
+					{
+						Thread.Sleep(100);
+						Application.DoEvents();
+					}
+				}
+			}
+			finally
+			{
+				SetIdle();
+				ProgressForm.Close();
+			}
+		}
+
+		public void DoAsyncAction(int AAction, string AMessage)
+		{
+			SetBusy();
+			ProgressForm.ShowStatus(AMessage, this);
+			try
+			{
+				int actionId = ServerLogic.awl.be47f9d159180646(AAction, d2ba7ccfb6f08a1b().FPK);
+
+				if (actionId != -1)
+				{
+					while (ServerLogic.awl.a2c4ed8fe686808d(actionId) != 1)
+					{
+						for (int i = 0; i < 25; i++)
+						{
+							Thread.Sleep(100);
+							Application.DoEvents();
+						}
+					}
+				}
+			}
+			finally
+			{
+				SetIdle();
+				ProgressForm.Close();
+			}
+		}
+
+		private void miRelink_Click(object sender, EventArgs e)
+		{
+			DoAsyncAction(0, "Relinking");
+		}
+
+		private void command2_Click(object sender, EventArgs e)
+		{
+			UserSettingsForm.EditSelf();
+		}
+
+		private void menuItem31_Click(object sender, EventArgs e)
+		{
+			ServerProject serverSelected = SelectProjectForm.SelectProject(this);
+
+			if (serverSelected != null)
+			{
+				SetBusy();
+
+				try
+				{
+					ahe(serverSelected);
+				}
+				finally
+				{
+					SetIdle();
+				}
+			}
+		}
+
+		private void menuItem52_Click(object sender, EventArgs e)
+		{
+			ToggleToolbarSize(false);
+		}
+
+		private void menuItem53_Click(object sender, EventArgs e)
+		{
+			ToggleToolbarSize(true);
+		}
+
+		private void cmdHTMLEdit_Click(object sender, EventArgs e)
+		{
+			createNewFile(DocumentType.HTML);
+		}
+
+		private void menu5File_Click(object sender, EventArgs e)
+		{
+			createNewFile(DocumentType.IWForm);
+		}
+
+		private void BtnText_Click(object sender, EventArgs e)
+		{
+			createNewFile(DocumentType.Binary);
+		}
+
+		private void cmdAddOther_Click(object sender, EventArgs e)
+		{
+			createNewFile(DocumentType.Other);
+		}
+
+		private void createNewFile(DocumentType type)
+		{
+			SetBusy();
+			try
+			{
+
+				for (int li = 0; li < eb2ff4faeac3cdc5.Items.Count; li++)
+				{
+					if (eb2ff4faeac3cdc5.Items[li].Selected)
+					{
+						((ServerDoc)(eb2ff4faeac3cdc5.Items[li].Tag)).SetDocumentType(type);
+					}
+				}
+
+				ahm(false);
+			}
+			finally
+			{
+				SetIdle();
+			}
+		}
+
+		private void OnMenuItem41Click(object sender, EventArgs e)
+		{
+			this.aba.SelectedNode.BeginEdit();
+		}
+
+		private void FormMain_Closing(object sender, System.EventArgs e)
+		{
+			try
+			{
+				ServerLogic.LogOff();
+			}
+			catch (Exception)
+			{
+			}
+
+			if(TempDir != "")
+			{
+				try
+				{
+					Directory.Delete(TempDir, true);
+				}
+				catch(Exception)
+				{}
+
+				TempDir = "";
+			}
+		}
+
+		private void statusBarPanelProxy_Click(object sender, System.EventArgs e)
+		{
+			statusPanelProxyClicked = true;
+			SetBusy();
+
+			this.abl.Invalidate();
+
+			Application.DoEvents();
+		}
+
+		private void statusBarPanelProxy_Click_1(object sender, System.EventArgs e)
+		{
+			statusPanelProxyClicked = false;
+
+			long compressionPercent = ServerLogic.Compressed;
+
+			if (compressionPercent == -1)
+			{
+				adh.Text = "Compression Proxy Info | Compressed : " 
+					+ ServerLogic.Uncompressed / 1024 + " KB";
+			}
+			else if ((ServerLogic.Compressed > 0) && (ServerLogic.Uncompressed > 0))
+			{
+				adh.Text = "Compression Proxy Info | " 
+									+ ServerLogic.Uncompressed / 1024 + " KB / " 
+									+ ServerLogic.Compressed / 1024 + " KB / " 
+									+ "Saved " 
+									+ (100 - ((100 * ServerLogic.Compressed) / ServerLogic.Uncompressed)) 
+									+ " % Proxy Bandwidth";
+			}
+		
+			SetIdle();
+
+			this.abl.Invalidate();
+			Application.DoEvents();
+		}
+
+		private void statusBar_DrawItem(object sender, StatusBarDrawItemEventArgs sbdevent)
+		{
+			if (statusPanelProxyClicked)
+			{
+				sbdevent.Graphics.DrawImage(aac442faab318d7a, 4, 6, 14, 14);
+			}
+			else
+			{
+				sbdevent.Graphics.DrawImage(agl, 4, 6, 14, 14);
+			}
+		}
+
+		private void menuItem6_Click(object sender, EventArgs e)
+		{
+			adi.Checked = !adi.Checked;
+
+			ahe(FProjectClicked);
+		}
+
+		private void miShowItem_Click(object sender, EventArgs e)
+		{
+			aif(agz());
+		}
+
+		private void miShowDefaultItem_Click(object sender, EventArgs e)
+		{
+			aif(agy().GetDefaultDocItem());
+		}
+
+		private void mitUD_Click(object sender, EventArgs e)
+		{
+			f304ec1c14aff9a9();
+		}
+
+		private void miRegister_Click(object sender, EventArgs e)
+		{
+			RegistrationInfo info = ServerLogic.GetRegistrationInfo();
+
+			if ((info.DaysUntilExpired == -1) && (info.Edition != "Invalid"))
+			{
+				if (MessageBox.Show(this,
+					"Your edition is already registered, are you sure you want to update the registration?", "",
+					MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+				{
+					return;
+				}
+			}
+
+			new RegistrationForm().ShowDialog(this);
+		}
+
+		private void miSetTemplate_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				createNewFile(DocumentType.Template);
+			}
+			catch (Exception ex)
+			{
+				ahs(ex);
+			}
+		}
+
+		private void miSetVariable_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				createNewFile(DocumentType.Variable);
+			}
+			catch (Exception ex)
+			{
+				ahs(ex);
+			}
+		}
+
+		private void mitDel_Click(object sender, EventArgs e)
+		{
+			if (c3c33d550a651c43() != null)
+			{
+				c3c33d550a651c43().a819a21d7335e098();
+				c3c33d550a651c43().Reload();
+				ahk(c3c33d550a651c43());
+			}
+		}
+
+		private void miRefresch_Click(object sender, EventArgs e)
+		{
+			ServerLogic.ClearCaches();
+			this.FProjectClicked.ClearCache();
+
+			ahe(FProjectClicked);
+		}
+
+		private void miCopyIWS_Click(object sender, EventArgs e)
+		{
+			System.Windows.Forms.Clipboard.SetDataObject(agy().GetIWSIdentifier());
+		}
+
+		private void miAddVariable_Click(object sender, EventArgs e)
+		{
+			try
+			{			
+				string nome = string.Format("", "");
+
+				if (c3c33d550a651c43().GetObject(nome) != null)
+				{
+					int counter = 1;
+					while (c3c33d550a651c43().GetObject(string.Format("", counter.ToString())) != null)
+					{
+						counter = counter + 1;
+					}
+					nome = string.Format("", counter.ToString());
+				}
+
+				ListViewItem li = new ListViewItem(nome);						
+				ServerDoc res = c3c33d550a651c43().CreateDoc(nome, DocumentType.Variable);
+
+				li.Tag = res;
+				li.ImageIndex = 0;
+				this.eb2ff4faeac3cdc5.Items.Add(li);		
+
+				ahj(li, res);
+				li.BeginEdit();
+			}
+			catch (Exception E)
+			{
+				ahs(E);
+			}
+		}
+
+		private void miDeployDefaultFast_Click(object sender, EventArgs e)
+		{
+			if (d2ba7ccfb6f08a1b() != null)
+			{
+				DeployInfo startLocation = d2ba7ccfb6f08a1b().GetDefaultDeployFast();
+
+				if ((startLocation != null) && (startLocation.StartUrl != ""))
+				{
+					Shell.Execute(
+						d2ba7ccfb6f08a1b().GetDefaultDeployFast().StartUrl);
+				}
+				else if (startLocation != null)
+				{
+					MessageBox.Show(
+						"You didn't set a start location for the default deployment location.", "Information"
+						);
+				}
+				else
+				{
+					MessageBox.Show(
+						"You didn't set a default deployment location.", "Information"
+						);
+				}
+			}
+		}
+
+		bool FolderIsInSkinsFolder(ServerFolder folder)
+		{
+			ServerFolder skins = folder.Project.GetSkinsFolder();
+
+			if (skins == null)
+				return false;
+
+			if (folder.Parent == null)
+				return false;
+
+			return folder.Parent.FPK == skins.FPK;
+		}
+
+		bool FolderIsASkinsFolder(ServerFolder folder)
+		{
+			ServerFolder skins = folder.Project.GetSkinsFolder();
+
+			if (skins == null)
+				return false;
+			
+			return folder.FPK == skins.FPK;
+		}
+    }
+}

@@ -1,0 +1,644 @@
+using System;
+using System.Collections.Specialized;
+using System.Windows.Forms;
+using System.Threading;
+using Torrerix.Base;
+using Microsoft.Win32;
+using Torrerix.IntraWeb.Studio.WebService;
+
+namespace Torrerix.IntraWeb.Studio
+{
+	public partial class FormMain : Torrerix.Base.FormTemplateMain
+	{
+		private void menuToggleLock_Popup(object sender, System.EventArgs e)
+		{
+			TreeNode current = aba.SelectedNode;
+			TreeNodeCollection tr = aba.Nodes;
+
+			e0ccf0b9168b123d.Visible = current == tr[0];
+
+			if (IsFolderLocked(GetSelectedFolder()))
+			{
+				afu.Visible = true;
+				afv.Visible = true;
+				afw.Visible = true;
+				afx.Visible = false;
+				agb.Visible = true;
+
+				return;
+			}
+
+			afu.Visible = false;
+			afv.Visible = false;
+			afw.Visible = false;
+			agb.Visible = false;
+
+			if (CanLockFolder(GetSelectedFolder()))
+			{
+				afx.Visible = true;
+				afu.Visible = true;
+			}
+			else
+			{
+				afx.Visible = false;
+				afu.Visible = false;
+			}
+		}
+
+		private void propertyPage_GeneralProperties_TitleBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			if (e.KeyChar == 13) btnPropsOK_Click(sender, e);
+		}
+
+		protected void btnCheckTemplate_Click(object sender, System.EventArgs e)
+		{
+			int templateID = ExternalTemplatePicker.PickTemplate(this, GetSelectedProject().FPK, GetSelectedDocItem().GetTemplateID());
+			if (templateID != -1)
+			{
+				try
+				{
+					SetBusy();
+					try
+					{
+						ServerDoc template = null;
+
+						if (templateID != 0)
+						{
+							template = GetSelectedProject().GetTemplate(templateID);
+						}
+
+						for(int i = 0; i < eb2ff4faeac3cdc5.Items.Count; i++)
+						{
+							if (eb2ff4faeac3cdc5.Items[i].Selected)
+							{
+								ServerDoc doc = (ServerDoc) eb2ff4faeac3cdc5.Items[i].Tag;
+
+								if ((doc.GetDocumentType() != DocumentType.Other) && (doc.GetDocumentType() != DocumentType.ManagedDoc))
+								{
+									switch (doc.GetDocumentType())
+									{
+										case DocumentType.Template:
+											break;
+
+										default:
+											continue;
+									}
+								}
+
+								doc.SetTemplate(template);
+							}
+						}
+
+						UpdateDocumentList(false);
+					}
+					finally
+					{
+						SetIdle();
+					}
+				}
+				catch (Exception ex)
+				{
+					ShowErrorDialog(ex);
+				}
+			}
+		}
+
+        private void OnCheckConsistencyClick(Object Sender, EventArgs e)
+        {
+            this.DoAsyncAction(1, "Checking consistency");
+        }
+
+        private void btnFolderImport_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                aeb.SelectedPath = "";
+                if (aeb.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.GetSelectedFolder().ImportFolder(aeb.SelectedPath);
+                    PopulateFolderList();
+                }
+            }
+            catch (Exception ex)
+            {
+                ShowErrorDialog(ex);
+            }
+        }
+
+
+        private void OnCustomTypeMenuPopup(object sender, EventArgs e)
+        {
+            IWSStringDictionary _dict = GetSelectedDocItem().GetDocItemList();
+
+            for (int i = 0; i < acb.MenuItems.Count; i++)
+                acb.MenuItems[i].Enabled = _dict.GetKeyByValue(acb.MenuItems[i].Text) == null;
+
+        }
+
+        private void form_main_Resize(object sender, EventArgs e)
+        {
+            int available = input_ItemData.PanelHeight;
+            eb2ff4faeac3cdc5.Height = ClientSize.Height - b44c7c15d45d98f2.Height - a23d6fe933f5d44b.Height - available - abl.Height;
+        }
+
+        private void splitter1_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
+        {
+            input_ItemData.PanelHeight = aeu.Height;	
+        }
+
+        private void miViewEditors_Click(object sender, System.EventArgs e)
+        {
+            new EditorsForm().ShowDialog(); 
+        }
+
+        private void SaveAndCleanup(ServerDocItem docItem)
+        {
+            String fullPath = TempDir + docItem.GetHTTPRef();
+            DocumentType DocType = docItem.Doc().GetDocumentType();
+
+            if ((DocType == DocumentType.Variable) || (DocType == DocumentType.Other) || (DocType == DocumentType.Template))
+            {
+                fullPath = fullPath + ".html";
+            }
+
+            try
+            {
+                docItem.SetContentFromFile(fullPath);
+            }
+            finally
+            {
+                docItem.UnLock();
+                this.FExternalEditors.Remove(docItem);
+            }
+
+        }
+
+        private void menuUpdateContent_Click(object sender, System.EventArgs e)
+        {
+            SaveAndCleanup(GetSelectedDocItem().GetDefaultDocItem());
+            UpdateDocumentList(false);
+        }
+
+        private void menuUpdateContent2_Click(object sender, System.EventArgs e)
+        {
+            SaveAndCleanup(GetCurrentDocItem());
+            UpdateDocumentList(false);
+        }
+
+        private void btnCancelUpdate_Click(object sender, System.EventArgs e)
+        {
+            ServerDocItem current = GetSelectedDocItem().GetDefaultDocItem();
+            current.UnLock();
+
+            this.FExternalEditors.Remove(current);
+
+            UpdateDocumentList(false);
+        }
+
+        private void btnCancelUpdate2_Click(object sender, System.EventArgs e)
+        {
+            ServerDocItem current = GetCurrentDocItem();
+            current.UnLock();
+
+            this.FExternalEditors.Remove(current);
+
+            UpdateDocumentList(false);
+        }
+
+        private void btnLock_Click(object sender, System.EventArgs e)
+        {
+            this.LockDocItem(GetSelectedDocItem().GetDefaultDocItem(), true);
+        }
+
+        private void btnLock2_Click(object sender, System.EventArgs e)
+        {
+            this.LockDocItem(GetCurrentDocItem(), true);
+        }
+
+        private void ReleaseLock(ServerDocItem docItem)
+        {
+            string locker = docItem.LockedByName();
+
+            DialogResult result = MessageBox.Show(this, 
+                "Document is locked by "+locker+". Do you want to force the release of the Lock?", 
+                "Lock", 
+                MessageBoxButtons.YesNo, 
+                MessageBoxIcon.Question, 
+                MessageBoxDefaultButton.Button1);
+			
+            if (result == DialogResult.Yes)
+            {
+                docItem.UnLock();
+                UpdateDocumentList(false);
+            }
+
+        }
+		
+        private void menuReleaseLock_Click(object sender, System.EventArgs e)
+        {
+            ReleaseLock(GetSelectedDocItem().GetDefaultDocItem());
+        }
+
+        private void btnReleaseLock2_Click(object sender, System.EventArgs e)
+        {
+            ReleaseLock(GetCurrentDocItem());
+        }
+
+		private void input_FileName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			if (e.KeyChar == 13) btnFileNameOK_Click(sender, e);
+		}
+
+		private void input_FileName_TextChanged(object sender, System.EventArgs e)
+		{
+		
+		}
+
+		private void menuFileProperties_Popup(object sender, System.EventArgs e)
+		{
+			a31f21609bf08ad2.Enabled = ServerLogic.GetCanChangeUserInfo();
+		}
+
+		private void list_Items_ColumnClick(object sender, ColumnClickEventArgs e)
+		{
+			// Sets the custom sorter for the ListView
+			baff7dfdf186a0dd.ListViewItemSorter = new ListViewSorter(e.Column);
+			baff7dfdf186a0dd.Sort();
+		}
+
+		string appPath()
+		{
+			string path = AppDomain.CurrentDomain.BaseDirectory;
+
+			if (!path.EndsWith("\\"))
+				path = path + "\\";
+
+			return path;
+		}
+
+        private void menuItemHelpDocumentation_Click(object sender, EventArgs e)
+        {
+            Shell.Execute("http://www.vendor.example/IWS/docs/");
+        }
+
+		private void miFileNew_Click(object sender, System.EventArgs e)
+		{
+            string NewItem = String.Format(d5f6c09dbeef0b8f, "");
+
+			if (GetSelectedFolder().GetObject(NewItem) != null)
+			{
+				int ind = 1;
+				while (GetSelectedFolder().GetObject(String.Format(d5f6c09dbeef0b8f, " (" + ind.ToString() + ")")) != null)
+				{
+					ind++;
+				}
+				NewItem = String.Format(d5f6c09dbeef0b8f, " (" + ind + ")");
+			}
+
+			ListViewItem item = new ListViewItem(NewItem);
+			ServerDoc doc = GetSelectedFolder().CreateDoc(NewItem, DocumentType.Other);
+			item.Tag = doc;
+			item.ImageIndex = 0;
+			eb2ff4faeac3cdc5.Items.Add(item);
+			UpdateDocumentList(item, doc);
+			item.BeginEdit();
+		}
+
+
+		private void OpenDocumentExternally(ServerDocItem DocItem)
+		{
+            String TempFile;
+			String FullPath = this.ExtractDocumentItemToTemp(DocItem, true, out TempFile);
+			try
+			{
+				Shell.Open(FullPath);
+			}
+			catch (Exception)
+			{
+                MessageBox.Show(this, "An error occurred when starting the external viewer.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
+		private void EditDocumentExternally(ServerDocItem DocItem)
+		{
+			// Lock the document.
+			if (DocItem.Lock())
+			{
+                try
+                {
+                    
+                    this.UpdateDocumentList(false);
+                    String TempFile;
+                    String FullPath = this.ExtractDocumentItemToTemp(DocItem, false, out TempFile);
+                    Shell.Edit(FullPath);
+
+
+                    this.FExternalEditors.Add(DocItem);
+                }
+                catch (Exception)
+                {
+                    DocItem.UnLock();
+                    MessageBox.Show(this, "An error occurred when attempting to edit the file externally.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.UpdateDocumentList(false);
+                }
+			}
+		}
+
+		private void menuPreview2_Click(object sender, System.EventArgs e)
+		{
+			OpenDocumentExternally(GetCurrentDocItem());		
+		}
+
+		private void menuEditExternally_Click(object sender, System.EventArgs e)
+		{
+			EditDocumentExternally(GetCurrentDocItem());
+		}
+
+		private void menuPreview_Click(object sender, System.EventArgs e)
+		{
+			OpenDocumentExternally(GetSelectedDocItem().GetDefaultDocItem());
+		}
+
+		private void menuEditExternally2_Click(object sender, System.EventArgs e)
+		{
+			EditDocumentExternally(GetSelectedDocItem().GetDefaultDocItem());
+		}
+
+		private void btnServerRestart_Click(object sender, System.EventArgs e)
+		{
+			ServerLogic.ServerStruct.RestartServer();
+		}
+
+        private void OnFixRepositoryClick(Object sender, EventArgs e)
+        {
+            this.DoAsyncAction(2, "Fixing Repository errors");
+        }
+
+		private void btnFolderReorder_Click(object sender, EventArgs e)
+		{
+			PropertiesForm.ShowReorderPage(this, GetSelectedFolder());
+			UpdateFolder(GetSelectedFolder());
+		}
+
+        private void menuItemCreateNewFile_Click(object sender, System.EventArgs e)
+        {
+            NewItemForm newItem = new NewItemForm();
+            newItem.Folder = GetSelectedFolder();
+            newItem.AllowPosition = !GetSelectedFolder().GetFileOrderAlphabetical() && GetSelectedDocItem() != null;
+            newItem.UseTodaysDate = GetSelectedFolder().GetDeployRSS();
+            if (newItem.ShowDialog(this) == DialogResult.OK)
+            {
+                ServerDoc doc;
+
+                if (newItem.Filename != "")
+                {
+                    if (GetSelectedFolder().GetObject(newItem.Filename) == null)
+                    {
+                        doc = null;
+
+                        switch (newItem.InsertPosition)
+                        {
+                            case FileInsertPosition.First:
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, 1);
+                                break;
+                            case FileInsertPosition.Before:
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, GetSelectedDocItem().GetIndex());
+                                break;
+                            case FileInsertPosition.After:
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, GetSelectedDocItem().GetIndex() + 1);
+                                break;
+                            case FileInsertPosition.Last:
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, -1);
+                                break;
+                            case FileInsertPosition.Sorted:
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, -1);
+                                break;
+                            default:
+                                break;
+                        }
+
+                        UpdateFolder(GetSelectedFolder());
+
+                        if (doc != null)
+                        {
+                            // Select the new document in the list.
+                            foreach (ListViewItem i in eb2ff4faeac3cdc5.Items)
+                                if (i.Text == doc.GetName()) { i.Selected = true; break; }
+
+                            // If we requested immediate access to this file, open.
+                            if (newItem.OpenItem == true)
+                            {
+                                ServerDocItem di = doc.GetDefaultDocItem();
+                                LockDocItem(di);
+                            }
+                        }
+                    }
+                    else ShowErrorDialog("A file or folder with the specified name already exists."); // name duplication
+                }
+                else ShowErrorDialog("Please specify a name.");
+            }
+        }
+
+		private void menuFileNewData_Click(object sender, System.EventArgs e)
+		{
+		    btnOpenDocumentAsType(DocumentType.ManagedDoc);
+		}
+
+		private void minuFolderSortBy_Popup(object sender, System.EventArgs e)
+		{
+			if (sender == c93b6a3e65da537f)
+			{
+				c93b6a3e65da537f.Checked = true;
+				afl.Checked = false;
+			}
+			else
+			{
+				if (sender == afl)
+				{
+                    c93b6a3e65da537f.Checked = false;
+					afl.Checked = true;
+				}
+			}
+
+            f0c54b70a919e2b0 = null;
+            SetFlatLayout(c93b6a3e65da537f.Checked);
+		}
+
+        private void OnFilterMenuClick(Object sender, EventArgs e)
+        {
+            f0c54b70a919e2b0 = new HybridDictionary();
+            string TextToSearch = InputBox.ShowInputBox(this, "Filter", "Filter");
+            if (TextToSearch != "")
+            {
+                this.SetBusy();
+                try
+                {
+                    WebServiceSoapClient serverStruct = ServerLogic.ServerStruct;
+
+                    int[] FilterResult = serverStruct.SearchDocuments(
+														this.GetSelectedProject().FPK,
+														"CONTENT",
+														TextToSearch);
+
+
+                    foreach(int d in FilterResult)
+                        f0c54b70a919e2b0.Add(d, null);
+
+                    this.SetFlatLayout(true);
+
+                    c93b6a3e65da537f.Checked = true;
+                    afl.Checked = true;
+                }
+                finally
+                {
+                    this.SetIdle();
+                }
+
+
+
+            }
+        }
+
+        private void menuFileManagedDocProperties_Click(object sender, EventArgs e)
+        {
+            ServerLogic.ServerStruct.ConvertToManagedDoc(this.GetSelectedDocItem().FPK, this.GetSelectedFolder().FPK, "");
+
+            this.GetSelectedFolder().Reload();
+            UpdateFolder(GetSelectedFolder());
+        }
+
+        private void menuFile_Popup(object sender, System.EventArgs e)
+        {
+            aea.Enabled = adp.Enabled = aep.Enabled = GetSelectedFolder() != null;
+        }
+
+        private void menuItemMarkForDeployAll_Click(object sender, EventArgs e)
+        {
+            this.DoAsyncAction(3, GetSelectedFolder().FPK, "Marking folder for deployment");
+        }
+
+        private void list_Items_LabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
+        {
+			LabelEditEventArgs evt1 = e;
+			ServerDocItem docItem = GetSelectedDocItem().GetDefaultDocItem();
+			evt1.CancelEdit = docItem.LockedByName() != "";
+			if (e.CancelEdit)
+				ShowInfoDialog("You can't rename this document because it's locked.");
+        }
+
+        private void input_ItemData_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
+        {
+            if ((e.KeyState & 8)==8)
+            {
+                e.Effect=DragDropEffects.Copy;
+                return;
+            }
+            else
+            {
+                e.Effect=DragDropEffects.Move;
+            }
+        }
+
+        private void newsUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new formTipDay().ShowDialog(this);
+        }
+
+		private void listTemplates_Popup(object sender, System.EventArgs e)
+		{
+		
+		}
+
+        private void menuItemReplaceTemplate_Click(object sender, EventArgs e)
+        {
+            ReplaceTemplateForm frm = new ReplaceTemplateForm(GetSelectedProject().FPK);
+            if (frm.ShowDialog(this) == DialogResult.OK)
+            {
+                try
+                {
+                    GetSelectedProject().ReplaceTemplate(frm.OldTemplateID, frm.NewTemplateID, true);
+                }
+                finally
+                {
+                    ServerLogic.ClearCaches();
+                    PopulateProjectList(agi);
+                }
+            }
+        }
+
+        private void menuItemMoveToProject_Click(object sender, EventArgs e)
+        {
+            MoveFolderToProjectForm frm = new MoveFolderToProjectForm();
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                try
+                {
+                    this.GetSelectedFolder().MoveTo(frm.NewFolderID);
+                }
+                finally
+                {
+                    menuTools_Popup(sender, e);
+                }
+            }
+        }
+
+        private void menuItemNewTextVariable_Click(object sender, EventArgs e)
+        {
+            btnOpenDocumentAsType(DocumentType.TextVariable);
+        }
+
+        private void menuItemExportSkin_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog save = new SaveFileDialog();
+            save.Filter = "IWS Skin files|*.IWSSkin|All files|*.*";
+           
+            save.DefaultExt = ".IWSSkin";
+            
+            if (save.ShowDialog(this) == DialogResult.OK)
+            {
+                Skins skins = new Skins(GetSelectedProject());
+                skins.Export(GetSelectedFolder(), save.FileName, true);
+            }
+        }
+
+        private void menuItemImportSkin_Click(object sender, EventArgs e)
+        {
+            string skinFile = ImportSkinForm.SelectSkin();
+
+            if (skinFile != null)
+            {
+                Skins skins = new Skins(GetSelectedProject());
+                skins.Import(skinFile);
+                menuTools_Popup(sender, e);
+            }
+        }
+
+        private void statusBarPanel2_Click(object sender, EventArgs e)
+        {
+            adh.Text = (GC.GetTotalMemory(true) / 1024).ToString();
+        }
+
+        private void menuToggleSkin_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Skins skins = new Skins(GetSelectedProject());
+                skins.Apply(GetSelectedFolder());
+            }
+            finally
+            {
+                menuTools_Popup(sender, e);
+            }
+        }
+
+        private void btnExportSkin_Click(object sender, EventArgs e)
+        {
+            menuItemExportSkin_Click(sender, e);
+        }
+
+        private void btnImportSkin_Click(object sender, EventArgs e)
+        {
+            menuItemImportSkin_Click(sender, e);
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+
+namespace Torrerix.IntraWeb.Studio
+{
+	public class IWSException
+	{
+		public static bool IsIWSException(string AMessage)
+		{
+			return AMessage.IndexOf("IWSIWS") > -1;
+		}
+
+		public static string GetClassName(string AMessage)
+		{
+			if (!IsIWSException(AMessage))
+			{
+				return "";
+			}
+			AMessage = AMessage.Substring(AMessage.IndexOf("IWSClass")+5);
+			string result = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
+
+			AMessage = AMessage.Substring(result.Length+5);
+
+			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSClass"));
+
+			return result;
+		}
+
+		public static string GetExceptionMessage(string AMessage)
+		{
+			if (!IsIWSException(AMessage))
+			{
+				return "";
+			}
+
+			string temp = AMessage;
+			int index = temp.IndexOf("IWSClass");
+			AMessage = temp.Substring(index+5);
+			string className = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
+			AMessage = AMessage.Substring(className.Length+5);
+			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
+			return AMessage;
+		}
+
+		public static string GetExceptionStack(string AMessage)
+		{
+			if (!IsIWSException(AMessage))
+			{
+				return "";
+			}
+	
+			AMessage = AMessage.Substring(AMessage.IndexOf("IWSStack")+5);
+			string className = AMessage.Substring(0, AMessage.IndexOf("IWSStack"));
+			AMessage = AMessage.Substring(className.Length+5);
+			string result = AMessage.Substring(AMessage.IndexOf("IWSException")+5);
+			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSException"));
+			return result;
+		}
+
+	}
+}

@@ -1,0 +1,658 @@
+using System;
+using System.Data;
+using System.Data.Odbc;
+using System.Data.OleDb;
+using System.Data.SqlClient;
+using System.Collections;
+using System.Xml;
+using System.IO;
+using System.Runtime.Remoting.Services;
+using System.Web.Mail;
+using FirebirdSql.Data.Firebird;
+using Torrerix.IntraWeb.Studio.DBCheck;
+using Torrerix.IntraWeb.Studio.DB.Logic;
+using System.Runtime.Serialization.Formatters.Binary;
+using ICSharpCode.SharpZipLib.BZip2;
+using Solbevio.Sockets;
+using Torrerix.IntraWeb.Studio.Log;
+using Torrerix.IntraWeb.Studio.com.torrerix.utils;
+
+
+namespace Torrerix.IntraWeb.Studio.WebService
+{
+	internal partial class SupportLogic
+	{
+		//
+		// Deploy Engine Functions
+		//
+
+		internal void SetDefaultDocItemAllSessionsDB(
+			int DocItemID,
+			int ID
+			)
+		{
+			FbConnection Conn = this.Connect();
+			
+			try
+			{
+				FbTransaction Tran = Conn.BeginTransaction();
+			
+				try
+				{
+					string cmdText = string.Intern("UPDATE DOC SET DEFAULTDOCITEM_ID = @DITD WHERE DOC_ID = @AID ");
+
+					FbCommand cmdObj = new FbCommand(cmdText, Conn, Tran);
+				
+					cmdObj.Parameters.Add(string.Intern("@AID"), FbDbType.Integer);
+					cmdObj.Parameters.Add(string.Intern("@DITD"), FbDbType.Integer);
+				
+					cmdObj.Parameters[0].Value = ID;
+					cmdObj.Parameters[1].Value = (object)DocItemID;
+				
+					cmdObj.ExecuteNonQuery();
+				
+					cmdObj.Dispose();
+				
+					Tran.Commit();
+				}
+				catch
+				{
+					Tran.Rollback();
+					throw;
+				}
+			}
+			finally
+			{
+				Disconnect(Conn);
+			}
+		}
+
+		internal UserInfo GetLoginInfo(
+			string Username,
+			string Password
+			)
+		{
+			AZP.Check();
+
+			UserInfo info = new UserInfo();
+
+			info.ID = 1;
+			info.Username = string.Intern("");
+			info.IsRepositoryAdmin = true;
+			info.CannotChangePassword = false;
+
+			return info;
+		}
+		 
+		internal int Login(
+			string Username,
+			string Password
+			)
+		{
+			UserInfo info = GetLoginInfo(Username,Password);
+
+			if(info == null)
+				return -1;
+		
+			return info.ID;
+		}
+
+		internal void Logout()
+		{
+			CleanIdleSessions();
+		}
+
+		internal virtual void ThreadLogout(int AID)
+		{
+		}
+
+		internal bool CodeHasDeployTranslatedFunctions(
+			int DocID
+			)
+		{
+			IdNameDS ds = RoomIndex_GetIndexTemplateRooms(DocID);
+
+			foreach(DataRow R in ds.List.Rows)
+			{
+				string text = DocItem_GetText(Doc_GetDefaultDocItemID((int)R[0]));
+
+				text = RecursivelyRemoveCode(text);
+
+				if(
+					(text.IndexOf("{%ITERATOR") > -1) ||
+					(text.IndexOf("{%NEXT") > -1) ||
+					(text.IndexOf("{%PREVIOUS") > -1) ||
+					(text.IndexOf("{%URL.PREVIOUS") > -1)
+					)
+					return true;
+			}
+
+			return false;
+		}
+
+		internal bool IsManagedFolder(int DocID)
+		{
+
+			string sql = "SELECT COUNT(*) FROM DOC WHERE " +
+				"ALWAYSDEPLOY = 'T' AND " + 
+				"DOCUMENT_TYPE = 5 AND " +
+				"FOLDER = " + DocID;
+
+			while( true )
+			{
+				int rc = this.ExecuteIntScalarQuery(sql);
+
+				if(rc > 0)
+				{
+					return true;
+				}
+
+				FolderInfo info = Folder_GetInfo(DocID);
+
+				if(info.ParentFolderID > 0)
+				{
+					return IsManagedFolder(info.ParentFolderID);
+				}
+				else
+				{
+					return false;
+				}
+			}
+		}
+
+		internal void MarkManagedFolderDepDocs(int FolderID)
+		{
+			this.UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY='T' WHERE FOLDER = @AID AND ( DOCUMENT_TYPE=1 OR DOCUMENT_TYPE=6 ) ",FolderID);
+		
+			IdNameDS folders = Folders_GetList(FolderID);
+		
+			foreach (IdNameDS.ListRow folder in folders.List)
+			{
+				MarkManagedFolderDepDocs(folder.ID);
+			}
+		}
+		
+		internal void SetManagedFolderDocsToDeploy(
+			int ID
+			)
+		{
+			IdNameDS files = Docs_GetListExceptDel(ID);
+						
+			foreach (IdNameDS.ListRow file in files.List)
+			{
+				DocInfo fileInfo = Doc_GetInfoByID(file.ID);
+							
+				if (fileInfo.DocumentType == DocumentType.Document
+					|| fileInfo.DocumentType == DocumentType.ManagedDoc)
+				{
+					SetIfManagedDocToDeploy(fileInfo);
+				}
+			}
+
+			IdNameDS folders = Folders_GetList(ID);
+
+			foreach (IdNameDS.ListRow folder in folders.List)
+			{
+				SetManagedFolderDocsToDeploy(folder.ID);
+			}
+		}
+
+		internal void SetIfManagedDocToDeploy(
+			DocInfo folder
+			)
+		{
+			DocumentType folderType = folder.DocumentType;
+
+			if ( ( folderType == DocumentType.Document ) 
+				|| ( folder.DocumentType == DocumentType.ManagedDoc ) 
+				|| ( folder.DocumentType == DocumentType.Template )
+				|| (folder.DocumentType == DocumentType.Variable)
+				)
+			{
+				bool hasDefDocItem = CodeHasDeployTranslatedFunctions(folder.ID);
+				
+				if (hasDefDocItem)
+				{
+					UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE DOC_ID = @AID", folder.ID);
+
+					if (folder.DocumentType == DocumentType.Template)
+					{
+						UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE TEMPLATE_ID = @AID", folder.ID);
+					}
+					
+					if (folder.DocumentType == DocumentType.Variable)
+					{
+						MarkManagedFolderDepDocs(folder.ParentFolderID);
+					}
+					
+					return;
+				}
+				else
+				{
+					if (folder.DocumentType == DocumentType.Template)
+					{
+						//reset template alwaysdeploys
+						UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'F' WHERE DOC_ID = @AID", folder.ID);
+						return;
+					}
+				}
+
+				bool deploy = false;
+
+				if (folder.Template > 0)
+				{
+					deploy = CodeHasDeployTranslatedFunctions(folder.Template);
+				}
+
+				if (!deploy 
+					&& ( ( folder.DocumentType == DocumentType.Document ) || ( folder.DocumentType == DocumentType.File ) ))
+				{
+					deploy = IsManagedFolder(folder.ParentFolderID);
+				}
+
+				if (deploy)
+				{
+					UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE DOC_ID = @AID", folder.ID);
+				}
+				else
+				{
+					UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'F' WHERE DOC_ID = @AID", folder.ID);
+				}
+
+				if (!deploy && folder.DocumentType == DocumentType.Variable)
+				{
+					int parentFolder = 0;
+					parentFolder = folder.ParentFolderID;
+					SetManagedFolderDocsToDeploy(parentFolder);
+				}
+			}
+		}
+		 
+		internal string CreateEvalLink(
+			int DocID, 
+			int DocItemID
+			)
+		{
+			bool IWPRODUCT = AZP.iwp_product();
+ 
+			if ( IWPRODUCT )
+			{
+				return string.Format(
+					"<!-- DocID {0} - DocItemID {1} - SerialNo {2} - Generated by IWS {3} {4} at {5} - http://www.vendor.example/iws/ -->",
+					DocID,
+					DocItemID,
+					AZP.SerialNo,
+					AZP.Product.ToString(),
+					GetVersionString(),
+					DateTime.Now.ToString("r")
+					);
+			}
+			else if ( AZP.iws_eval() )
+			{
+				return string.Format(
+					"<!-- DocID {0} - DocItemID {1} - Evaluation - EXPIRED - Generated by IWS {2} {3} at {4} - http://www.vendor.example/iws/ -->",
+					DocID,
+					DocItemID,
+					AZP.Product.ToString(),
+					GetVersionString(),
+					DateTime.Now.ToString("r")
+					);
+			}
+			else
+			{
+				return string.Format(
+					"<!-- DocID {0} - DocItemID {1} - Evaluation - Generated by IWS {2} {3} at {4} - http://www.vendor.example/iws/ -->",
+					DocID,
+					DocItemID,
+					AZP.Product.ToString(),
+					GetVersionString(),
+					DateTime.Now.ToString("r")
+					);
+			}
+		}
+
+		internal System.IO.Stream DeployRoomRSS(
+			FolderInfo info
+			)
+		{
+
+			System.Xml.XmlDocument doc = new XmlDocument();
+
+			XmlElement elRSS;
+			XmlElement elChannel;
+			XmlElement elChannelItem;
+			XmlElement el;
+
+			string baseUrl;
+
+			while( true )
+			{
+				baseUrl = Context.Deploy.StartUrl;
+				break;
+			}
+
+			string fileName;
+
+			fileName = baseUrl  + Folder_GetPath(info.ID);
+
+			elRSS = doc.CreateElement("rss");
+			elRSS.SetAttribute("version","2.0");
+			
+			elRSS.SetAttribute("xmlns:dc","http://purl.org/dc/elements/1.1/");
+
+			elChannel = doc.CreateElement("channel");
+
+			el = doc.CreateElement("title");
+			el.InnerText = info.Title;
+
+			elChannel.AppendChild(el);
+
+			el = doc.CreateElement("link");
+			el.InnerText = fileName;
+
+			elChannel.AppendChild(el);
+
+			el = doc.CreateElement("description");
+			el.InnerText = info.RSSDescription;
+
+			elChannel.AppendChild(el);
+
+			el = doc.CreateElement("generator");
+			el.InnerText = "IntraWeb Studio http://www.dornetia.com";
+
+			elChannel.AppendChild(el);
+
+			el = doc.CreateElement("pubDate");
+			el.InnerText = (DateTime.Now).ToString("r");
+
+			elChannel.AppendChild(el);
+
+			int startAt;
+			
+			ProjectTreeDS.DocumentDataTable docTable = this.ProjectTree_GetInfoByIDFull(info.ID,-1,true,true).Document;
+
+			if (info.RSSNumberOfDocs > 0 && docTable.Count > info.RSSNumberOfDocs)
+			{
+				startAt = docTable.Count - info.RSSNumberOfDocs;
+			}
+			else
+			{
+				startAt = 0;
+			}
+
+			for (int I2 =startAt; I2 < docTable.Count ; I2++)
+			{
+				ProjectTreeDS.DocumentRow documentRow = docTable[I2];
+
+				DocItemInfo di = DocItem_GetInfoByID(documentRow.DefaultDocItemID);
+
+				DocInfo doci = Doc_GetInfoByID(documentRow.DocumentID);
+
+				elChannelItem = doc.CreateElement("item");
+
+				el = doc.CreateElement("title");
+
+				if (di.Title != "")
+					el.InnerText = di.Title;
+				else
+					el.InnerText = doci.Name;
+
+				elChannelItem.AppendChild(el);
+				el = doc.CreateElement("link");
+
+				el.InnerText = fileName + GetDocURL(doci, Context.Deploy.OutputType, OutputType.HTML);
+
+				elChannelItem.AppendChild(el);
+
+				el = doc.CreateElement("description");
+
+				el.InnerText = di.ShortDescription;
+
+				elChannelItem.AppendChild(el);
+
+				el = doc.CreateElement("pubDate");
+
+				el.InnerText = (di.Modified).ToString("r");
+
+				elChannelItem.AppendChild(el);
+
+				elChannel.AppendChild(elChannelItem);
+			}
+
+			elRSS.AppendChild(elChannel);
+
+			doc.AppendChild(elRSS);
+
+			MemoryStream s = new MemoryStream();
+
+			doc.Save(s);
+
+			return s;
+		}
+
+		internal DeployContext Context
+		{
+			get
+			{
+				if (he == null)
+					throw new Exception("DeployContext not assigned");
+			
+				return he;
+			}
+		}
+              
+		internal void SetDefaultDocItem(
+			int DocItemID,
+			int ID
+			)
+		{
+		}
+
+		
+		internal int DeployRooms(
+			DeployFTPInfo info
+			)
+		{
+			return -1;
+		}
+
+		internal int StartDeploy(
+			int ProjectID,
+			int DeploymentID,
+			bool OnlyModified
+			)
+		{
+			if (OnlyModified)
+				return StartDeploy(ProjectID, DeploymentID, FileTypesToDeploy.OnlyModified);
+
+			return StartDeploy(ProjectID, DeploymentID, FileTypesToDeploy.All);
+		}
+
+		internal int StartDeploy(
+			int ProjectID,
+			int DeploymentID,
+			FileTypesToDeploy FileTypesToDeploy
+			)
+		{
+			CheckProject(ProjectID);
+			
+			if(FProject_GetInfo(DeploymentID).ProjectID != ProjectID)
+				throw new Exception("You can't deploy this project to that deployment location.");
+
+			he = new DeployContext(this,ProjectID,DeploymentID);
+
+			Context.TypesToDeploy = FileTypesToDeploy;
+
+			Context.DeployStatus.CurrentStage = DeployStages.Preparing;
+
+			Context.DeployStatus.Result = DeployResult.InProgess;
+
+			switch (Context.Deploy.OutputType)
+			{
+				case DeployOutputType.DynamicDotNetIWP:
+					Context.DeployEngine = new DeployEngineIWP(this,ProjectID,DeploymentID,he);
+					break;
+                  
+				case DeployOutputType.DynamicASP:
+					Context.DeployEngine = new DeployEngineASP(this,ProjectID,DeploymentID,he);
+					break;
+                  
+				case DeployOutputType.DynamicPHP:
+					Context.DeployEngine = new DeployEnginePHP(this,ProjectID,DeploymentID,he);
+					break;
+
+				case DeployOutputType.DynamicDotNetASPX:
+					Context.DeployEngine = new DeployEngineASPX(this,ProjectID,DeploymentID,he);
+					break;
+
+				case DeployOutputType.Static:
+					Context.DeployEngine = new DeployEngineHTML(this,ProjectID,DeploymentID,he);
+					break;
+
+				default:
+					break;
+			}
+                
+			Context.DeployEngine.Start();
+			
+			fb63c227027a5801.Add(he);
+			
+			return he.GetHashCode();
+		}
+
+		internal TestDeployStatus StartTestMode(
+			int ProjectID
+			)
+		{
+			return null;
+		}
+		 
+		internal void StopTestMode(
+			int ID
+			)
+		{
+			StartTestMode(ID).Cancel = true;
+		}
+ 
+		internal void CancelDeploy(
+			int AID
+			)
+		{
+			GetDeployStatus(AID).Cancel = true;
+		}
+
+		internal DeployStatus GetDeployStatus(
+			int AID
+			)
+		{
+			DeployContext ctx = null;
+			
+			for(int i = 0; i < fb63c227027a5801.Count; i++)
+			{
+				if( ((DeployContext)fb63c227027a5801[i]).GetHashCode() == AID )
+				{
+					ctx = (DeployContext)fb63c227027a5801[i];
+					break;
+				}
+			}
+
+			if (ctx!=null)
+			{
+
+				ctx.DeployStatus.DeployedFiles = null;
+
+				DeployContext ctx2 = ctx;
+
+				if (ctx2.DeployedFiles != null)
+				{
+					lock(ctx.DeployedFiles.SyncRoot)
+					{
+						ctx.DeployStatus.DeployedFiles = (string[])ctx.DeployedFiles.ToArray(typeof(string));
+						ctx.DeployedFiles.Clear();
+					}
+				}
+				
+				ArrayList AL;
+				
+				AL = ctx.DeployedErrors;
+				
+				if (AL!=null)
+				{
+					lock(ctx.DeployedErrors.SyncRoot)
+					{
+						ctx.DeployStatus.Errors = (string[])ctx.DeployedErrors.ToArray(typeof(string));
+						ctx.DeployedErrors.Clear();
+					}
+				}
+
+				return ctx.DeployStatus;
+
+			}
+			else
+			{
+				return null;
+			}
+		}
+		 
+		internal void AssignIndexValues(
+			int FolderID,
+			int[] IDs
+			)
+		{
+			FbConnection Conn = this.Connect();
+			try
+			{
+				FbTransaction Tran = Conn.BeginTransaction();
+			
+				try
+				{
+			
+					string cmdText = "UPDATE DOC SET INDEXVALUE=NULL WHERE FOLDER = @AID";
+			
+					FbCommand cmdObj = new FbCommand(cmdText, Conn, Tran);
+
+					cmdObj.Parameters.Add(string.Intern("@AID"), FbDbType.Integer);
+					cmdObj.Parameters[0].Value = FolderID;
+
+					cmdObj.ExecuteNonQuery();
+
+					cmdObj.Dispose();
+				
+					cmdObj = new FbCommand("UPDATE DOC SET INDEXVALUE=@AVALUE WHERE DOC_ID = @AID", Conn, Tran);
+					
+					cmdObj.Parameters.Add("@AVALUE", FbDbType.Integer);
+					cmdObj.Parameters.Add(string.Intern("@AID"), FbDbType.Integer);
+
+					int index=1;
+				
+					for(int i=0;i<IDs.Length;i++)
+					{
+						int ID = IDs[i];
+                  
+						cmdObj.Parameters[0].Value = index;
+						cmdObj.Parameters[1].Value = ID;
+						cmdObj.ExecuteNonQuery();
+                  
+						index++;   
+					}
+                
+					Tran.Commit();
+				}
+			
+				catch
+				{
+					Tran.Rollback();
+					throw;
+				}
+			
+			}
+			finally
+			{
+				Disconnect(Conn);
+			}
+
+			Folder_UpdateModified(FolderID,true);
+		} 
+
+	}
+}

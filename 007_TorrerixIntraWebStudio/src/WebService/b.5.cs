@@ -1,0 +1,233 @@
+using System;
+namespace Torrerix.IntraWeb.Studio.WebService
+{
+    using System.Data;
+    using FirebirdSql.Data.Firebird;
+    using Torrerix.IntraWeb.Studio.com.torrerix.apps;
+    internal partial class b
+    {
+        internal int kt(int folderId)
+        {
+            int count = 0;
+            foreach (DataTable table in this.ie(folderId).Tables)
+            {
+                foreach (DataRow row in table.Rows)
+                {
+                    count += this.kt(int.Parse(row[0].ToString()));
+                }
+            }
+            foreach (DataTable table in this.b94b156aeaa47059(folderId).Tables)
+            {
+                count += table.Rows.Count;
+            }
+            return count;
+        }
+        internal void b2cd63c4a5caa1e9(int folderId, FbTransaction transaction)
+        {
+            FolderInfo folder = this.__nd1d372da3aba34e9c9625f2f(folderId);
+            foreach (DataTable table in this.b94b156aeaa47059(folderId).Tables)
+            {
+                foreach (DataRow row in table.Rows)
+                {
+                    this.jh(int.Parse(row[0].ToString()), transaction);
+                }
+            }
+            foreach (DataTable table in this.ie(folderId).Tables)
+            {
+                foreach (DataRow row in table.Rows)
+                {
+                    this.b2cd63c4a5caa1e9(int.Parse(row[0].ToString()), transaction);
+                }
+            }
+            string deleteSql = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 149436336));
+            FbCommand deleteCommand = new FbCommand(deleteSql, transaction.Connection, transaction);
+            deleteCommand.Parameters.Add(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1672061353)), FbDbType.Integer);
+            deleteCommand.Parameters[0].Value = folderId;
+            deleteCommand.ExecuteNonQuery();
+            deleteCommand.Dispose();
+            if (folder.Index > 0)
+            {
+                string sql = "UPDATE FOLDER SET INDEXVALUE = INDEXVALUE - 1 WHERE PARENTFOLDER = @AFOLDERID AND INDEXVALUE > @AINDEX";
+                FbCommand command = new FbCommand(sql, transaction.Connection, transaction);
+                command.Parameters.Add(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1653579654)), FbDbType.Integer);
+                command.Parameters.Add("@AINDEX", FbDbType.Integer);
+                command.Parameters[0].Value = folder.ParentFolderID;
+                command.Parameters[1].Value = folder.Index;
+                command.ExecuteNonQuery();
+                command.Dispose();
+            }
+        }
+        internal void ku(int folderId)
+        {
+            this.hj(folderId);
+            FbConnection connection = this.d3c221f83f6988c2();
+            try
+            {
+                FbTransaction transaction = connection.BeginTransaction();
+                try
+                {
+                    this.b2cd63c4a5caa1e9(folderId, transaction);
+                    transaction.Commit();
+                }
+                catch
+                {
+                    transaction.Rollback();
+                    throw;
+                }
+            }
+            finally
+            {
+                this.a79a60d7d2071775(connection);
+            }
+        }
+        private void UpdateProject(int folderId, int projectId)
+        {
+            this.hp(string.Concat(new object[]{
+                "UPDATE FOLDER SET PROJECT = ",
+                projectId,
+                " WHERE FOLDER_ID = ",
+                folderId
+            }));
+            foreach (DataRow row in this.ie(folderId).List.Rows)
+            {
+                this.UpdateProject(int.Parse(row[0].ToString()), projectId);
+            }
+            this.hp(string.Concat(new object[]{
+                string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 2027682431)),
+                projectId,
+                " WHERE FOLDER = ",
+                folderId
+            }));
+        }
+        internal void bf65e88b3e4f64f7(int folderId, int targetFolderId)
+        {
+            this.hj(folderId);
+            if (folderId == targetFolderId)
+            {
+                throw new Exception(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1150560481)));
+            }
+            if (this.d09f989419b20f41(targetFolderId, this.__nd1d372da3aba34e9c9625f2f(folderId).Name) != null)
+            {
+                throw new ObjectAlreadyExistsException("A file or folder with that name already exists.");
+            }
+            if (this.__n9e4bf8cb7c116b1422a5cb34(targetFolderId, this.__nd1d372da3aba34e9c9625f2f(folderId).Name, false) != null)
+            {
+                throw new ObjectAlreadyExistsException("A file or folder with that name already exists.");
+            }
+            int sourceProject = this.hq("SELECT PROJECT FROM FOLDER WHERE FOLDER_ID = " + folderId.ToString());
+            int targetProject = this.hq("SELECT PROJECT FROM FOLDER WHERE FOLDER_ID = " + targetFolderId.ToString());
+            FbConnection connection = this.d3c221f83f6988c2();
+            try
+            {
+                FbTransaction transaction = connection.BeginTransaction();
+                try
+                {
+                    FolderInfo target = this.__nd1d372da3aba34e9c9625f2f(targetFolderId);
+                    FolderInfo source = this.__nd1d372da3aba34e9c9625f2f(folderId);
+                    string sql = "UPDATE FOLDER SET PARENTFOLDER=@APARENT, INDEXVALUE = @AINDEX WHERE FOLDER_ID=@AID";
+                    FbCommand command = new FbCommand(sql, connection, transaction);
+                    command.Parameters.Add(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1150708745)), FbDbType.Integer);
+                    command.Parameters.Add(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 2068419041)), FbDbType.Integer);
+                    command.Parameters.Add("@AINDEX", FbDbType.Integer);
+                    command.Parameters[0].Value = targetFolderId;
+                    command.Parameters[1].Value = folderId;
+                    if (!target.OrderSubfoldersByName)
+                    {
+                        command.Parameters[2].Value = this.b2aa094e4834e8d5(targetFolderId);
+                    }
+                    command.ExecuteNonQuery();
+                    command.Dispose();
+                    if (!target.OrderSubfoldersByName && source.Index > 0)
+                    {
+                        sql = "UPDATE FOLDER SET INDEXVALUE = INDEXVALUE - 1 WHERE PARENTFOLDER = @AFOLDERID AND INDEXVALUE > @AINDEX";
+                        command = new FbCommand(sql, connection, transaction);
+                        command.Parameters.Add(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1389898806)), FbDbType.Integer);
+                        command.Parameters.Add("@AINDEX", FbDbType.Integer);
+                        command.Parameters[0].Value = source.ParentFolderID;
+                        command.Parameters[1].Value = source.Index;
+                        command.ExecuteNonQuery();
+                        command.Dispose();
+                    }
+                    transaction.Commit();
+                    if (sourceProject != targetProject)
+                    {
+                        this.UpdateProject(folderId, targetProject);
+                    }
+                    this.lv(4, folderId, false);
+                }
+                catch
+                {
+                    transaction.Rollback();
+                    throw;
+                }
+            }
+            finally
+            {
+                this.a79a60d7d2071775(connection);
+            }
+        }
+        internal void kw(int folderId, string newName)
+        {
+            FolderInfo folder = this.f599a62da2516e71(folderId);
+            this.hj(folderId);
+            this.hf(newName, true);
+            if (folder.Name.ToUpper() != newName.ToUpper())
+            {
+                this.hl(folder.ParentFolderID, newName);
+            }
+            FbConnection connection = this.d3c221f83f6988c2();
+            try
+            {
+                FbTransaction transaction = connection.BeginTransaction();
+                try
+                {
+                    string sql = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 2078201690)) + newName.Replace("'", "''") + string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 668461672)) + folderId.ToString();
+                    FbCommand command = new FbCommand(sql, connection, transaction);
+                    command.ExecuteNonQuery();
+                    command.Dispose();
+                    transaction.Commit();
+                    this.lb(folderId);
+                    this.lc(folderId, false);
+                }
+                catch
+                {
+                    transaction.Rollback();
+                    throw;
+                }
+            }
+            finally
+            {
+                this.a79a60d7d2071775(connection);
+            }
+        }
+        internal void kx(int folderId)
+        {
+            FbConnection connection = this.d3c221f83f6988c2();
+            try
+            {
+                FbTransaction transaction = connection.BeginTransaction();
+                try
+                {
+                    string sql = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1494801020)) + folderId.ToString();
+                    FbCommand command = new FbCommand(sql, connection, transaction);
+                    command.ExecuteNonQuery();
+                    command.Dispose();
+                    transaction.Commit();
+                }
+                catch
+                {
+                    transaction.Rollback();
+                    throw;
+                }
+            }
+            finally
+            {
+                this.a79a60d7d2071775(connection);
+            }
+        }
+        internal string ky(int folderId)
+        {
+            return this.d6a99afa574e2fdc(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", Base64+", 52140784)) + folderId.ToString());
+        }
+    }
+}
