@@ -85,12 +85,12 @@ namespace ADOPlusGen {
       if (modified[DEPENDSBase.ColIdx.DOCITEM_ID]) q.Append("@PDOCITEM_ID, ");
       if (modified[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID]) q.Append("@PDEPENDS_ON_DOC_ID, ");
       q.Length -= 2; q.Append(")");
-      using (FirebirdSql.Data.Firebird.FbCommand command = Connection.PrepareQuery(q.ToString())) {
+      using (FirebirdSql.Data.FirebirdClient.FbCommand command = Connection.PrepareQuery(q.ToString())) {
         // Parameters follow the same modified flags as the column list above, keeping names and
         // placeholders paired; a null column is sent as null rather than 0.
-        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ID]) { command.Parameters.Add("@PDEPENDS_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ID] ? null : (object)aRow.DEPENDS_ID; }
-        if (aRow.IsModified[DEPENDSBase.ColIdx.DOCITEM_ID]) { command.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID; }
-        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID]) { command.Parameters.Add("@PDEPENDS_ON_DOC_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID] ? null : (object)aRow.DEPENDS_ON_DOC_ID; }
+        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ID]) { command.Parameters.Add("@PDEPENDS_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ID] ? null : (object)aRow.DEPENDS_ID; }
+        if (aRow.IsModified[DEPENDSBase.ColIdx.DOCITEM_ID]) { command.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID; }
+        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID]) { command.Parameters.Add("@PDEPENDS_ON_DOC_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID] ? null : (object)aRow.DEPENDS_ON_DOC_ID; }
         // The second argument is passed as the expected count of affected rows, which is one for a
         // single-row insert.
         Connection.Execute(command, 1);
@@ -108,12 +108,12 @@ namespace ADOPlusGen {
       // is never in SET, so an update cannot move a row to another key.
       q.Length -= 2; q.Append(" where `DEPENDS_ID`=" + aRow.DEPENDS_ID.ToString());
       System.Text.StringBuilder q2 = q;
-      using (FirebirdSql.Data.Firebird.FbCommand command = Connection.PrepareQuery(q2.ToString())) {
+      using (FirebirdSql.Data.FirebirdClient.FbCommand command = Connection.PrepareQuery(q2.ToString())) {
         // This adds @PDEPENDS_ID when the key was modified, although the statement text has no
         // such placeholder.
-        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ID]) command.Parameters.Add("@PDEPENDS_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ID] ? null : (object)aRow.DEPENDS_ID;
-        if (aRow.IsModified[DEPENDSBase.ColIdx.DOCITEM_ID]) command.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID;
-        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID]) command.Parameters.Add("@PDEPENDS_ON_DOC_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID] ? null : (object)aRow.DEPENDS_ON_DOC_ID;
+        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ID]) command.Parameters.Add("@PDEPENDS_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ID] ? null : (object)aRow.DEPENDS_ID;
+        if (aRow.IsModified[DEPENDSBase.ColIdx.DOCITEM_ID]) command.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID;
+        if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID]) command.Parameters.Add("@PDEPENDS_ON_DOC_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID] ? null : (object)aRow.DEPENDS_ON_DOC_ID;
         Connection.Execute(command, 1);
       }
     }

@@ -278,52 +278,52 @@ namespace ADOPlusGen
 
 			// Parameters are added in the same column order and under the same conditions as the
 			// placeholders above, so every placeholder gets exactly one value.
-			using (FirebirdSql.Data.Firebird.FbCommand aCommand = Connection.PrepareQuery(aSql.ToString()))
+			using (FirebirdSql.Data.FirebirdClient.FbCommand aCommand = Connection.PrepareQuery(aSql.ToString()))
 			{
 				if (aRow.IsModified[ColIdx.DEPLOY_ID])
-					aCommand.Parameters.Add("@PDEPLOY_ID",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_ID] ? null : (object)aRow.DEPLOY_ID;
+					aCommand.Parameters.Add("@PDEPLOY_ID",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_ID] ? null : (object)aRow.DEPLOY_ID;
 
 				if (aRow.IsModified[ColIdx.DEPLOY_TYPE])
-					aCommand.Parameters.Add("@PDEPLOY_TYPE",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_TYPE] ? null : (object)aRow.DEPLOY_TYPE;
+					aCommand.Parameters.Add("@PDEPLOY_TYPE",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_TYPE] ? null : (object)aRow.DEPLOY_TYPE;
 
 				if (aRow.IsModified[ColIdx.PROJECT_ID])
-					aCommand.Parameters.Add("@PPROJECT_ID",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.PROJECT_ID] ? null : (object)aRow.PROJECT_ID;
+					aCommand.Parameters.Add("@PPROJECT_ID",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.PROJECT_ID] ? null : (object)aRow.PROJECT_ID;
 
 				if (aRow.IsModified[ColIdx.DESCRIPTION])
-					aCommand.Parameters.Add("@PDESCRIPTION",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
+					aCommand.Parameters.Add("@PDESCRIPTION",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
 
 				if (aRow.IsModified[ColIdx.DEPLOY_DEFAULT])
-					aCommand.Parameters.Add("@PDEPLOY_DEFAULT",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOY_DEFAULT] ? null : (object)aRow.DEPLOY_DEFAULT;
+					aCommand.Parameters.Add("@PDEPLOY_DEFAULT",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOY_DEFAULT] ? null : (object)aRow.DEPLOY_DEFAULT;
 
 				if (aRow.IsModified[ColIdx.HTTPBASE])
-					aCommand.Parameters.Add("@PHTTPBASE",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.HTTPBASE] ? null : (object)aRow.HTTPBASE;
+					aCommand.Parameters.Add("@PHTTPBASE",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.HTTPBASE] ? null : (object)aRow.HTTPBASE;
 
 				if (aRow.IsModified[ColIdx.FIELD1])
-					aCommand.Parameters.Add("@PFIELD1",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD1] ? null : (object)aRow.FIELD1;
+					aCommand.Parameters.Add("@PFIELD1",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD1] ? null : (object)aRow.FIELD1;
 
 				if (aRow.IsModified[ColIdx.FIELD2])
-					aCommand.Parameters.Add("@PFIELD2",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD2] ? null : (object)aRow.FIELD2;
+					aCommand.Parameters.Add("@PFIELD2",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD2] ? null : (object)aRow.FIELD2;
 
 				if (aRow.IsModified[ColIdx.FIELD3])
-					aCommand.Parameters.Add("@PFIELD3",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD3] ? null : (object)aRow.FIELD3;
+					aCommand.Parameters.Add("@PFIELD3",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD3] ? null : (object)aRow.FIELD3;
 
 				if (aRow.IsModified[ColIdx.FIELD4])
-					aCommand.Parameters.Add("@PFIELD4",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD4] ? null : (object)aRow.FIELD4;
+					aCommand.Parameters.Add("@PFIELD4",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD4] ? null : (object)aRow.FIELD4;
 
 				if (aRow.IsModified[ColIdx.FIELD5])
-					aCommand.Parameters.Add("@PFIELD5",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD5] ? null : (object)aRow.FIELD5;
+					aCommand.Parameters.Add("@PFIELD5",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD5] ? null : (object)aRow.FIELD5;
 
 				if (aRow.IsModified[ColIdx.FIELD6])
-					aCommand.Parameters.Add("@PFIELD6",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD6] ? null : (object)aRow.FIELD6;
+					aCommand.Parameters.Add("@PFIELD6",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD6] ? null : (object)aRow.FIELD6;
 
 				if (aRow.IsModified[ColIdx.OUTPUTTYPE])
-					aCommand.Parameters.Add("@POUTPUTTYPE",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.OUTPUTTYPE] ? null : (object)aRow.OUTPUTTYPE;
+					aCommand.Parameters.Add("@POUTPUTTYPE",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.OUTPUTTYPE] ? null : (object)aRow.OUTPUTTYPE;
 
 				if (aRow.IsModified[ColIdx.DEPLOYSUPPORTFILES])
-					aCommand.Parameters.Add("@PDEPLOYSUPPORTFILES",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOYSUPPORTFILES] ? null : (object)aRow.DEPLOYSUPPORTFILES;
+					aCommand.Parameters.Add("@PDEPLOYSUPPORTFILES",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOYSUPPORTFILES] ? null : (object)aRow.DEPLOYSUPPORTFILES;
 
 				if (aRow.IsModified[ColIdx.EXTENSION])
-					aCommand.Parameters.Add("@PEXTENSION",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EXTENSION] ? null : (object)aRow.EXTENSION;
+					aCommand.Parameters.Add("@PEXTENSION",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EXTENSION] ? null : (object)aRow.EXTENSION;
 
 
 				// The second argument is the row count this statement is expected to affect, one
@@ -397,54 +397,54 @@ namespace ADOPlusGen
 			aSql.Append(" where `DEPLOY_ID`=" + aRow.DEPLOY_ID.ToString());
 
 
-			using (FirebirdSql.Data.Firebird.FbCommand aCommand = Connection.PrepareQuery(aSql.ToString()))
+			using (FirebirdSql.Data.FirebirdClient.FbCommand aCommand = Connection.PrepareQuery(aSql.ToString()))
 			{
 				// A parameter for DEPLOY_ID is added when it is modified even though the statement
 				// has no placeholder for it.
 				if (aRow.IsModified[ColIdx.DEPLOY_ID])
-					aCommand.Parameters.Add("@PDEPLOY_ID",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_ID] ? null : (object)aRow.DEPLOY_ID;
+					aCommand.Parameters.Add("@PDEPLOY_ID",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_ID] ? null : (object)aRow.DEPLOY_ID;
 
 				if (aRow.IsModified[ColIdx.DEPLOY_TYPE])
-					aCommand.Parameters.Add("@PDEPLOY_TYPE",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_TYPE] ? null : (object)aRow.DEPLOY_TYPE;
+					aCommand.Parameters.Add("@PDEPLOY_TYPE",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEPLOY_TYPE] ? null : (object)aRow.DEPLOY_TYPE;
 
 				if (aRow.IsModified[ColIdx.PROJECT_ID])
-					aCommand.Parameters.Add("@PPROJECT_ID",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.PROJECT_ID] ? null : (object)aRow.PROJECT_ID;
+					aCommand.Parameters.Add("@PPROJECT_ID",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.PROJECT_ID] ? null : (object)aRow.PROJECT_ID;
 
 				if (aRow.IsModified[ColIdx.DESCRIPTION])
-					aCommand.Parameters.Add("@PDESCRIPTION",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
+					aCommand.Parameters.Add("@PDESCRIPTION",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
 
 				if (aRow.IsModified[ColIdx.DEPLOY_DEFAULT])
-					aCommand.Parameters.Add("@PDEPLOY_DEFAULT",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOY_DEFAULT] ? null : (object)aRow.DEPLOY_DEFAULT;
+					aCommand.Parameters.Add("@PDEPLOY_DEFAULT",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOY_DEFAULT] ? null : (object)aRow.DEPLOY_DEFAULT;
 
 				if (aRow.IsModified[ColIdx.HTTPBASE])
-					aCommand.Parameters.Add("@PHTTPBASE",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.HTTPBASE] ? null : (object)aRow.HTTPBASE;
+					aCommand.Parameters.Add("@PHTTPBASE",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.HTTPBASE] ? null : (object)aRow.HTTPBASE;
 
 				if (aRow.IsModified[ColIdx.FIELD1])
-					aCommand.Parameters.Add("@PFIELD1",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD1] ? null : (object)aRow.FIELD1;
+					aCommand.Parameters.Add("@PFIELD1",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD1] ? null : (object)aRow.FIELD1;
 
 				if (aRow.IsModified[ColIdx.FIELD2])
-					aCommand.Parameters.Add("@PFIELD2",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD2] ? null : (object)aRow.FIELD2;
+					aCommand.Parameters.Add("@PFIELD2",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD2] ? null : (object)aRow.FIELD2;
 
 				if (aRow.IsModified[ColIdx.FIELD3])
-					aCommand.Parameters.Add("@PFIELD3",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD3] ? null : (object)aRow.FIELD3;
+					aCommand.Parameters.Add("@PFIELD3",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD3] ? null : (object)aRow.FIELD3;
 
 				if (aRow.IsModified[ColIdx.FIELD4])
-					aCommand.Parameters.Add("@PFIELD4",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD4] ? null : (object)aRow.FIELD4;
+					aCommand.Parameters.Add("@PFIELD4",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD4] ? null : (object)aRow.FIELD4;
 
 				if (aRow.IsModified[ColIdx.FIELD5])
-					aCommand.Parameters.Add("@PFIELD5",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD5] ? null : (object)aRow.FIELD5;
+					aCommand.Parameters.Add("@PFIELD5",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD5] ? null : (object)aRow.FIELD5;
 
 				if (aRow.IsModified[ColIdx.FIELD6])
-					aCommand.Parameters.Add("@PFIELD6",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD6] ? null : (object)aRow.FIELD6;
+					aCommand.Parameters.Add("@PFIELD6",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.FIELD6] ? null : (object)aRow.FIELD6;
 
 				if (aRow.IsModified[ColIdx.OUTPUTTYPE])
-					aCommand.Parameters.Add("@POUTPUTTYPE",  FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.OUTPUTTYPE] ? null : (object)aRow.OUTPUTTYPE;
+					aCommand.Parameters.Add("@POUTPUTTYPE",  FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.OUTPUTTYPE] ? null : (object)aRow.OUTPUTTYPE;
 
 				if (aRow.IsModified[ColIdx.DEPLOYSUPPORTFILES])
-					aCommand.Parameters.Add("@PDEPLOYSUPPORTFILES",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOYSUPPORTFILES] ? null : (object)aRow.DEPLOYSUPPORTFILES;
+					aCommand.Parameters.Add("@PDEPLOYSUPPORTFILES",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DEPLOYSUPPORTFILES] ? null : (object)aRow.DEPLOYSUPPORTFILES;
 
 				if (aRow.IsModified[ColIdx.EXTENSION])
-					aCommand.Parameters.Add("@PEXTENSION",  FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EXTENSION] ? null : (object)aRow.EXTENSION;
+					aCommand.Parameters.Add("@PEXTENSION",  FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EXTENSION] ? null : (object)aRow.EXTENSION;
 
 
 				// The update is expected to affect exactly one row.
@@ -546,7 +546,7 @@ namespace ADOPlusGen
 			/// Copies each column by its ordinal in FieldList, so the order of names in FieldList
 			/// must match these indexes and ColIdx exactly.
 			/// </summary>
-			public Row(FirebirdSql.Data.Firebird.FbDataReader pReader) : this()
+			public Row(FirebirdSql.Data.FirebirdClient.FbDataReader pReader) : this()
 			{
 				_IsNull[ColIdx.DEPLOY_ID]			= pReader.IsDBNull(0);
 				if (_IsNull[ColIdx.DEPLOY_ID] == false)

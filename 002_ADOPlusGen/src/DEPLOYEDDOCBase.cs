@@ -4,7 +4,7 @@ namespace ADOPlusGen
   using System.Collections;
   using ADOPlus;
   using Torrerix.Core;
-  using FirebirdSql.Data.Firebird;
+  using FirebirdSql.Data.FirebirdClient;
 
   /// <summary>
   /// A TableReader object that maps to <code>DEPLOYEDDOC</code>.

@@ -404,35 +404,35 @@ namespace ADOPlusGen
 			lSB.Length -= 2; //get rid of final delimiter!
 			lSB.Append(")");
 
-			using (FirebirdSql.Data.Firebird.FbCommand lCommand = Connection.PrepareQuery(lSB.ToString()))
+			using (FirebirdSql.Data.FirebirdClient.FbCommand lCommand = Connection.PrepareQuery(lSB.ToString()))
 			{
 				//-- 0 --
 				if(aRow.IsModified[ColIdx.DEVELOPER_ID])
-					lCommand.Parameters.Add("@PDEVELOPER_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEVELOPER_ID] ? null : (object)aRow.DEVELOPER_ID;
+					lCommand.Parameters.Add("@PDEVELOPER_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEVELOPER_ID] ? null : (object)aRow.DEVELOPER_ID;
 				//-- 1 --
 				if(aRow.IsModified[ColIdx.NAME])
-					lCommand.Parameters.Add("@PNAME", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.NAME] ? null : (object)aRow.NAME;
+					lCommand.Parameters.Add("@PNAME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.NAME] ? null : (object)aRow.NAME;
 				//-- 2 --
 				if(aRow.IsModified[ColIdx.DESCRIPTION])
-					lCommand.Parameters.Add("@PDESCRIPTION", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
+					lCommand.Parameters.Add("@PDESCRIPTION", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
 				//-- 3 --
 				if(aRow.IsModified[ColIdx.USERNAME])
-					lCommand.Parameters.Add("@PUSERNAME", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERNAME] ? null : (object)aRow.USERNAME;
+					lCommand.Parameters.Add("@PUSERNAME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERNAME] ? null : (object)aRow.USERNAME;
 				//-- 4 --
 				if(aRow.IsModified[ColIdx.USERPASS])
-					lCommand.Parameters.Add("@PUSERPASS", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERPASS] ? null : (object)aRow.USERPASS;
+					lCommand.Parameters.Add("@PUSERPASS", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERPASS] ? null : (object)aRow.USERPASS;
 				//-- 5 --
 				if(aRow.IsModified[ColIdx.EMAIL])
-					lCommand.Parameters.Add("@PEMAIL", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EMAIL] ? null : (object)aRow.EMAIL;
+					lCommand.Parameters.Add("@PEMAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EMAIL] ? null : (object)aRow.EMAIL;
 				//-- 6 --
 				if(aRow.IsModified[ColIdx.ISDBADMIN])
-					lCommand.Parameters.Add("@PISDBADMIN", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISDBADMIN] ? null : (object)aRow.ISDBADMIN;
+					lCommand.Parameters.Add("@PISDBADMIN", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISDBADMIN] ? null : (object)aRow.ISDBADMIN;
 				//-- 7 --
 				if(aRow.IsModified[ColIdx.ISACTIVE])
-					lCommand.Parameters.Add("@PISACTIVE", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISACTIVE] ? null : (object)aRow.ISACTIVE;
+					lCommand.Parameters.Add("@PISACTIVE", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISACTIVE] ? null : (object)aRow.ISACTIVE;
 				//-- 8 --
 				if(aRow.IsModified[ColIdx.CREATED])
-					lCommand.Parameters.Add("@PCREATED", FirebirdSql.Data.Firebird.FbDbType.TimeStamp).Value = aRow.IsNull[ColIdx.CREATED] ? null : (object)aRow.CREATED;
+					lCommand.Parameters.Add("@PCREATED", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp).Value = aRow.IsNull[ColIdx.CREATED] ? null : (object)aRow.CREATED;
 
 				Connection.Execute(lCommand, 1);
 			}
@@ -466,35 +466,35 @@ namespace ADOPlusGen
 			lSB.Length -= 2; //get rid of final delimiter!
 			lSB.Append(" where `DEVELOPER_ID`=" + ((Row)aRow).DEVELOPER_ID);
 
-			using (FirebirdSql.Data.Firebird.FbCommand lCommand = Connection.PrepareQuery(lSB.ToString()))
+			using (FirebirdSql.Data.FirebirdClient.FbCommand lCommand = Connection.PrepareQuery(lSB.ToString()))
 			{
 				//-- 0 --
 				if(aRow.IsModified[ColIdx.DEVELOPER_ID])
-					lCommand.Parameters.Add("@PDEVELOPER_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = ((Row)aRow).IsNull[ColIdx.DEVELOPER_ID] ? null : (object)((Row)aRow).DEVELOPER_ID;
+					lCommand.Parameters.Add("@PDEVELOPER_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = ((Row)aRow).IsNull[ColIdx.DEVELOPER_ID] ? null : (object)((Row)aRow).DEVELOPER_ID;
 				//-- 1 --
 				if(aRow.IsModified[ColIdx.NAME])
-					lCommand.Parameters.Add("@PNAME", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.NAME] ? null : (object)aRow.NAME;
+					lCommand.Parameters.Add("@PNAME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.NAME] ? null : (object)aRow.NAME;
 				//-- 2 --
 				if(aRow.IsModified[ColIdx.DESCRIPTION])
-					lCommand.Parameters.Add("@PDESCRIPTION", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
+					lCommand.Parameters.Add("@PDESCRIPTION", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.DESCRIPTION] ? null : (object)aRow.DESCRIPTION;
 				//-- 3 --
 				if(aRow.IsModified[ColIdx.USERNAME])
-					lCommand.Parameters.Add("@PUSERNAME", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERNAME] ? null : (object)aRow.USERNAME;
+					lCommand.Parameters.Add("@PUSERNAME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERNAME] ? null : (object)aRow.USERNAME;
 				//-- 4 --
 				if(aRow.IsModified[ColIdx.USERPASS])
-					lCommand.Parameters.Add("@PUSERPASS", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERPASS] ? null : (object)aRow.USERPASS;
+					lCommand.Parameters.Add("@PUSERPASS", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.USERPASS] ? null : (object)aRow.USERPASS;
 				//-- 5 --
 				if(aRow.IsModified[ColIdx.EMAIL])
-					lCommand.Parameters.Add("@PEMAIL", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EMAIL] ? null : (object)aRow.EMAIL;
+					lCommand.Parameters.Add("@PEMAIL", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.EMAIL] ? null : (object)aRow.EMAIL;
 				//-- 6 --
 				if(aRow.IsModified[ColIdx.ISDBADMIN])
-					lCommand.Parameters.Add("@PISDBADMIN", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISDBADMIN] ? null : (object)aRow.ISDBADMIN;
+					lCommand.Parameters.Add("@PISDBADMIN", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISDBADMIN] ? null : (object)aRow.ISDBADMIN;
 				//-- 7 --
 				if(aRow.IsModified[ColIdx.ISACTIVE])
-					lCommand.Parameters.Add("@PISACTIVE", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISACTIVE] ? null : (object)aRow.ISACTIVE;
+					lCommand.Parameters.Add("@PISACTIVE", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.ISACTIVE] ? null : (object)aRow.ISACTIVE;
 				//-- 8 --
 				if(aRow.IsModified[ColIdx.CREATED])
-					lCommand.Parameters.Add("@PCREATED", FirebirdSql.Data.Firebird.FbDbType.TimeStamp).Value = aRow.IsNull[ColIdx.CREATED] ? null : (object)aRow.CREATED;
+					lCommand.Parameters.Add("@PCREATED", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp).Value = aRow.IsNull[ColIdx.CREATED] ? null : (object)aRow.CREATED;
 				Connection.Execute(lCommand, 1);
 			}
 		}

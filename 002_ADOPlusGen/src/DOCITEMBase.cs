@@ -474,17 +474,17 @@ namespace ADOPlusGen
       using (var q = Connection.PrepareQuery(sql.ToString())) {
         // A modified column that is still flagged null is sent as null rather than its default
         // value.
-        if (aRow.IsModified[DOCITEMBase.ColIdx.DOCITEM_ID])  q.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.DOC_ID])       q.Parameters.Add("@PDOC_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOC_ID] ? null : (object)aRow.DOC_ID;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.TEMPLATE])    q.Parameters.Add("@PTEMPLATE", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.TEMPLATE] ? null : (object)aRow.TEMPLATE;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.TITLE])        q.Parameters.Add("@PTITLE", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.TITLE] ? null : (object)aRow.TITLE;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.CREATED])      q.Parameters.Add("@PCREATED", FirebirdSql.Data.Firebird.FbDbType.TimeStamp).Value = aRow.IsNull[DOCITEMBase.ColIdx.CREATED] ? null : (object)aRow.CREATED;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.MODIFIED]) { var p = q.Parameters.Add("@PMODIFIED", FirebirdSql.Data.Firebird.FbDbType.TimeStamp);                                            p.Value = aRow.IsNull[DOCITEMBase.ColIdx.MODIFIED] ? null : (object)aRow.MODIFIED; }
-        if (aRow.IsModified[DOCITEMBase.ColIdx.DATASIZE])     q.Parameters.Add("@PDATASIZE", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DATASIZE] ? null : (object)aRow.DATASIZE;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.LOCKEDBY])     q.Parameters.Add("@PLOCKEDBY", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LOCKEDBY] ? null : (object)aRow.LOCKEDBY;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.LANGUAGE])     q.Parameters.Add("@PLANGUAGE", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LANGUAGE] ? null : (object)aRow.LANGUAGE;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.ISINSYNC])     q.Parameters.Add("@PISINSYNC", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.ISINSYNC] ? null : (object)aRow.ISINSYNC;
-        if (aRow.IsModified[DOCITEMBase.ColIdx.SUMMARY])      q.Parameters.Add("@PSUMMARY", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.SUMMARY] ? null : (object)aRow.SUMMARY;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.DOCITEM_ID])  q.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.DOC_ID])       q.Parameters.Add("@PDOC_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOC_ID] ? null : (object)aRow.DOC_ID;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.TEMPLATE])    q.Parameters.Add("@PTEMPLATE", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.TEMPLATE] ? null : (object)aRow.TEMPLATE;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.TITLE])        q.Parameters.Add("@PTITLE", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.TITLE] ? null : (object)aRow.TITLE;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.CREATED])      q.Parameters.Add("@PCREATED", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp).Value = aRow.IsNull[DOCITEMBase.ColIdx.CREATED] ? null : (object)aRow.CREATED;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.MODIFIED]) { var p = q.Parameters.Add("@PMODIFIED", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp);                                            p.Value = aRow.IsNull[DOCITEMBase.ColIdx.MODIFIED] ? null : (object)aRow.MODIFIED; }
+        if (aRow.IsModified[DOCITEMBase.ColIdx.DATASIZE])     q.Parameters.Add("@PDATASIZE", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DATASIZE] ? null : (object)aRow.DATASIZE;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.LOCKEDBY])     q.Parameters.Add("@PLOCKEDBY", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LOCKEDBY] ? null : (object)aRow.LOCKEDBY;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.LANGUAGE])     q.Parameters.Add("@PLANGUAGE", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LANGUAGE] ? null : (object)aRow.LANGUAGE;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.ISINSYNC])     q.Parameters.Add("@PISINSYNC", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.ISINSYNC] ? null : (object)aRow.ISINSYNC;
+        if (aRow.IsModified[DOCITEMBase.ColIdx.SUMMARY])      q.Parameters.Add("@PSUMMARY", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.SUMMARY] ? null : (object)aRow.SUMMARY;
         Connection.Execute(q, 1);
       }
     }
@@ -512,17 +512,17 @@ namespace ADOPlusGen
         // If the key was changed in memory, the new value selects the record.
         sql.Append(" where `DOCITEM_ID`=" + aRow.DOCITEM_ID);
         using (var q = Connection.PrepareQuery(sql.ToString())) {
-          if (aRow.IsModified[DOCITEMBase.ColIdx.DOCITEM_ID])  q.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.DOC_ID])       q.Parameters.Add("@PDOC_ID", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOC_ID] ? null : (object)aRow.DOC_ID;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.TEMPLATE])    q.Parameters.Add("@PTEMPLATE", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.TEMPLATE] ? null : (object)aRow.TEMPLATE;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.TITLE])        q.Parameters.Add("@PTITLE", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.TITLE] ? null : (object)aRow.TITLE;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.CREATED])      q.Parameters.Add("@PCREATED", FirebirdSql.Data.Firebird.FbDbType.TimeStamp).Value = aRow.IsNull[DOCITEMBase.ColIdx.CREATED] ? null : (object)aRow.CREATED;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.MODIFIED]) { var p = q.Parameters.Add("@PMODIFIED", FirebirdSql.Data.Firebird.FbDbType.TimeStamp);                                            p.Value = aRow.IsNull[DOCITEMBase.ColIdx.MODIFIED] ? null : (object)aRow.MODIFIED; }
-          if (aRow.IsModified[DOCITEMBase.ColIdx.DATASIZE])     q.Parameters.Add("@PDATASIZE", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DATASIZE] ? null : (object)aRow.DATASIZE;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.LOCKEDBY])     q.Parameters.Add("@PLOCKEDBY", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LOCKEDBY] ? null : (object)aRow.LOCKEDBY;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.LANGUAGE])     q.Parameters.Add("@PLANGUAGE", FirebirdSql.Data.Firebird.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LANGUAGE] ? null : (object)aRow.LANGUAGE;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.ISINSYNC])     q.Parameters.Add("@PISINSYNC", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.ISINSYNC] ? null : (object)aRow.ISINSYNC;
-          if (aRow.IsModified[DOCITEMBase.ColIdx.SUMMARY])      q.Parameters.Add("@PSUMMARY", FirebirdSql.Data.Firebird.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.SUMMARY] ? null : (object)aRow.SUMMARY;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.DOCITEM_ID])  q.Parameters.Add("@PDOCITEM_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOCITEM_ID] ? null : (object)aRow.DOCITEM_ID;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.DOC_ID])       q.Parameters.Add("@PDOC_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DOC_ID] ? null : (object)aRow.DOC_ID;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.TEMPLATE])    q.Parameters.Add("@PTEMPLATE", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.TEMPLATE] ? null : (object)aRow.TEMPLATE;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.TITLE])        q.Parameters.Add("@PTITLE", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.TITLE] ? null : (object)aRow.TITLE;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.CREATED])      q.Parameters.Add("@PCREATED", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp).Value = aRow.IsNull[DOCITEMBase.ColIdx.CREATED] ? null : (object)aRow.CREATED;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.MODIFIED]) { var p = q.Parameters.Add("@PMODIFIED", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp);                                            p.Value = aRow.IsNull[DOCITEMBase.ColIdx.MODIFIED] ? null : (object)aRow.MODIFIED; }
+          if (aRow.IsModified[DOCITEMBase.ColIdx.DATASIZE])     q.Parameters.Add("@PDATASIZE", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.DATASIZE] ? null : (object)aRow.DATASIZE;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.LOCKEDBY])     q.Parameters.Add("@PLOCKEDBY", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LOCKEDBY] ? null : (object)aRow.LOCKEDBY;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.LANGUAGE])     q.Parameters.Add("@PLANGUAGE", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DOCITEMBase.ColIdx.LANGUAGE] ? null : (object)aRow.LANGUAGE;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.ISINSYNC])     q.Parameters.Add("@PISINSYNC", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.ISINSYNC] ? null : (object)aRow.ISINSYNC;
+          if (aRow.IsModified[DOCITEMBase.ColIdx.SUMMARY])      q.Parameters.Add("@PSUMMARY", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[DOCITEMBase.ColIdx.SUMMARY] ? null : (object)aRow.SUMMARY;
           Connection.Execute(q, 1);
         }
       }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text;
 using ADOPlus;
 using Torrerix.Core;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace ADOPlusGen
 {

@@ -4,7 +4,7 @@
    using System.Linq;
    using System.Text;
    using ADOPlus;
-   using FirebirdSql.Data.Firebird;
+   using FirebirdSql.Data.FirebirdClient;
    using Torrerix.Core;
 
    /// <summary>
@@ -339,7 +339,7 @@
        /// Loads one row by ordinal. Column order 0 to 15 must match both FieldList and ColIdx.
        /// Reordering any one of the three makes the casts below read the wrong column or throw.
        /// </summary>
-       public Row(FirebirdSql.Data.Firebird.FbDataReader pReader)
+       public Row(FirebirdSql.Data.FirebirdClient.FbDataReader pReader)
          : this()
        {
          _IsNull[0] = pReader.IsDBNull(0);

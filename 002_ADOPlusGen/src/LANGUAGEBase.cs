@@ -4,7 +4,7 @@ namespace ADOPlusGen
 	using System.Collections;
 	using Torrerix.Core;
 	using ADOPlus;
-	using FirebirdSql.Data.Firebird;
+	using FirebirdSql.Data.FirebirdClient;
 
 	/// <summary>
 	/// Base class for LANGUAGE. Use this class in your code to read or write into that table. 

@@ -13,7 +13,7 @@ namespace ADOPlusGen {
     /// </summary>
     protected ModifiedDocBase(DBConnection aConnection) : base( aConnection ) {}
 
-    public override string KeyFieldName { get { return "DOC_ID"; } }
+    public override string KeyFieldName { get { return "DOC.DOC_ID"; } }
 
     /// <summary>
     /// With the LEFT JOIN, MODIFIED and DEPLOY_ID come back null for undeployed documents, and a

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Text;
 using ADOPlus;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Torrerix.Core;
 
 namespace ADOPlusGen
@@ -308,6 +308,47 @@ public class PROJECTBase : TableReader
             // This array gets no row on purpose, so setting a modified bit never resets a field or
             // touches other bits.
             _IsModified = new ColBitArray( null, 8 );
+        }
+
+        /// <summary>
+        /// Copies one row by its ordinal in FieldList, which must follow ColIdx.
+        /// </summary>
+        public Row(FirebirdSql.Data.FirebirdClient.FbDataReader pReader) : this()
+        {
+            _IsNull[ColIdx.PROJECT_ID] = pReader.IsDBNull(0);
+            if (_IsNull[ColIdx.PROJECT_ID] == false)
+                PROJECT_ID = (int)pReader[0];
+
+            _IsNull[ColIdx.NAME] = pReader.IsDBNull(1);
+            if (_IsNull[ColIdx.NAME] == false)
+                NAME = (string)pReader[1];
+
+            _IsNull[ColIdx.DESCRIPTION] = pReader.IsDBNull(2);
+            if (_IsNull[ColIdx.DESCRIPTION] == false)
+                DESCRIPTION = (string)pReader[2];
+
+            _IsNull[ColIdx.DATESTARTED] = pReader.IsDBNull(3);
+            if (_IsNull[ColIdx.DATESTARTED] == false)
+                DATESTARTED = (System.DateTime)pReader[3];
+
+            _IsNull[ColIdx.ROOTFOLDER] = pReader.IsDBNull(4);
+            if (_IsNull[ColIdx.ROOTFOLDER] == false)
+                ROOTFOLDER = (int)pReader[4];
+
+            _IsNull[ColIdx.DEFAULTLANGUAGE] = pReader.IsDBNull(5);
+            if (_IsNull[ColIdx.DEFAULTLANGUAGE] == false)
+                DEFAULTLANGUAGE = (int)pReader[5];
+
+            _IsNull[ColIdx.SHORTNAME] = pReader.IsDBNull(6);
+            if (_IsNull[ColIdx.SHORTNAME] == false)
+                SHORTNAME = (string)pReader[6];
+
+            _IsNull[ColIdx.CURRENTSKIN] = pReader.IsDBNull(7);
+            if (_IsNull[ColIdx.CURRENTSKIN] == false)
+                CURRENTSKIN = (int)pReader[7];
+
+            // A freshly read row starts unmodified.
+            _IsModified.Reset(false);
         }
         #endregion
 

@@ -2,7 +2,7 @@ namespace ADOPlusGen
 {
 	using System.Text;
 	using System.Collections;
-	using FirebirdSql.Data.Firebird;
+	using FirebirdSql.Data.FirebirdClient;
 	using ADOPlus;
 	using Torrerix.Core;
 
@@ -19,7 +19,7 @@ namespace ADOPlusGen
 		protected PROJECTHASDEVELOPERBase( DBConnection aConnection ) : base( aConnection ) { }
 
 		public override string KeyFieldName
-		{ get { return "PROJECTHASDEVELOPER_ID"; } }
+		{ get { return "PROJECTHASDEV_ID"; } }
 				
 		public override string EntityName
 		{ get { return "PROJECTHASDEVELOPER"; } }

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.Common;
 using Torrerix.Core;
 using ADOPlus;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace ADOPlusGen {
   /// <summary>

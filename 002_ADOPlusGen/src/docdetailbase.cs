@@ -417,7 +417,7 @@ namespace ADOPlusGen {
     }
     public override string KeyFieldName {
       get {
-        return "DOC_ID";
+        return "DOC.DOC_ID";
       }
     }
     protected override string _SQL {

@@ -185,10 +185,10 @@ namespace Torrerix.IntraWeb.Studio.DB.Logic {
 						row.Modified = rowData.MODIFIED;
 						row.Size = rowData.DATASIZE;
 						row.LockedBy = "";
-						// A translation with no LOCKEDBY but with PROCEDURE_ set is shown as
+						// A translation with no LOCKEDBY but with LOCKEDBYID set is shown as
 						// locked by "Admin". When both are null, LockedBy stays empty.
 						if(rowData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBY]){
-							if(!rowData.IsNull[DocItemDetailBase.ColIdx.PROCEDURE_])
+							if(!rowData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBYID])
 								row.LockedBy = "Admin";
 						}else{
 							row.LockedBy = rowData.LOCKEDBY;
@@ -266,7 +266,7 @@ namespace Torrerix.IntraWeb.Studio.DB.Logic {
           row.LockedBy = "";
           if (data.IsNull[DocItemDetailBase.ColIdx.LOCKEDBY])
           {
-            if (!data.IsNull[DocItemDetailBase.ColIdx.PROCEDURE_])
+            if (!data.IsNull[DocItemDetailBase.ColIdx.LOCKEDBYID])
               row.LockedBy = "Admin";
           }
           else
@@ -344,7 +344,7 @@ namespace Torrerix.IntraWeb.Studio.DB.Logic {
 							docitem.Language = docItemData.LANGUAGE;
 							docitem.LockedBy = "";
 							if(docItemData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBY]){
-								if(!docItemData.IsNull[DocItemDetailBase.ColIdx.PROCEDURE_])
+								if(!docItemData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBYID])
 									docitem.LockedBy = "Admin";
 							}else{
 								docitem.LockedBy = docItemData.LOCKEDBY;
@@ -468,7 +468,7 @@ namespace Torrerix.IntraWeb.Studio.DB.Logic {
                 docitem.Language = docItemData.LANGUAGE;
                 docitem.LockedBy = "";
                 if (docItemData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBY]) {
-                  if (!docItemData.IsNull[DocItemDetailBase.ColIdx.PROCEDURE_])
+                  if (!docItemData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBYID])
                     docitem.LockedBy = "Admin";
                 } else {
                   docitem.LockedBy = docItemData.LOCKEDBY;
@@ -551,7 +551,7 @@ namespace Torrerix.IntraWeb.Studio.DB.Logic {
                   docitem.Language = docItemData.LANGUAGE;
                   docitem.LockedBy = "";
                   if (docItemData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBY]) {
-                    if (!docItemData.IsNull[DocItemDetailBase.ColIdx.PROCEDURE_])
+                    if (!docItemData.IsNull[DocItemDetailBase.ColIdx.LOCKEDBYID])
                       docitem.LockedBy = "Admin";
                   } else {
                     docitem.LockedBy = docItemData.LOCKEDBY;
