@@ -12,6 +12,8 @@ namespace Solbevio.Sockets {
         [ComVisible(false)]
         public class bf : EIdExceptionBase.bg {
             
+            public static bf asw;
+            
             public bf() : 
                     base() {
                 // Records EIdException as the type this reference builds, and links its parent to
@@ -21,12 +23,12 @@ namespace Solbevio.Sockets {
             }
             
             /// <summary>
-            /// Runs once, before first use of bf: stores a bf instance in EIdException.asw, then
+            /// Runs once, before first use of bf: stores a bf instance in EIdException.bf.asw, then
             /// forces EIdException's own static constructor, so both are initialised whenever the
             /// class reference is reached first.
             /// </summary>
             static bf() {
-                EIdException.asw = new EIdException.bf();
+                EIdException.bf.asw = new EIdException.bf();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdException).TypeHandle);
             }
             

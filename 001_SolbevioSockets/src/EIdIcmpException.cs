@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Solbevio.Sockets {
 	[Elrevia.Delphi.TUnitName("Solbevio.Sockets.IdExceptionCore")]
-	public class EIdIcmpException : EIdException {
+	public partial class EIdIcmpException : EIdException {
 		/// <summary>
 		/// Forces IdExceptionCore's type initializer to run before any member of this exception is
 		/// used.

@@ -4,7 +4,7 @@ using global::Solbevio.Sockets.Units;
 namespace Solbevio.Sockets
 {
 	[global::Elrevia.Delphi.TUnitName("Solbevio.Sockets.IdAuthenticationDigest")]
-	public class EIdInvalidAlgorithm : EIdException
+	public partial class EIdInvalidAlgorithm : EIdException
 	{
 		static EIdInvalidAlgorithm()
 		{

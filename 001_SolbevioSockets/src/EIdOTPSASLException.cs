@@ -43,22 +43,22 @@ namespace Solbevio.Sockets
 			}
 
 			/// <summary>
-			/// The number in each Create name is its argument count; each returns a new instance
+			/// One overload per constructor; each returns a new instance
 			/// typed as object.
 			/// </summary>
-			public override object Create_1(string AMsg)
+			public override object __n44d8890f883820620ec58307(string AMsg)
 			{
 				object Result = new EIdOTPSASLException(AMsg);
 				return Result;
 			}
 
-			public override object Create_0()
+			public override object __n44d8890f883820620ec58307()
 			{
 				object Result = new EIdOTPSASLException();
 				return Result;
 			}
 
-			public override object Create_2(string message, global::System.Exception innerException)
+			public override object __n44d8890f883820620ec58307(string message, global::System.Exception innerException)
 			{
 				object Result = new EIdOTPSASLException(message, innerException);
 				return Result;

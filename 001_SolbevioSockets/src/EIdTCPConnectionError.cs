@@ -25,6 +25,21 @@ namespace Solbevio.Sockets
             : base(message, innerException)
         {
         }
+        /// <summary>
+        /// Metaclass of EIdTCPConnectionError; the metaclasses of EIdInterceptPropIsNil and
+        /// EIdInterceptPropInvalid name it as their parent.
+        /// </summary>
+        [System.CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public new class MetaClass : EIdException.MetaClass
+        {
+            public static new MetaClass Instance;
+            public MetaClass() { FInstanceTypeHandle = typeof(EIdTCPConnectionError).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
+            static MetaClass() { Instance = new EIdTCPConnectionError.MetaClass(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdTCPConnectionError).TypeHandle); }
+            public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdTCPConnectionError(AMsg); }
+            public override object __n44d8890f883820620ec58307() { return new EIdTCPConnectionError(); }
+            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException) { return new EIdTCPConnectionError(message, innerException); }
+        }
     }
     #endregion
 }

@@ -8,6 +8,12 @@ namespace Solbevio.Sockets
     [Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdMessageCoder")]
     public partial class MessageDecoderList : IDisposable
     {
+        /// <summary>
+        /// The list holds no unmanaged resources; Dispose has nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
     #endregion
 }

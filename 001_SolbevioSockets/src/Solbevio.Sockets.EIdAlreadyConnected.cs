@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdAlreadyConnected : EIdException
 	{
+		public EIdAlreadyConnected(string AMsg) : base(AMsg) { }
+		public EIdAlreadyConnected() { }
+		public EIdAlreadyConnected(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hv : EIdException.bf
 		{
+			public static hv azk;
 			
 			/// <summary>
 			/// Parent link is the EIdException entry.

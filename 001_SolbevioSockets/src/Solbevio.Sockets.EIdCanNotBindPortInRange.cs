@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdException")]
 	public class EIdCanNotBindPortInRange : EIdSocketHandleError
 	{
+		public EIdCanNotBindPortInRange(string AMsg) : base(AMsg) { }
+		public EIdCanNotBindPortInRange() { }
+		public EIdCanNotBindPortInRange(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class gv : EIdSocketHandleError.gt
 		{
+			public static gv ayk;
 			
 			/// <summary>
 			/// Each instance records which exception type it builds and links to the parent entry

@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdException")]
 	public class EIdCouldNotBindSocket : EIdSocketHandleError
 	{
+		public EIdCouldNotBindSocket(string AMsg) : base(AMsg) { }
+		public EIdCouldNotBindSocket() { }
+		public EIdCouldNotBindSocket(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class gw : EIdSocketHandleError.gt
 		{
+			public static gw ayl;
 			
 			/// <summary>
 			/// Links this type's entry to the EIdSocketHandleError parent entry. Changing the base

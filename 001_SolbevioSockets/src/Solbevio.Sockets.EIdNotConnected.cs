@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdNotConnected : EIdException
 	{
+		public EIdNotConnected(string AMsg) : base(AMsg) { }
+		public EIdNotConnected() { }
+		public EIdNotConnected(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hr : EIdException.bf
 		{
+			public static hr azg;
 			
 			/// <summary>
 			/// Parent link is the EIdException entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdReply")]
 	public class EIdReplyError : EIdException
 	{
+		public EIdReplyError(string AMsg) : base(AMsg) { }
+		public EIdReplyError() { }
+		public EIdReplyError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hu : EIdException.bf
 		{
+			public static hu azj;
 			
 			/// <summary>
 			/// Parent link is the EIdException entry.

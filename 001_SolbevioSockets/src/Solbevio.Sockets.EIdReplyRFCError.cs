@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using aeb = Solbevio.Sockets.TIdReplyData;
 namespace Solbevio.Sockets
 {
 	/// <summary>
@@ -15,6 +16,7 @@ namespace Solbevio.Sockets
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		new public class ht : EIdReplyError.hu
 		{
+			public static ht azi;
 			
 			/// <summary>
 			/// Parent link is the EIdReplyError entry, so this type must be set up after that entry
@@ -111,6 +113,17 @@ namespace Solbevio.Sockets
 			}
 		}
 		
+		/// <summary>
+		/// The metaclass ht under the name IdNNTP.cs gives it; System is ht's shared instance.
+		/// </summary>
+		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public class __ClassType : ht { public static ht System => azi; }
+		
+		public int ErrorCode { get; }
+		public EIdReplyRFCError(int AErrorCode, string AReplyMessage, aeb AInstanceOffset) : base(AReplyMessage) { ErrorCode = AErrorCode; }
+		public EIdReplyRFCError(string AMsg) : base(AMsg) { }
+		public EIdReplyRFCError() { }
+		public EIdReplyRFCError(string message, Exception innerException) : base(message, innerException) { }
 	}
 	
 }

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksAuthError : EIdSocksError
 	{
+		public EIdSocksAuthError(string AMsg) : base(AMsg) { }
+		public EIdSocksAuthError() { }
+		public EIdSocksAuthError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hh : EIdSocksError.hf
 		{
+			public static hh ayw;
 			
 			/// <summary>
 			/// Parent link is the EIdSocksError entry.

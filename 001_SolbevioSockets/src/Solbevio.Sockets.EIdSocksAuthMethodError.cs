@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksAuthMethodError : EIdSocksError
 	{
+		public EIdSocksAuthMethodError(string AMsg) : base(AMsg) { }
+		public EIdSocksAuthMethodError() { }
+		public EIdSocksAuthMethodError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hg : EIdSocksError.hf
 		{
+			public static hg ayv;
 			
 			/// <summary>
 			/// Links to the EIdSocksError parent entry.

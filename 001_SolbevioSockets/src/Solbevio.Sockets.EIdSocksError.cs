@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksError : EIdException
 	{
+		public EIdSocksError(string AMsg) : base(AMsg) { }
+		public EIdSocksError() { }
+		public EIdSocksError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hf : EIdException.bf
 		{
+			public static hf ayu;
 			
 			/// <summary>
 			/// Parent link is the EIdException entry.

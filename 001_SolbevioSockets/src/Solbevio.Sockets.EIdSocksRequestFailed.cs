@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksRequestFailed : EIdSocksError
 	{
+		public EIdSocksRequestFailed(string AMsg) : base(AMsg) { }
+		public EIdSocksRequestFailed() { }
+		public EIdSocksRequestFailed(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hi : EIdSocksError.hf
 		{
+			public static hi ayx;
 			
 			/// <summary>
 			/// Links to the EIdSocksError parent entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksRequestIdentFailed : EIdSocksError
 	{
+		public EIdSocksRequestIdentFailed(string AMsg) : base(AMsg) { }
+		public EIdSocksRequestIdentFailed() { }
+		public EIdSocksRequestIdentFailed(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hk : EIdSocksError.hf
 		{
+			public static hk ayz;
 			
 			/// <summary>
 			/// Links to the EIdSocksError parent entry.

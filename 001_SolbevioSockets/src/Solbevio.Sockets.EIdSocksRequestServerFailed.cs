@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksRequestServerFailed : EIdSocksError
 	{
+		public EIdSocksRequestServerFailed(string AMsg) : base(AMsg) { }
+		public EIdSocksRequestServerFailed() { }
+		public EIdSocksRequestServerFailed(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hj : EIdSocksError.hf
 		{
+			public static hj ayy;
 			
 			/// <summary>
 			/// Parent link is the EIdSocksError entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerConnectionRefusedError : EIdSocksError
 	{
+		public EIdSocksServerConnectionRefusedError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerConnectionRefusedError() { }
+		public EIdSocksServerConnectionRefusedError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class ia : EIdSocksError.hf
 		{
+			public static ia azp;
 			
 			/// <summary>
 			/// Links to the EIdSocksError parent entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerGeneralError : EIdSocksError
 	{
+		public EIdSocksServerGeneralError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerGeneralError() { }
+		public EIdSocksServerGeneralError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hw : EIdSocksError.hf
 		{
+			public static hw azl;
 			
 			/// <summary>
 			/// Links to the EIdSocksError parent entry.

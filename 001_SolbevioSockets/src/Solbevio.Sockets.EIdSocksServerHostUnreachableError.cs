@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerHostUnreachableError : EIdSocksError
 	{
+		public EIdSocksServerHostUnreachableError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerHostUnreachableError() { }
+		public EIdSocksServerHostUnreachableError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hz : EIdSocksError.hf
 		{
+			public static hz azo;
 			
 			/// <summary>
 			/// Parent link is the EIdSocksError entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerNetUnreachableError : EIdSocksError
 	{
+		public EIdSocksServerNetUnreachableError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerNetUnreachableError() { }
+		public EIdSocksServerNetUnreachableError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hy : EIdSocksError.hf
 		{
+			public static hy azn;
 			
 			/// <summary>
 			/// Links to the EIdSocksError parent entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerPermissionError : EIdSocksError
 	{
+		public EIdSocksServerPermissionError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerPermissionError() { }
+		public EIdSocksServerPermissionError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		new public class hx : EIdSocksError.hf
 		{
+			public static hx azm;
 			
 			/// <summary>
 			/// Parent link is the EIdSocksError entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerRespondError : EIdSocksError
 	{
+		public EIdSocksServerRespondError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerRespondError() { }
+		public EIdSocksServerRespondError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class he : EIdSocksError.hf
 		{
+			public static he ayt;
 			
 			/// <summary>
 			/// The parent link is the EIdSocksError entry, so handlers for the SOCKS base also

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksServerTTLExpiredError : EIdSocksError
 	{
+		public EIdSocksServerTTLExpiredError(string AMsg) : base(AMsg) { }
+		public EIdSocksServerTTLExpiredError() { }
+		public EIdSocksServerTTLExpiredError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		new public class ib : EIdSocksError.hf
 		{
+			public static ib azq;
 			
 			/// <summary>
 			/// Parent link is the EIdSocksError entry.

@@ -11,10 +11,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdSocksUnknownError : EIdSocksError
 	{
+		public EIdSocksUnknownError(string AMsg) : base(AMsg) { }
+		public EIdSocksUnknownError() { }
+		public EIdSocksUnknownError(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hl : EIdSocksError.hf
 		{
+			public static hl aza;
 			
 			/// <summary>
 			/// Parent link is the EIdSocksError entry.

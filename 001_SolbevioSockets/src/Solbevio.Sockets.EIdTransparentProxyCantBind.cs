@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdExceptionCore")]
 	public class EIdTransparentProxyCantBind : EIdException
 	{
+		public EIdTransparentProxyCantBind(string AMsg) : base(AMsg) { }
+		public EIdTransparentProxyCantBind() { }
+		public EIdTransparentProxyCantBind(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hb : EIdException.bf
 		{
+			public static hb ayq;
 			
 			/// <summary>
 			/// Parent link is the EIdException entry, matching the declared base.

@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdCustomTransparentProxy")]
 	public class EIdTransparentProxyCircularLink : EIdException
 	{
+		public EIdTransparentProxyCircularLink(string AMsg) : base(AMsg) { }
+		public EIdTransparentProxyCircularLink() { }
+		public EIdTransparentProxyCircularLink(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class gz : EIdException.bf
 		{
+			public static gz ayo;
 			
 			/// <summary>
 			/// Parent link points at the EIdException entry, matching the declared base class.

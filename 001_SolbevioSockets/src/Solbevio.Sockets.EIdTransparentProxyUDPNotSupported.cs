@@ -12,10 +12,14 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdCustomTransparentProxy")]
 	public class EIdTransparentProxyUDPNotSupported : EIdException
 	{
+		public EIdTransparentProxyUDPNotSupported(string AMsg) : base(AMsg) { }
+		public EIdTransparentProxyUDPNotSupported() { }
+		public EIdTransparentProxyUDPNotSupported(string message, Exception innerException) : base(message, innerException) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class ha : EIdException.bf
 		{
+			public static ha ayp;
 			
 			/// <summary>
 			/// Records EIdTransparentProxyUDPNotSupported as the built type, with the EIdException

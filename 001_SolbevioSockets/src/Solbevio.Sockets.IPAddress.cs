@@ -16,6 +16,7 @@ namespace Solbevio.Sockets
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hd : Elrevia.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static hd ays;
 			
 			/// <summary>
 			/// Only the instance type is recorded here. Unlike the exception entries, no parent

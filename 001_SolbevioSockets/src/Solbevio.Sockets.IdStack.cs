@@ -34,11 +34,11 @@ namespace Solbevio.Sockets
 
       }
 
-      public override object Create() { return new EIdSocketError(); }
+      public override object __n44d8890f883820620ec58307() { return new EIdSocketError(); }
 
-      public override object Create( String AMsg ) { return new EIdSocketError( AMsg ); }
+      public override object __n44d8890f883820620ec58307( String AMsg ) { return new EIdSocketError( AMsg ); }
 
-      public override object Create( string message, Exception innerException ) { return new EIdSocketError( message, innerException ); }
+      public override object __n44d8890f883820620ec58307( string message, Exception innerException ) { return new EIdSocketError( message, innerException ); }
 
       public virtual object CreateError( [ In ] int AErr, [ In ] string AMsg, [ In ][ DefaultParameterValue( default( TIdRaiseMode ) ) ] TIdRaiseMode ADoRaise ) { return new EIdSocketError( AErr, AMsg, ADoRaise ); }
 
@@ -47,6 +47,15 @@ namespace Solbevio.Sockets
         // Runs EIdSocketError's static constructor, which in turn runs the IdStack unit's.
         RuntimeHelpers.RunClassConstructor( typeof( EIdSocketError ).TypeHandle );
       }
+    }
+
+    /// <summary>
+    /// The metaclass EIdSocketErrorClass under the name Solbevio.Sockets.2.cs gives it.
+    /// </summary>
+    [ CLSCompliant( false ) ]
+    [ ComVisible( false ) ]
+    public new class MetaClass : EIdSocketErrorClass
+    { public static new EIdSocketErrorClass Instance => EIdSocketErrorClass.Instance;
     }
 
 

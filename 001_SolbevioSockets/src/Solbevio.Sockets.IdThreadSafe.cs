@@ -7,6 +7,7 @@ public class ThreadSafeBoolean : ThreadSafe {
     [System.CLSCompliantAttribute(false)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 	public class ThreadSafeBooleanClass : ThreadSafe.jf {
+		public static ThreadSafeBooleanClass bue;
 	    public ThreadSafeBooleanClass()
 	    {
 	        FInstanceTypeHandle = typeof(ThreadSafeBoolean).TypeHandle;

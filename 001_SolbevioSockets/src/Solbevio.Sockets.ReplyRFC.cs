@@ -6,15 +6,18 @@ using Elrevia.Vcl;
 namespace Solbevio.Sockets
 {
 	/// <summary>
-	/// Reply type whose end-of-reply rule depends on the fifth character of a line.
+	/// Reply type whose end-of-reply rule depends on the fourth character of a line.
 	/// </summary>
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdReplyRFC")]
 	public class ReplyRFC : Reply
 	{
+		public ReplyRFC(TCollection ACollection) : base(ACollection) { }
+		public ReplyRFC(TCollection ACollection, Replies AReplyTexts) : base(ACollection, AReplyTexts) { }
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
 		new public class hs : Reply.hp
 		{
+			public static hs azh;
 			
 			/// <summary>
 			/// Parent link is the Reply entry, so ReplyRFC keeps the Reply behaviour it does not

@@ -13,10 +13,12 @@ namespace Solbevio.Sockets
 	[Elrevia.Delphi.TUnitNameAttribute("Solbevio.Sockets.IdSocketHandle")]
 	public class SocketHandles : TOwnedCollection
 	{
+		public SocketHandles(Component AOwner) : base(AOwner) { }
 		
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		new public class gx : TOwnedCollection.__n8a68af197ef94bce945cea73
 		{
+			public static gx aym;
 			
 			/// <summary>
 			/// The parent link must name the TOwnedCollection entry, because SocketHandles derives

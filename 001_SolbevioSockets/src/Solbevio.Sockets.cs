@@ -21,6 +21,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class xj : EIdException.bf
         {
+            public static xj bos;
             
             public xj() : 
                     base()
@@ -80,6 +81,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class xz : TCollection.__n9b6f30f05d18bef4c68d63d9
         {
+            public static xz bpi;
             
             public xz() : 
                     base()
@@ -125,6 +127,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class ya : FTPListItem.bt
         {
+            public static ya bpj;
             
             public ya() : 
                     base()
@@ -170,6 +173,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         protected internal new class yb : Elrevia.Delphi.__na21253d601aa31a4612b438b
         {
+            public static yb bpk;
             
             public yb() : 
                     base()
@@ -214,6 +218,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yc : SolbevioStringList.bp
         {
+            public static yc bpl;
             
             public yc() : 
                     base()
@@ -261,6 +266,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yf : EIdFileSystemException.yg
         {
+            public static yf bpo;
             
             public yf() : 
                     base()
@@ -338,6 +344,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yg : EIdException.bf
         {
+            public static yg bpp;
             
             public yg() : 
                     base()
@@ -416,6 +423,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yh : EIdFileSystemException.yg
         {
+            public static yh bpq;
             
             public yh() : 
                     base()
@@ -487,6 +495,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yi : EIdFileSystemException.yg
         {
+            public static yi bpr;
             
             public yi() : 
                     base()
@@ -558,6 +567,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yj : EIdFileSystemException.yg
         {
+            public static yj bps;
             
             public yj() : 
                     base()
@@ -629,6 +639,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yk : EIdFileSystemException.yg
         {
+            public static yk bpt;
             
             public yk() : 
                     base()
@@ -701,6 +712,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yl : ReplyRFC.hs
         {
+            public static yl bpu;
             
             public yl() : 
                     base()
@@ -800,6 +812,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class ym : EIdFTPServerException.yn
         {
+            public static ym bpv;
             
             public ym() : 
                     base()
@@ -872,6 +885,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yn : EIdException.bf
         {
+            public static yn bpw;
             
             public yn() : 
                     base()
@@ -943,6 +957,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yo : Hash32.vn
         {
+            public static yo bpx;
             
             public yo() : 
                     base()
@@ -988,6 +1003,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yp : EIdFTPServerException.yn
         {
+            public static yp bpy;
             
             public yp() : 
                     base()
@@ -1059,6 +1075,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yq : EIdFTPServerException.yn
         {
+            public static yq bpz;
             
             public yq() : 
                     base()
@@ -1130,6 +1147,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yr : EIdFTPServerException.yn
         {
+            public static yr bqa;
             
             public yr() : 
                     base()
@@ -1202,6 +1220,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yt : EIdFTPServerException.yn
         {
+            public static yt bqc;
             
             public yt() : 
                     base()
@@ -1274,6 +1293,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yu : Hash16.yv
         {
+            public static yu bqd;
             
             public yu() : 
                     base()
@@ -1316,6 +1336,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yv : Hash.rf
         {
+            public static yv bqe;
             
             public yv() : 
                     base()
@@ -1344,6 +1365,7 @@ namespace Solbevio.Sockets
         [CLSCompliantAttribute(false)]
         public new class yx : TCollectionItem.__n60825413b35711fca7359582
         {
+            public static yx bqg;
             
             public yx() : 
                     base()

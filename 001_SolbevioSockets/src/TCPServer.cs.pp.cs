@@ -10,6 +10,7 @@ namespace Solbevio.Sockets
 		[CLSCompliant(false)]
 		public class ly : EIdException.bf
 		{
+			public static ly bdk;
 			public ly() : base()
 			{
 				FInstanceTypeHandle = typeof(global::Solbevio.Sockets.EIdTCPServerError).TypeHandle;

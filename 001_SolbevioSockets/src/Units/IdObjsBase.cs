@@ -10,9 +10,9 @@ namespace Solbevio.Sockets.Units
 		static IdObjsBase()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			cue();
+			crk();
 		}
-		public static void cue()
+		public static void crk()
 		{
 		}
 	} /* class IdObjsBase */

@@ -49,9 +49,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdComponent).TypeHandle);
 			
-			cuc();
+			crk();
 		}
-		public static void cuc()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

@@ -55,10 +55,10 @@ namespace Solbevio.Sockets.Units
 			
 			// The empty method adds nothing here. Calls to it from outside serve only to force
 			// this initializer to run.
-			cub();
+			crk();
 		}
 		
-		public static void cub()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

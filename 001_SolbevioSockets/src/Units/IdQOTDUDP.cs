@@ -11,9 +11,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPBase).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPClient).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			cua();
+			crk();
 		}
-		public static void cua()
+		public static void crk()
 		{
 		}
 		/// <summary>

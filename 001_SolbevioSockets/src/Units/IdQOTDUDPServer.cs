@@ -17,9 +17,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPBase).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPServer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			ctz();
+			crk();
 		}
-		public static void ctz()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

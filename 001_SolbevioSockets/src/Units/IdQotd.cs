@@ -14,9 +14,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdAssignedNumbers).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdTCPClient).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			cty();
+			crk();
 		}
-		public static void cty()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

@@ -19,9 +19,9 @@ namespace Solbevio.Sockets.Units
 
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			
-			ctx();
+			crk();
 		}
-		public static void ctx()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

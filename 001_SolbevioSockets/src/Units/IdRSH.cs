@@ -22,12 +22,12 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdTCPConnection).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdThread).TypeHandle);
 			
-			ctv();
+			crk();
 		}
 		/// <summary>
 		/// Calling this empty method from elsewhere is enough to trigger the static constructor.
 		/// </summary>
-		public static void ctv()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

@@ -34,9 +34,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdSocketHandle).TypeHandle);
 			
-			ctw();
+			crk();
 		}
-		public static void ctw()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

@@ -31,14 +31,14 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdSysNet).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			
-			ctu();
+			crk();
 		}
 		
 		/// <summary>
 		/// An empty body, yet any outside call still forces the static constructor above to run
 		/// first.
 		/// </summary>
-		public static void ctu()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

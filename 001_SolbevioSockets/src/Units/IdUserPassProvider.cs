@@ -13,9 +13,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdBaseComponent).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			cud();
+			crk();
 		}
-		public static void cud()
+		public static void crk()
 		{
 		}
 		private static class TypeRefs

@@ -6,18 +6,18 @@ namespace Elrevia.Delphi
 	[AttributeUsage(AttributeTargets.Struct|AttributeTargets.Enum)]
 	public class TSetElementTypeAttribute : Attribute
 	{
-		System.Type FElementType;
-		public TSetElementTypeAttribute(System.Type AElementType)
+		global::System.Type FElementType;
+		public TSetElementTypeAttribute(global::System.Type AElementType)
 		{
 			// Stored unchecked; a null type is kept and returned by ElementType.
 			FElementType = AElementType;
 		}
-		[System.ComponentModel.BrowsableAttribute(false)]
-		public System.Type ElementType
+		[global::System.ComponentModel.BrowsableAttribute(false)]
+		public global::System.Type ElementType
 		{
 			get
 			{
-				System.Type Result;
+				global::System.Type Result;
 				Result = FElementType;
 				return Result;
 			}
@@ -26,15 +26,15 @@ namespace Elrevia.Delphi
 		{
 			// Runs the Elrevia.Delphi.Units.System class constructor first, so that unit is
 			// initialized before this attribute is used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 		}
 		#region Run-Time Type Information
-		[CLSCompliant(false),System.Runtime.InteropServices.ComVisible(false)]
+		[CLSCompliant(false),global::System.Runtime.InteropServices.ComVisible(false)]
 		public class MetaClass : b
 		{
 			public static MetaClass Instance = new MetaClass();
 			public MetaClass() : base() { FInstanceTypeHandle = typeof(TSetElementTypeAttribute).TypeHandle; }
-			public virtual object Create(System.Type AElementType)
+			public virtual object Create(global::System.Type AElementType)
 			{
 				object Result;
 				Result = new TSetElementTypeAttribute(AElementType);
@@ -44,7 +44,7 @@ namespace Elrevia.Delphi
 			{
 				// Running the attribute's static constructor here also triggers the unit
 				// initialization above.
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSetElementTypeAttribute).TypeHandle);
+				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TSetElementTypeAttribute).TypeHandle);
 			}
 		}
 		#endregion
