@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace IntraWebStudio
 {
-    public class DesignerHost : IDesignerLoaderHost, IDesignerHost, IServiceContainer, IToolboxUser {
+    public class DesignerHost : IDesignerLoaderHost, IDesignerHost, IServiceContainer, IContainer, IToolboxUser {
         // services
         private ComponentChangeService _changeService;
         private TypeDescriptorFilterService _typeFilterService;
@@ -57,6 +57,8 @@ namespace IntraWebStudio
             sc.AddService(typeof(IExtenderListService), _extenderProviderService);
             sc.AddService(typeof(INameCreationService), _nameCreationService);
             sc.AddService(typeof(IEventBindingService), _eventBindingService);
+            // designers add their own services here without replacing the host's (e.g. a UI selection service)
+            sc.AddService(typeof(IServiceContainer), new ServiceContainer(this));
             _extenderProviderService.AddExtenderProvider(_nameProvider);
         }
 
@@ -271,6 +273,9 @@ namespace IntraWebStudio
                 _rootComponent = component;
             } else {
                 compDesigner = TypeDescriptor.CreateDesigner(component,typeof(IDesigner));
+            }
+            if(compDesigner == null) {
+                compDesigner = component is Control ? new System.Windows.Forms.Design.ControlDesigner() : new ComponentDesigner();
             }
             compDesigner.Initialize(component);
 

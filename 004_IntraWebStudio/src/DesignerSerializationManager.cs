@@ -17,6 +17,9 @@ namespace IntraWebStudio
         {
             m_host = host;
             m_container = container;
+            // the framework's CodeDom serializers for properties, events, primitives and collections
+            AddSerializationProvider((IDesignerSerializationProvider)Activator.CreateInstance(
+                typeof(CodeDomSerializer).Assembly.GetType("System.ComponentModel.Design.Serialization.CodeDomSerializationProvider"), true));
         }
 
         public CodeDomSerializer getRootSerializer(Type rootType)
@@ -117,7 +120,12 @@ namespace IntraWebStudio
                 }
             }
 
-            throw new NotSupportedException();
+            // then whether it was named through CreateInstance or SetName
+            foreach (DictionaryEntry entry in m_hashTableNamedInstances)
+            {
+                if (entry.Value == value) return (string)entry.Key;
+            }
+            return null;
         }
 
         public ContextStack Context
@@ -130,8 +138,7 @@ namespace IntraWebStudio
 
         public void SetName(object instance, string name)
         {
-            // Not used in this implementation
-            throw new NotSupportedException();
+            m_hashTableNamedInstances[name] = instance;
         }
 
         public object GetSerializer(System.Type objectType, System.Type serializerType)
@@ -217,7 +224,7 @@ namespace IntraWebStudio
             }
             else if (addToContainer && m_container != null && o is IComponent)
             {
-                m_container.Add((IComponent)o);
+                m_container.Add((IComponent)o, name);
             }
             return o;
         }
@@ -259,6 +266,13 @@ namespace IntraWebStudio
         public object GetService(Type serviceType)
         {
             return m_host.GetService(serviceType);
+        }
+
+        public void RemoveEventHandlers()
+        {
+            onSerializationComplete();
+            m_onResolveName = null;
+            m_onSerializationComplete = null;
         }
 
     }

@@ -11,7 +11,7 @@ namespace IntraWebStudio
 
         public void SetDesigner(IRootDesigner rootDesigner)
         {
-            Control c = (Control)rootDesigner.GetView(ViewTechnology.WindowsForms);
+            Control c = (Control)rootDesigner.GetView(ViewTechnology.Default);
             Controls.Add(c);
             c.Dock = DockStyle.Fill;
         }

@@ -117,7 +117,7 @@ namespace IntraWebStudio
             sc.AddService(typeof(System.Windows.Forms.Design.IUIService), uiSrv);
 
             // create the standard menus for the editors...
-            m_primDocHost.setupStandardMenus();
+            m_primDocHost.LoadMenuCommands();
 
             // Services property is now in order, so everything should be kosher... at
             // least thats what the standardcommandsservice expects...
@@ -139,32 +139,32 @@ namespace IntraWebStudio
                 menuItemPaste,
                 StandardCommands.Paste);
 
-            mcs.addToolMenu(toolbar);
+            mcs.AddToolBarClick(toolbar);
 
 			
-            mcs.AddCommand(
+            mcs.AddToolBarItemCommand(
                 toolBarButton1,
                 StandardCommands.Cut);
-            mcs.AddCommand(
+            mcs.AddToolBarItemCommand(
                 toolBarButton2,
                 StandardCommands.Copy);
-            mcs.AddCommand(
+            mcs.AddToolBarItemCommand(
                 toolBarButton3,
                 StandardCommands.Paste);
-            mcs.AddCommand(
+            mcs.AddToolBarItemCommand(
                 toolBarButton4,
                 StandardCommands.Delete);
 
             // Ordering services
-            mcs.AddCommand(toolBarButton6, StandardCommands.BringToFront);
-            mcs.AddCommand(toolBarButton7, StandardCommands.SendToBack);
+            mcs.AddToolBarItemCommand(toolBarButton6, StandardCommands.BringToFront);
+            mcs.AddToolBarItemCommand(toolBarButton7, StandardCommands.SendToBack);
 
             // Ok, lets create a loader for our root...
             m_rootDocument = new RootDesignerLoader(this);
-            m_primDocHost.BaseControl.Dock = DockStyle.Fill;
+            m_primDocHost.NewWin.Dock = DockStyle.Fill;
             
             // to the tab page...
-            m_primDocHost.BaseControl.Parent = this.tabPageDesigner;
+            m_primDocHost.NewWin.Parent = this.tabPageDesigner;
 
             toolbox2.View.Parent = this.toolboxHost;
             this.propertyGrid.Parent = pnlPropertyGrid;
@@ -219,6 +219,11 @@ namespace IntraWebStudio
             }
         }
 
+        internal void myFlush()
+        {
+            onDocumentChanged();
+        }
+
         internal void onDocumentChanged()
         {
             if (DocumentChanged != null)
@@ -234,7 +239,7 @@ namespace IntraWebStudio
 
         private void miLoad_Click(object sender, EventArgs e)
         {
-            m_primDocHost.loadDocument(m_rootDocument);
+            m_primDocHost.Load(m_rootDocument);
         }
 
         public string InitialDocumentContent
@@ -297,13 +302,13 @@ namespace IntraWebStudio
             MenuCommandService mcs = (MenuCommandService) m_primDocHost.GetService(
                 typeof (IMenuCommandService));
 
-            mcs.UpdateCommands();
+            mcs.UpdateToolbarStatus();
         }
 
         public event EventHandler DocumentChanged;
         public static void GenerateAssembly(string initialDocumentContent, string pathToLicense, string pathToResultAssembly)
         {
-            RootDesignerLoader.GenerateAssembly(initialDocumentContent, pathToLicense, pathToResultAssembly);
+            RootDesignerLoader.GenerateLicensedAssembly(initialDocumentContent, pathToLicense, pathToResultAssembly);
         }
     }
 }

@@ -219,7 +219,7 @@ namespace IntraWebStudio
 			if (menuID == System.Windows.Forms.Design.MenuCommands.SelectionMenu)
 			{
 				UpdateContextMenuState();
-				Control ctrl = designerHost.dsActiveForm;
+				Control ctrl = designerHost.NewWin;
 				Point pt = ctrl.PointToClient(new Point(x, y));
 				this.contextMenu.Show(ctrl, pt);
 			}

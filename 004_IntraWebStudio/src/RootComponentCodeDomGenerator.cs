@@ -76,7 +76,8 @@ namespace IntraWebStudio
             System.CodeDom.Compiler.CompilerParameters parameters = new System.CodeDom.Compiler.CompilerParameters();
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
             parameters.ReferencedAssemblies.Add("System.Drawing.dll");
-            parameters.ReferencedAssemblies.Add(baseDirectory + "Bin\\Torrerix.Intraweb.dll");
+            parameters.ReferencedAssemblies.Add("System.Windows.Forms.dll");
+            parameters.ReferencedAssemblies.Add(Path.Combine(baseDirectory, "Bin", "Torrerix.Intraweb.dll"));
             parameters.ReferencedAssemblies.Add("System.Design.dll");
             parameters.ReferencedAssemblies.Add("System.dll");
             parameters.GenerateExecutable = false;

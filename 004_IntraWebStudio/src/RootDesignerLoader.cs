@@ -67,6 +67,30 @@ namespace IntraWebStudio
 			this.designerloader.myFlush();
 		}
 
+		/// <summary>
+		/// Creates the root component of a new document, or rebuilds the saved document
+		/// (a SOAP-serialized CodeNamespace, see ResultDocumentContent) in the host.
+		/// </summary>
+		public override void BeginLoad(IDesignerLoaderHost host)
+		{
+			this.host = host;
+			loading = true;
+			if (initcode == null || initcode == "")
+			{
+				host.CreateComponent(typeof(Form), myOwnName);
+			}
+			else
+			{
+				System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(initcode));
+				System.CodeDom.CodeNamespace ns = (System.CodeDom.CodeNamespace)new System.Runtime.Serialization.Formatters.Soap.SoapFormatter().Deserialize(stream);
+				System.CodeDom.CodeTypeDeclaration type = ns.Types[0];
+				RootComponentCodeDomSerializationManager manager = new RootComponentCodeDomSerializationManager(host);
+				manager.getRootSerializer(manager.GetType(type.BaseTypes[0].BaseType)).Deserialize(manager, type);
+			}
+			loading = false;
+			host.EndLoad(myOwnName, true, null);
+		}
+
 		public string InitalSoapCodeDom
 		{
 			set

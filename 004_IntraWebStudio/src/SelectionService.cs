@@ -36,14 +36,13 @@ namespace IntraWebStudio
 		#region ISelectionService Members
 
 		/// <summary>
-		/// This Currently returns nothing because the primary selection is not handled
-		/// by this demo yet.
+		/// The first of the selected components.
 		/// </summary>
 		public object PrimarySelection
 		{
 			get
 			{
-				return null;
+				return myComponents.Count > 0 ? myComponents[0] : null;
 			}
 		}
 
@@ -107,7 +106,7 @@ namespace IntraWebStudio
 
 		void ISelectionService.SetSelectedComponents( ICollection components)
 		{
-			throw new NotSupportedException();
+			SetSelectedComponents(components, System.ComponentModel.Design.SelectionTypes.Replace);
 		}
 
 		/// <summary>

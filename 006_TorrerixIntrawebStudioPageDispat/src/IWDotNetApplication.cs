@@ -186,12 +186,12 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 						}
 						else
 						{
-							HeaderLang = HeaderLang.ToUpper().Trim();
-							if (HeaderLang == "NONE")
+							HeaderLang = HeaderLang.Trim();
+							if (HeaderLang.ToUpper() == "NONE")
 							{
 								HeaderLang = ADefaultLang;
 							}
-							else if (HeaderLang == "AUTO")
+							else if (HeaderLang.ToUpper() == "AUTO")
 							{
 								HeaderLang = headerUrl;
 							}

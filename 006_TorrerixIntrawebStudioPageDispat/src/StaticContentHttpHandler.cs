@@ -56,13 +56,13 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 
           Result = Result.Substring(0, Found-2) + Flag + Result.Substring(Fin+2);
 
-          Start = Found + Flag.Length;
+          Start = Found - 2 + Flag.Length;
           continue;
         }
         if (Flag.StartsWith("%COOK."))
         {
           // A cookie
-          Flag = Flag.Substring(7);
+          Flag = Flag.Substring(6);
 
           HttpCookie C = context.Request.Cookies[Flag];
           Flag = C == null ? null : C.Value;
@@ -74,7 +74,7 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 
           Result = Result.Substring(0, Found - 2) + Flag + Result.Substring(Fin + 2);
 
-          Start = Found + Flag.Length;
+          Start = Found - 2 + Flag.Length;
           continue;
         }
         if (Flag.StartsWith("$"))
@@ -90,7 +90,7 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 
           Result = Result.Substring(0, Found - 2) + Flag + Result.Substring(Fin + 2);
 
-          Start = Found + Flag.Length;
+          Start = Found - 2 + Flag.Length;
           continue;
         }
 
