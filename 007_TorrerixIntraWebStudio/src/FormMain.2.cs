@@ -18,9 +18,9 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			if( disposing )
 			{
-				if( a6edfc7c39af4174 != null )
+				if( components != null )
 				{
-					a6edfc7c39af4174.Dispose();
+					components.Dispose();
 				}
 			}
 			base.Dispose( disposing );
@@ -28,42 +28,42 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void SaveConfig()
 		{
-			eb5f2d62dade5d29.ass = aba.Width;
-			eb5f2d62dade5d29.atb = eb2ff4faeac3cdc5.Columns[4].Width;
-			eb5f2d62dade5d29.ab5f9cfa694d7acc = eb2ff4faeac3cdc5.Columns[5].Width;
-                 eb5f2d62dade5d29.f75d2957a9d81c87 = eb2ff4faeac3cdc5.Columns[6].Width;
+			StudioSettings.FolderTreeWidth = EXTVList.Width;
+			StudioSettings.FilesColumn4Width = EXLVItems.Columns[4].Width;
+			StudioSettings.FilesColumn5Width = EXLVItems.Columns[5].Width;
+                 StudioSettings.FilesColumn6Width = EXLVItems.Columns[6].Width;
 
-                 eb5f2d62dade5d29.d0a37b101487f63c = eb2ff4faeac3cdc5.Columns[7].Width;
+                 StudioSettings.FilesColumn7Width = EXLVItems.Columns[7].Width;
 
-                 eb5f2d62dade5d29.ati.Clear();
+                 StudioSettings.WebServiceConnections.Clear();
 
 			for ( int i = 0; i < FDatabases.Count; i++ )
 			{
 				object t = FDatabases[i];
 				if ( ( t is WebServiceConnection ) && !( FDatabases[ i ] is WebServiceConnectionFromRegistry ) )
 				{
-					eb5f2d62dade5d29.ati.Add( FDatabases[ i ] );
+					StudioSettings.WebServiceConnections.Add( FDatabases[ i ] );
 				}	
 			}
 
 			if ( this.WindowState == FormWindowState.Normal )
 			{
-				eb5f2d62dade5d29.cd29c547621e6936 = this.Width;
-				eb5f2d62dade5d29.ast = aeu.Height;
-				eb5f2d62dade5d29.a1c37b4c1e5dca4e = this.Height;
-				eb5f2d62dade5d29.asu = this.Left;
-				eb5f2d62dade5d29.f2528cc76c974241 = this.Top;
+				StudioSettings.WindowWidth = this.Width;
+				StudioSettings.LanguageListHeight = TCMain.Height;
+				StudioSettings.WindowHeight = this.Height;
+				StudioSettings.WindowLeft = this.Left;
+				StudioSettings.WindowTop = this.Top;
 			}
-			eb5f2d62dade5d29.e977ab48cd7afb56 = ( this.WindowState == FormWindowState.Maximized );
+			StudioSettings.WindowMaximized = ( this.WindowState == FormWindowState.Maximized );
 
-			eb5f2d62dade5d29.asv = eb2ff4faeac3cdc5.View.ToString();
-			eb5f2d62dade5d29.asw = ada.Checked;
-			eb5f2d62dade5d29.asx = eb2ff4faeac3cdc5.Columns[0].Width;
-			eb5f2d62dade5d29.asy = eb2ff4faeac3cdc5.Columns[1].Width;
-			eb5f2d62dade5d29.asz = eb2ff4faeac3cdc5.Columns[2].Width;
-			eb5f2d62dade5d29.ata = eb2ff4faeac3cdc5.Columns[3].Width;
+			StudioSettings.FilesView = EXLVItems.View.ToString();
+			StudioSettings.LargeIcons = miToolbarLarge.Checked;
+			StudioSettings.FilesColumn0Width = EXLVItems.Columns[0].Width;
+			StudioSettings.FilesColumn1Width = EXLVItems.Columns[1].Width;
+			StudioSettings.FilesColumn2Width = EXLVItems.Columns[2].Width;
+			StudioSettings.FilesColumn3Width = EXLVItems.Columns[3].Width;
 
-			eb5f2d62dade5d29.f95b9ca7e688d13d = GetColumnOrder( eb2ff4faeac3cdc5 );
+			StudioSettings.FilesColumnOrder = GetColumnOrder( EXLVItems );
 		}
 
 		[STAThread]
@@ -71,16 +71,16 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			MainFormClass = typeof( FormMain );
 			EnableVisualStyles();					
-			Application.ThreadException += new ThreadExceptionEventHandler( agm );
+			Application.ThreadException += new ThreadExceptionEventHandler( StudioApplication_ThreadException );
 
 			try
 			{
-                         agg.MyEvent += new MyEventHandler(agp);
-                         agg.Run(args);
+                         mgr.MyEvent += new MyEventHandler(MultThreadStart);
+                         mgr.Run(args);
 			}
 			catch( Exception ex )
 			{
-				ahs( null, ex );
+				ShowException( null, ex );
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private ServerProject GetProject()
 		{
-			return agi;
+			return FServerProject;
 		}
 
 		internal ServerFolder GetSelectedFolder()
@@ -119,22 +119,22 @@ namespace Torrerix.IntraWeb.Studio
 				return null;
 			}
 			
-			return GetFolder( aba.SelectedNode );
+			return GetFolder( EXTVList.SelectedNode );
 		}
 
 		internal ServerDoc GetSelectedDoc()
 		{
-			int count = eb2ff4faeac3cdc5.SelectedIndices.Count;
+			int count = EXLVItems.SelectedIndices.Count;
 			for (int i = 0; i < count; i++)
 			{
-				return (ServerDoc)eb2ff4faeac3cdc5.SelectedItems[0].Tag;
+				return (ServerDoc)EXLVItems.SelectedItems[0].Tag;
 			}
 			return null;
 		}
 
 		private bool IsMultiSelect()
 		{
-			return ( eb2ff4faeac3cdc5.SelectedIndices.Count > 1 );
+			return ( EXLVItems.SelectedIndices.Count > 1 );
 		}
 
 		private ServerDocItem GetSelectedDocItem()
@@ -196,16 +196,10 @@ namespace Torrerix.IntraWeb.Studio
 		private int[] GetColumnOrder( ListView list )
 		{
 			ArrayList orders = new ArrayList();
-			LVCOLUMN_ORDER column;
 
 			foreach ( ColumnHeader header in list.Columns )
 			{
-				column = new LVCOLUMN_ORDER();
-				column.mask = (int)LVCF.LVCF_ORDER;
-				//LVM_GETCOLUMNW
-				SendMessage( list.Handle, 4191, header.Index, ref column );
-
-				orders.Add( column.iOrder );
+				orders.Add( header.DisplayIndex );
 			}
 
 			return (int[])orders.ToArray( typeof( int ) );
@@ -215,14 +209,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			for ( int i = 0; i < order.Length; i++ )
 			{
-				LVCOLUMN_ORDER column;
-
-				column = new LVCOLUMN_ORDER();
-				column.mask = (int)LVCF.LVCF_ORDER;
-				column.iOrder = order[ i ];
-
-				//LVM_SETCOLUMNW
-				SendMessage( list.Handle, 4192, i, ref column );
+				list.Columns[ i ].DisplayIndex = order[ i ];
 			}
 		}
 
@@ -232,11 +219,11 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void CollapseAndReselect()
 		{
-			string selected = c1b54b3ebd35a511();
+			string selected = GetTreeSelectedPath();
 
-			aba.CollapseAll();
+			EXTVList.CollapseAll();
 			
-			agr( selected );
+			SelectPath( selected );
 		}
 
 		public void SetBusy()
@@ -269,7 +256,7 @@ namespace Torrerix.IntraWeb.Studio
 				if( doc != null )
 				{
 					doc.AddDocItem( SelIndex );
-					dd6d0b4151d616ae( doc );
+					ShowDocumentItems( doc );
 				}
 			}
 			finally
@@ -280,15 +267,15 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void ShowItemsTab()
 		{
-			if ( aeu.TabPages.IndexOf( aev ) == -1 )
+			if ( TCMain.TabPages.IndexOf( aev ) == -1 )
 			{
-				aeu.TabPages.Add( aev );
+				TCMain.TabPages.Add( aev );
 			}
 		}
 
 		private void HideItemsTab()
 		{
-			aeu.TabPages.Remove( aev );
+			TCMain.TabPages.Remove( aev );
 		}
 
 		private void EnableItemList()
@@ -433,7 +420,7 @@ namespace Torrerix.IntraWeb.Studio
 				SetBusy();
 				try
 				{
-					ahk( GetSelectedFolder() );
+					LoadItemsFromFolder( GetSelectedFolder() );
 				}
 				finally
 				{
@@ -446,7 +433,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			item.SubItems.Clear();
 
-			if ( agj )
+			if ( FLayout )
 			{
 				item.Text = doc.GetHTTPRef();
 			}
@@ -493,7 +480,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			item.SubItems.Add( GetDocumentTypeName( doc ) );
 
-			if ( doc.GetIndex() > 0 && !agj )
+			if ( doc.GetIndex() > 0 && !FLayout )
 			{
 				item.SubItems.Add( doc.GetIndex().ToString() );
 			}
@@ -511,7 +498,7 @@ namespace Torrerix.IntraWeb.Studio
 				if ( template != null )
 				{
 					ServerProject project = template.Project;
-					item.SubItems.Add( template.GetHTTPRef( age.GetProject().FPK != project.FPK ) );
+					item.SubItems.Add( template.GetHTTPRef( FormMainX.GetProject().FPK != project.FPK ) );
 				}
 				else
 				{

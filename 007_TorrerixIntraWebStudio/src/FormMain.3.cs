@@ -49,7 +49,7 @@ namespace Torrerix.IntraWeb.Studio
 			if (template != null)
 			{
 				str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1471859797);
-				AddProperty(str, template.GetHTTPRef(age.d2ba7ccfb6f08a1b().FPK != template.Project.FPK));
+				AddProperty(str, template.GetHTTPRef(FormMainX.GetProject().FPK != template.Project.FPK));
 			}
 			else
 			{
@@ -76,7 +76,7 @@ namespace Torrerix.IntraWeb.Studio
 				if (serverDoc != null)
 				{
 					string str2 = "Stylesheet";
-					AddProperty(str2, serverDoc.GetHTTPRef(age.d2ba7ccfb6f08a1b().FPK != serverDoc.Project.FPK));
+					AddProperty(str2, serverDoc.GetHTTPRef(FormMainX.GetProject().FPK != serverDoc.Project.FPK));
 				}
 				else
 				{
@@ -118,7 +118,7 @@ namespace Torrerix.IntraWeb.Studio
 			if (serverDoc == null)
 				str2 = "None";
 			else
-				str2 = serverDoc.GetHTTPRef(age.d2ba7ccfb6f08a1b().FPK != serverDoc.Project.FPK);
+				str2 = serverDoc.GetHTTPRef(FormMainX.GetProject().FPK != serverDoc.Project.FPK);
 			if (inherited)
 			{
 				str2 += " ( inherited from parent )";
@@ -132,28 +132,28 @@ namespace Torrerix.IntraWeb.Studio
 			SetBusy();
 			try
 			{
-				foreach (ListViewItem lvi in eb2ff4faeac3cdc5.SelectedItems)
+				foreach (ListViewItem lvi in EXLVItems.SelectedItems)
 				{
 					ServerDoc serverDoc = (ServerDoc)lvi.Tag;
 					if (reload)
-						serverDoc.a819a21d7335e098();
-					ahj(lvi, serverDoc);
+						serverDoc.Touch();
+					FillDocListItem(lvi, serverDoc);
 				}
-				if (eb2ff4faeac3cdc5.SelectedItems.Count == 1)
+				if (EXLVItems.SelectedItems.Count == 1)
 				{
 					foreach (ListViewItem item in baff7dfdf186a0dd.Items)
 					{
-						d601e2b4ed606731(item, (ServerDocItem)item.Tag);
+						FillDocItemListItem(item, (ServerDocItem)item.Tag);
 					}
-					ShowDocumentProperties(agy());
+					ShowDocumentProperties(GetSelectedDoc());
 				}
-				else if (eb2ff4faeac3cdc5.SelectedItems.Count == 0)
+				else if (EXLVItems.SelectedItems.Count == 0)
 				{
-					ShowFolderProperties(c3c33d550a651c43());
+					ShowFolderProperties(GetSelectedFolder());
 				}
 				else
 				{
-					ahl();
+					ClearItemList();
 				}
 			}
 			finally
@@ -167,16 +167,16 @@ namespace Torrerix.IntraWeb.Studio
 			SetBusy();
 			try
 			{
-				foreach (ListViewItem lvi in eb2ff4faeac3cdc5.Items)
+				foreach (ListViewItem lvi in EXLVItems.Items)
 				{
 					ServerDoc serverDoc = (ServerDoc)lvi.Tag;
-					ahj(lvi, serverDoc);
+					FillDocListItem(lvi, serverDoc);
 				}
-				if (eb2ff4faeac3cdc5.SelectedItems.Count == 1)
+				if (EXLVItems.SelectedItems.Count == 1)
 				{
 					foreach (ListViewItem item in baff7dfdf186a0dd.Items)
 					{
-						d601e2b4ed606731(item, (ServerDocItem)item.Tag);
+						FillDocItemListItem(item, (ServerDocItem)item.Tag);
 					}
 				}
 			}
@@ -195,49 +195,49 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void ShowDocumentItems(ServerDoc doc)
 		{
-			if (d2ba7ccfb6f08a1b().GetIsMultiLanguage())
+			if (GetProject().GetIsMultiLanguage())
 			{
 				baff7dfdf186a0dd.Items.Clear();
-				if (eb2ff4faeac3cdc5.SelectedItems.Count > 1 || doc == null)
+				if (EXLVItems.SelectedItems.Count > 1 || doc == null)
 				{
-					ahd();
+					HideItemsTab();
 				}
 				else if (doc.GetDocumentType() == DocumentType.Document || doc.GetDocumentType() == DocumentType.Variable
 					|| doc.GetDocumentType() == DocumentType.TextVariable || doc.GetDocumentType() == DocumentType.Template)
 				{
-					a75ce679cbe5e34b();
+					ShowItemsTab();
 					IWSStringDictionary iWSStringDictionary = doc.GetDocItemList();
 					foreach (DictionaryEntry entry in iWSStringDictionary)
 					{
 						ListViewItem lvi = new ListViewItem((string)entry.Value);
 						ServerDocItem serverDocItem = doc.GetDocItem((int)entry.Key);
-						d601e2b4ed606731(lvi, serverDocItem);
+						FillDocItemListItem(lvi, serverDocItem);
 						baff7dfdf186a0dd.Items.Add(lvi);
 					}
 					baff7dfdf186a0dd.Sort();
 				}
 				else
 				{
-					ahd();
+					HideItemsTab();
 				}
 			}
-			if (eb2ff4faeac3cdc5.SelectedItems.Count == 1)
+			if (EXLVItems.SelectedItems.Count == 1)
 			{
 				ShowDocumentProperties(doc);
 			}
-			else if (eb2ff4faeac3cdc5.SelectedItems.Count == 0)
+			else if (EXLVItems.SelectedItems.Count == 0)
 			{
-				ShowFolderProperties(c3c33d550a651c43());
+				ShowFolderProperties(GetSelectedFolder());
 			}
 			else
 			{
-				ahl();
+				ClearItemList();
 			}
 		}
 
 		private void SetView(View view)
 		{
-			eb2ff4faeac3cdc5.View = view;
+			EXLVItems.View = view;
 			de6a2cbcbe97c72a.Checked = false;
 			abw.Checked = false;
 			e70dbe4df413a5c1.Checked = false;
@@ -299,7 +299,7 @@ namespace Torrerix.IntraWeb.Studio
 		private void FormMain_Load(object sender, EventArgs e)
 		{
 			ade.Visible = false;
-			aeu.TabPages.Remove(afy);
+			TCMain.TabPages.Remove(afy);
 			base.ReFillImageList(ref acx);
 			base.ReFillImageList(ref aci);
 			base.ReFillImageList(ref adb);
@@ -320,22 +320,22 @@ namespace Torrerix.IntraWeb.Studio
 			a31f21609bf08ad2.Visible = false;
 			b023ae8577062ee1.Visible = false;
 			acu.Visible = false;
-			aba.ImageIndex = 1;
-			aba.SelectedImageIndex = 1;
-			eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(0, true);
-			baff7dfdf186a0dd.ListViewItemSorter = new i(0);
+			EXTVList.ImageIndex = 1;
+			EXTVList.SelectedImageIndex = 1;
+			EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(0, true);
+			baff7dfdf186a0dd.ListViewItemSorter = new ListViewItemSorterModule(0);
 			SaveConfig();
-			eb5f2d62dade5d29.atj();
-			agt();
-			d678dfcec390e4b3(null, null);
-			FDatabases.AddRange(eb5f2d62dade5d29.ati);
+			StudioSettings.LoadSettings();
+			SetMainSize();
+			form_main_Resize(null, null);
+			FDatabases.AddRange(StudioSettings.WebServiceConnections);
 			LoadRegisteredConnections();
-			ServerLogic.BeginCallWebservice += new EventHandler(ajs);
-			ServerLogic.EndCallWebservice += new EventHandler(f3504b798a14aa1c);
-			e845f2716a0ba760();
+			ServerLogic.BeginCallWebservice += new EventHandler(statusBarPanelProxy_Click);
+			ServerLogic.EndCallWebservice += new EventHandler(statusBarPanelProxy_Click_1);
+			FillServerList();
 			SelectConnection(null, null, null);
-			ahe(null);
-			if (eb5f2d62dade5d29.e977ab48cd7afb56)
+			ProjectSelected(null);
+			if (StudioSettings.WindowMaximized)
 			{
 				base.WindowState = FormWindowState.Maximized;
 			}
@@ -350,19 +350,19 @@ namespace Torrerix.IntraWeb.Studio
 			else
 			{
 				SelectConnection(new PersonalConnection(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1758441633)), null, null);
-				if (agf == null)
+				if (Logic == null)
 				{
 					Visible = false;
 					Application.Exit();
 					return;
 				}
 			}
-			if (d2ba7ccfb6f08a1b() == null && agf != null)
+			if (GetProject() == null && Logic != null)
 			{
 				SelectProjectForm.SelectProject(this);
 			}
-			adh.Width = abl.Width;
-			if (eb5f2d62dade5d29.atd)
+			adh.Width = EXSBMain.Width;
+			if (StudioSettings.ShowTips)
 			{
 				new formTipDay().ShowDialog(this);
 			}
@@ -372,13 +372,13 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			parentNode.Nodes.Clear();
 			System.Windows.Forms.TreeNode treeNode;
-			foreach (ProjectTreeDS.FolderRow folderRow in agw(parentNode).GetFolders())
+			foreach (ProjectTreeDS.FolderRow folderRow in GetFolder(parentNode).GetFolders())
 			{
 				treeNode = new System.Windows.Forms.TreeNode(folderRow.Name);
 				ServerFolder serverFolder = ServerLogic.GetServerFolder(folderRow);
 				treeNode.Tag = serverFolder;
 				int folderId = serverFolder.FPK;
-				if (folderId == d2ba7ccfb6f08a1b().GetSkinID())
+				if (folderId == GetProject().GetSkinID())
 				{
 					treeNode.ImageIndex = 6;
 					treeNode.SelectedImageIndex = 6;
@@ -390,7 +390,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		internal static void HandleException(Exception exception)
 		{
-			ahs(GetFormMain(), exception);
+			ShowException(GetFormMain(), exception);
 		}
 
 		internal static string ExtractTagContent(string text, string tag)
@@ -432,37 +432,37 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void NewFolder_Click(object sender, EventArgs e)
 		{
-			Torrerix.IntraWeb.Studio.Wizards.NewFolder.ShowWizard(c3c33d550a651c43());
-			string folderName = c1b54b3ebd35a511();
-			if (aba.SelectedNode.Parent != null)
+			Torrerix.IntraWeb.Studio.Wizards.NewFolder.ShowWizard(GetSelectedFolder());
+			string folderName = GetTreeSelectedPath();
+			if (EXTVList.SelectedNode.Parent != null)
 			{
-				System.Windows.Forms.TreeNode node = this.aba.SelectedNode.Parent;
+				System.Windows.Forms.TreeNode node = this.EXTVList.SelectedNode.Parent;
 				FillFolderNode(node);
 			}
 			else
 			{
-				System.Windows.Forms.TreeNode node = this.aba.Nodes[0];
+				System.Windows.Forms.TreeNode node = this.EXTVList.Nodes[0];
 				FillFolderNode(node);
 			}
-			agr(folderName);
+			SelectPath(folderName);
 		}
 
 		private void FolderAction_Click(object sender, EventArgs e)
 		{
-			dccfcd7670a34f4c();
+			DeleteFolder();
 		}
 
 		private void aba_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right)
 			{
-				System.Windows.Forms.TreeNode nodeAt = aba.GetNodeAt(e.X, e.Y);
+				System.Windows.Forms.TreeNode nodeAt = EXTVList.GetNodeAt(e.X, e.Y);
 				if (nodeAt != null)
 				{
-					aba.SelectedNode = nodeAt;
-					System.Windows.Forms.TreeNode selectedNode = aba.SelectedNode;
-					aat.Enabled = selectedNode != aba.Nodes[0];
-					aa393c5e66c66a74.Show(aba, new Point(e.X, e.Y));
+					EXTVList.SelectedNode = nodeAt;
+					System.Windows.Forms.TreeNode selectedNode = EXTVList.SelectedNode;
+					aat.Enabled = selectedNode != EXTVList.Nodes[0];
+					aa393c5e66c66a74.Show(EXTVList, new Point(e.X, e.Y));
 				}
 			}
 		}

@@ -80,14 +80,14 @@ namespace Torrerix.IntraWeb.Studio
 
         lstFiles = (Array)(e.Data.GetData(DataFormats.FileDrop));
         if (lstFiles != null)
-          ImportFiles(SelectedFolder(), (string[])lstFiles);
+          ImportFiles(GetSelectedFolder(), (string[])lstFiles);
       }
       catch(Exception)
       {
       }            ;
 
-      SelectedFolder().UpdateList();
-      LoadItemsFromFolder(SelectedFolder());
+      GetSelectedFolder().Reload();
+      LoadItemsFromFolder(GetSelectedFolder());
     }
 
     private void treeView_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
@@ -111,12 +111,12 @@ namespace Torrerix.IntraWeb.Studio
 
     private void DeleteFolder()
     {
-      TreeNode pn = aba.SelectedNode.Parent;
+      TreeNode pn = EXTVList.SelectedNode.Parent;
 
-      ServerFolder parent = AsFolder(pn);
+      ServerFolder parent = GetFolder(pn);
       if (parent != null)
       {
-        ServerFolder folder = AsFolder(aba.SelectedNode);
+        ServerFolder folder = GetFolder(EXTVList.SelectedNode);
         if (MessageBox.Show(this, "Are you sure you want to delete the folder\n'" + folder.GetName() + "'\nand all its contents?", "IntraWeb Studio",
           MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)
           == DialogResult.Yes)
@@ -125,8 +125,8 @@ namespace Torrerix.IntraWeb.Studio
           SetBusy();
           try
           {
-            parent.DeleteFolder(AsFolder(aba.SelectedNode));
-            aba.SelectedNode.Remove();
+            parent.DeleteFolder(GetFolder(EXTVList.SelectedNode));
+            EXTVList.SelectedNode.Remove();
           }
           finally
           {
@@ -145,15 +145,15 @@ namespace Torrerix.IntraWeb.Studio
         {
           ArrayList lst = new ArrayList();
 
-          for (int i = eb2ff4faeac3cdc5.Items.Count - 1; i >= 0; i--)
-            if (eb2ff4faeac3cdc5.Items[i].Selected)
-              lst.Add(((ServerDoc) (eb2ff4faeac3cdc5.Items[i].Tag)).FPK);
+          for (int i = EXLVItems.Items.Count - 1; i >= 0; i--)
+            if (EXLVItems.Items[i].Selected)
+              lst.Add(((ServerDoc) (EXLVItems.Items[i].Tag)).FPK);
 
-          SelectedFolder().DeleteDocs((int[])lst.ToArray(typeof(int)));
+          GetSelectedFolder().DeleteDocs((int[])lst.ToArray(typeof(int)));
           
-          for (int i = eb2ff4faeac3cdc5.Items.Count - 1; i >= 0; i--)
-            if (eb2ff4faeac3cdc5.Items[i].Selected)
-              eb2ff4faeac3cdc5.Items.RemoveAt(i);
+          for (int i = EXLVItems.Items.Count - 1; i >= 0; i--)
+            if (EXLVItems.Items[i].Selected)
+              EXLVItems.Items.RemoveAt(i);
         }
         finally
         {
@@ -177,17 +177,17 @@ namespace Torrerix.IntraWeb.Studio
           {
             TreeNode selNode = (TreeNode) e.Data.GetData(typeof(ListViewItem[]));
 
-            if (!SameNode(selNode, destNode))
+            if (selNode != destNode)
             {
               if (selNode.Parent == destNode)
                 return;
 
-              if (AsFolder(selNode).FPK == AsFolder(destNode).FPK)
+              if (GetFolder(selNode).FPK == GetFolder(destNode).FPK)
                 return;
 
-              AsFolder(selNode).MoveTo(AsFolder(destNode));
+              GetFolder(selNode).MoveTo(GetFolder(destNode));
 
-              UpdateFolder(destNode);
+              FillFolderNode(destNode);
 
               selNode.Remove();
             }
@@ -206,20 +206,20 @@ namespace Torrerix.IntraWeb.Studio
           {
             ArrayList lst = new ArrayList();
 
-            for (int i = eb2ff4faeac3cdc5.Items.Count - 1; i >= 0; i--)
-              if (eb2ff4faeac3cdc5.Items[i].Selected)
-                lst.Add(AsDoc(eb2ff4faeac3cdc5.Items[i]).FPK);
+            for (int i = EXLVItems.Items.Count - 1; i >= 0; i--)
+              if (EXLVItems.Items[i].Selected)
+                lst.Add(GetDoc(EXLVItems.Items[i]).FPK);
 
             try
             {
               if ((e.KeyState & 8) == 8)
-                SelectedFolder().CopyDocuments((int[])lst.ToArray(typeof(int)), AsFolder(destNode).FPK);
+                GetSelectedFolder().CopyDocuments((int[])lst.ToArray(typeof(int)), GetFolder(destNode).FPK);
               else
-                SelectedFolder().MoveDocuments((int[])lst.ToArray(typeof(int)), AsFolder(destNode).FPK);
+                GetSelectedFolder().MoveDocuments((int[])lst.ToArray(typeof(int)), GetFolder(destNode).FPK);
             }
             finally
             {
-              LoadItemsFromFolder(SelectedFolder());
+              LoadItemsFromFolder(GetSelectedFolder());
             }
           }
           return;
@@ -240,17 +240,17 @@ namespace Torrerix.IntraWeb.Studio
             if (destNode == null)
               return;
 
-            ImportFiles(AsFolder(destNode), (string[])lstFiles);
+            ImportFiles(GetFolder(destNode), (string[])lstFiles);
 
-            AsFolder(destNode).UpdateList();
-            RefreshItemView();
+            GetFolder(destNode).Reload();
+            RefreshSelectedFolder();
           }
         }
 
       }
       catch (Exception ex)
       {
-        ShowErrorDialog(ex);
+        ShowException(ex);
       };
     }
 
@@ -276,10 +276,10 @@ namespace Torrerix.IntraWeb.Studio
       if (e.Label != null)
       {
         // Check if root
-        if (e.Node != aba.TopNode)
+        if (e.Node != EXTVList.TopNode)
         {
           // Check if the specified folder does not exist
-          ServerFolder parentFolder = SelectedFolder();
+          ServerFolder parentFolder = GetSelectedFolder();
           if (parentFolder.GetObject(e.Label) != null)
           {
             e.CancelEdit = true;
@@ -296,11 +296,11 @@ namespace Torrerix.IntraWeb.Studio
         }
         else
         {
-          ProjectManager().SetName(e.Label);
+          GetProject().SetName(e.Label);
           return;
         }
 
-        AsFolder(e.Node).Rename(e.Label);
+        GetFolder(e.Node).Rename(e.Label);
       }
     }
 
@@ -309,24 +309,24 @@ namespace Torrerix.IntraWeb.Studio
     private void menuFolderProperties_Click(object sender, System.EventArgs e)
     {
       // If is root, show project's properties
-      if (SelectedFolder().FPK == ProjectManager().GetFolders().FPK)
+      if (GetSelectedFolder().FPK == GetProject().GetFolders().FPK)
       {
-        PropertiesForm.Show(this, ProjectManager());
+        PropertiesForm.Show(this, GetProject());
       }
       else
       {
-        PropertiesForm.Show(this, SelectedFolder(), ProjectManager());
+        PropertiesForm.Show(this, GetSelectedFolder(), GetProject());
       }
 
-      SelectedFolder().Reload();
-      UpdateFolder(aba.SelectedNode);
-      LoadItemsFromFolder(SelectedFolder());
+      GetSelectedFolder().Reload();
+      FillFolderNode(EXTVList.SelectedNode);
+      LoadItemsFromFolder(GetSelectedFolder());
     }
 
     private void menuFileProperties_Click(object sender, System.EventArgs e)
     {
-      PropertiesForm.Show(this, SelectedItem(), ProjectManager());
-      ProjectChanged(false);
+      PropertiesForm.Show(this, GetSelectedDoc(), GetProject());
+      RefreshSelectedDocuments(false);
     }
 
     #region RunExternalViewer
@@ -443,8 +443,8 @@ namespace Torrerix.IntraWeb.Studio
       string anExportedFile = ExportItem(item, false, out anExportTempDir);
       try
       {
-        ServerProject aProject = ProjectManager();
-        dataProvider = new DataProvider(aProject, SelectedFolder(), item, anExportTempDir);
+        ServerProject aProject = GetProject();
+        dataProvider = new DataProvider(aProject, GetSelectedFolder(), item, anExportTempDir);
         HTMLEditorForm.Show(dataProvider, anExportedFile, "", this, null);
       }
       catch
@@ -495,7 +495,7 @@ namespace Torrerix.IntraWeb.Studio
       {
         item.UnLock();
         MessageBox.Show(this, "An error occurred while starting the external editor.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        ProjectChanged(false);
+        RefreshSelectedDocuments(false);
       }
     }
 
@@ -517,7 +517,7 @@ namespace Torrerix.IntraWeb.Studio
     // Opens a document from the selection
     private void OpenDocument(ServerDocItem item)
     {
-      OpenDocument(item, false);
+      OpenItem(item, false);
     }
   }
 }

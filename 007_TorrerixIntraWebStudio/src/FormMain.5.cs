@@ -24,18 +24,18 @@ namespace Torrerix.IntraWeb.Studio
 						case DocumentType.Template:
 						case DocumentType.HTML:
 							if (ARunEditor)
-								RunEditor(AItem);
+								ExternalEdit(AItem);
 							else
-								RunRelatedEditor(AItem);
+								InternalEdit(AItem);
 							break;
 						case DocumentType.ManagedDoc:
 							if (ARunEditor)
-								RunEditor(AItem);
+								ExternalEdit(AItem);
 							else if (AItem.Doc().GetName().ToLower().EndsWith(".cs")
 								|| AItem.Doc().GetName().ToLower().EndsWith(ConstResStrings.Constant("2004062501", 1149896901, 0x72aea0f3)))
-								RunRelatedEditor(AItem);
+								InternalEdit(AItem);
 							else
-								RunEditor(AItem);
+								ExternalEdit(AItem);
 							break;
 						case DocumentType.TextVariable:
 							try
@@ -56,7 +56,7 @@ namespace Torrerix.IntraWeb.Studio
 						case DocumentType.IWForm:
 							try
 							{
-								RunAssociatedApp(AItem);
+								OpenDocumentExternally(AItem);
 							}
 							finally
 							{
@@ -65,7 +65,7 @@ namespace Torrerix.IntraWeb.Studio
 							}
 							break;
 						default:
-							RunEditor(AItem);
+							ExternalEdit(AItem);
 							break;
 					}
 
@@ -96,13 +96,13 @@ namespace Torrerix.IntraWeb.Studio
 		
 		private void miOpen_Click(object sender, EventArgs e)
 		{
-			if (GetTvSelectedDocItem() != null)
+			if (GetSelectedDocItem() != null)
 			{
-				OpenItem(GetTvSelectedDocItem());
+				OpenDocument(GetSelectedDocItem());
 				return;
 			}
 
-			OpenItem(GetTvSelectedDoc().GetDefaultDocItem());
+			OpenDocument(GetSelectedDoc().GetDefaultDocItem());
 		}
 
 		private void lvItems_ItemDrag(object sender, ItemDragEventArgs e)
@@ -122,12 +122,12 @@ namespace Torrerix.IntraWeb.Studio
 			if (!LPath.EndsWith("\\"))
 				LPath += "\\";
 			
-			GetTvSelectedDocItem().GetContentAsFile(OutputType.Deploy, LPath + GetTvSelectedDoc().GetName());
+			GetSelectedDocItem().GetContentAsFile(OutputType.Deploy, LPath + GetSelectedDoc().GetName());
 			
-			RunWithProgram("explorer", LPath + GetTvSelectedDoc().GetName());
+			Shell.Execute("explorer", LPath + GetSelectedDoc().GetName());
 		}
 
-		private void menuItem6_Click(object sender, System.EventArgs e)
+		private void menuItem6_Click_1(object sender, System.EventArgs e)
 		{
 			string	LPath;
 			
@@ -140,9 +140,9 @@ namespace Torrerix.IntraWeb.Studio
 			if (!LPath.EndsWith("\\"))
 				LPath += "\\";
 
-			GetTvSelectedDocItem().GetContentAsFile(OutputType.Edit, LPath + GetTvSelectedDoc().GetName());
+			GetSelectedDocItem().GetContentAsFile(OutputType.Edit, LPath + GetSelectedDoc().GetName());
 			
-			RunWithProgram("explorer", LPath + GetTvSelectedDoc().GetName());
+			Shell.Execute("explorer", LPath + GetSelectedDoc().GetName());
 		}
 
 		private void lvItems_AfterLabelEdit(object sender, LabelEditEventArgs e)
@@ -151,11 +151,11 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				if (e.Label != "")
 				{
-					if (e.Label.ToUpper() != GetItemDocItem(eb2ff4faeac3cdc5.Items[e.Item]).GetName().ToUpper())
+					if (e.Label.ToUpper() != GetDoc(EXLVItems.Items[e.Item]).GetName().ToUpper())
 					{
 						FileFolderServer    LFileFolder;
 
-						LFileFolder = GetTvSelectedFolder().GetObject(e.Label);
+						LFileFolder = GetSelectedFolder().GetObject(e.Label);
 
 						if (LFileFolder != null)
 						{
@@ -167,7 +167,7 @@ namespace Torrerix.IntraWeb.Studio
 
 					ServerDoc LDoc;
 
-					LDoc = GetItemDocItem(eb2ff4faeac3cdc5.Items[e.Item]);
+					LDoc = GetDoc(EXLVItems.Items[e.Item]);
 					LDoc.Rename(e.Label);
 
 					return;
@@ -237,7 +237,7 @@ namespace Torrerix.IntraWeb.Studio
 			// Close down
 			SaveConfig();
 
-			tClientManager.Shutdown();
+			StudioSettings.Save();
 		}
 
 		#region //Menus event handlers
@@ -257,14 +257,14 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			DeployInfo  LInfo;
 
-			LInfo = GetProjectRoot().GetDefaultDeployFast();
+			LInfo = GetProject().GetDefaultDeployFast();
 
 			if (LInfo == null)
 			{
-				if (GetProjectRoot().IsProjectAdmin())
+				if (GetProject().IsProjectAdmin())
 				{
 					ShowWarningDialog("No (default) deployment location has been defined. Please define one first.");
-					miDeployManageDestinClick(sender, e);
+					aiw(sender, e);
 				}
 				else
 				{
@@ -273,9 +273,9 @@ namespace Torrerix.IntraWeb.Studio
 				}
 			}
 
-			if (GetProjectRoot().GetDefaultDeployFast() != null)
+			if (GetProject().GetDefaultDeployFast() != null)
 			{
-				DeploySelectForm.Deploy(this, GetProjectRoot());
+				DeploySelectForm.Deploy(this, GetProject());
 			}
 		}
 
@@ -290,10 +290,10 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void miAdd_Click(object sender, System.EventArgs e)
 		{
-			DialogResult result = ea13c5731a94d3d3.ShowDialog(this);
+			DialogResult result = EXdiaOpenFromOutside.ShowDialog(this);
 			if (result == DialogResult.OK) {
-				RunAddItem(GetTvSelectedFolder(), ea13c5731a94d3d3.FileNames);
-				RefreshFolder(GetTvSelectedFolder());
+				ImportFiles(GetSelectedFolder(), EXdiaOpenFromOutside.FileNames);
+				LoadItemsFromFolder(GetSelectedFolder());
 			}
 		}
 

@@ -13,19 +13,19 @@ namespace Torrerix.IntraWeb.Studio
 	{
 		private void ain(object sender, EventArgs e)
 		{
-			ServerDoc serverDoc = this.agy();
+			ServerDoc serverDoc = this.GetSelectedDoc();
 			if (serverDoc == null)
 			{
-				this.aes.Visible = !this.agj;
+				this.aes.Visible = !this.FLayout;
 				this.aav.Visible = false;
 				this.abc.Visible = false;
-				this.abe.Visible = !this.agj;
+				this.abe.Visible = !this.FLayout;
 				this.e167453867487cbc.Visible = false;
 				this.abv.Visible = true;
 				this.b22d3fe6cf4d2f7f.Visible = false;
 				this.ach.Visible = false;
 				this.db505e92f5062ace.Visible = false;
-				this.dd32b198f36aca62.Visible = !this.agj;
+				this.dd32b198f36aca62.Visible = !this.FLayout;
 				this.adl.Visible = false;
 				this.b909f15df18863a9.Visible = false;
 				this.f7e16b0a291071f0.Visible = true;
@@ -42,21 +42,21 @@ namespace Torrerix.IntraWeb.Studio
 			}
 			this.aes.Visible = false;
 			this.aav.Visible = true;
-			this.abc.Visible = !this.d3f71d0540fec2ad();
+			this.abc.Visible = !this.IsMultiSelect();
 			this.abe.Visible = false;
 			this.abv.Visible = false;
-			this.e4c6b550577e96fa.Visible = this.FExternalEditors.IndexOf(this.agy().GetDefaultDocItem()) != -1;
-			this.ach.Visible = !this.d3f71d0540fec2ad() && !this.e4c6b550577e96fa.Visible;
-			this.b22d3fe6cf4d2f7f.Visible = this.ach.Visible && this.agy().GetDocumentType() != DocumentType.Other;
-			this.adl.Visible = !this.d3f71d0540fec2ad();
+			this.e4c6b550577e96fa.Visible = this.FExternalEditors.IndexOf(this.GetSelectedDoc().GetDefaultDocItem()) != -1;
+			this.ach.Visible = !this.IsMultiSelect() && !this.e4c6b550577e96fa.Visible;
+			this.b22d3fe6cf4d2f7f.Visible = this.ach.Visible && this.GetSelectedDoc().GetDocumentType() != DocumentType.Other;
+			this.adl.Visible = !this.IsMultiSelect();
 			this.b909f15df18863a9.Visible = true;
 			this.f7e16b0a291071f0.Visible = false;
 			this.e167453867487cbc.Visible = true;
-			this.afn.Visible = !this.agj;
-			this.fe949b1d5215e88e.Visible = !this.agj;
-			if (this.agy().GetDefaultDocItem().LockedByName() != "")
+			this.afn.Visible = !this.FLayout;
+			this.fe949b1d5215e88e.Visible = !this.FLayout;
+			if (this.GetSelectedDoc().GetDefaultDocItem().LockedByName() != "")
 			{
-				this.aee.Visible = this.agy().GetDefaultDocItem().LockedByName().ToLower() == ServerLogic.GetUserName().ToLower();
+				this.aee.Visible = this.GetSelectedDoc().GetDefaultDocItem().LockedByName().ToLower() == ServerLogic.GetUserName().ToLower();
 				this.aef.Visible = ServerLogic.GetIsDBAdmin() == 1;
 			}
 			else
@@ -66,12 +66,12 @@ namespace Torrerix.IntraWeb.Studio
 			}
 			this.db505e92f5062ace.Visible = true;
 			this.dd32b198f36aca62.Visible = false;
-			this.adu.Visible = this.d3f71d0540fec2ad()
-				|| this.agy().GetDocumentType() == DocumentType.Folder
-				|| this.agy().GetDocumentType() == DocumentType.Project
-				|| this.agy().GetDocumentType() == DocumentType.Template;
+			this.adu.Visible = this.IsMultiSelect()
+				|| this.GetSelectedDoc().GetDocumentType() == DocumentType.Folder
+				|| this.GetSelectedDoc().GetDocumentType() == DocumentType.Project
+				|| this.GetSelectedDoc().GetDocumentType() == DocumentType.Template;
 
-			DocumentType documentType = this.agy().GetDocumentType();
+			DocumentType documentType = this.GetSelectedDoc().GetDocumentType();
 			switch (documentType)
 			{
 			case DocumentType.HTML:
@@ -93,7 +93,7 @@ namespace Torrerix.IntraWeb.Studio
 				break;
 			}
 
-			switch (this.agy().GetDocumentType())
+			switch (this.GetSelectedDoc().GetDocumentType())
 			{
 			case DocumentType.IWForm:
 				this.ab38d684a95d2f4b.Visible = false;
@@ -109,8 +109,8 @@ namespace Torrerix.IntraWeb.Studio
 			case DocumentType.Binary:
 			case DocumentType.Other:
 			case DocumentType.ManagedDoc:
-				this.ab38d684a95d2f4b.Visible = Shell.CanOpen(this.agy().GetName());
-				this.aek.Visible = Shell.CanEdit(this.agy().GetName());
+				this.ab38d684a95d2f4b.Visible = Shell.CanOpen(this.GetSelectedDoc().GetName());
+				this.aek.Visible = Shell.CanEdit(this.GetSelectedDoc().GetName());
 				break;
 			default:
 				return;
@@ -120,51 +120,51 @@ namespace Torrerix.IntraWeb.Studio
 		private void aio(object sender, EventArgs e)
 		{
 			string text = string.Format(Strings.NewFolder1, string.Empty);
-			if (this.c3c33d550a651c43().GetObject(text) != null)
+			if (this.GetSelectedFolder().GetObject(text) != null)
 			{
 				int num = 1;
-				while (this.c3c33d550a651c43().GetObject(string.Format(Strings.NewFolderFmt1, c57a6315d050c928.dd0a22b50fc46e2f("", 534066505) + num.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 2006044556))) != null)
+				while (this.GetSelectedFolder().GetObject(string.Format(Strings.NewFolderFmt1, c57a6315d050c928.dd0a22b50fc46e2f("", 534066505) + num.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 2006044556))) != null)
 				{
 					num++;
 				}
 				text = string.Format(Strings.NewFolder1, c57a6315d050c928.dd0a22b50fc46e2f("", 1521993326) + num.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 1399842688));
 			}
 			ListViewItem listViewItem = new ListViewItem(text);
-			ServerFolder serverFolder = this.c3c33d550a651c43();
+			ServerFolder serverFolder = this.GetSelectedFolder();
 			ServerDoc serverDoc = serverFolder.CreateDoc(text, DocumentType.Folder);
 			listViewItem.Tag = serverDoc;
 			listViewItem.ImageIndex = 0;
-			this.eb2ff4faeac3cdc5.Items.Add(listViewItem);
-			this.ahj(listViewItem, serverDoc);
+			this.EXLVItems.Items.Add(listViewItem);
+			this.FillDocListItem(listViewItem, serverDoc);
 			listViewItem.BeginEdit();
 		}
 		private void e6e083129df5db7a(object sender, EventArgs e)
 		{
-			if (!this.agj)
+			if (!this.FLayout)
 			{
-				this.eb2ff4faeac3cdc5.SelectedItems[0].BeginEdit();
+				this.EXLVItems.SelectedItems[0].BeginEdit();
 			}
 		}
 		private void aip(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Delete)
 			{
-				this.ahx();
+				this.DeleteSelected();
 				e.Handled = true;
 				return;
 			}
 			if (e.KeyCode == Keys.F2)
 			{
-				if (this.eb2ff4faeac3cdc5.SelectedItems.Count > 0)
+				if (this.EXLVItems.SelectedItems.Count > 0)
 				{
-					this.eb2ff4faeac3cdc5.SelectedItems[0].BeginEdit();
+					this.EXLVItems.SelectedItems[0].BeginEdit();
 				}
 				e.Handled = true;
 				return;
 			}
 			if (e.KeyCode == Keys.A && e.Control)
 			{
-				foreach (ListViewItem listViewItem in this.eb2ff4faeac3cdc5.Items)
+				foreach (ListViewItem listViewItem in this.EXLVItems.Items)
 				{
 					listViewItem.Selected = true;
 				}
@@ -174,13 +174,13 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			if (e.KeyCode == Keys.Delete)
 			{
-				this.dccfcd7670a34f4c();
+				this.DeleteFolder();
 				e.Handled = true;
 				return;
 			}
 			if (e.KeyCode == Keys.F2)
 			{
-				TreeNode selectedNode = ((System.Windows.Forms.TreeView)this.aba).SelectedNode;
+				TreeNode selectedNode = ((System.Windows.Forms.TreeView)this.EXTVList).SelectedNode;
 				if (selectedNode != null)
 				{
 					selectedNode.BeginEdit();
@@ -190,30 +190,30 @@ namespace Torrerix.IntraWeb.Studio
 		}
 		private void air(object sender, EventArgs e)
 		{
-			this.aho(View.SmallIcon);
+			this.SetView(View.SmallIcon);
 		}
 		private void cebc1e60e169c240(object sender, EventArgs e)
 		{
-			this.aho(View.LargeIcon);
+			this.SetView(View.LargeIcon);
 		}
 		private void ais(object sender, EventArgs e)
 		{
-			this.aho(View.List);
+			this.SetView(View.List);
 		}
 		private void ait(object sender, EventArgs e)
 		{
-			this.aho(View.Details);
+			this.SetView(View.Details);
 		}
 		private void ce11edebbdd0d326(object sender, ColumnClickEventArgs e)
 		{
 			bool flag = true;
-			aa2b7f928d8e88be sorter = this.eb2ff4faeac3cdc5.ListViewItemSorter as aa2b7f928d8e88be;
+			ListViewItemSorterDoc sorter = this.EXLVItems.ListViewItemSorter as ListViewItemSorterDoc;
 			if (sorter != null && sorter.Column == e.Column)
 			{
 				flag = !sorter.SortAsc;
 			}
-			this.eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(e.Column, flag);
-			this.eb2ff4faeac3cdc5.Sort();
+			this.EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(e.Column, flag);
+			this.EXLVItems.Sort();
 		}
 		private void a4b1aa8bafdfc4d7(object sender, EventArgs e)
 		{
@@ -221,20 +221,20 @@ namespace Torrerix.IntraWeb.Studio
 		}
 		private void aiu(object sender, EventArgs e)
 		{
-			if (!eb5f2d62dade5d29.cac29985b70a828a)
+			if (!Singletons.UseWizards)
 			{
 				NewProjectForm newProjectForm = new NewProjectForm();
 				if (newProjectForm.ShowDialog(this) == DialogResult.OK)
 				{
 					if (ServerLogic.ProjectExists(newProjectForm.ProjectName))
 					{
-						this.ShowErrorDialog(Strings.ProjectExists);
+						ShowErrorDialog(Strings.ProjectExists);
 						return;
 					}
 					ServerProject serverProject = ServerLogic.CreateProject(newProjectForm.ProjectName, newProjectForm.ProjectShortName, newProjectForm.ProjectLanguage);
 					if (serverProject != null)
 					{
-						this.ahe(serverProject);
+						this.ProjectSelected(serverProject);
 						return;
 					}
 				}
@@ -246,56 +246,56 @@ namespace Torrerix.IntraWeb.Studio
 		}
 		private void aiv(object sender, EventArgs e)
 		{
-			PropertiesForm.Show(this, this.d2ba7ccfb6f08a1b());
+			PropertiesForm.Show(this, this.GetProject());
 		}
 		private void aiw(object sender, EventArgs e)
 		{
-			DeploymentLocationsForm.Show(this, this.d2ba7ccfb6f08a1b());
+			DeploymentLocationsForm.Show(this, this.GetProject());
 		}
 		private void d7d215435c01b54f(object sender, EventArgs e)
 		{
 			MenuItem menuItem = this.abs;
 			MenuItem menuItem2 = this.abt;
-			bool flag = this.agy() != null;
+			bool flag = this.GetSelectedDoc() != null;
 			this.abu.Enabled = (this.f8fd7d11822a84cd.Enabled = (this.adr.Enabled = flag));
 			menuItem2.Enabled = flag;
 			menuItem.Enabled = flag;
-			this.abj.Enabled = (this.a519c83cacc6d80c.Enabled = (this.c3c33d550a651c43() != null));
-			if (this.agj)
+			this.abj.Enabled = (this.a519c83cacc6d80c.Enabled = (this.GetSelectedFolder() != null));
+			if (this.FLayout)
 			{
 				this.f8fd7d11822a84cd.Enabled = false;
 			}
 		}
 		private void aiy(object sender, EventArgs e)
 		{
-			bool flag = this.d2ba7ccfb6f08a1b() != null;
+			bool flag = this.GetProject() != null;
 			this.abd.Enabled = (this.b023ae8577062ee1.Enabled = (this.abr.Enabled = flag));
 			this.abq.Enabled = (this.adq.Enabled = (this.abn.Enabled = flag));
-			if (agf == null)
+			if (Logic == null)
 			{
 				this.abo.Visible = (this.abp.Visible = (this.ee907aa3ffc90838.Visible = false));
 			}
 		}
 		private void c2a1140c2b784e34(object sender, EventArgs e)
 		{
-			if (this.agy() != null && ServerProject.GetProjectTreeDocumentRow(this.agy().FPK) != null)
+			if (this.GetSelectedDoc() != null && ServerProject.GetProjectTreeDocumentRow(this.GetSelectedDoc().FPK) != null)
 			{
-				this.ahf();
-				this.dd6d0b4151d616ae(this.agy());
+				this.EnableDocButtons();
+				this.ShowDocumentItems(this.GetSelectedDoc());
 				return;
 			}
-			ServerFolder serverFolder = this.c3c33d550a651c43();
-			this.ahl(serverFolder);
+			ServerFolder serverFolder = this.GetSelectedFolder();
+			ShowFolderProperties(serverFolder);
 		}
 		private void aiz(object sender, EventArgs e)
 		{
 			MenuItem menuItem = (MenuItem)sender;
-			IWSStringDictionary languageList = this.d2ba7ccfb6f08a1b().GetLanguageList();
+			IWSStringDictionary languageList = this.GetProject().GetLanguageList();
 			foreach (DictionaryEntry dictionaryEntry in languageList)
 			{
 				if (dictionaryEntry.Value.ToString() == menuItem.Text)
 				{
-					this.ce0c8d96947b11c0(int.Parse(dictionaryEntry.Key.ToString()));
+					this.AddDocItemToSelected(int.Parse(dictionaryEntry.Key.ToString()));
 					return;
 				}
 			}

@@ -16,11 +16,11 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void mnu1Edit_Popup(object sender, EventArgs e)
 		{
-			if (agz() != null)
+			if (GetSelectedDocItem() != null)
 			{
-				this.aed.Visible = this.adz.Visible = FExternalEditors.IndexOf(agz()) != -1;
+				this.aed.Visible = this.adz.Visible = FExternalEditors.IndexOf(GetSelectedDocItem()) != -1;
 				this.acc.Visible = !this.aed.Visible;
-				this.e2ab4595bd484f6d.Visible = this.acc.Visible && agz().Doc().GetDocumentType() != DocumentType.Other;
+				this.e2ab4595bd484f6d.Visible = this.acc.Visible && GetSelectedDocItem().Doc().GetDocumentType() != DocumentType.Other;
 
 				this.de4db6576719aa2d.Visible = true;
 				this.acb.Visible = false;
@@ -36,10 +36,10 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				this.acc.Visible = false;
 				this.de4db6576719aa2d.Visible = false;
-				this.acb.Visible = agy() != null;
+				this.acb.Visible = GetSelectedDoc() != null;
 				if (this.acb.Visible)
 				{
-					this.acb.Visible = agy().GetDocumentType() != DocumentType.Other;
+					this.acb.Visible = GetSelectedDoc().GetDocumentType() != DocumentType.Other;
 				}
 
 				this.acf.Visible = false;
@@ -61,106 +61,101 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				if (baff7dfdf186a0dd.Items[li].Selected)
 				{
-					agy().DeleteDocItem((ServerDocItem)baff7dfdf186a0dd.Items[li].Tag);
+					GetSelectedDoc().DeleteDocItem((ServerDocItem)baff7dfdf186a0dd.Items[li].Tag);
 					baff7dfdf186a0dd.Items.RemoveAt(li);
 				}
 			}
 
-			dd6d0b4151d616ae(agy());
-		}
-
-		private void miOpen_Click(object sender, EventArgs e)
-		{
-			aig(agz());
+			ShowDocumentItems(GetSelectedDoc());
 		}
 
 		void treeView_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			bool sort = c3c33d550a651c43().GetFileOrderAlphabetical();
+			bool sort = GetSelectedFolder().GetFileOrderAlphabetical();
 			if (sort)
-				this.eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(0, true);
+				this.EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(0, true);
 			else
-				this.eb2ff4faeac3cdc5.ListViewItemSorter = new aa2b7f928d8e88be(3, true);
+				this.EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(3, true);
 
-			ahk(agw(e.Node));
+			LoadItemsFromFolder(GetFolder(e.Node));
 		}
 
 		private void miProperties_Click(object sender, EventArgs e)
 		{
-			PropertiesForm.Show(this, agz(), d2ba7ccfb6f08a1b());
+			PropertiesForm.Show(this, GetSelectedDocItem(), GetProject());
 		}
 
 		private void miSetOutSync_Click(object sender, EventArgs e)
 		{
-			ServerDocItem item = agz();
+			ServerDocItem item = GetSelectedDocItem();
 			if (item != null)
 			{
 				item.MarkOutSync();
 
-				dd6d0b4151d616ae(agy());
+				ShowDocumentItems(GetSelectedDoc());
 			}
 		}
 
 		private void miSetDefal_Click(object sender, EventArgs e)
 		{
-			ServerDocItem item = agz();
+			ServerDocItem item = GetSelectedDocItem();
 			if (item != null)
 			{
-				aig(item);
+				OpenDocument(item);
 			}
 		}
 
 		private void miSetInSync_Click(object sender, EventArgs e)
 		{
-			ServerDocItem item = agz();
+			ServerDocItem item = GetSelectedDocItem();
 			if (item != null)
 			{
 				item.MarkInSync();
 
-				dd6d0b4151d616ae(agy());
+				ShowDocumentItems(GetSelectedDoc());
 			}
 		}
 
 		private void mnuSetAsDefaultFile_Click(object sender, EventArgs e)
 		{
-			if (agz() != null)
+			if (GetSelectedDocItem() != null)
 			{
-				ServerDocItem item = agz();
+				ServerDocItem item = GetSelectedDocItem();
 
 				if (item != null)
 				{
-					aig(item);
+					OpenDocument(item);
 				}
 			}
-			else if (agy() != null)
+			else if (GetSelectedDoc() != null)
 			{
-				ServerDocItem defaultFile = agy().GetDefaultDocItem();
+				ServerDocItem defaultFile = GetSelectedDoc().GetDefaultDocItem();
 
 				if (defaultFile != null)
 				{
-					aig(defaultFile);
+					OpenDocument(defaultFile);
 				}
 			}
 		}
 
 		private void mnuLinkFile_Click(object sender, EventArgs e)
 		{
-			if (agz() != null)
+			if (GetSelectedDocItem() != null)
 			{
-				ServerDocItem linkFile = agz();
+				ServerDocItem linkFile = GetSelectedDocItem();
 
 				if (linkFile != null)
 				{
-					aig(linkFile);
+					OpenDocument(linkFile);
 				}
 			}
-			else if (agy() != null)
+			else if (GetSelectedDoc() != null)
 			{
-				ServerDocItem defaultFile = agy().GetDefaultDocItem();
+				ServerDocItem defaultFile = GetSelectedDoc().GetDefaultDocItem();
 
 				if (defaultFile != null)
 				{
-					aig(defaultFile);
+					OpenDocument(defaultFile);
 				}
 			}
 		}
@@ -171,11 +166,11 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void miLanguages_Click(object sender, EventArgs e)
 		{
-			ProjectLanguagesForm.Show(this, d2ba7ccfb6f08a1b());
+			ProjectLanguagesForm.Show(this, GetProject());
 
-			if (d2ba7ccfb6f08a1b() != null)
+			if (GetProject() != null)
 			{
-				ahe(new ServerProject(d2ba7ccfb6f08a1b().FPK, d2ba7ccfb6f08a1b().GetFolders().FPK));
+				ProjectSelected(new ServerProject(GetProject().FPK, GetProject().GetFolders().FPK));
 			}
 		}
 
@@ -189,10 +184,10 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			string name = string.Format("", "");
 
-			if (c3c33d550a651c43().GetObject(name) != null)
+			if (GetSelectedFolder().GetObject(name) != null)
 			{
 				int counter = 1;
-				while (c3c33d550a651c43().GetObject(string.Format("", counter.ToString())) != null)
+				while (GetSelectedFolder().GetObject(string.Format("", counter.ToString())) != null)
 				{
 					counter = counter + 1;
 				}
@@ -200,21 +195,21 @@ namespace Torrerix.IntraWeb.Studio
 			}
 
 			ListViewItem li = new ListViewItem(name);
-			ServerDoc res = c3c33d550a651c43().CreateDoc(name, DocumentType.IWForm);
+			ServerDoc res = GetSelectedFolder().CreateDoc(name, DocumentType.IWForm);
 			li.Tag = res;
 			li.ImageIndex = 1;
-			this.eb2ff4faeac3cdc5.Items.Add(li);
+			this.EXLVItems.Items.Add(li);
 
-			ahj(li, res);
+			FillDocListItem(li, res);
 			li.BeginEdit();
 		}
 
 		private void toolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
-			switch (this.b44c7c15d45d98f2.Buttons.IndexOf(e.Button))
+			switch (this.EXToolBar.Buttons.IndexOf(e.Button))
 			{
 				case 0:
-					ail(sender, e);
+					aiu(sender, e);
 					break;
 				case 1:
 					miRelink_Click(sender, e);
@@ -232,7 +227,7 @@ namespace Torrerix.IntraWeb.Studio
 					menuItem31_Click(sender, e);
 					break;
 				case 7:
-					aim(sender, e);
+					aiw(sender, e);
 					break;
 				case 8:
 					aiv(sender, e);
@@ -241,28 +236,28 @@ namespace Torrerix.IntraWeb.Studio
 					miLanguages_Click(sender, e);
 					break;
 				case 13:
-					b52b862ab5741109(sender, e);
+					NewFolder_Click(sender, e);
 					break;
 				case 14:
 					miAddForm_Click(sender, e);
 					break;
 				case 15:
-					f4e66560233436bc(sender, e);
+					menuItemCreateNewFile_Click(sender, e);
 					break;
 				case 16:
-					aih(sender, e);
+					miAddVariable_Click(sender, e);
 					break;
 				case 17:
-					ahw(sender, e);
+					miFileNew_Click(sender, e);
 					break;
 				case 18:
-					ed82df01d4fc9b63(sender, e);
+					menuFileDelete_Click(sender, e);
 					break;
 				case 20:
 					mitDel_Click(sender, e);
 					break;
 				case 22:
-					e51ebbcdec746057(sender, e);
+					miDeployFast_Click(sender, e);
 					break;
 			}
 		}
@@ -322,7 +317,7 @@ namespace Torrerix.IntraWeb.Studio
 			ProgressForm.ShowStatus(AMessage, this);
 			try
 			{
-				int actionId = ServerLogic.awl.be47f9d159180646(AAction, d2ba7ccfb6f08a1b().FPK);
+				int actionId = ServerLogic.awl.be47f9d159180646(AAction, GetProject().FPK);
 
 				if (actionId != -1)
 				{
@@ -363,7 +358,7 @@ namespace Torrerix.IntraWeb.Studio
 
 				try
 				{
-					ahe(serverSelected);
+					ProjectSelected(serverSelected);
 				}
 				finally
 				{
@@ -408,15 +403,15 @@ namespace Torrerix.IntraWeb.Studio
 			try
 			{
 
-				for (int li = 0; li < eb2ff4faeac3cdc5.Items.Count; li++)
+				for (int li = 0; li < EXLVItems.Items.Count; li++)
 				{
-					if (eb2ff4faeac3cdc5.Items[li].Selected)
+					if (EXLVItems.Items[li].Selected)
 					{
-						((ServerDoc)(eb2ff4faeac3cdc5.Items[li].Tag)).SetDocumentType(type);
+						((ServerDoc)(EXLVItems.Items[li].Tag)).SetDocumentType(type);
 					}
 				}
 
-				ahm(false);
+				RefreshSelectedDocuments(false);
 			}
 			finally
 			{
@@ -426,7 +421,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void OnMenuItem41Click(object sender, EventArgs e)
 		{
-			this.aba.SelectedNode.BeginEdit();
+			this.EXTVList.SelectedNode.BeginEdit();
 		}
 
 		private void FormMain_Closing(object sender, System.EventArgs e)
@@ -457,7 +452,7 @@ namespace Torrerix.IntraWeb.Studio
 			statusPanelProxyClicked = true;
 			SetBusy();
 
-			this.abl.Invalidate();
+			this.EXSBMain.Invalidate();
 
 			Application.DoEvents();
 		}
@@ -485,7 +480,7 @@ namespace Torrerix.IntraWeb.Studio
 		
 			SetIdle();
 
-			this.abl.Invalidate();
+			this.EXSBMain.Invalidate();
 			Application.DoEvents();
 		}
 
@@ -493,11 +488,11 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			if (statusPanelProxyClicked)
 			{
-				sbdevent.Graphics.DrawImage(aac442faab318d7a, 4, 6, 14, 14);
+				sbdevent.Graphics.DrawImage(FRedLight, 4, 6, 14, 14);
 			}
 			else
 			{
-				sbdevent.Graphics.DrawImage(agl, 4, 6, 14, 14);
+				sbdevent.Graphics.DrawImage(FGreenLight, 4, 6, 14, 14);
 			}
 		}
 
@@ -505,22 +500,22 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			adi.Checked = !adi.Checked;
 
-			ahe(FProjectClicked);
+			ProjectSelected(FServerProject);
 		}
 
 		private void miShowItem_Click(object sender, EventArgs e)
 		{
-			aif(agz());
+			ExternalView(GetSelectedDocItem());
 		}
 
 		private void miShowDefaultItem_Click(object sender, EventArgs e)
 		{
-			aif(agy().GetDefaultDocItem());
+			ExternalView(GetSelectedDoc().GetDefaultDocItem());
 		}
 
 		private void mitUD_Click(object sender, EventArgs e)
 		{
-			f304ec1c14aff9a9();
+			RefreshSelectedFolder();
 		}
 
 		private void miRegister_Click(object sender, EventArgs e)
@@ -548,7 +543,7 @@ namespace Torrerix.IntraWeb.Studio
 			}
 			catch (Exception ex)
 			{
-				ahs(ex);
+				ShowException(ex);
 			}
 		}
 
@@ -560,31 +555,31 @@ namespace Torrerix.IntraWeb.Studio
 			}
 			catch (Exception ex)
 			{
-				ahs(ex);
+				ShowException(ex);
 			}
 		}
 
 		private void mitDel_Click(object sender, EventArgs e)
 		{
-			if (c3c33d550a651c43() != null)
+			if (GetSelectedFolder() != null)
 			{
-				c3c33d550a651c43().a819a21d7335e098();
-				c3c33d550a651c43().Reload();
-				ahk(c3c33d550a651c43());
+				GetSelectedFolder().Touch();
+				GetSelectedFolder().Reload();
+				LoadItemsFromFolder(GetSelectedFolder());
 			}
 		}
 
 		private void miRefresch_Click(object sender, EventArgs e)
 		{
 			ServerLogic.ClearCaches();
-			this.FProjectClicked.ClearCache();
+			this.FServerProject.ClearCache();
 
-			ahe(FProjectClicked);
+			ProjectSelected(FServerProject);
 		}
 
 		private void miCopyIWS_Click(object sender, EventArgs e)
 		{
-			System.Windows.Forms.Clipboard.SetDataObject(agy().GetIWSIdentifier());
+			System.Windows.Forms.Clipboard.SetDataObject(GetSelectedDoc().GetIWSIdentifier());
 		}
 
 		private void miAddVariable_Click(object sender, EventArgs e)
@@ -593,10 +588,10 @@ namespace Torrerix.IntraWeb.Studio
 			{			
 				string nome = string.Format("", "");
 
-				if (c3c33d550a651c43().GetObject(nome) != null)
+				if (GetSelectedFolder().GetObject(nome) != null)
 				{
 					int counter = 1;
-					while (c3c33d550a651c43().GetObject(string.Format("", counter.ToString())) != null)
+					while (GetSelectedFolder().GetObject(string.Format("", counter.ToString())) != null)
 					{
 						counter = counter + 1;
 					}
@@ -604,31 +599,31 @@ namespace Torrerix.IntraWeb.Studio
 				}
 
 				ListViewItem li = new ListViewItem(nome);						
-				ServerDoc res = c3c33d550a651c43().CreateDoc(nome, DocumentType.Variable);
+				ServerDoc res = GetSelectedFolder().CreateDoc(nome, DocumentType.Variable);
 
 				li.Tag = res;
 				li.ImageIndex = 0;
-				this.eb2ff4faeac3cdc5.Items.Add(li);		
+				this.EXLVItems.Items.Add(li);		
 
-				ahj(li, res);
+				FillDocListItem(li, res);
 				li.BeginEdit();
 			}
 			catch (Exception E)
 			{
-				ahs(E);
+				ShowException(E);
 			}
 		}
 
 		private void miDeployDefaultFast_Click(object sender, EventArgs e)
 		{
-			if (d2ba7ccfb6f08a1b() != null)
+			if (GetProject() != null)
 			{
-				DeployInfo startLocation = d2ba7ccfb6f08a1b().GetDefaultDeployFast();
+				DeployInfo startLocation = GetProject().GetDefaultDeployFast();
 
 				if ((startLocation != null) && (startLocation.StartUrl != ""))
 				{
 					Shell.Execute(
-						d2ba7ccfb6f08a1b().GetDefaultDeployFast().StartUrl);
+						GetProject().GetDefaultDeployFast().StartUrl);
 				}
 				else if (startLocation != null)
 				{

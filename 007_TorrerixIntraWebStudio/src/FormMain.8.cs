@@ -12,8 +12,8 @@ namespace Torrerix.IntraWeb.Studio
 	{
 		private void menuToggleLock_Popup(object sender, System.EventArgs e)
 		{
-			TreeNode current = aba.SelectedNode;
-			TreeNodeCollection tr = aba.Nodes;
+			TreeNode current = EXTVList.SelectedNode;
+			TreeNodeCollection tr = EXTVList.Nodes;
 
 			e0ccf0b9168b123d.Visible = current == tr[0];
 
@@ -47,12 +47,12 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void propertyPage_GeneralProperties_TitleBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13) btnPropsOK_Click(sender, e);
+			if (e.KeyChar == 13) menuFileProperties_Click(sender, e);
 		}
 
 		protected void btnCheckTemplate_Click(object sender, System.EventArgs e)
 		{
-			int templateID = ExternalTemplatePicker.PickTemplate(this, GetSelectedProject().FPK, GetSelectedDocItem().GetTemplateID());
+			int templateID = ExternalTemplatePicker.PickTemplate(this, GetProject().FPK, GetSelectedDoc().GetTemplateID());
 			if (templateID != -1)
 			{
 				try
@@ -64,14 +64,14 @@ namespace Torrerix.IntraWeb.Studio
 
 						if (templateID != 0)
 						{
-							template = GetSelectedProject().GetTemplate(templateID);
+							template = GetProject().GetTemplate(templateID);
 						}
 
-						for(int i = 0; i < eb2ff4faeac3cdc5.Items.Count; i++)
+						for(int i = 0; i < EXLVItems.Items.Count; i++)
 						{
-							if (eb2ff4faeac3cdc5.Items[i].Selected)
+							if (EXLVItems.Items[i].Selected)
 							{
-								ServerDoc doc = (ServerDoc) eb2ff4faeac3cdc5.Items[i].Tag;
+								ServerDoc doc = (ServerDoc) EXLVItems.Items[i].Tag;
 
 								if ((doc.GetDocumentType() != DocumentType.Other) && (doc.GetDocumentType() != DocumentType.ManagedDoc))
 								{
@@ -89,7 +89,7 @@ namespace Torrerix.IntraWeb.Studio
 							}
 						}
 
-						UpdateDocumentList(false);
+						RefreshSelectedDocuments(false);
 					}
 					finally
 					{
@@ -98,7 +98,7 @@ namespace Torrerix.IntraWeb.Studio
 				}
 				catch (Exception ex)
 				{
-					ShowErrorDialog(ex);
+					ShowException(ex);
 				}
 			}
 		}
@@ -112,23 +112,23 @@ namespace Torrerix.IntraWeb.Studio
         {
             try
             {
-                aeb.SelectedPath = "";
-                if (aeb.ShowDialog(this) == DialogResult.OK)
+                diaSelectFolder.SelectedPath = "";
+                if (diaSelectFolder.ShowDialog(this) == DialogResult.OK)
                 {
-                    this.GetSelectedFolder().ImportFolder(aeb.SelectedPath);
-                    PopulateFolderList();
+                    this.GetSelectedFolder().ImportFolder(diaSelectFolder.SelectedPath);
+                    FillFolderNode(EXTVList.SelectedNode);
                 }
             }
             catch (Exception ex)
             {
-                ShowErrorDialog(ex);
+                ShowException(ex);
             }
         }
 
 
         private void OnCustomTypeMenuPopup(object sender, EventArgs e)
         {
-            IWSStringDictionary _dict = GetSelectedDocItem().GetDocItemList();
+            IWSStringDictionary _dict = GetSelectedDoc().GetDocItemList();
 
             for (int i = 0; i < acb.MenuItems.Count; i++)
                 acb.MenuItems[i].Enabled = _dict.GetKeyByValue(acb.MenuItems[i].Text) == null;
@@ -138,12 +138,12 @@ namespace Torrerix.IntraWeb.Studio
         private void form_main_Resize(object sender, EventArgs e)
         {
             int available = input_ItemData.PanelHeight;
-            eb2ff4faeac3cdc5.Height = ClientSize.Height - b44c7c15d45d98f2.Height - a23d6fe933f5d44b.Height - available - abl.Height;
+            EXLVItems.Height = ClientSize.Height - EXToolBar.Height - a23d6fe933f5d44b.Height - available - EXSBMain.Height;
         }
 
         private void splitter1_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
         {
-            input_ItemData.PanelHeight = aeu.Height;	
+            input_ItemData.PanelHeight = TCMain.Height;	
         }
 
         private void miViewEditors_Click(object sender, System.EventArgs e)
@@ -175,44 +175,44 @@ namespace Torrerix.IntraWeb.Studio
 
         private void menuUpdateContent_Click(object sender, System.EventArgs e)
         {
-            SaveAndCleanup(GetSelectedDocItem().GetDefaultDocItem());
-            UpdateDocumentList(false);
+            SaveAndCleanup(GetSelectedDoc().GetDefaultDocItem());
+            RefreshSelectedDocuments(false);
         }
 
         private void menuUpdateContent2_Click(object sender, System.EventArgs e)
         {
-            SaveAndCleanup(GetCurrentDocItem());
-            UpdateDocumentList(false);
+            SaveAndCleanup(GetSelectedDocItem());
+            RefreshSelectedDocuments(false);
         }
 
         private void btnCancelUpdate_Click(object sender, System.EventArgs e)
         {
-            ServerDocItem current = GetSelectedDocItem().GetDefaultDocItem();
+            ServerDocItem current = GetSelectedDoc().GetDefaultDocItem();
             current.UnLock();
 
             this.FExternalEditors.Remove(current);
 
-            UpdateDocumentList(false);
+            RefreshSelectedDocuments(false);
         }
 
         private void btnCancelUpdate2_Click(object sender, System.EventArgs e)
         {
-            ServerDocItem current = GetCurrentDocItem();
+            ServerDocItem current = GetSelectedDocItem();
             current.UnLock();
 
             this.FExternalEditors.Remove(current);
 
-            UpdateDocumentList(false);
+            RefreshSelectedDocuments(false);
         }
 
         private void btnLock_Click(object sender, System.EventArgs e)
         {
-            this.LockDocItem(GetSelectedDocItem().GetDefaultDocItem(), true);
+            this.LockDocItem(GetSelectedDoc().GetDefaultDocItem(), true);
         }
 
         private void btnLock2_Click(object sender, System.EventArgs e)
         {
-            this.LockDocItem(GetCurrentDocItem(), true);
+            this.LockDocItem(GetSelectedDocItem(), true);
         }
 
         private void ReleaseLock(ServerDocItem docItem)
@@ -229,24 +229,24 @@ namespace Torrerix.IntraWeb.Studio
             if (result == DialogResult.Yes)
             {
                 docItem.UnLock();
-                UpdateDocumentList(false);
+                RefreshSelectedDocuments(false);
             }
 
         }
 		
         private void menuReleaseLock_Click(object sender, System.EventArgs e)
         {
-            ReleaseLock(GetSelectedDocItem().GetDefaultDocItem());
+            ReleaseLock(GetSelectedDoc().GetDefaultDocItem());
         }
 
         private void btnReleaseLock2_Click(object sender, System.EventArgs e)
         {
-            ReleaseLock(GetCurrentDocItem());
+            ReleaseLock(GetSelectedDocItem());
         }
 
 		private void input_FileName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13) btnFileNameOK_Click(sender, e);
+			if (e.KeyChar == 13) e6e083129df5db7a(sender, e);
 		}
 
 		private void input_FileName_TextChanged(object sender, System.EventArgs e)
@@ -262,7 +262,7 @@ namespace Torrerix.IntraWeb.Studio
 		private void list_Items_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			// Sets the custom sorter for the ListView
-			baff7dfdf186a0dd.ListViewItemSorter = new ListViewSorter(e.Column);
+			baff7dfdf186a0dd.ListViewItemSorter = new ListViewItemSorterModule(e.Column);
 			baff7dfdf186a0dd.Sort();
 		}
 
@@ -283,24 +283,24 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void miFileNew_Click(object sender, System.EventArgs e)
 		{
-            string NewItem = String.Format(d5f6c09dbeef0b8f, "");
+            string NewItem = String.Format(NMDocument, "");
 
 			if (GetSelectedFolder().GetObject(NewItem) != null)
 			{
 				int ind = 1;
-				while (GetSelectedFolder().GetObject(String.Format(d5f6c09dbeef0b8f, " (" + ind.ToString() + ")")) != null)
+				while (GetSelectedFolder().GetObject(String.Format(NMDocument, " (" + ind.ToString() + ")")) != null)
 				{
 					ind++;
 				}
-				NewItem = String.Format(d5f6c09dbeef0b8f, " (" + ind + ")");
+				NewItem = String.Format(NMDocument, " (" + ind + ")");
 			}
 
 			ListViewItem item = new ListViewItem(NewItem);
 			ServerDoc doc = GetSelectedFolder().CreateDoc(NewItem, DocumentType.Other);
 			item.Tag = doc;
 			item.ImageIndex = 0;
-			eb2ff4faeac3cdc5.Items.Add(item);
-			UpdateDocumentList(item, doc);
+			EXLVItems.Items.Add(item);
+			FillDocListItem(item, doc);
 			item.BeginEdit();
 		}
 
@@ -308,7 +308,7 @@ namespace Torrerix.IntraWeb.Studio
 		private void OpenDocumentExternally(ServerDocItem DocItem)
 		{
             String TempFile;
-			String FullPath = this.ExtractDocumentItemToTemp(DocItem, true, out TempFile);
+			String FullPath = this.ExportItem(DocItem, true, out TempFile);
 			try
 			{
 				Shell.Open(FullPath);
@@ -327,9 +327,9 @@ namespace Torrerix.IntraWeb.Studio
                 try
                 {
                     
-                    this.UpdateDocumentList(false);
+                    this.RefreshSelectedDocuments(false);
                     String TempFile;
-                    String FullPath = this.ExtractDocumentItemToTemp(DocItem, false, out TempFile);
+                    String FullPath = this.ExportItem(DocItem, false, out TempFile);
                     Shell.Edit(FullPath);
 
 
@@ -339,29 +339,29 @@ namespace Torrerix.IntraWeb.Studio
                 {
                     DocItem.UnLock();
                     MessageBox.Show(this, "An error occurred when attempting to edit the file externally.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    this.UpdateDocumentList(false);
+                    this.RefreshSelectedDocuments(false);
                 }
 			}
 		}
 
 		private void menuPreview2_Click(object sender, System.EventArgs e)
 		{
-			OpenDocumentExternally(GetCurrentDocItem());		
+			OpenDocumentExternally(GetSelectedDocItem());		
 		}
 
 		private void menuEditExternally_Click(object sender, System.EventArgs e)
 		{
-			EditDocumentExternally(GetCurrentDocItem());
+			EditDocumentExternally(GetSelectedDocItem());
 		}
 
 		private void menuPreview_Click(object sender, System.EventArgs e)
 		{
-			OpenDocumentExternally(GetSelectedDocItem().GetDefaultDocItem());
+			OpenDocumentExternally(GetSelectedDoc().GetDefaultDocItem());
 		}
 
 		private void menuEditExternally2_Click(object sender, System.EventArgs e)
 		{
-			EditDocumentExternally(GetSelectedDocItem().GetDefaultDocItem());
+			EditDocumentExternally(GetSelectedDoc().GetDefaultDocItem());
 		}
 
 		private void btnServerRestart_Click(object sender, System.EventArgs e)
@@ -377,14 +377,14 @@ namespace Torrerix.IntraWeb.Studio
 		private void btnFolderReorder_Click(object sender, EventArgs e)
 		{
 			PropertiesForm.ShowReorderPage(this, GetSelectedFolder());
-			UpdateFolder(GetSelectedFolder());
+			LoadItemsFromFolder(GetSelectedFolder());
 		}
 
         private void menuItemCreateNewFile_Click(object sender, System.EventArgs e)
         {
             NewItemForm newItem = new NewItemForm();
             newItem.Folder = GetSelectedFolder();
-            newItem.AllowPosition = !GetSelectedFolder().GetFileOrderAlphabetical() && GetSelectedDocItem() != null;
+            newItem.AllowPosition = !GetSelectedFolder().GetFileOrderAlphabetical() && GetSelectedDoc() != null;
             newItem.UseTodaysDate = GetSelectedFolder().GetDeployRSS();
             if (newItem.ShowDialog(this) == DialogResult.OK)
             {
@@ -402,10 +402,10 @@ namespace Torrerix.IntraWeb.Studio
                                 doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, 1);
                                 break;
                             case FileInsertPosition.Before:
-                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, GetSelectedDocItem().GetIndex());
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, GetSelectedDoc().GetIndex());
                                 break;
                             case FileInsertPosition.After:
-                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, GetSelectedDocItem().GetIndex() + 1);
+                                doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, GetSelectedDoc().GetIndex() + 1);
                                 break;
                             case FileInsertPosition.Last:
                                 doc = GetSelectedFolder().CreateDoc(newItem.Filename, newItem.DocumentType, newItem.Title, -1);
@@ -417,12 +417,12 @@ namespace Torrerix.IntraWeb.Studio
                                 break;
                         }
 
-                        UpdateFolder(GetSelectedFolder());
+                        LoadItemsFromFolder(GetSelectedFolder());
 
                         if (doc != null)
                         {
                             // Select the new document in the list.
-                            foreach (ListViewItem i in eb2ff4faeac3cdc5.Items)
+                            foreach (ListViewItem i in EXLVItems.Items)
                                 if (i.Text == doc.GetName()) { i.Selected = true; break; }
 
                             // If we requested immediate access to this file, open.
@@ -460,13 +460,13 @@ namespace Torrerix.IntraWeb.Studio
 				}
 			}
 
-            f0c54b70a919e2b0 = null;
+            FOpenItems = null;
             SetFlatLayout(c93b6a3e65da537f.Checked);
 		}
 
         private void OnFilterMenuClick(Object sender, EventArgs e)
         {
-            f0c54b70a919e2b0 = new HybridDictionary();
+            FOpenItems = new HybridDictionary();
             string TextToSearch = InputBox.ShowInputBox(this, "Filter", "Filter");
             if (TextToSearch != "")
             {
@@ -476,13 +476,13 @@ namespace Torrerix.IntraWeb.Studio
                     WebServiceSoapClient serverStruct = ServerLogic.ServerStruct;
 
                     int[] FilterResult = serverStruct.SearchDocuments(
-														this.GetSelectedProject().FPK,
+														this.GetProject().FPK,
 														"CONTENT",
 														TextToSearch);
 
 
                     foreach(int d in FilterResult)
-                        f0c54b70a919e2b0.Add(d, null);
+                        FOpenItems.Add(d, null);
 
                     this.SetFlatLayout(true);
 
@@ -504,7 +504,7 @@ namespace Torrerix.IntraWeb.Studio
             ServerLogic.ServerStruct.ConvertToManagedDoc(this.GetSelectedDocItem().FPK, this.GetSelectedFolder().FPK, "");
 
             this.GetSelectedFolder().Reload();
-            UpdateFolder(GetSelectedFolder());
+            LoadItemsFromFolder(GetSelectedFolder());
         }
 
         private void menuFile_Popup(object sender, System.EventArgs e)
@@ -520,7 +520,7 @@ namespace Torrerix.IntraWeb.Studio
         private void list_Items_LabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
         {
 			LabelEditEventArgs evt1 = e;
-			ServerDocItem docItem = GetSelectedDocItem().GetDefaultDocItem();
+			ServerDocItem docItem = GetSelectedDoc().GetDefaultDocItem();
 			evt1.CancelEdit = docItem.LockedByName() != "";
 			if (e.CancelEdit)
 				ShowInfoDialog("You can't rename this document because it's locked.");
@@ -551,17 +551,17 @@ namespace Torrerix.IntraWeb.Studio
 
         private void menuItemReplaceTemplate_Click(object sender, EventArgs e)
         {
-            ReplaceTemplateForm frm = new ReplaceTemplateForm(GetSelectedProject().FPK);
+            ReplaceTemplateForm frm = new ReplaceTemplateForm(GetProject().FPK);
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 try
                 {
-                    GetSelectedProject().ReplaceTemplate(frm.OldTemplateID, frm.NewTemplateID, true);
+                    GetProject().ReplaceTemplate(frm.OldTemplateID, frm.NewTemplateID, true);
                 }
                 finally
                 {
                     ServerLogic.ClearCaches();
-                    PopulateProjectList(agi);
+                    ProjectSelected(FServerProject);
                 }
             }
         }
@@ -577,7 +577,7 @@ namespace Torrerix.IntraWeb.Studio
                 }
                 finally
                 {
-                    menuTools_Popup(sender, e);
+                    aiy(sender, e);
                 }
             }
         }
@@ -596,7 +596,7 @@ namespace Torrerix.IntraWeb.Studio
             
             if (save.ShowDialog(this) == DialogResult.OK)
             {
-                Skins skins = new Skins(GetSelectedProject());
+                Skins skins = new Skins(GetProject());
                 skins.Export(GetSelectedFolder(), save.FileName, true);
             }
         }
@@ -607,9 +607,9 @@ namespace Torrerix.IntraWeb.Studio
 
             if (skinFile != null)
             {
-                Skins skins = new Skins(GetSelectedProject());
+                Skins skins = new Skins(GetProject());
                 skins.Import(skinFile);
-                menuTools_Popup(sender, e);
+                aiy(sender, e);
             }
         }
 
@@ -622,12 +622,12 @@ namespace Torrerix.IntraWeb.Studio
         {
             try
             {
-                Skins skins = new Skins(GetSelectedProject());
+                Skins skins = new Skins(GetProject());
                 skins.Apply(GetSelectedFolder());
             }
             finally
             {
-                menuTools_Popup(sender, e);
+                aiy(sender, e);
             }
         }
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Torrerix.Base;
 using Torrerix.IntraWeb.Studio.Wizards;
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.DB.Logic.DataSetAdapters;
 
 namespace Torrerix.IntraWeb.Studio
 {
@@ -50,7 +49,7 @@ namespace Torrerix.IntraWeb.Studio
                 }
             }
 
-            cboDeploymentLocations_TextChanged(sender, e);
+            miRefresch_Click(sender, e);
         }
 
         private void menuMarkForDeployment_Click(object sender, System.EventArgs e)
@@ -58,18 +57,18 @@ namespace Torrerix.IntraWeb.Studio
             SetBusy();
             try
             {
-                for (int i = 0; i < eb2ff4faeac3cdc5.Items.Count; i++)
+                for (int i = 0; i < EXLVItems.Items.Count; i++)
                 {
-                    if (eb2ff4faeac3cdc5.Items[i].Selected)
+                    if (EXLVItems.Items[i].Selected)
                     {
-                        ServerDoc doc = (ServerDoc)eb2ff4faeac3cdc5.Items[i].Tag;
+                        ServerDoc doc = (ServerDoc)EXLVItems.Items[i].Tag;
                         doc.MarkForDeployment();
                     }
                 }
             }
             finally
             {
-                LoadDocuments(false);
+                RefreshSelectedDocuments(false);
                 SetIdle();
             }
         }
@@ -77,31 +76,31 @@ namespace Torrerix.IntraWeb.Studio
 
         private void menuTreeNewSkin_Click(object sender, System.EventArgs e)
         {
-            NewSkin.ShowWizard(this.SelectedNode());
-            Reload(this.SelectedNode());
+            NewSkin.ShowWizard(this.GetSelectedFolder());
+            FillFolderNode(EXTVList.SelectedNode);
         }
 
         private void menuSkinNew_Click(object sender, System.EventArgs e)
         {
             try
             {
-                NewSkin.ShowWizard(SkinsFolderOrSkinNode());
+                NewSkin.ShowWizard(GetSelectedFolder());
             }
             finally
             {
-                cboDeploymentLocations_TextChanged(sender, e);
+                miRefresch_Click(sender, e);
             }
         }
 
         private void menuPublicNowSkin_Click(object sender, System.EventArgs e)
         {
-            SkinNode().SetAsDefault();
-            LoadDocuments(true);
+            GetSelectedDocItem().SetAsDefault();
+            RefreshSelectedDocuments(true);
         }
 
         private void treeProject_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            if (SelectedNode() != null && checkForProgress(SelectedNode()))
+            if (GetSelectedFolder() != null && FolderIsASkinsFolder(GetSelectedFolder()))
                 e.CancelEdit = true;
         }
 

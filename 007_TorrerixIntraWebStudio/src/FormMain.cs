@@ -315,7 +315,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public static ServerLogic GetServerLogic()
 		{
-			return agf;
+			return Logic;
 		}
 
 		private static string GetRandomString(int ALength)
@@ -353,12 +353,12 @@ namespace Torrerix.IntraWeb.Studio
 				}
 				else
 				{
-					IntPtr ip = Process.GetCurrentProcess().MainWindowHandle;
 					FSingleInstanceForm.TopMost = true;
 
-					User32.ShowWindow(FSingleInstanceForm.Handle, 1);
-					IntPtr ip2 = FSingleInstanceForm.Handle;
-					User32.SetForegroundWindow(ip2);
+					if (FSingleInstanceForm.WindowState == FormWindowState.Minimized)
+						FSingleInstanceForm.WindowState = FormWindowState.Normal;
+					FSingleInstanceForm.Show();
+					FSingleInstanceForm.Activate();
 					FSingleInstanceForm.TopMost = false;
 				}
 			}
@@ -478,10 +478,10 @@ namespace Torrerix.IntraWeb.Studio
 				return;
 
 			if (FLayout)
-				RefreshList(FServerProject.GetFolders());
+				LoadItemsFromFolder(FServerProject.GetFolders());
 			else
 				// Atualiza o listview
-				RefreshList(GetTreeSelectedNode(EXTVList.SelectedNode));
+				LoadItemsFromFolder(GetFolder(EXTVList.SelectedNode));
         }
 
 		private void MenuItemsDisableOptions()
@@ -517,23 +517,25 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void SetMainSize()
 		{
-            this.Height = (int) Utils.Options.DesignOptions.FormMainOptions.Height;
-			this.Width = (int) Utils.Options.DesignOptions.FormMainOptions.Width;
-			this.Left = (int) Utils.Options.DesignOptions.FormMainOptions.Left;
-			this.Top = (int) Utils.Options.DesignOptions.FormMainOptions.Top;
-			EXTVList.Width = (int) Utils.Options.DesignOptions.FormMainOptions.LeftPanelWidth;
-			SetCompactMenu((int) Utils.Options.DesignOptions.FormMainOptions.ToolBarSize);
-			ToggleToolbarSize(Utils.Options.DesignOptions.FormMainOptions.ToolBarLarge);
-			EXLVItems.Columns[0].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colName;
-			EXLVItems.Columns[1].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colExt;
-			EXLVItems.Columns[2].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colSize;
-			EXLVItems.Columns[3].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colType;
-			EXLVItems.Columns[4].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colProperty;
-			EXLVItems.Columns[5].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colDesciption;
-			EXLVItems.Columns[6].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colLanguage;
-			EXLVItems.Columns[7].Width = (int) Utils.Options.DesignOptions.FormMainOptions.colLastModified;
+            this.Height = StudioSettings.WindowHeight;
+			this.Width = StudioSettings.WindowWidth;
+			this.Left = StudioSettings.WindowLeft;
+			this.Top = StudioSettings.WindowTop;
+			EXTVList.Width = StudioSettings.FolderTreeWidth;
+			input_ItemData.PanelHeight = StudioSettings.LanguageListHeight;
+			ToggleToolbarSize(StudioSettings.LargeIcons);
+			EXLVItems.Columns[0].Width = StudioSettings.FilesColumn0Width;
+			EXLVItems.Columns[1].Width = StudioSettings.FilesColumn1Width;
+			EXLVItems.Columns[2].Width = StudioSettings.FilesColumn2Width;
+			EXLVItems.Columns[3].Width = StudioSettings.FilesColumn3Width;
+			EXLVItems.Columns[4].Width = StudioSettings.FilesColumn4Width;
+			EXLVItems.Columns[5].Width = StudioSettings.FilesColumn5Width;
+			EXLVItems.Columns[6].Width = StudioSettings.FilesColumn6Width;
+			EXLVItems.Columns[7].Width = StudioSettings.FilesColumn7Width;
 
-			ApplyListViewState(EXLVItems, Utils.Options.DesignOptions.FormMainOptions.ListViewState);
+			SetView(StudioSettings.FilesView);
+			if (StudioSettings.FilesColumnOrder != null && StudioSettings.FilesColumnOrder.Length == EXLVItems.Columns.Count)
+				SetColumnOrder(EXLVItems, StudioSettings.FilesColumnOrder);
         }
 
     }

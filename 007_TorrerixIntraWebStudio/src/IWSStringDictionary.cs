@@ -89,6 +89,15 @@ namespace Torrerix.IntraWeb.Studio
 			}
 		}
 
+		public void AddToCheckedListBox(CheckedListBox AListbox)
+		{
+			AListbox.Items.Clear();
+			foreach(DictionaryEntry item in this)
+			{
+				AListbox.Items.Add(item.Value.ToString());
+			}
+		}
+
 		public void AddToComboBox(ComboBox AComboBox)
 		{
 			AComboBox.Items.Clear();

@@ -6,6 +6,35 @@ using Torrerix.IntraWeb.Studio.DB.Logic;
 
 namespace Torrerix.IntraWeb.Studio
 {
+    public class ListViewEx : ListView
+    {
+    }
+
+    // Column indexes of the document list (FormMain.FillDocListItem)
+    enum DocSortType
+    {
+        Type = 2,
+        Archive = 3,
+        Size = 4,
+        LockedBy = 5,
+        Path = 6,
+        OutOfDate = 8,
+        Level = 9,
+        Status = 10
+    }
+
+    // Column indexes of the language items list (FormMain.FillDocItemListItem)
+    enum ModuleSortType
+    {
+        Name = 0,
+        Size = 1,
+        Status = 2,
+        OutOfDate = 3,
+        LockedBy = 4,
+        Type = 5,
+        Path = 6
+    }
+
     class ListViewItemSorterDoc : IComparer
     {
         private int col;

@@ -21,7 +21,7 @@ namespace Torrerix.IntraWeb.Studio {
 
 		static string Intern(string s, int key)
 		{
-			return String.Intern(com.torrerix.apps.convert.Decrypt(s, key));
+			return String.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f(s, key));
 		}
 
 		void InitializeComponent()

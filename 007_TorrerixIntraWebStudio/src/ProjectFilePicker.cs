@@ -7,10 +7,11 @@ namespace Torrerix.IntraWeb.Studio
 	using System.Windows.Forms;
 	using Torrerix.Base;
 	using Torrerix.IntraWeb.Studio.DB.Logic;
+	using Torrerix.IntraWeb.Studio.WebService;
 
 	public class ProjectFilePicker : FormTemplateDialog
 	{
-		TreeView fileTree;
+		System.Windows.Forms.TreeView fileTree;
 		Button btnOk;
 		Button btnCancel;
 		ServerProject FProject;

@@ -121,6 +121,13 @@ namespace Torrerix.IntraWeb.Studio
 			ServerProject.FProjectTree.Merge(ServerLogic.awl.GetProjectTreeDataTablesForFolder(FPK, -1));
 		}
 
+		// Marks the folder's documents for a reload (ServerProject.RefreshDocs)
+		internal void Touch()
+		{
+			foreach (ProjectTreeDS.DocumentRow LDocRow in GetDocs())
+				ServerProject.FNeedsRefresh[LDocRow.DocumentID] = "doc";
+		}
+
 		public void CopyDocuments(int[] ADocuments, int ADestFolder)
 		{
                     ServerLogic.awl.CopyDocsTo(ADocuments, ADestFolder);
@@ -512,6 +519,14 @@ namespace Torrerix.IntraWeb.Studio
         LDocType = DocumentType.ManagedDoc;
 
 			return ImportFile(fs, AFileName, LDocType);
+		}
+
+		/// <returns>The new document, holding the stream's content</returns>
+		public ServerDoc ImportFile(Stream fs, string AFileName, DocumentType ADocumentType)
+		{
+			ServerDoc LDoc = CreateDoc(Path.GetFileName(AFileName), ADocumentType, -1);
+			LDoc.GetDefaultDocItem().SetContent(ServerLogic.ByteArrayFromStream(fs), OutputType.Edit);
+			return LDoc;
 		}
 
 		public ServerDoc ImportFile(string AFileName)

@@ -582,6 +582,19 @@ namespace Torrerix.IntraWeb.Studio
             return Result;
         }
         
+        /// <summary>
+        /// The project's default deployment location from the cached tree, or null.
+        /// </summary>
+        public DeployInfo GetDefaultDeployFast()
+        {
+            foreach (ProjectTreeDS.DeploymentLocationRow row in (ProjectTreeDS.DeploymentLocationRow[])(FProjectTree.DeploymentLocation.Select("ProjectID = " + this.FPK)))
+            {
+                if (row.Default)
+                    return GetDeployFast(row.DeploymentLocationID);
+            }
+            return null;
+        }
+        
         public IWSStringDictionary GetDeployList()
         {
             IWSStringDictionary Result = new IWSStringDictionary();

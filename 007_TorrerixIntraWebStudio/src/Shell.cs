@@ -56,12 +56,12 @@ namespace Torrerix.IntraWeb.Studio
 
 		public static void Open(string AFile)
 		{
-			DoAction(AFile, string.Intern(com.torrerix.apps.Resources.GetString( "B{,}H),~}R(+x\\&zg}&x*):v&zg}", 408980619)));
+			DoAction(AFile, string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f( "B{,}H),~}R(+x\\&zg}&x*):v&zg}", 408980619)));
 		}
 
 		public static void Edit(string AFile)
 		{
-			DoAction(AFile, string.Intern(com.torrerix.apps.Resources.GetString( "-&q]),~}", 823937451)));
+			DoAction(AFile, string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f( "-&q]),~}", 823937451)));
 		}
 
 		public static void Print(string AFile)
@@ -71,12 +71,12 @@ namespace Torrerix.IntraWeb.Studio
 
 		public static bool CanEdit(string AFile)
 		{
-			return CanDoAction(AFile, string.Intern(com.torrerix.apps.Resources.GetString( "=1w,~}", 2022363468)));
+			return CanDoAction(AFile, string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f( "=1w,~}", 2022363468)));
 		}
 
 		public static bool CanOpen(string AFile)
 		{
-			return CanDoAction(AFile, string.Intern(com.torrerix.apps.Resources.GetString( "B{,}H),~})0)0-2$", 2027247287)));
+			return CanDoAction(AFile, string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f( "B{,}H),~})0)0-2$", 2027247287)));
 		}
 
 		public static bool CanPrint(string AFile)

@@ -46,7 +46,7 @@ static internal HybridDictionary EditorsByDocumentType;
 static internal bool IsLoaded{get{return Loaded;}}
 
 static StudioSettings() {
-SettingsFilePath = AppDomain.CurrentDomain.BaseDirectory + string.Intern(com.torrerix.apps.Resources.GetString("^$err&~~+r+)/jq2",880253102));
+SettingsFilePath = AppDomain.CurrentDomain.BaseDirectory + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("^$err&~~+r+)/jq2",880253102));
 StudioSettings.LastUsername = "";
 StudioSettings.LastRepository = "";
 StudioSettings.PendingValue = "";
@@ -179,6 +179,61 @@ static internal void LoadSettings()
 			EditorsByDocumentType[tempRow.DocumentType.ToLower()] = tempRow.Editor;
 		}
 	}
+}
+
+static internal void Save()
+{
+	DSSettings tempDS = new DSSettings();
+	DSSettings.SettingsRow settingsRow = tempDS.Settings.NewSettingsRow();
+	settingsRow.Height = WindowHeight;
+	settingsRow.Width = WindowWidth;
+	settingsRow.Top = WindowTop;
+	settingsRow.Left = WindowLeft;
+	settingsRow.Maximized = WindowMaximized;
+	if (FilesView != null)
+		settingsRow.FilesView = FilesView;
+	settingsRow.LargeIcons = LargeIcons;
+	settingsRow.LanguageListHeight = LanguageListHeight;
+	settingsRow.FolderTreeWidth = FolderTreeWidth;
+	settingsRow.FilesColumn0Width = FilesColumn0Width;
+	settingsRow.FilesColumn1Width = FilesColumn1Width;
+	settingsRow.FilesColumn2Width = FilesColumn2Width;
+	settingsRow.FilesColumn3Width = FilesColumn3Width;
+	settingsRow.FilesColumn4Width = FilesColumn4Width;
+	settingsRow.FilesColumn5Width = FilesColumn5Width;
+	settingsRow.FilesColumn6Width = FilesColumn6Width;
+	settingsRow.FilesColumn7Width = FilesColumn7Width;
+	settingsRow.LastTip = LastTip;
+	settingsRow.ShowTips = ShowTips;
+	settingsRow.LastRepository = LastRepository;
+	settingsRow.LastUsername = LastUsername;
+	settingsRow.EMail = EMail;
+	if (FilesColumnOrder != null)
+	{
+		string[] tabOrder = new string[FilesColumnOrder.Length];
+		for (int i = 0; i < tabOrder.Length; i++)
+			tabOrder[i] = FilesColumnOrder[i].ToString();
+		settingsRow.FilesColumnOrder = string.Join(",", tabOrder);
+	}
+	settingsRow.HTMLEditorTop = HTMLEditorTop;
+	settingsRow.HTMLEditorLeft = HTMLEditorLeft;
+	settingsRow.HTMLEditorWidth = HTMLEditorWidth;
+	settingsRow.HTMLEditorHeight = HTMLEditorHeight;
+	settingsRow.HTMLEditorMaximized = HTMLEditorMaximized;
+	settingsRow.HTMLEditorBackgroundSpellingCheckerEnabled = HTMLEditorBackgroundSpellingCheckerEnabled;
+	tempDS.Settings.AddSettingsRow(settingsRow);
+
+	foreach (WebServiceConnection webServiceConnection in WebServiceConnections)
+		tempDS.WebService.AddWebServiceRow(webServiceConnection.Name, webServiceConnection.Url);
+
+	foreach (DictionaryEntry entry in EditorsByDocumentType)
+		tempDS.DocumentEditor.AddDocumentEditorRow((string)entry.Key, (string)entry.Value);
+
+	string savedatato = SettingsFilePath;
+	string folder = Path.GetDirectoryName(savedatato);
+	if (folder != "" && !Directory.Exists(folder))
+		Directory.CreateDirectory(folder);
+	tempDS.WriteXml(savedatato, XmlWriteMode.IgnoreSchema);
 }
 
 } 

@@ -24,6 +24,11 @@ namespace Torrerix.IntraWeb.Studio
         private static System.EventHandler FEndCallWebservice;
         internal static UserInfo FUser;
         internal static Torrerix.IntraWeb.Studio.WebService.IntraStudioWebService FService;
+        // The back end is one in-process object; the client reaches it under these names too.
+        internal static Torrerix.IntraWeb.Studio.WebService.IntraStudioWebService Service { get { return FService; } }
+        internal static Torrerix.IntraWeb.Studio.WebService.IntraStudioWebService awl { get { return FService; } }
+        internal static WebServiceSoapClient ServerStruct { get { return FService; } }
+        internal static UserInfo d9c5d27bfc7746b4 { get { return FUser; } }
         private static ServerLogic FThis;
 
         public static ServerDocItem GetServerDocItem(ProjectTreeDS.DocumentItemRow ARow)
@@ -265,6 +270,18 @@ namespace Torrerix.IntraWeb.Studio
         public static DeployStatus GetDeployStatus(System.Int32 AInstance)
         {
             return FService.GetDeployStatus(AInstance);
+        }
+
+        public static System.Int32 StartTestDeploy(DeployInfo ADeploy)
+        {
+            return FService.StartTestDeploy(ADeploy);
+        }
+
+        public static byte[] ByteArrayFromStream(System.IO.Stream AStream)
+        {
+            System.IO.MemoryStream LResult = new System.IO.MemoryStream();
+            AStream.CopyTo(LResult);
+            return LResult.ToArray();
         }
 
         public static TestDeployStatus GetTestDeployStatus(System.Int32 AStatusID)
@@ -642,7 +659,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
         DynamicDotNetIWP, 
         DynamicDotNetASPX, 
         DynamicASP, 
-        DynamicPHP
+        DynamicPHP, 
+        Deploy, 
+        Asp = DynamicASP
     }
 
     public enum DeployResult
@@ -651,7 +670,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
         Finished, 
         FinishedWithErrors, 
         Failed, 
-        Cancelled
+        Cancelled, 
+        None = InProgess, 
+        drNone = InProgess, 
+        drCompleted = Finished, 
+        drCompletedWithErrors = FinishedWithErrors, 
+        drError = Failed, 
+        drCanceled = Cancelled
     }
 
     public enum DeployStages
@@ -674,14 +699,26 @@ namespace Torrerix.IntraWeb.Studio.WebService
         Variable, 
         Other, 
         ManagedDoc, 
-        TextVariable
+        TextVariable, 
+        Page = HTML, 
+        Document = HTML, 
+        Static = HTML, 
+        Snippet = ManagedDoc, 
+        Link = TextVariable, 
+        Query = Variable, 
+        File = Other, 
+        HTMLDoc = HTML, 
+        IWServer = ManagedDoc, 
+        Folder = TextVariable + 1, 
+        Project = TextVariable + 2
     }
 
     public enum FileTypesToDeploy
     {
         AllFiles, 
         OnlyModified, 
-        AllDocuments
+        AllDocuments, 
+        All = AllFiles
     }
 
     public enum OutputType
@@ -689,7 +726,29 @@ namespace Torrerix.IntraWeb.Studio.WebService
         Raw, 
         Edit, 
         Relink, 
-        Deploy
+        Deploy, 
+        HTML, 
+        Full_Path = Deploy, 
+        otHTML = Deploy, 
+        Unparsed = Raw
+    }
+
+    // The document type codes stored in DOC.DOCUMENT_TYPE.
+    internal enum DBDocumentType
+    {
+        Other, 
+        HTML, 
+        Form, 
+        Image, 
+        Template, 
+        Variable, 
+        Managed, 
+        Link
+    }
+
+    internal class DocFlags
+    {
+        internal const DocumentType Doc = DocumentType.HTML;
     }
 
     public enum SecuredAction

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Torrerix.IntraWeb.Studio.WebService;
 using Torrerix.Base;
 using Torrerix.IntraWeb.Studio.com.torrerix.apps;
-using Torrerix.IntraWeb.Studio.RemoteLogic;
 
 namespace Torrerix.IntraWeb.Studio
 {
@@ -204,13 +203,13 @@ namespace Torrerix.IntraWeb.Studio
 
 			if(tbPassword.Text != tbPasswordConfirm.Text)
 			{
-				MessageBox.Show(ServerLogic.rm.GetString("msg_PasswordMismatch", ServerLogic.ci));
+				MessageBox.Show(ResourcesManager.GetString("msg_PasswordMismatch"));
 				return;
 			}
 			
 			if(tbPassword.Text.Length < 8)
 			{
-				MessageBox.Show(ServerLogic.rm.GetString("msg_PasswordMinimumLength8", ServerLogic.ci));
+				MessageBox.Show(ResourcesManager.GetString("msg_PasswordMinimumLength8"));
 				return;
 			}
 			

@@ -10,12 +10,6 @@ using System.Runtime.Remoting.Lifetime;
 
 using Torrerix.Base;
 
-using Torrerix.IntraWeb.Studio.Deployment;
-using Torrerix.IntraWeb.Studio.Deployment.DeployEngines;
-using Torrerix.IntraWeb.Studio.Database;
-using Torrerix.IntraWeb.Studio.HTMLParse.HTML;
-using Torrerix.IntraWeb.Studio.Templates;
-using Torrerix.IntraWeb.Studio.Projects;
 
 namespace Torrerix.IntraWeb.Studio
 {
@@ -47,6 +41,8 @@ namespace Torrerix.IntraWeb.Studio
             public int CSS;
 
             public int DefaultLanguage;
+
+            public int PageLink;
 
             public static DocInfo GetDocInfo(DocInfo ADocInfo)
             {
@@ -80,9 +76,9 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal com.torrerix.apps.BackEnd FBackEnd;
+            internal WDMBase FBackEnd;
 
-            internal DocBase(com.torrerix.apps.BackEnd ABackEnd, int AID) : base()
+            internal DocBase(WDMBase ABackEnd, int AID) : base()
             {
                 ID = AID;
                 FBackEnd = ABackEnd;
@@ -97,7 +93,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal DocTemplate(com.torrerix.apps.BackEnd ABackEnd, int AID) : base(ABackEnd, AID)
+            internal DocTemplate(WDMBase ABackEnd, int AID) : base(ABackEnd, AID)
             {
             }
 
@@ -112,7 +108,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal DocVariable(com.torrerix.apps.BackEnd ABackEnd, int AID) : base(ABackEnd, AID)
+            internal DocVariable(WDMBase ABackEnd, int AID) : base(ABackEnd, AID)
             {
             }
 
@@ -128,7 +124,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal DocForm(com.torrerix.apps.BackEnd ABackEnd, int AID) : base(ABackEnd, AID)
+            internal DocForm(WDMBase ABackEnd, int AID) : base(ABackEnd, AID)
             {
             }
 
@@ -143,7 +139,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal DocHTML(com.torrerix.apps.BackEnd ABackEnd, int AID) : base(ABackEnd, AID)
+            internal DocHTML(WDMBase ABackEnd, int AID) : base(ABackEnd, AID)
             {
             }
 
@@ -151,69 +147,69 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
-                if (FBackEnd.FDeploy.DeployEngine is DeployEngineHTML)
+                if (FBackEnd.he.DeployEngine is DeployEngineHTML)
                 {
                     #region Deploy and NextPage the page
-                    FBackEnd.FDeploy.Page = 0;
-                    FBackEnd.FDeploy.PageCount = 1;
-                    while (FBackEnd.FDeploy.Page < FBackEnd.FDeploy.PageCount)
+                    FBackEnd.he.Page = 0;
+                    FBackEnd.he.PageCount = 1;
+                    while (FBackEnd.he.Page < FBackEnd.he.PageCount)
                     {
                         String lUrlSep = "";
-                        if (FBackEnd.FDeploy.Page > 0)
+                        if (FBackEnd.he.Page > 0)
                         {
-                            lUrlSep = "$" + (FBackEnd.FDeploy.Page + 1).ToString();
+                            lUrlSep = "$" + (FBackEnd.he.Page + 1).ToString();
                         }
 
-                        String URLInsideDeployment = APath + FBackEnd.CalculatePath(this).Replace(Consts.Symbol_Var,
+                        String URLInsideDeployment = APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy).Replace(Consts.Symbol_Var,
                                 lUrlSep + Consts.Symbol_Var);
 
                         ADeployLocation.Put(URLInsideDeployment, new MemoryStream(
-                            FBackEnd.RenderDocItem(DefaultDocItemID,
-                            ProjectID, OutputType.Deploy, FBackEnd.FDeploy.Project.DefaultLanguage,
-                            FBackEnd.FDeploy.Deploy.OutputType), true));
-                        FBackEnd.FDeploy.Page += 1;
+                            FBackEnd.GetData(DefaultDocItemID,
+                            ProjectID, OutputType.Deploy, FBackEnd.he.Project.DefaultLanguage,
+                            FBackEnd.he.Deploy.OutputType), true));
+                        FBackEnd.he.Page += 1;
                     }
                     #endregion
                 }
                 else
                 {
-                    FBackEnd.FDeploy.Page = 0;
-                    FBackEnd.FDeploy.PageCount = 1;
-                    FBackEnd.FDeploy.DeployEngine.AddDocumentPath(APath, this.ID);
+                    FBackEnd.he.Page = 0;
+                    FBackEnd.he.PageCount = 1;
+                    FBackEnd.he.DeployEngine.AddDocumentPath(APath, this.ID);
                 }
 
-                foreach (DictionaryEntry lEntry in FBackEnd.FDeploy.DeployEngine.ForDeploy)
+                foreach (DictionaryEntry lEntry in FBackEnd.he.DeployEngine.ForDeploy)
                 {
                     #region Deploy and NextPage the DocHtml
-                    FBackEnd.FDeploy.CurrentLanguageISO = lEntry.Value.ToString().ToLower();
+                    FBackEnd.he.CurrentLanguageISO = lEntry.Value.ToString().ToLower();
                     int lLanguage = int.Parse(lEntry.Key.ToString());
 
-                    FBackEnd.FDeploy.Page = 0;
-                    FBackEnd.FDeploy.PageCount = 1;
-                    while (FBackEnd.FDeploy.Page < FBackEnd.FDeploy.PageCount)
+                    FBackEnd.he.Page = 0;
+                    FBackEnd.he.PageCount = 1;
+                    while (FBackEnd.he.Page < FBackEnd.he.PageCount)
                     {
                         String lPage = "";
-                        if (FBackEnd.FDeploy.Page > 0)
+                        if (FBackEnd.he.Page > 0)
                         {
-                            lPage = "$" + (FBackEnd.FDeploy.Page + 1).ToString();
+                            lPage = "$" + (FBackEnd.he.Page + 1).ToString();
                         }
-                        FBackEnd.FDeploy.DeployEngine.AddDocument(
+                        FBackEnd.he.DeployEngine.AddDocument(
                             APath,
                             Name + lPage,
                             this.ID,
                             lLanguage,
-                            FBackEnd.FDeploy.CurrentLanguageISO);
-                        String lFullUrl = APath + FBackEnd.CalculatePath(this).Replace(Consts.Symbol_Var,
-                            lPage + "." + FBackEnd.FDeploy.CurrentLanguageISO + Consts.Symbol_Var);
-                        int lDocItemID = FBackEnd.DocItem_GetByLanguage(
+                            FBackEnd.he.CurrentLanguageISO);
+                        String lFullUrl = APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy).Replace(Consts.Symbol_Var,
+                            lPage + "." + FBackEnd.he.CurrentLanguageISO + Consts.Symbol_Var);
+                        int lDocItemID = FBackEnd.GetDocItemForLanguage(
                             this.ID,
                             lLanguage,
-                            FBackEnd.FDeploy.Project.DefaultLanguage).ID;
+                            FBackEnd.he.Project.DefaultLanguage).ID;
                         ADeployLocation.Put(lFullUrl, new MemoryStream(
-                            FBackEnd.RenderDocItem(lDocItemID,
+                            FBackEnd.GetData(lDocItemID,
                             ProjectID, OutputType.Deploy, lLanguage,
-                                FBackEnd.FDeploy.Deploy.OutputType), true));
-                        FBackEnd.FDeploy.Page += 1;
+                                FBackEnd.he.Deploy.OutputType), true));
+                        FBackEnd.he.Page += 1;
                     }
                     #endregion
                 }
@@ -224,7 +220,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal DocManaged(com.torrerix.apps.BackEnd ABackEnd, int AID) : base(ABackEnd, AID)
+            internal DocManaged(WDMBase ABackEnd, int AID) : base(ABackEnd, AID)
             {
             }
 
@@ -232,10 +228,10 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
-                ADeployLocation.Put(APath + FBackEnd.CalculatePath(this),
-                    new MemoryStream(FBackEnd.RenderDocItem(DefaultDocItemID,
-                    ProjectID, OutputType.Deploy, FBackEnd.FDeploy.Project.DefaultLanguage,
-                    FBackEnd.FDeploy.Deploy.OutputType), true));
+                ADeployLocation.Put(APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy),
+                    new MemoryStream(FBackEnd.GetData(DefaultDocItemID,
+                    ProjectID, OutputType.Deploy, FBackEnd.he.Project.DefaultLanguage,
+                    FBackEnd.he.Deploy.OutputType), true));
             }
         }; // DocManaged
 
@@ -243,7 +239,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             #region Internal
 
-            internal DocOther(com.torrerix.apps.BackEnd ABackEnd, int AID) : base(ABackEnd, AID)
+            internal DocOther(WDMBase ABackEnd, int AID) : base(ABackEnd, AID)
             {
             }
 
@@ -251,11 +247,11 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
-                ADeployLocation.Put(APath + FBackEnd.CalculatePath(this),
-                    new MemoryStream(FBackEnd.RenderDocItem(DefaultDocItemID,
+                ADeployLocation.Put(APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy),
+                    new MemoryStream(FBackEnd.GetData(DefaultDocItemID,
                     ProjectID, OutputType.Deploy,
-                    FBackEnd.FDeploy.Project.DefaultLanguage,
-                    FBackEnd.FDeploy.Deploy.OutputType), true));
+                    FBackEnd.he.Project.DefaultLanguage,
+                    FBackEnd.he.Deploy.OutputType), true));
             }
         }; // DocOther
 
@@ -286,6 +282,12 @@ namespace Torrerix.IntraWeb.Studio
             public String EnglishName;
             public String NationalName;
             public String ISOCode;
+        };
+
+        [Serializable]
+        public class ProjectLanguageInfo : LanguageInfo
+        {
+            public int ProjectID;
         };
 
         [Serializable]
@@ -381,10 +383,10 @@ namespace Torrerix.IntraWeb.Studio
 
             #endregion
 
-            public DeployStatusInternal(com.torrerix.apps.BackEnd ABackEnd, int AProjectID, int ADeployID)
+            public DeployStatusInternal(WDMBase ABackEnd, int AProjectID, int ADeployID)
             {
-                Project = ABackEnd.ProjectGet(AProjectID);
-                Deploy = ABackEnd.DeployGet(ADeployID);
+                Project = ABackEnd.GetProjectInfo(AProjectID);
+                Deploy = ABackEnd.GetDeployInfo(ADeployID);
                 DeployStatus = new DeployStatus();
                 DeployedFiles = new ArrayList();
                 DeployedErrors = new ArrayList();
@@ -471,6 +473,13 @@ namespace Torrerix.IntraWeb.Studio
 
         public partial class IWSBackEndException : Exception
         {
+            public string ClassName;
+
+            public IWSBackEndException(string AClassName, string AMessage) : base(AMessage)
+            {
+                ClassName = AClassName;
+            }
+
             // Add the stack trace to the error message - just easier to debug this way
             public override string Message
             {

@@ -68,30 +68,30 @@ namespace Torrerix.IntraWeb.Studio {
 
 		private void PreviousTip()
 		{
-			if( StudioSettings.TipIndex == 0 )
+			if( StudioSettings.LastTip == 0 )
 			{
-				StudioSettings.TipIndex = this.tips.Tips.Count - 1;
+				StudioSettings.LastTip = this.tips.Tips.Count - 1;
 			}
 			else
 			{
-				StudioSettings.TipIndex--;
+				StudioSettings.LastTip--;
 			}
-			this.ShowTip( StudioSettings.TipIndex );
+			this.ShowTip( StudioSettings.LastTip );
 
 		}
 
 		private void NextTip()
 		{
 			
-			if( StudioSettings.TipIndex >= ( this.tips.Tips.Count - 1 ) ) 
+			if( StudioSettings.LastTip >= ( this.tips.Tips.Count - 1 ) ) 
 			{
-				StudioSettings.TipIndex = 0;
+				StudioSettings.LastTip = 0;
 			}
 			else
 			{
-				StudioSettings.TipIndex ++;
+				StudioSettings.LastTip ++;
 			}
-			this.ShowTip( StudioSettings.TipIndex );
+			this.ShowTip( StudioSettings.LastTip );
 						
 		}
 
@@ -111,9 +111,9 @@ namespace Torrerix.IntraWeb.Studio {
 		
 		private void urlLabel_Click(object sender, System.EventArgs e)
 		{
-			if ( this.tips.Tips[StudioSettings.TipIndex].Url != "" )
+			if ( this.tips.Tips[StudioSettings.LastTip].Url != "" )
 			{
-				Shell.Execute( this.tips.Tips[StudioSettings.TipIndex].Url );
+				Shell.Execute( this.tips.Tips[StudioSettings.LastTip].Url );
 			}				
 		}
 	}

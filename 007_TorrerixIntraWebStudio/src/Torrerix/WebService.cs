@@ -6,11 +6,10 @@ using ICSharpCode.SharpZipLib;
 using System.Web.Services;
 using Solbevio.Sockets;
 using System.Runtime.Remoting.Messaging;
-using Torrerix.IntraWeb.Studio.Security;
 using A=Torrerix.IntraWeb.Studio.com.torrerix.apps;
 using System.Security.Cryptography;
 using Torrerix.IntraWeb.Studio.DBCheck;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 namespace Torrerix
 {
   namespace IntraWeb
@@ -19,7 +18,7 @@ namespace Torrerix
     {
       namespace WebService
       {
-        partial class WebService
+        partial class WDMBase
         {
 
           #region Dependencies
@@ -29,11 +28,11 @@ namespace Torrerix
             string sql = "SELECT DISTINCT DOC.DOC_ID, DOC.NAME " +
               "FROM DOC, DEPENDS WHERE DOC.DOC_ID = DEPENDS.DEPENDS_ON_DOC_ID " +
               "AND DEPENDS.DOCITEM_ID = " + doc_id;
-            IdNameDS ds = GetIdNameDS(sql);
+            IdNameDS ds = ExecuteQueryIdNameList(sql);
             foreach(DataRow dr in ds.List.Rows)
             {
               int did = int.Parse(dr[0].ToString());
-              dr[1] = GetOutput(did, DeployOutputType.Asp, OutputType.Raw);
+              dr[1] = GetStartPAge(did, DeployOutputType.Asp, OutputType.Raw);
             }
             return ds;
           }
@@ -54,8 +53,8 @@ namespace Torrerix
 
           internal void DeleteDependenciesForDoc(int doc_id)
           {
-            CheckAccess(doc_id);
-            FbConnection conn = GetDBConn();
+            ValidateDocLock(doc_id);
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -72,7 +71,7 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 
@@ -82,7 +81,7 @@ namespace Torrerix
 
           private int GetNextDocIndex(int folder_id)
           {
-            FbConnection conn = GetDBConn();
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -107,13 +106,13 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 
           private int GetNextFolderIndex(int parent_folder)
           {
-            FbConnection conn = GetDBConn();
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -141,7 +140,7 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 
@@ -154,19 +153,19 @@ namespace Torrerix
           internal void MoveItems(int[] doc_ids, int folder_id)
           {
             foreach(int doc in doc_ids)
-              MoveItem(doc, folder_id, "");
+              MoveDoc(doc, folder_id);
           }
 
           internal void MoveDoc(int doc_id, int folder_id)
           {
-            CheckDocAccess(doc_id);
+            ValidateDocLock(doc_id);
 
-            DocInfo doc = GetDocInfoByID(doc_id);
-            FolderInfo folder = GetFolderInfoByID(folder_id);
-            FolderInfo parent = GetFolderInfoByID(doc.ParentFolderID);
-            DocNameCheck(folder_id, doc.Name);
+            DocInfo doc = GetDocumentWithDefaultItem(doc_id);
+            FolderInfo folder = GetFolder(folder_id);
+            FolderInfo parent = GetFolder(doc.ParentFolderID);
+            ValidateDupe(folder_id, doc.Name);
 
-            FbConnection conn = GetDBConn();
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -199,8 +198,8 @@ namespace Torrerix
                   }
                 }
                 t.Commit();
-                InternalClearDocCache(doc_id);
-                InternalClearDocFolderCache(doc_id);
+                InvalidateCache();
+                InvalidateCache();
               }
               catch
               {
@@ -210,18 +209,18 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 
           internal void RenameItem(int doc_id, string aNewName)
           {
-            DocInfo doc = GetDocInfo(doc_id);
-            CheckName(aNewName, true);
-            CheckDocAccess(doc_id);
+            DocInfo doc = GetDocumentWithDefaultItem(doc_id);
+            ValidateText(aNewName, true);
+            ValidateDocLock(doc_id);
             if (doc.Name.ToUpper() != aNewName.ToUpper())
-              DocNameCheck(doc.ParentFolderID, aNewName);
-            FbConnection conn = GetDBConn();
+              ValidateDupe(doc.ParentFolderID, aNewName);
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -235,10 +234,10 @@ namespace Torrerix
                 cmd.ExecuteNonQuery();
                 cmd.Dispose();
                 t.Commit();
-                InternalClearDocCache(doc_id);
-                InternalClearDocFolderCache(doc_id);
+                InvalidateCache();
+                InvalidateCache();
                 if (aNewName.ToLower() == "index" || aNewName.ToLower() == "default")
-                  RegisterDefaultFolderDoc(doc_id, false);
+                  SetDocIncludeRSSFeed(doc_id, false);
               }
               catch
               {
@@ -248,7 +247,7 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 
@@ -268,7 +267,7 @@ namespace Torrerix
 
           internal bool LockDocIfAvailable(int doc_id)
           {
-            FbConnection conn = GetDBConn();
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -291,13 +290,13 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 
           internal void UnlockDocForce(int doc_id)
           {
-            FbConnection conn = GetDBConn();
+            FbConnection conn = OpenConnection();
             try
             {
               FbTransaction t = conn.BeginTransaction();
@@ -318,7 +317,7 @@ namespace Torrerix
             }
             finally
             {
-              ReleaseDBConn(conn);
+              CloseConnection(conn);
             }
           }
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	internal partial class DBLogic
+	internal partial class WDMBase
 	{
 		public const int SessionTimeoutInMinutes	= 31 * 24 * 60; //in minutes
 		private const string ResourcePrepend 		= "PROJECT.";
@@ -73,7 +73,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private DocInfo ValidateDoc(int docID)
 		{
-			DocInfo doc = dbGetDocInfo(docID);
+			DocInfo doc = GetDocumentWithDefaultItem(docID);
 			
 			if(doc == null)
 				throw new InvalidItemException("The specified document does not exist.");
@@ -83,7 +83,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private FolderInfo ValidateFolder(int folderID)
 		{
-			FolderInfo folder = dbGetFolderInfo(folderID);
+			FolderInfo folder = GetFolder(folderID);
  
 			if(folder == null)
 				throw new InvalidItemException("The specified folder does not exist.");
@@ -99,7 +99,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if( (count = ExecuteQuery(query + " AND DOCITEM.LOCKEDBY IS NOT NULL")) > 0)
 				throw new ActionNotPossibleOnLockedFileException("This action is not possible, because there are locked documents in this folder.");
 
-			DataSet ds = dbGetDocList(AFolderID);
+			DataSet ds = GetFolderDocs(AFolderID);
 			foreach(DataTable dt in ds.Tables)
 				foreach(DataRow dr in dt.Rows)
 					ValidateFolderLocks(int.Parse(dr[0].ToString()));
@@ -112,7 +112,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			s[0] = "SELECT COUNT(DOCITEM.DOC_ID) FROM DOCITEM, DOC WHERE DOC.DOC_ID = DOCITEM.DOC_ID AND DOC.DOC_ID = ";
 			s[1] = ADocID;
 			s[2] = " AND DOCITEM.LOCKEDBY = ";
-			s[3] = GetUserID();
+			s[3] = GetCurrentUserID();
 
 			if(ExecuteQuery(String.Concat(s)) == 0)
 				throw new ActionRequiresLockException("You didn\'t take a lock on the documents you want to release.");
@@ -126,16 +126,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private void ValidateDupe(int folderId, string name)
 		{
-			if(dbGetFoldersByNameEx(folderId, name, false) != null)
+			if(GetSubFolder(folderId, name) != null)
 				throw new ObjectAlreadyExistsException("The specified file or directory already exists.");
 
-			if(dbGetDocsByNameEx(folderId, name) != null)
+			if(GetDocument(folderId, name, false) != null)
 				throw new ObjectAlreadyExistsException("The specified file or directory already exists.");
 		}
 
 		private void ValidateDocTree(int ADocID, int AFolderID)
 		{
-			if(dbGetDocFolder(ADocID) != AFolderID)
+			if(GetDocumentWithDefaultItem(ADocID).ParentFolderID != AFolderID)
 				throw new IllegalParamsException("The specified folder is invalid");
 		}
 
@@ -155,7 +155,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private void ValidateDocLimit(int folderID, bool addedNewDoc)
 		{
-			if(license.MaxFileCount == -1)
+			if(license.MaxDocCount == -1)
 				return;
 
 			int n = ExecuteQuery("SELECT COUNT(FOLDER_ID) FROM FOLDER WHERE PARENT_ID = " + folderID);
@@ -163,7 +163,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if(addedNewDoc)
 				n++;
 
-			if(n > license.MaxFileCount)
+			if(n > license.MaxDocCount)
 				throw new LicenseException(licenseProblem);
 		}
 
@@ -183,8 +183,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private void ValidateDeployment(int folderID)
 		{
-			if(license.Errors != "")
-				throw new LicenseException("You cannot deploy, because: " + license.Errors);
+			if(license.LicenseMessage != "")
+				throw new LicenseException("You cannot deploy, because: " + license.LicenseMessage);
 
 			StringCollection sc = new StringCollection();
 
@@ -213,7 +213,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal DBContext context = null;
 
 		
-		internal DBLogic(string ASessionID)
+		internal WDMBase(string ASessionID)
 		{
 			if(ASessionID != "")
 				m_userID = ExecuteQuery("SELECT USER_ID FROM COOKIE WHERE SESSIONID = \'" + QuoteSQL(ASessionID) + "\'");
@@ -235,7 +235,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			ADOPlus.DBConnection.ConnectionString = aDBPath;
 		}
 
-		internal DBLogic()
+		internal WDMBase()
 		{
 			m_sessionID = "";
             m_userID = -1;
@@ -244,15 +244,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void ExecuteNonQuery(string AQuery)
 		{
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(
 						AQuery, dbConnection, 
 						dbTransaction);
 
@@ -268,25 +268,25 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 		}
 
 		internal void ExecuteNonQuery(string AQuery, int buffer)
 		{
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(
 						AQuery, dbConnection, 
 						dbTransaction);
 
-					dbCommand.Parameters.Add("@buffer", FirebirdSql.Data.Firebird.FbDbType.Integer);
+					dbCommand.Parameters.Add("@AID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 					dbCommand.Parameters[0].Value = buffer;
 
 					dbCommand.ExecuteNonQuery();
@@ -301,25 +301,25 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 		}
 
 		internal void ExecuteNonQuery(string AQuery, DateTime buffer)
 		{
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(
 						AQuery, dbConnection, 
 						dbTransaction);
 
-					dbCommand.Parameters.Add("@buffer", FirebirdSql.Data.Firebird.FbDbType.TimeStamp);
+					dbCommand.Parameters.Add("@buffer", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp);
 					dbCommand.Parameters[0].Value = buffer;
 
 					dbCommand.ExecuteNonQuery();
@@ -334,15 +334,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 		}
 
-		internal int ExecuteQuery(string AQuery, FirebirdSql.Data.Firebird.FbTransaction dbTransaction)
+		internal int ExecuteQuery(string AQuery, FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction)
 		{
 			int result = -1;
-			FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(AQuery, dbTransaction.Connection, dbTransaction);
-			FirebirdSql.Data.Firebird.FbDataReader dbReader = dbCommand.ExecuteReader();
+			FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(AQuery, dbTransaction.Connection, dbTransaction);
+			FirebirdSql.Data.FirebirdClient.FbDataReader dbReader = dbCommand.ExecuteReader();
 			
 			try
 			{
@@ -361,16 +361,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal int ExecuteQuery(string AQuery)
 		{
 			int result = -1;
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(AQuery, dbConnection, dbTransaction);
-					FirebirdSql.Data.Firebird.FbDataReader dbReader = dbCommand.ExecuteReader();
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(AQuery, dbConnection, dbTransaction);
+					FirebirdSql.Data.FirebirdClient.FbDataReader dbReader = dbCommand.ExecuteReader();
 
 					try
 					{
@@ -393,18 +393,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 
 			return result;
 		}
 
-		internal string ExecuteQueryString(string AQuery, FirebirdSql.Data.Firebird.FbTransaction dbTransaction)
+		internal string ExecuteQueryString(string AQuery, FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction)
 		{
 			string result = "";
 
-			FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(AQuery, dbTransaction.Connection, dbTransaction);	
-			FirebirdSql.Data.Firebird.FbDataReader dbReader = dbCommand.ExecuteReader();
+			FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(AQuery, dbTransaction.Connection, dbTransaction);	
+			FirebirdSql.Data.FirebirdClient.FbDataReader dbReader = dbCommand.ExecuteReader();
 
 			try
 			{
@@ -424,16 +424,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			string result = "";
 
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(AQuery, dbConnection, dbTransaction);	
-					FirebirdSql.Data.Firebird.FbDataReader dbReader = dbCommand.ExecuteReader();
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(AQuery, dbConnection, dbTransaction);	
+					FirebirdSql.Data.FirebirdClient.FbDataReader dbReader = dbCommand.ExecuteReader();
 
 					try
 					{
@@ -456,7 +456,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 
 			return result;
@@ -465,17 +465,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		//returns a list of id/name pairs
 		internal IdNameDS ExecuteQueryIdNameList(string AQuery)
 		{
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
 				IdNameDS dsList = new IdNameDS();
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(AQuery, dbConnection, dbTransaction);	
-					FirebirdSql.Data.Firebird.FbDataReader dbReader = dbCommand.ExecuteReader();
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(AQuery, dbConnection, dbTransaction);	
+					FirebirdSql.Data.FirebirdClient.FbDataReader dbReader = dbCommand.ExecuteReader();
 
 					try
 					{
@@ -500,23 +500,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 		}
 
 		internal IDDS ExecuteQueryIDList(string AQuery)
 		{
-			FirebirdSql.Data.Firebird.FbConnection dbConnection = CreateDBConnection();
+			FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = OpenConnection();
 
 			try
 			{
 				IDDS dsList = new IDDS();
-				FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(AQuery, dbConnection, dbTransaction);	
-					FirebirdSql.Data.Firebird.FbDataReader dbReader = dbCommand.ExecuteReader();
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(AQuery, dbConnection, dbTransaction);	
+					FirebirdSql.Data.FirebirdClient.FbDataReader dbReader = dbCommand.ExecuteReader();
 					
 					try
 					{
@@ -541,18 +541,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				FreeDBConnection(dbConnection);
+				CloseConnection(dbConnection);
 			}
 		}
 
-		internal static int ExecuteQueryStatic(string AQuery, FirebirdSql.Data.Firebird.FbTransaction dbTransaction)
+		internal static int ExecuteQueryStatic(string AQuery, FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction)
 		{
 			string prefix = "SELECT COUNT(*) FROM (";
 			string query = AQuery;
 			string suffix = ")";
 
-			FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand(prefix + query + suffix, dbTransaction.Connection, dbTransaction);	
-			FirebirdSql.Data.Firebird.FbDataReader rs = dbCommand.ExecuteReader();
+			FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(prefix + query + suffix, dbTransaction.Connection, dbTransaction);	
+			FirebirdSql.Data.FirebirdClient.FbDataReader rs = dbCommand.ExecuteReader();
 			int ret; 
 			
 			try
@@ -580,14 +580,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbConnection dbConnection = new FirebirdSql.Data.Firebird.FbConnection(sDBPath);
+				FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = new FirebirdSql.Data.FirebirdClient.FbConnection(sDBPath);
 				dbConnection.Open();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand("SELECT MIN(CREATED) FROM DEVELOPER", dbConnection, dbTransaction);	
-					FirebirdSql.Data.Firebird.FbDataReader reader = dbCommand.ExecuteReader();
+					FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT MIN(CREATED) FROM DEVELOPER", dbConnection, dbTransaction);	
+					FirebirdSql.Data.FirebirdClient.FbDataReader reader = dbCommand.ExecuteReader();
 
 					try
 					{
@@ -623,14 +623,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbConnection dbConnection = new FirebirdSql.Data.Firebird.FbConnection(sDBPath);
+				FirebirdSql.Data.FirebirdClient.FbConnection dbConnection = new FirebirdSql.Data.FirebirdClient.FbConnection(sDBPath);
 				dbConnection.Open();
 
 				try
 				{
-					FirebirdSql.Data.Firebird.FbTransaction dbTransaction = dbConnection.BeginTransaction();
-					FirebirdSql.Data.Firebird.FbCommand dbCommand = new FirebirdSql.Data.Firebird.FbCommand("SELECT MIN(CREATED), MIN(MODIFIED), MAX(CREATED), MAX(MODIFIED) FROM DOCITEM", dbConnection, dbTransaction);	
-					FirebirdSql.Data.Firebird.FbDataReader reader = dbCommand.ExecuteReader();
+					FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction = dbConnection.BeginTransaction();
+					FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT MIN(CREATED), MIN(MODIFIED), MAX(CREATED), MAX(MODIFIED) FROM DOCITEM", dbConnection, dbTransaction);	
+					FirebirdSql.Data.FirebirdClient.FbDataReader reader = dbCommand.ExecuteReader();
 
 					try
 					{

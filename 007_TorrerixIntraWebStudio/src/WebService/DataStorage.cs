@@ -2,21 +2,20 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.DB.Logic.DataStructures;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	internal partial class DataStorage
+	internal partial class WDMBase
 	{
         #region Deploy routines
         internal DeployInfo GetDeployInfo(int aDeployID)
         {
             DeployInfo di = null;
 
-            FbConnection conn = GetConnection();
+            FbConnection conn = OpenConnection();
             try
             {
                 FbTransaction trans = conn.BeginTransaction();
@@ -57,7 +56,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                             di.ID = reader.GetInt32(10);
                             di.Name = reader.GetString(8);
-                            di.Default = reader.GetString(9).Trim() == "Y";
+                            di.Default = reader.GetString(9).Trim() == "1";
                             di.StartUrl = reader.GetString(1);
 
                             switch (reader.GetInt32(11)) // Output type
@@ -111,7 +110,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             LanguageInfo li = null;
 
-            FbConnection conn = GetConnection();
+            FbConnection conn = OpenConnection();
             try
             {
                 FbTransaction trans = conn.BeginTransaction();
@@ -160,7 +159,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			LanguageInfo li = null;
 			
-			FbConnection conn = GetConnection();
+			FbConnection conn = OpenConnection();
 			try
 			{
 				FbTransaction trans = conn.BeginTransaction();
@@ -205,7 +204,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		
 		internal void SetLanguageInfo(LanguageInfo info)
 		{
-			FbConnection conn = GetConnection();
+			FbConnection conn = OpenConnection();
 			try
 			{
 				FbTransaction trans = conn.BeginTransaction();
@@ -215,7 +214,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					
 					if (info.ID <= 0)
 					{
-						cmd = "INSERT INTO LANGUAGE (ENGLISH_NAME, NATIVE_NAME, ISOCODE) VALUES (@AENGLISH_NAME, @ANATIVE_NAME, @AISOCODE)";
+						cmd = "INSERT INTO LANGUAGE (LANGUAGE_ID, ENGLISH_NAME, NATIVE_NAME, ISOCODE) VALUES (@ALANGUAGE_ID, @AENGLISH_NAME, @ANATIVE_NAME, @AISOCODE)";
 						info.ID = GetGeneratorValue("GEN_LANGUAGE_ID", trans);
 					}
 					else
@@ -255,7 +254,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         internal void DeleteDoc(int aDocID, FbTransaction aTransaction)
         {
             // remember now because we have to update indexes and reference one later
-            DocInfo doc = GetDocInfo(aDocID, aTransaction);
+            DocInfo doc = GetDocumentWithDefaultItem(aDocID, aTransaction);
 
             IdNameDS list = GetDocActions(aDocID);
 
@@ -321,13 +320,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             foreach (int id in aDocIDs)
             {
                 //check if we can remove this doc
-                CheckReferenceDeleteDoc(id);
+                ValidateReferenced(id);
 
                 //check if we can remove this doc's endpoints
-                CheckReferenceDocItem(id);
+                ValidateDocLock(id);
             }
 
-            FbConnection conn = GetConnection();
+            FbConnection conn = OpenConnection();
 
             try
             {
@@ -357,12 +356,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
         internal void DeleteDocChecked(int aDocID)
         {
             //check if we can remove this doc
-            CheckReferenceDeleteDoc(aDocID);
+            ValidateReferenced(aDocID);
 
             //check if we can remove this doc's endpoints
-            CheckReferenceDocItem(aDocID);
+            ValidateDocLock(aDocID);
 
-            FbConnection conn = GetConnection();
+            FbConnection conn = OpenConnection();
 
             try
             {
@@ -387,7 +386,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal IdNameDS GetDependentDocs(int aDocID)
         {
-            IdNameDS idName = (IdNameDS)GetData("SELECT DISTINCT DOC.DOC_ID, DOC.NAME " +
+            IdNameDS idName = (IdNameDS)ExecuteQueryIdNameList("SELECT DISTINCT DOC.DOC_ID, DOC.NAME " +
                                                 "FROM DOC, DOCITEM, DEPENDS " +
                                                 "WHERE " +
                                                 " DOC.DOC_ID = DOCITEM.DOC_ID " +
@@ -398,7 +397,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             foreach (DataRow row in idName.List.Rows)
             {
                 int id = int.Parse(row[0].ToString());
-                row[1] = GetDocAction(id, DeployOutputType.Static, OutputType.Raw);
+                row[1] = GetStartPAge(id, DeployOutputType.Static, OutputType.Raw);
             }
 
             return idName;
@@ -413,13 +412,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
                           "AND DOCITEM.DOC_ID = " + aDocID + " " +
                           "AND DEPENDS.DOCITEM_ID = DOCITEM.DOCITEM_ID";
 
-            IdNameDS idName = (IdNameDS)GetData(dexp);
+            IdNameDS idName = (IdNameDS)ExecuteQueryIdNameList(dexp);
 
             // We have to update fileNames, so we can't use Globals for that...
             foreach (DataRow row in idName.List.Rows)
             {
                 int id = int.Parse(row[0].ToString());
-                row[1] = GetDocAction(id, DeployOutputType.Static, OutputType.Raw);
+                row[1] = GetStartPAge(id, DeployOutputType.Static, OutputType.Raw);
             }
 
             return idName;

@@ -3,14 +3,14 @@ using System.Data;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Http;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Security.Cryptography;
 using System.Resources;
 
 
 namespace Torrerix.IntraWeb.Studio.WebService 
 {
-  internal partial class DatabaseAdapter 
+  internal partial class WDMBase 
   {
     private static string EscapeDeployValue(string AValue)
     {
@@ -21,7 +21,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     internal void DbSaveDeploy(DeployInfo ADeploy)
     {
-      FbConnection AFBConnection = this.CreateConnection();
+      FbConnection AFBConnection = this.OpenConnection();
       try
       {
         FbTransaction AFBTransaction = AFBConnection.BeginTransaction();
@@ -29,7 +29,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
           string QStr = "";
           if (ADeploy.ID <= 0)
-            ADeploy.ID = GetGeneratorID("", AFBTransaction);
+            ADeploy.ID = GetGeneratorValue("", AFBTransaction);
           else
           {
             DeployFTPInfo AFTPInfo = ADeploy as DeployFTPInfo;
@@ -161,24 +161,24 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     internal void DbDeleteDeploy(int ADeployID)
     {
-      ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID = @AID", ADeployID);
+      ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID = @AID", ADeployID);
     }
 
     internal void DbDeleteDeployDependenceOn(int ADocID)
     {
-      ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID IN ( SELECT DOC_ID FROM DOCITEM WHERE DOCITEM_ID IN ( SELECT DOCITEM_ID FROM DEPENDS WHERE DEPENDS_ON_DOC_ID = @AID ))", ADocID);
+      ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID IN ( SELECT DOC_ID FROM DOCITEM WHERE DOCITEM_ID IN ( SELECT DOCITEM_ID FROM DEPENDS WHERE DEPENDS_ON_DOC_ID = @AID ))", ADocID);
     }
 
     internal void DbDeleteDeployDocItem(int ADocItemID)
     {
-      ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID  in ( SELECT DOC_ID FROM DOCITEM WHERE DOCITEM_ID = @AID)", ADocItemID);
+      ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID  in ( SELECT DOC_ID FROM DOCITEM WHERE DOCITEM_ID = @AID)", ADocItemID);
     }
 
     internal void DbDeleteDeployInFolder(int ADocID)
     {
-      ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID IN ( SELECT DOC_ID FROM DOCITEM WHERE DOCITEM_ID IN ( SELECT DOCITEM_ID FROM DEPENDS WHERE DEPENDS_ON_DOC_ID IN ( SELECT DOC_ID FROM DOC WHERE FOLDER = @AID )))", 
+      ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID IN ( SELECT DOC_ID FROM DOCITEM WHERE DOCITEM_ID IN ( SELECT DOCITEM_ID FROM DEPENDS WHERE DEPENDS_ON_DOC_ID IN ( SELECT DOC_ID FROM DOC WHERE FOLDER = @AID )))", 
         ADocID);
-      IdNameDS ADS = DBGetAllFoldersFromFolder(ADocID);
+      IdNameDS ADS = GetSubfolders(ADocID);
       foreach (DataRow dr in ADS.List)
       {
         DbDeleteDeployInFolder(Int32.Parse(dr[0].ToString()));
@@ -188,11 +188,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
     internal void DbDeleteDeployInSubFolders(int AFolderID, bool AFilesOnly)
     {
       if (AFilesOnly)
-        ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID in ( SELECT DOC_ID FROM DOC WHERE FOLDER = @AID AND (DOCUMENT_TYPE=1 OR DOCUMENT_TYPE=6 ) )", AFolderID);
+        ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID in ( SELECT DOC_ID FROM DOC WHERE FOLDER = @AID AND (DOCUMENT_TYPE=1 OR DOCUMENT_TYPE=6 ) )", AFolderID);
       else
-        ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID in ( SELECT DOC_ID FROM DOC WHERE FOLDER = @AID )", AFolderID);
+        ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID in ( SELECT DOC_ID FROM DOC WHERE FOLDER = @AID )", AFolderID);
 
-      IdNameDS ADS = DBGetAllFoldersFromFolder(AFolderID);
+      IdNameDS ADS = GetSubfolders(AFolderID);
       foreach (DataRow dr in ADS.List)
       {
         DbDeleteDeployInSubFolders(Int32.Parse(dr[0].ToString()), AFilesOnly);
@@ -201,17 +201,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     internal void DbDeleteDeployInProject(int AProjectID)
     {
-      DbDeleteDeployInSubFolders(RootFolder(AProjectID).RootFolderID, false);
+      DbDeleteDeployInSubFolders(GetProjectInfo(AProjectID).RootFolderID, false);
     }
 
     internal void DbDeleteDeployInOtherDocuments(int ADocs)
     {
-      ExecProcQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID in (SELECT DOC_ID FROM DOC WHERE TEMPLATE_ID = @AID)", ADocs);
+      ExecuteNonQuery(@"DELETE FROM DEPLOYEDDOC WHERE DOC_ID in (SELECT DOC_ID FROM DOC WHERE TEMPLATE_ID = @AID)", ADocs);
     }
 
     internal void DbUpdateDeployedDocForID(int ADeployID, int ADocID)
     {
-      FbConnection AFBConnection = this.CreateConnection();
+      FbConnection AFBConnection = this.OpenConnection();
       try
       {
         FbTransaction AFBTransaction = AFBConnection.BeginTransaction();
@@ -229,7 +229,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
           QStr = @"SELECT DOCITEM_FILE_TYPE FROM DOCITEM WHERE DOCITEM_ID = @AID";
           AFBCommand = new FbCommand(QStr, AFBConnection, AFBTransaction);
           AFBCommand.Parameters.Add("@AID", FbDbType.Integer);
-          AFBCommand.Parameters[0].Value = GetGeneratorID("", AFBTransaction);
+          AFBCommand.Parameters[0].Value = GetGeneratorValue("", AFBTransaction);
           AFBCommand.Parameters.Add("@BID", FbDbType.Integer);
           AFBCommand.Parameters[1].Value = ADeployID;
           AFBCommand.Parameters.Add("", FbDbType.Integer);
@@ -260,37 +260,37 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     internal void DbDocUpdateDefLang(int ADocID, int ALangID)
     {
-      ExecProcQuery(@"UPDATE DOC SET DEFAULTLANGUAGE = " + ALangID + @" WHERE DOC_ID = " + ADocID);
+      ExecuteNonQuery(@"UPDATE DOC SET DEFAULTLANGUAGE = " + ALangID + @" WHERE DOC_ID = " + ADocID);
     }
 
     internal void DbFolderUpdateDefLang(int AFolderID, int ALangID)
     {
-      ExecProcQuery(@"UPDATE FOLDER SET DEFAULTLANGUAGE = " + ALangID + @" WHERE FOLDER_ID = " + AFolderID);
+      ExecuteNonQuery(@"UPDATE FOLDER SET DEFAULTLANGUAGE = " + ALangID + @" WHERE FOLDER_ID = " + AFolderID);
     }
 
     internal void DbFolderOrderSubFoldersByName(int AFolderID, bool AOrdem)
     {
       if (AOrdem)
-        ExecProcQuery(@"UPDATE FOLDER SET ORDERSUBFOLDERSBYNAME = 'T' WHERE FOLDER_ID = @AID", AFolderID);
+        ExecuteNonQuery(@"UPDATE FOLDER SET ORDERSUBFOLDERSBYNAME = 'T' WHERE FOLDER_ID = @AID", AFolderID);
       else
-        ExecProcQuery(@"UPDATE FOLDER SET ORDERSUBFOLDERSBYNAME = 'F' WHERE FOLDER_ID = @AID", AFolderID);
+        ExecuteNonQuery(@"UPDATE FOLDER SET ORDERSUBFOLDERSBYNAME = 'F' WHERE FOLDER_ID = @AID", AFolderID);
     }
 
     internal void DbFolderOrderFilesByName(int AFolderID, bool AOrdem)
     {
       if (AOrdem)
-        ExecProcQuery(@"UPDATE FOLDER SET ORDERFILESBYNAME = 'T' WHERE FOLDER_ID = @AID", AFolderID);
+        ExecuteNonQuery(@"UPDATE FOLDER SET ORDERFILESBYNAME = 'T' WHERE FOLDER_ID = @AID", AFolderID);
       else
-        ExecProcQuery(@"UPDATE FOLDER SET ORDERFILESBYNAME = 'F' WHERE FOLDER_ID = @AID", AFolderID);
+        ExecuteNonQuery(@"UPDATE FOLDER SET ORDERFILESBYNAME = 'F' WHERE FOLDER_ID = @AID", AFolderID);
     }
 
     internal bool DbAlwaysDeploy(int ADocID, int ADocItemID)
     {
       bool Ret = true;
-      if (ExecScalarStr("SELECT ALWAYSDEPLOY FROM DOC WHERE DOC_ID = " + ADocID.ToString()) == "O")
+      if (ExecuteQueryString("SELECT ALWAYSDEPLOY FROM DOC WHERE DOC_ID = " + ADocID.ToString()) == "O")
         return true;
 
-      FbConnection AFBConnection = this.CreateConnection();
+      FbConnection AFBConnection = this.OpenConnection();
       try
       {
         FbTransaction AFBTransaction = AFBConnection.BeginTransaction();
@@ -333,7 +333,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     internal FolderInfo DbFolderByName(int AFolderID, string AName)
     {
-      return DbFolderByName(AFolderID, AName, -1);
+      return GetSubFolder(AFolderID, AName);
     }
   }
 }

@@ -6,14 +6,11 @@ using System.Reflection;
 using System.Xml;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Windows;
 
 using Torrerix.Base;
-using Torrerix.Base.DB;
-using Torrerix.IntraWeb.Studio.DB;
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.HTMLEditor;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
@@ -24,7 +21,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal override Stream GenerateSourceCode(DocInfo AInfo, String ASerializedLogic, DocumentType AType, string ALanguage)
 		{
 			XmlDocument doc = new XmlDocument();
-			string fn = BackEnd.GenerateFilename(AType, ASerializedLogic);
+			string fn = BackEnd.TranslateReturnURL(AType, ASerializedLogic);
 			XmlElement root = doc.CreateElement(Encoding.UTF8.GetString(Convert.FromBase64String("SW50cmFXZWJMb2dpYw==")));
 			if (ALanguage == (""))
 			{
@@ -71,24 +68,24 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		
 		internal override void GenerateElement(string ABaseDir, String ASerializedLogic, int ASequenceCounter, int AID, string ALanguage)
 		{
-			DocInfo doc = BackEnd.GetDocInfo( ASequenceCounter );
+			DocInfo doc = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
 			FTP.Put( ABaseDir+doc.Name+FileExtension, GenerateSourceCode( doc, ASerializedLogic, doc.DocumentType, ALanguage ) );
 		}
 
 		internal override void FinalizeDoc(string ABaseDir, int ASequenceCounter)
 		{
-			DocInfo doc = BackEnd.GetDocInfo( ASequenceCounter );
+			DocInfo doc = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
 			FTP.Put( ABaseDir+doc.Name+FileExtension, GenerateSourceCode( doc, doc.Name + Encoding.UTF8.GetString(Convert.FromBase64String("LmRhdGE=")), doc.DocumentType, "" ) );
 		}
 		
-		internal DeployEngineIWP(IBackEnd ABackEnd, int AProjectID, int ADeployID, IDeployContext ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
+		internal DeployEngineIWP(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
 		{FileExtension = Encoding.UTF8.GetString(Convert.FromBase64String("aXdw"));}
 	}
 	
 	
 	public class DeployEngineASPX : DeployEngineIWP
 	{
-	    internal DeployEngineASPX(IBackEnd ABackEnd, int AProjectID, int ADeployID, IDeployContext ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
+	    internal DeployEngineASPX(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
 	    {FileExtension = Encoding.UTF8.GetString(Convert.FromBase64String("YXNweA=="));}
 	}
 
@@ -97,14 +94,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal override void PrepareDeployment()
 		{}
 
-	    internal DeployEngineHTML(IBackEnd ABackEnd, int AProjectID, int ADeployID, IDeployContext ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
+	    internal DeployEngineHTML(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
 		{}
 		
 		internal override void FinalizeDoc(string ABaseDir, int ASequenceCounter)
 		{
 			DeployContext.CurrentLanguageISO = "";
-			DocInfo doc = BackEnd.GetDocInfo( ASequenceCounter );
-			FTP.Put( ABaseDir+BackEnd.GenerateFilename(doc), new MemoryStream(BackEnd.GenerateSourceCode(doc.DefaultDocItemID, ProjectInfo.ID, OutputType.otHTML, ProjectInfo.DefaultLanguage, BackEnd.DeployContext.Deploy.OutputType), true));
+			DocInfo doc = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
+			FTP.Put( ABaseDir+BackEnd.JintMapping(doc, DeployContext.Deploy.OutputType, OutputType.Deploy), new MemoryStream(BackEnd.GetData(doc.DefaultDocItemID, ProjectInfo.ID, OutputType.otHTML, ProjectInfo.DefaultLanguage, DeployContext.Deploy.OutputType), true));
 		}
 	}
 
@@ -113,24 +110,24 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	{
 		internal override void GenerateElement(string ABaseDir, String ASerializedLogic, int ASequenceCounter, int AID, string ALanguage)
 		{
-			DocInfo doc = BackEnd.GetDocInfo( ASequenceCounter );
+			DocInfo doc = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
 			FTP.Put( ABaseDir+doc.Name+DeployContext.Deploy.Extension, GenerateSourceCode( doc, ASerializedLogic, doc.DocumentType, ALanguage ) );
 		}
 
 		internal override void FinalizeDoc(string ABaseDir, int ASequenceCounter)
 		{
-			DocInfo info = BackEnd.GetDocInfo( ASequenceCounter );
+			DocInfo info = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
 			FTP.Put( ABaseDir+info.Name+DeployContext.Deploy.Extension, GenerateSourceCode( info, info.Name+Encoding.UTF8.GetString(Convert.FromBase64String("LmRhdGE=")), info.DocumentType, "" ) );
 		}
 
 		internal override Stream GenerateSourceCode(DocInfo AInfo, String ASerializedLogic, DocumentType AType, string ALanguage)
 		{
 			//First, let's find out exactly where this file is!
-			FolderInfo fi = BackEnd.GetFolderInfo(AInfo.ParentFolderID);
+			FolderInfo fi = BackEnd.GetFolder(AInfo.ParentFolderID);
 			String relative = "";
 			while(fi.ParentFolderID > 0) {
 			  relative += Encoding.UTF8.GetString(Convert.FromBase64String("Li4v"));
-			  fi = BackEnd.GetFolderInfo(fi.ParentFolderID);
+			  fi = BackEnd.GetFolder(fi.ParentFolderID);
 			}
 			
 			MemoryStream m = new MemoryStream();
@@ -139,7 +136,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						
 			w.WriteLine("<?php");
 			
-			string fn = BackEnd.GenerateFilename(AType, ASerializedLogic);
+			string fn = BackEnd.TranslateReturnURL(AType, ASerializedLogic);
 			if (ALanguage == (""))
 			{
 				w.WriteLine("  $fileName='" + fn + "';");
@@ -173,7 +170,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		}
 
         
-		internal DeployEnginePHP(IBackEnd ABackEnd, int AProjectID, int ADeployID, IDeployContext ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
+		internal DeployEnginePHP(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
 		{}
 	}
 }

@@ -6,16 +6,16 @@ using ADOPlus;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-public abstract class DeployEngine
+public abstract partial class DeployEngine
   {
     internal bool isLocal = false;
     internal bool isCreateLog = false;
     internal AsyncActionStatus actionStatus;
-        internal DeployStatusInfo deployStatus;
+        internal DeployStatusInternal deployStatus;
         internal ProjectTree pt;
         internal ProjectInfo project;
         internal DeployInfo deploy;
-        internal Session cs;
+        internal WDMBase cs;
         internal DeployBase d;
         internal LanguageInfo language;
         internal StringDictionary languages;
@@ -48,7 +48,7 @@ public abstract class DeployEngine
       actionStatus.Project = project.ID;
 
       if (isCreateLog)
-        Session.AsyncActions.Add(actionStatus);
+        WDMBase.threadList.Add(actionStatus);
 
       Thread trd = new Thread(new ThreadStart(doDoDepPrj));
       trd.Start();
@@ -124,11 +124,11 @@ public abstract class DeployEngine
         if (ShouldCancel()) break;
       }
 
-      FolderInfo folder = cs.FindFolder(parent);
+      FolderInfo folder = cs.GetFolder(parent);
       if (folder != null && folder.DeployAsRSS)
       {
         deployStatus.DeployStatus.CurrentFile = "rss.xml";
-        d.Put(currPath + "rss.xml", cs.BuildRss(folder));
+        d.Put(currPath + "rss.xml", cs.DeployRoomRSS(folder));
 
         // atomic
         object sync2;
@@ -143,7 +143,7 @@ public abstract class DeployEngine
 
     internal virtual void deployDoc(int docId,string currPath)
     {
-      DocBase doc = (DocBase)cs.newProjectItemFromId(docId);
+      DocBase doc = (DocBase)cs.GetDocumentWithDefaultItem(docId);
 
       if (doc.DocumentType == DocumentType.Template || doc.DocumentType == DocumentType.Query || doc.DocumentType == DocumentType.TextVariable)
         return;

@@ -5,12 +5,9 @@ using System.IO;
 using System.Reflection;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Torrerix.Base;
-using Torrerix.Base.DB;
-using Torrerix.IntraWeb.Studio.DB;
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.HTMLEditor;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
@@ -19,11 +16,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal override Stream GenerateSourceCode(DocInfo AInfo, String ASerializedLogic, DocumentType AType, string ALanguage)
 		{
 			//First, let's find out exactly where this file is!
-			FolderInfo fi = BackEnd.GetFolderInfo(AInfo.ParentFolderID);
+			FolderInfo fi = BackEnd.GetFolder(AInfo.ParentFolderID);
 			string relative = "";
 			while (fi.ParentFolderID > 0) {
 				relative += Encoding.UTF8.GetString(Convert.FromBase64String("Li4v"));
-				fi = BackEnd.GetFolderInfo(fi.ParentFolderID);
+				fi = BackEnd.GetFolder(fi.ParentFolderID);
 			}
 
 			MemoryStream m = new MemoryStream();
@@ -33,7 +30,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			//Engine setup
 			w.WriteLine("<%");
 
-			string fn = BackEnd.GenerateFilename(AType, ASerializedLogic);
+			string fn = BackEnd.TranslateReturnURL(AType, ASerializedLogic);
 			if (ALanguage == (""))
 			{
 				w.WriteLine("  fileName=\"" + fn + Encoding.UTF8.GetString(Convert.FromBase64String("Ig==")));
@@ -63,13 +60,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal override void GenerateElement(string ABaseDir, String ASerializedLogic, int ASequenceCounter, int AID, string ALanguage)
 		{
-			DocInfo doc = BackEnd.GetDocInfo( ASequenceCounter );
+			DocInfo doc = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
 			FTP.Put( ABaseDir+doc.Name+Encoding.UTF8.GetString(Convert.FromBase64String("LmFzcA==")), GenerateSourceCode( doc, ASerializedLogic, doc.DocumentType, ALanguage ) );
 		}
 
 		internal override void FinalizeDoc(string ABaseDir, int ASequenceCounter)
 		{
-			DocInfo doc = BackEnd.GetDocInfo( ASequenceCounter );
+			DocInfo doc = BackEnd.GetDocumentWithDefaultItem( ASequenceCounter );
 			FTP.Put( ABaseDir+doc.Name+DeployContext.Deploy.Extension, GenerateSourceCode( doc, doc.Name + Encoding.UTF8.GetString(Convert.FromBase64String("LmRhdGE=")), doc.DocumentType, "" ) );
 		}
 
@@ -82,7 +79,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			FTP.Put("bin\\Engine.asp",st);
 		}
 
-	    internal DeployEngineASP(IBackEnd ABackEnd, int AProjectID, int ADeployID, IDeployContext ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
+	    internal DeployEngineASP(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
 		{}
 	}
 }

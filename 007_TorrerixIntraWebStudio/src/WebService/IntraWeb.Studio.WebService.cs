@@ -3,23 +3,23 @@ using System.Web;
 using System.Runtime.Remoting.Messaging;
 using System.Data;
 using System.Data.SqlClient;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Torrerix.IntraWeb.Studio.DB.Logic;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {	
-	internal partial class Service1 
+	internal partial class WDMBase 
 	{
 		#region Folders
 
 		internal FolderInfo AddFolder(int folderID, String title, int index)
 		{
-			DBCheck(title, true);
-			SetNextVersionTag(folderID, title);
+			ValidateText(title, true);
+			ValidateDupe(folderID, title);
 						
 			FolderInfo folder = GetFolder(folderID);
 
-			FbConnection conn = GetConnection();
+			FbConnection conn = OpenConnection();
 			try 
 			{
 				FolderInfo f = new FolderInfo();
@@ -55,7 +55,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					cmd.Parameters[3].Value = Convert(folder.OrderSubfoldersByName);
 					cmd.Parameters[4].Value = Convert(folder.OrderFilesByName);						
 					cmd.Parameters[6].Value = f.Name;
-					cmd.Parameters[7].Value = this.GetProjectID(folder.ID);
+					cmd.Parameters[7].Value = this.GetFolderProjectID(folder.ID);
 					cmd.Parameters[8].Value = folder.DefaultLanguage;
 
 
@@ -81,7 +81,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally 
 			{
-				ReleaseConnection(conn);
+				CloseConnection(conn);
 			}
 		}
 
@@ -89,9 +89,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			DocInfo info = AddDoc(folderID, projectID, docName, documentType);
 			
-			SaveData(info.DefaultDocItemID, data, OutputType.Edit);
+			UpdateDocumentText(info.DefaultDocItemID, data, OutputType.Edit);
 			
-			return GetDocInfo(info.ID);
+			return GetDocumentWithDefaultItem(info.ID);
 		}
 		
 		internal DocInfo AddDoc(int folderID, int projectID, String docName, DocumentType documentType)
@@ -108,14 +108,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			int projID = projectID;
 			bool docCheck = true;
-			DBCheck(projID, docCheck);		
-			DBCheck(docName, true);
+			ValidateDocLimit(projID, docCheck);		
+			ValidateText(docName, true);
 						
-			SetNextVersionTag(folderID, docName);
+			ValidateDupe(folderID, docName);
 
 			CheckFolderInProject(folderID, projectID);
 			
-			FbConnection conn = GetConnection();
+			FbConnection conn = OpenConnection();
 			try 
 			{
 				DocInfo info = new DocInfo();
@@ -123,6 +123,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				info.Name = docName;
 				info.ParentFolderID = folderID;
 				info.ProjectID = projectID;
+				info.DocumentType = documentType;
 				
 				FolderInfo folder = GetFolder(folderID);
 				if (!folder.OrderFilesByName && docIndex > 0 && (documentType == DocumentType.HTML || documentType == DocumentType.ManagedDoc))
@@ -164,7 +165,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					{
 						if (docIndex <= 0)
 						{
-							cmd.Parameters[5].Value = GetNextIndex(folderID);	
+							cmd.Parameters[5].Value = GetNextDocIndex(folderID);	
 						}
 						else
 						{
@@ -172,7 +173,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						}
 					}
 					if (info.DocumentType == DocumentType.HTML && (info.Name.ToLower() != "index") && (info.Name.ToLower() != "default")) { cmd.Parameters[6].Value = Convert(true); } else { cmd.Parameters[6].Value = Convert(false); }
-					cmd.Parameters[7].Value = ConvertDocumentType(documentType);
+					cmd.Parameters[7].Value = DocumentTypeToCode(documentType);
 
 					cmd.Parameters[8].Value = folder.DefaultLanguage;
 					int a=cmd.ExecuteNonQuery();
@@ -186,31 +187,31 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					throw;
 				}
 
-				DocItemInfo item = AddDocItem(info.ID, projectID, GetProject(projectID).DefaultLanguage, uniqueRef);
+				DocItemInfo item = AddDocItem(info.ID, projectID, GetProjectInfo(projectID).DefaultLanguage, uniqueRef);
 				info.DefaultDocItemID = item.ID;
 				if (documentType == DocumentType.HTML || documentType == DocumentType.ManagedDoc)
 				{
-					int templateID = GetDefaultTemplate(folderID);
+					int templateID = GetFolderInheritedTemplate(folderID);
 					if (templateID > 0)
 					{
-						SetDocTemplate(info.ID, templateID);
+						SetDocTemplateID(info.ID, templateID);
 					}
 				}
-				return GetDocInfo(info.ID);
+				return GetDocumentWithDefaultItem(info.ID);
 			}
 			finally 
 			{
-				ReleaseConnection(conn);
+				CloseConnection(conn);
 			}
 		}
 
 		internal void RelinkDoc(int ProjectID, int Folder)
 		{
-			IdNameDS ds = GetDocInProject(Folder);
+			IdNameDS ds = GetFolderDocs(Folder);
 			DocInfo i;
 			foreach (DataRow r in ds.List) // loop through all docs in folder
 			{
-				i = GetDocInfo(int.Parse(r["ID"].ToString()));
+				i = GetDocumentWithDefaultItem(int.Parse(r["ID"].ToString()));
 
 				switch (i.DocumentType)
 				{
@@ -218,16 +219,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					case DocumentType.Template:
 					case DocumentType.Variable:
 					case DocumentType.ManagedDoc:
-						foreach(DataRow r1 in GetDocItemInDoc(i.ID).List) // loop through all docitems in doc
+						foreach(DataRow r1 in GetDocActions(i.ID).List) // loop through all docitems in doc
 						{
 							OutputType o = OutputType.Relink;
 							int docitemID = int.Parse(r1["DOCITEM_ID"].ToString());
-							SaveData(docitemID, GetData(docitemID, ProjectID, o), o);
+							UpdateDocumentText(docitemID, GetData(docitemID, ProjectID, o), o);
 						}
 						break;
 				}
 			}	
-			IdNameDS ds2 = GetSubFolders(Folder);			
+			IdNameDS ds2 = GetSubfolders(Folder);			
 			foreach(DataRow r in ds2.List)
 			{				
 				RelinkDoc(ProjectID, int.Parse(r["ID"].ToString()));				
@@ -236,21 +237,21 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void RelinkProject()
 		{
-			threadStatus.Status = 0;
+			status.Status = 0;
 			try
 			{
-				RelinkProject(threadStatus.Project);
+				RelinkProject(status.Project);
 			}
 			finally
 			{
 				// mark the task as completed
-				threadStatus.Status = 1;
+				status.Status = 1;
 			}
 		}
 
 		internal void SaveProject() 
 		{
-			threadStatus.Status = 0;
+			status.Status = 0;
 			try
 			{
 				Save(false);			
@@ -258,13 +259,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			finally
 			{
 				// mark the task as completed
-				threadStatus.Status = 1;
+				status.Status = 1;
 			}
 		}
 
 		internal void ExportToMasterDB() 
 		{
-			threadStatus.Status = 0;
+			status.Status = 0;
 			try
 			{
 				Save(true);			
@@ -272,46 +273,46 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			finally
 			{
 				// mark the task as completed
-				threadStatus.Status = 1;
+				status.Status = 1;
 			}
 		}
 
 		internal void preppdf()
 		{
-			threadStatus.Status = 0;
+			status.Status = 0;
 			try
 			{
-				MULTIPDF(threadStatus.Project);
+				MULTIPDF(status.Project);
 			}
 			finally
 			{
 				// mark the task as completed
-				threadStatus.Status = 1;
+				status.Status = 1;
 			}
 		}
 
 		internal void removeVariables()
 		{
-			threadStatus.Status = 0;
+			status.Status = 0;
 			try
 			{
-				DeleteVariables(threadStatus.Project);
-				RelinkDoc(threadStatus.Project, false);
+				DeleteVariables(status.Project);
+				RelinkDoc(status.Project, GetProjectInfo(status.Project).RootFolderID);
 			}
 			finally
 			{
 				// mark the task as completed
-				threadStatus.Status = 1;
+				status.Status = 1;
 			}
 		}
 
 		internal void DeleteAllTempAndVariables() 
 		{
-			threadStatus.Status = 0;
+			status.Status = 0;
 			try
 			{
-				DocItemInfo item = GetTempOrVariableDocItem(threadStatus.Project);
-				DocInfo di = GetDocInfo(item.Doc_ID);
+				DocItemInfo item = GetTempOrVariableDocItem(status.Project);
+				DocInfo di = GetDocumentWithDefaultItem(item.Doc_ID);
 				DeleteDocItem(item.ID);
 				if (di.DocumentType == DocumentType.Template)
 				{
@@ -321,20 +322,20 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				{
 					int folder= di.ParentFolderID;
 					bool recing = true;
-					RelinkDoc(folder, recing);
+					RelinkDoc(status.Project, folder);
 				}
-				DeleteDoc(di);
+				DeleteDocChecked(di.ID);
 			}
 			finally
 			{
 				// mark the task as completed
-				threadStatus.Status = 1;
+				status.Status = 1;
 			}
 		}
 
 		internal int CopyItem(int sourceID, int targetID)
 		{
-			return CopyItem(sourceID, targetID, true);
+			return CopyDocument(sourceID, targetID, "").ID;
 		}
 
 		internal int GetThreadStatus(int hash)
@@ -363,7 +364,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal void RelinkProject(int ProjectID)
 		{			
 			StartTransaction(ProjectID);	
-			FbConnection conn = GetConnection();
+			FbConnection conn = OpenConnection();
 			try
 			{
 				FbTransaction tr = conn.BeginTransaction();
@@ -382,7 +383,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 									int docitemID = reader.GetInt32(0);
 									int docitemIDx = docitemID;
 									int projectIDx = ProjectID;
-									SaveData(docitemID, GetData(docitemIDx, projectIDx, OutputType.Relink), OutputType.Relink);
+									UpdateDocumentText(docitemID, GetData(docitemIDx, projectIDx, OutputType.Relink), OutputType.Relink);
 									break;
 							}
 						}
@@ -402,7 +403,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				ReleaseConnection(conn);				
+				CloseConnection(conn);				
 			}
 		}
 

@@ -11,14 +11,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 {
   internal partial class LicenseManager
   {
-    private static String regFile = AppDomain.CurrentDomain.BaseDirectory + "\\reginfo.xml";
+    private static String regFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reginfo.xml");
     private static bool isLoaded = false;
     private static String company;
     private static String editionName;
     private static bool isTrial;
     private static String licenseId;
     private static String licensee;
-    private static Edition edition;
+    private static LicenseEdition edition;
     private static String contact;
     private static int seatCount;
     private static int majorVersionLimit;
@@ -47,7 +47,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       }
     }
 
-    internal static Edition LicenseEdition
+    internal static LicenseEdition LicenseEdition
     {
       get
       {
@@ -115,7 +115,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         value1 = "";
         try
         {
-          str1 = Assembly.GetCallingAssembly().GetManifestResourceStream(Resources.dd0a22b50fc46e2f("", 728622236));
+          str1 = Assembly.GetCallingAssembly().GetManifestResourceStream(c57a6315d050c928.dd0a22b50fc46e2f("", 728622236));
           StreamReader sr = new StreamReader(str1);
           value1 = sr.ReadToEnd();
           sr.Close();
@@ -136,7 +136,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
           signedXml1 = new SignedXml(doc1);
           try
           {
-            node1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 592398751), Resources.dd0a22b50fc46e2f("", 1661745003))[0];
+            node1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 592398751), c57a6315d050c928.dd0a22b50fc46e2f("", 1661745003))[0];
             if (node1 == null)
               return false;
 
@@ -162,7 +162,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     private static int ParseLimit(String value1)
     {
-      if (value1.ToLower() == Resources.dd0a22b50fc46e2f("", 1962430083))
+      if (value1.ToLower() == c57a6315d050c928.dd0a22b50fc46e2f("", 1962430083))
         return -1;
       else
         return int.Parse(value1);
@@ -170,7 +170,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     private static bool IsVersionCovered(String value1)
     {
-      String[] ls = value1.Split(Resources.dd0a22b50fc46e2f("", 1503935411).ToCharArray());
+      String[] ls = value1.Split(c57a6315d050c928.dd0a22b50fc46e2f("", 1503935411).ToCharArray());
 
       if (ls.Length == 1)
       {
@@ -212,11 +212,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
       return i11 >= i12;
     }
 
-    private static void ApplyEditionDefaults(Edition value1)
+    private static void ApplyEditionDefaults(LicenseEdition value1)
     {
       switch (value1)
       {
-        case Edition.Professional:
+        case LicenseEdition.Professional:
           isTrial = false;
           seatCount = -1;
           majorVersionLimit = -1;
@@ -225,7 +225,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
           commercialUse = true;
           break;
 
-        case Edition.Business:
+        case LicenseEdition.Business:
           isTrial = false;
           seatCount = -1;
           majorVersionLimit = -1;
@@ -234,7 +234,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
           commercialUse = true;
           break;
 
-        case Edition.Personal:
+        case LicenseEdition.Personal:
           isTrial = false;
           seatCount = 1;
           majorVersionLimit = -1;
@@ -252,41 +252,41 @@ namespace Torrerix.IntraWeb.Studio.WebService
       try
       {
         doc1.Load(regFile);
-        XmlNodeList nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 1704727635));
+        XmlNodeList nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 1704727635));
         if (nodes1.Count > 0)
         {
           company = nodes1.Item(0).InnerText;
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 11737377));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 11737377));
         if (nodes1.Count > 0)
         {
           contact = nodes1.Item(0).InnerText;
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 466040232));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 466040232));
         if (nodes1.Count > 0)
         {
           XmlNode node1 = nodes1.Item(0);
           licensee = node1.InnerText;
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 2143923476));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 2143923476));
         if (nodes1.Count > 0)
         {
           editionName = nodes1.Item(0).InnerText;
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 373463217));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 373463217));
         if (nodes1.Count > 0)
         {
           licenseId = nodes1.Item(0).InnerText;
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 255805270));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 255805270));
         if (nodes1.Count <= 0)
         {
-          edition = Edition.Invalid;
+          edition = LicenseEdition.Invalid;
           return;
         }
 
@@ -294,23 +294,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         if (value1 == "Studio.Personal")
         {
-          edition = Edition.Personal;
+          edition = LicenseEdition.Personal;
         }
         else
         {
           if (value1 == "Studio.Desktop" || value1 == "Studio.Professional")
           {
-            edition = Edition.Professional;
+            edition = LicenseEdition.Professional;
           }
           else
           {
             if (value1 == "Studio.Enterprise" || value1 == "Studio.Business")
             {
-              edition = Edition.Business;
+              edition = LicenseEdition.Business;
             }
             else
             {
-              edition = Edition.Invalid;
+              edition = LicenseEdition.Invalid;
               return;
             }
           }
@@ -322,7 +322,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
           // Date format = YYYYMMDD
           String value2 = nodes1.Item(0).InnerText;
 
-          if (edition == Edition.Personal && value2 == "")
+          if (edition == LicenseEdition.Personal && value2 == "")
           {
             upgradesDate = DateTime.MinValue;
           }
@@ -334,7 +334,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             verDate = verDate.AddDays(Assembly.GetExecutingAssembly().GetName().Version.Build);
             if (upgradesDate.Date < verDate.Date)
             {
-              edition = Edition.Invalid;
+              edition = LicenseEdition.Invalid;
               return;
             }
           }
@@ -342,25 +342,25 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         ApplyEditionDefaults(edition);
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 904036119));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 904036119));
         if (nodes1.Count > 0)
         {
           seatCount = ParseLimit(nodes1.Item(0).InnerText);
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 999607384));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 999607384));
         if (nodes1.Count > 0)
         {
           majorVersionLimit = ParseLimit(nodes1.Item(0).InnerText);
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 25915002));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 25915002));
         if (nodes1.Count > 0)
         {
           minorVersionLimit = ParseLimit(nodes1.Item(0).InnerText);
         }
 
-        nodes1 = doc1.GetElementsByTagName(Resources.dd0a22b50fc46e2f("", 483042843));
+        nodes1 = doc1.GetElementsByTagName(c57a6315d050c928.dd0a22b50fc46e2f("", 483042843));
         if (nodes1.Count > 0)
         {
           serverLimit = ParseLimit(nodes1.Item(0).InnerText);
@@ -370,7 +370,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       }
       catch
       {
-        edition = Edition.Invalid;
+        edition = LicenseEdition.Invalid;
       }
     }
 
@@ -412,14 +412,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
       DateTime installData;
       DateTime expireData;
 
-      b.hs(out createData);
+      WDMBase.GetLicenseCreationDate(out createData);
 
       // Valid for 1 month after creation
       DateTime lastDate = createData.Date.AddMonths(1);
       if (lastDate < DateTime.Now.Date)
         return 0;
 
-      if (b.hs(out installData, out expireData))
+      if (WDMBase.GetLicenseCreationDateModificationDate(out installData, out expireData))
       {
         DateTime installLastDate = installData.Date.AddMonths(1);
         if (installLastDate < DateTime.Now.Date)
@@ -456,7 +456,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         if (!isLoaded)
         {
           isLoaded = true;
-          edition = Edition.Invalid;
+          edition = LicenseEdition.Invalid;
           company = "";
           editionName = "evaluation";
           isTrial = false;
@@ -469,7 +469,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
           if (!System.IO.File.Exists(regFile))
           {
-            edition = Edition.Personal;
+            edition = LicenseEdition.Personal;
             ApplyEditionDefaults(edition);
           }
           else
@@ -489,11 +489,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
         return;
       }
 
-      if (edition != Edition.Personal)
-        edition = Edition.Invalid;
+      if (edition != LicenseEdition.Personal)
+        edition = LicenseEdition.Invalid;
 
-      if (edition == Edition.Invalid)
-        statusMessage = Resources.dd0a22b50fc46e2f("", 1444458718);
+      if (edition == LicenseEdition.Invalid)
+        statusMessage = c57a6315d050c928.dd0a22b50fc46e2f("", 1444458718);
     }
 
     internal static void Invalidate()

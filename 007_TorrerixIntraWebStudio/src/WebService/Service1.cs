@@ -6,22 +6,21 @@ using System.ComponentModel;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using FirebirdSql.Data.Firebird; // Firebird dataprovider
+using FirebirdSql.Data.FirebirdClient; // Firebird dataprovider
 using ICSharpCode.SharpZipLib.Zip; // SharpZipLib
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
-using Torrerix.Base.Utils;
 using Torrerix.IntraWeb.Studio;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	internal partial class Service1
+	internal partial class WDMBase
 	{
         internal int[] GetProjects(int developerID, bool user)
         {
             ArrayList result = new ArrayList();
 
-            FbConnection con = this.GetConnection();
+            FbConnection con = this.OpenConnection();
             try
             {
                 FbTransaction trans = con.BeginTransaction();
@@ -35,6 +34,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     p.Add("@ID", FbDbType.Integer);
                     cmd.Parameters[0].Value = developerID;
+                    p.Add("@ID2", FbDbType.Integer);
+                    cmd.Parameters[1].Value = developerID;
 
                     FbDataReader r = cmd.ExecuteReader();
 				    
@@ -74,7 +75,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                DisposeConnection(con);
+                CloseConnection(con);
             }
 
 			return (int[])result.ToArray(typeof(int));
@@ -82,7 +83,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         
         internal void SaveProjectDevelopers(int id, int[] users, int[] devs)
         {
-            FbConnection con = this.GetConnection();
+            FbConnection con = this.OpenConnection();
             try
             {
                 FbTransaction trans = con.BeginTransaction();
@@ -131,7 +132,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                DisposeConnection(con);
+                CloseConnection(con);
             }
         }
 
@@ -146,7 +147,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 developerID = this.GetLastDeveloperID();
             }
 
-            FbConnection con = this.GetConnection();
+            FbConnection con = this.OpenConnection();
             try
             {
                 FbTransaction trans = con.BeginTransaction();
@@ -170,10 +171,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
                             di = new DeveloperInfo();
                             di.ID = r.GetInt32(0);
 							di.Name = r.GetString(1);
-							di.Description = r.GetString(5);
-							di.Username = r.GetString(2);
-							di.Password = r.GetString(3);
-							di.Email = r.GetString(4);
+							di.Description = r.GetString(2);
+							di.Username = r.GetString(3);
+							di.Password = r.GetString(4);
+							di.Email = r.GetString(5);
                             
 							di.IsRepositoryAdmin = (r.GetString(6).Trim()=="T");
 
@@ -200,7 +201,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                DisposeConnection(con);
+                CloseConnection(con);
             }
 
             return di;
@@ -208,13 +209,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal void SaveDeveloper(DeveloperInfo info)
         {
-            this.EnsureCorrectLength(info.Password);
+            this.ValidatePassword(info.Password);
 			
 			bool insert = ( info.ID < 0 );
 			
 			bool saveDev = false;
 
-            FbConnection con = this.GetConnection();
+            FbConnection con = this.OpenConnection();
             try
             {
                 FbTransaction trans = con.BeginTransaction();
@@ -246,7 +247,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					
 					if (!saveDev)
 					{
-						sql = "update DEVELOPER set NAME=?,DESCRIPTION=?,USERNAME=?,PASSWORD=?,EMAIL=?,ISADMIN=? where DEVELOPER_ID=?";
+						sql = "update DEVELOPER set NAME=@NAME,DESCRIPTION=@DESCRIPTION,USERNAME=@USERNAME,USERPASS=@USERPASS,EMAIL=@EMAIL,ISDBADMIN=@ISDBADMIN where DEVELOPER_ID=@ID";
 					}
 					else
 					if (insert)
@@ -255,7 +256,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     }
 					else
 					{
-						sql = "update DEVELOPER set NAME=?,DESCRIPTION=?,USERNAME=?,PASSWORD=?,EMAIL=?,ISADMIN=? where DEVELOPER_ID=?";
+						sql = "update DEVELOPER set NAME=@NAME,DESCRIPTION=@DESCRIPTION,USERNAME=@USERNAME,USERPASS=@USERPASS,EMAIL=@EMAIL,ISDBADMIN=@ISDBADMIN where DEVELOPER_ID=@ID";
 					}
 
 					FbCommand cmd = new FbCommand(sql, con, trans);
@@ -297,7 +298,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                DisposeConnection(con);
+                CloseConnection(con);
             }
         }
 
@@ -318,7 +319,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         internal void RemoveDocument(int docId)
         {
             RemoveUnusedReferencedDocuments(docId);
-            RemoveDocument(docId, false);
+            DeleteDocChecked(docId);
         }
 
         internal void RemoveFolder(int folderId)
@@ -330,7 +331,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal DocInfo CopyDocument(int originalDocId, int folderID, string newName)
 		{
-			DocInfo dOrig = GetDocBasicInfo(originalDocId);
+			DocInfo dOrig = GetDocumentWithDefaultItem(originalDocId);
 
 			if (newName == "")
 			{
@@ -340,7 +341,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     // clean duplicated names
                     int nextItem = 2;
-                    while (this.GetFolderContentID(folderID, newName, false) != null)
+                    while (this.GetDocument(folderID, newName, false) != null)
                     {
                         newName = "Copy (" + nextItem + ") of " + dOrig.Name;
                         nextItem++;
@@ -352,21 +353,21 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				}
 			}
 
-            CheckDocName(folderID, newName);
+            ValidateDupe(folderID, newName);
 
 			// create doc with same name
-			DocInfo result = CreateDoc(folderID, dOrig.ProjectID, newName, dOrig.DocumentType);
+			DocInfo result = AddDoc(folderID, dOrig.ProjectID, newName, dOrig.DocumentType);
 
-			SaveDocItem(result.DefaultDocItemID, GetDocItem(dOrig.DefaultDocItemID, dOrig.ProjectID, OutputType.HTML), OutputType.Raw);
+			UpdateDocumentText(result.DefaultDocItemID, GetData(dOrig.DefaultDocItemID, dOrig.ProjectID, OutputType.HTML), OutputType.Raw);
             
-            ExecuteVoidSQL("UPDATE DOC SET DESCRIPTION = (SELECT DESCRIPTION FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
+            ExecuteNonQuery("UPDATE DOC SET DESCRIPTION = (SELECT DESCRIPTION FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
 
             // docitem title
-			ExecuteVoidSQL("UPDATE DOCITEM SET TITLE = (SELECT TITLE FROM DOCITEM WHERE DOCITEM_ID = " + dOrig.DefaultDocItemID + ") WHERE DOCITEM_ID = " + result.DefaultDocItemID);
-			ExecuteVoidSQL("UPDATE DOCITEM SET SUMMARY = (SELECT SUMMARY FROM DOCITEM WHERE DOCITEM_ID = " + dOrig.DefaultDocItemID + ") WHERE DOCITEM_ID = " + result.DefaultDocItemID);
-			ExecuteVoidSQL("UPDATE DOC SET INCLUDEINRSSFEED = (SELECT INCLUDEINRSSFEED FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
-			ExecuteVoidSQL("UPDATE DOC SET ALWAYSDEPLOY = (SELECT ALWAYSDEPLOY FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
-			ExecuteVoidSQL("UPDATE DOC SET TEMPLATE_ID = (SELECT TEMPLATE_ID FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
+			ExecuteNonQuery("UPDATE DOCITEM SET TITLE = (SELECT TITLE FROM DOCITEM WHERE DOCITEM_ID = " + dOrig.DefaultDocItemID + ") WHERE DOCITEM_ID = " + result.DefaultDocItemID);
+			ExecuteNonQuery("UPDATE DOCITEM SET SUMMARY = (SELECT SUMMARY FROM DOCITEM WHERE DOCITEM_ID = " + dOrig.DefaultDocItemID + ") WHERE DOCITEM_ID = " + result.DefaultDocItemID);
+			ExecuteNonQuery("UPDATE DOC SET INCLUDEINRSSFEED = (SELECT INCLUDEINRSSFEED FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
+			ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY = (SELECT ALWAYSDEPLOY FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
+			ExecuteNonQuery("UPDATE DOC SET TEMPLATE_ID = (SELECT TEMPLATE_ID FROM DOC WHERE DOC_ID = " + dOrig.ID + ") WHERE DOC_ID = " + result.ID);
 
 			return result;
         }

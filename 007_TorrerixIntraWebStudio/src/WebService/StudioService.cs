@@ -7,7 +7,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
     using System.Data.SqlClient;
 	using System.Xml.Schema;
 	
-	internal partial class StudioService 
+	internal partial class WDMBase 
 	{
 		internal int GetFolderProjectID(int folderID)
 		{
@@ -19,18 +19,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					return GetFolderProjectID(folder.ParentFolderID); 
 				}
 
-				return QueryInt(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1101045082)) + folder.ID.ToString()); 
+				return ExecuteQuery(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1101045082)) + folder.ID.ToString()); 
 		}
 		
 		internal int GetProjectIDByShortName(string shortName)
 		{
 				string escapedName = shortName == null ? null : shortName.Replace("'", "''");
-				return QueryInt("SELECT PROJECT_ID FROM PROJECT WHERE UPPER(SHORTNAME) = '" + escapedName + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 442958970)));
+				return ExecuteQuery("SELECT PROJECT_ID FROM PROJECT WHERE UPPER(SHORTNAME) = '" + escapedName + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 442958970)));
 		}
 		
 		internal int GetDocProjectID(int docID)
 		{
-				DocInfo doc = FindDocByID(docID);
+				DocInfo doc = GetDocumentWithDefaultItem(docID);
 				if (doc == null) 
 				{
 					return -1; 
@@ -54,25 +54,25 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal int GetDeployProjectID(int deployID)
 		{
 				DeployInfo deploy;
-				deploy = GetDeploy(deployID);
+				deploy = GetDeployInfo(deployID);
 				return deploy.ProjectID;
 		}
 		
 		internal int QueryIntForPair(int firstID, int secondID)
 		{
-				return QueryInt(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 387228200)) + firstID.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1235770612)) + secondID.ToString());
+				return ExecuteQuery(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 387228200)) + firstID.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1235770612)) + secondID.ToString());
 		}
 		
 		internal void CheckAllowed(SecuredAction action)
 		{
 				if (!IsLoggedIn()) 
 				{
-					throw new NotLoggedInException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1019156551)));
+					throw new NotLoggedInException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1019156551)));
 				}
 				
 				if (!IsAllowed(action)) 
 				{
-					throw new NotAllowedException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 531701694)));
+					throw new NotAllowedException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 531701694)));
 				}
 		}
 		
@@ -80,12 +80,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 				if (!IsLoggedIn()) 
 				{
-					throw new NotLoggedInException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 863600564)));
+					throw new NotLoggedInException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 863600564)));
 				}
 				
 				if (!IsAllowed(action, projectID)) 
 				{
-					throw new NotAllowedException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 2140416977)));
+					throw new NotAllowedException(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2140416977)));
 				}
 		}
 		
@@ -178,34 +178,34 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				
 				if (useFolderOrder)
 				{
-					return GetIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 527217935)) + folderID.ToString() + " ORDER BY INDEXVALUE");
+					return ExecuteQueryIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 527217935)) + folderID.ToString() + " ORDER BY INDEXVALUE");
 				}
 
-				return GetIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 465364519)) + folderID.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 853559157)));
+				return ExecuteQueryIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 465364519)) + folderID.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 853559157)));
 		}
 		
 		internal IdNameDS GetProjectTemplates(int projectID)
 		{
-				FirebirdSql.Data.Firebird.FbConnection connection;
+				FirebirdSql.Data.FirebirdClient.FbConnection connection;
 				connection = OpenConnection(); 
 
 				try
 				{
 					IdNameDS result = new IdNameDS();
-					FirebirdSql.Data.Firebird.FbTransaction transaction;
+					FirebirdSql.Data.FirebirdClient.FbTransaction transaction;
 					transaction = connection.BeginTransaction(); 
 
 					try
 					{
-						FirebirdSql.Data.Firebird.FbCommand command;
-						command = new FirebirdSql.Data.Firebird.FbCommand(string.Concat("SELECT DOC_ID, NAME, FOLDER FROM DOC WHERE DOCUMENT_TYPE = 4 AND PROJECT = ", projectID, string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1795673508))), connection, transaction);
+						FirebirdSql.Data.FirebirdClient.FbCommand command;
+						command = new FirebirdSql.Data.FirebirdClient.FbCommand(string.Concat("SELECT DOC_ID, NAME, FOLDER FROM DOC WHERE DOCUMENT_TYPE = 4 AND PROJECT = ", projectID, string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1795673508))), connection, transaction);
 
-						FirebirdSql.Data.Firebird.FbDataReader reader = command.ExecuteReader(); 
+						FirebirdSql.Data.FirebirdClient.FbDataReader reader = command.ExecuteReader(); 
 						try
 						{
 							while (reader.Read())
 							{
-								result.List.AddListRow(reader.GetInt32(0), string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 923588429)) + GetFolderPath(reader.GetInt32(2)) + reader.GetString(1));
+								result.List.AddListRow(reader.GetInt32(0), string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 923588429)) + GetDocPath(reader.GetInt32(2)) + reader.GetString(1));
 							}
 						}
 						finally
@@ -258,35 +258,35 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (useFolderOrder) 
 				{
-					return GetIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 2103801758)) + folderID.ToString() + " ORDER BY INDEXVALUE" + order);
+					return ExecuteQueryIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2103801758)) + folderID.ToString() + " ORDER BY INDEXVALUE" + order);
 				}
 				 
-				return GetIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 992455866)) + folderID.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 78254404)) + order);
+				return ExecuteQueryIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 992455866)) + folderID.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 78254404)) + order);
 		}
 		
 		internal IdNameDS GetListByID(int id)
 		{
-				return GetIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 754792523)) + id.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1388491948)));
+				return ExecuteQueryIdNameList(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 754792523)) + id.ToString() + string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1388491948)));
 		}
 		
 		internal bool DeleteByID(int id)
 		{
 				if (GetAdminLevel() > 0) 
 				{
-					FirebirdSql.Data.Firebird.FbConnection connection = OpenConnection(); 
+					FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection(); 
 					
 					try
 					{
-						FirebirdSql.Data.Firebird.FbTransaction transaction;
+						FirebirdSql.Data.FirebirdClient.FbTransaction transaction;
 						transaction = connection.BeginTransaction(); 
 
 						try
 						{
 							string sql;
-							sql = string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 547601199)); 
-							FirebirdSql.Data.Firebird.FbCommand command;
-							command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-							command.Parameters.Add(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 818448394)), FirebirdSql.Data.Firebird.FbDbType.Integer);
+							sql = string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 547601199)); 
+							FirebirdSql.Data.FirebirdClient.FbCommand command;
+							command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+							command.Parameters.Add(string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 818448394)), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 							command.Parameters[0].Value = id;
 							command.ExecuteNonQuery();
 							
@@ -346,19 +346,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal string GetDocItemBody(int docItemID, string unused)
 		{
-				return FinishContent(ExtractSection(ProcessContent(DataToString(ReadDocItemData(docItemID))), "<body>"));
+				return FinishContent(ExtractSection(TranslateIsland(ByteArrayToString(GetDocumentPriorData(docItemID))), "<body>"));
 		}
 		
 		internal virtual string GetFolderIndex(FolderInfo folder, string indexName)
 		{
-				DocInfo doc = FindDocByName(folder.ID, indexName, false);
+				DocInfo doc = GetDocument(folder.ID, indexName, false);
 				if (doc != null) 
 				{
-					return GetDocItemBody(GetDocItemForLanguage(doc.ID, GetProject(doc.ProjectID).DefaultLanguage).ID, "");
+					return GetDocItemBody(GetDocItemByLanguage(doc.ID, GetProjectInfo(doc.ProjectID).DefaultLanguage).ID, "");
 				}
 
 				ProjectInfo project;
-				project = GetProject(GetFolderProjectID(folder.ID));
+				project = GetProjectInfo(GetFolderProjectID(folder.ID));
 				
 				if (folder.ID == project.CurrentSkin) 
 				{
@@ -381,11 +381,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual string GetDocIndex(DocInfo doc, string indexName)
 		{
 				DocInfo indexDoc;
-				indexDoc = FindDocByName(doc.ParentFolderID, doc.Name + ".index" + indexName, false);
+				indexDoc = GetDocument(doc.ParentFolderID, doc.Name + ".index" + indexName, false);
 				
 				if (indexDoc != null) 
 				{
-					return GetDocItemBody(GetDocItemForLanguage(indexDoc.ID, GetProject(doc.ProjectID).DefaultLanguage).ID, "");
+					return GetDocItemBody(GetDocItemByLanguage(indexDoc.ID, GetProjectInfo(doc.ProjectID).DefaultLanguage).ID, "");
 				}
 
 				return GetFolderIndex(GetFolder(doc.ParentFolderID), indexName);
@@ -412,18 +412,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (folder == null) 
 				{
-					if (deployContext.DeployedErrors != null) 
+					if (he.DeployedErrors != null) 
 					{
-						lock (deployContext.DeployedErrors.SyncRoot) 
+						lock (he.DeployedErrors.SyncRoot) 
 						{
-							deployContext.DeployedErrors.Add(deployContext.DeployStatus.CurrentFolder + deployContext.DeployStatus.CurrentFile + ": Warning: No such folder: FOLDER." + folderID.ToString());
+							he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: No such folder: FOLDER." + folderID.ToString());
 						}
 					}
 					return "";
 				}
 
 				string name, index;
-				name = SplitFirst(ref field, string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1659554765)));
+				name = SplitFirst(ref field, string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1659554765)));
 				index = GetFolderIndex(folder, name);
 				if (index != null) 
 				{
@@ -431,7 +431,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				}
 
 				string property = name.ToUpper();
-				if (property == string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 2073879490)))
+				if (property == string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2073879490)))
 				{
 					return folder.ID.ToString();
 				}
@@ -466,15 +466,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					
 					case "PATH":
 					{
-						return GetFolderPath(folder.ID, deployContext.CurrentDoc.ParentFolderID); 
+						return GetDocPath(folder.ID, he.CurrentDoc.ParentFolderID); 
 					}
 				}
 				
-				if (deployContext.DeployedErrors != null) 
+				if (he.DeployedErrors != null) 
 				{
-					lock (deployContext.DeployedErrors.SyncRoot) 
+					lock (he.DeployedErrors.SyncRoot) 
 					{
-						deployContext.DeployedErrors.Add(deployContext.DeployStatus.CurrentFolder + deployContext.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
+						he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
 					}
 				}
 				return ""; 
@@ -484,22 +484,22 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal string GetDocField(int docID, string field)
 		{
 			    DocInfo doc;
-			    doc = GetDoc(docID); 
+			    doc = GetDocumentWithDefaultItem(docID); 
 
 				if (doc == null) 
 				{
-					if (deployContext.DeployedErrors != null) 
+					if (he.DeployedErrors != null) 
 					{
-						lock (deployContext.DeployedErrors.SyncRoot) 
+						lock (he.DeployedErrors.SyncRoot) 
 						{
-							deployContext.DeployedErrors.Add(deployContext.DeployStatus.CurrentFolder + deployContext.DeployStatus.CurrentFile + ": Warning: No such document: DOC." + docID.ToString());
+							he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: No such document: DOC." + docID.ToString());
 						}
 					}
 					return "";
 				}
 
 				string name, index;
-				name = SplitFirst(ref field, string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 337577056)));
+				name = SplitFirst(ref field, string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 337577056)));
 				index = GetDocIndex(doc, name);
 				if (index != null) 
 				{
@@ -510,7 +510,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				item = GetDocItem(doc.DefaultDocItemID); 
 
 				string property = name.ToUpper();
-				if (property == string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.StringDecoder.Decode("", 1620051326)))
+				if (property == string.Intern(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1620051326)))
 				{
 					return doc.ID.ToString();
 				}
@@ -541,16 +541,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					
 					case "PATH":
 					{
-						return GetDocPath(doc.ID, deployContext.CurrentDoc.ParentFolderID, deployContext.Deploy.OutputType, OutputType.Deploy); 
+						return GetDocPathString(doc.ID, he.CurrentDoc.ParentFolderID, he.Deploy.OutputType, OutputType.Deploy); 
 					}
 					
 					case "CONTENT":
 					{
 						if (doc.DocumentType == DocumentType.TextVariable) 
 						{
-							return DataToString(ReadDocItemData(item.ID)); 
+							return ByteArrayToString(GetDocumentPriorData(item.ID)); 
 						}
-						return ProcessContent(ExtractSection(DataToString(ReadDocItemData(item.ID)), "<body>"));
+						return TranslateIsland(ExtractSection(ByteArrayToString(GetDocumentPriorData(item.ID)), "<body>"));
 					}
 					
 					case "TITLE":
@@ -586,11 +586,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						
 						if (doc.DocumentType == DocumentType.TextVariable) 
 						{
-							contentLength = DataToString(ReadDocItemData(item.ID)).Length; 
+							contentLength = ByteArrayToString(GetDocumentPriorData(item.ID)).Length; 
 						}
 						else 
 						{
-							contentLength = ExtractSection(DataToString(ReadDocItemData(item.ID)), ".index").Length; 
+							contentLength = ExtractSection(ByteArrayToString(GetDocumentPriorData(item.ID)), ".index").Length; 
 						}
 						
 						entry = item.ShortDescription;
@@ -604,11 +604,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					}
 				}
 				
-				if (deployContext.DeployedErrors != null) 
+				if (he.DeployedErrors != null) 
 				{
-					lock (deployContext.DeployedErrors.SyncRoot) 
+					lock (he.DeployedErrors.SyncRoot) 
 					{
-						deployContext.DeployedErrors.Add(deployContext.DeployStatus.CurrentFolder + deployContext.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
+						he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
 					}
 				}
 				return "";

@@ -8,19 +8,17 @@ using System.Xml;
 using System.IO;
 using System.Runtime.Remoting.Services;
 using System.Web.Mail;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Torrerix.IntraWeb.Studio.DBCheck;
 using Torrerix.IntraWeb.Studio.DB.Logic;
 using System.Runtime.Serialization.Formatters.Binary;
 using ICSharpCode.SharpZipLib.BZip2;
 using Solbevio.Sockets;
-using Torrerix.IntraWeb.Studio.Log;
-using Torrerix.IntraWeb.Studio.com.torrerix.utils;
 
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	internal partial class SupportLogic
+	internal partial class WDMBase
 	{
 		//
 		// Deploy Engine Functions
@@ -31,7 +29,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			int ID
 			)
 		{
-			FbConnection Conn = this.Connect();
+			FbConnection Conn = this.OpenConnection();
 			
 			try
 			{
@@ -63,7 +61,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				Disconnect(Conn);
+				CloseConnection(Conn);
 			}
 		}
 
@@ -114,7 +112,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			foreach(DataRow R in ds.List.Rows)
 			{
-				string text = DocItem_GetText(Doc_GetDefaultDocItemID((int)R[0]));
+				string text = ByteArrayToString(GetDocumentPriorData(GetDocumentWithDefaultItem((int)R[0]).DefaultDocItemID));
 
 				text = RecursivelyRemoveCode(text);
 
@@ -140,14 +138,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			while( true )
 			{
-				int rc = this.ExecuteIntScalarQuery(sql);
+				int rc = this.ExecuteQuery(sql);
 
 				if(rc > 0)
 				{
 					return true;
 				}
 
-				FolderInfo info = Folder_GetInfo(DocID);
+				FolderInfo info = GetFolder(DocID);
 
 				if(info.ParentFolderID > 0)
 				{
@@ -162,9 +160,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void MarkManagedFolderDepDocs(int FolderID)
 		{
-			this.UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY='T' WHERE FOLDER = @AID AND ( DOCUMENT_TYPE=1 OR DOCUMENT_TYPE=6 ) ",FolderID);
+			this.ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY='T' WHERE FOLDER = @AID AND ( DOCUMENT_TYPE=1 OR DOCUMENT_TYPE=6 ) ",FolderID);
 		
-			IdNameDS folders = Folders_GetList(FolderID);
+			IdNameDS folders = GetSubfolders(FolderID);
 		
 			foreach (IdNameDS.ListRow folder in folders.List)
 			{
@@ -176,11 +174,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			int ID
 			)
 		{
-			IdNameDS files = Docs_GetListExceptDel(ID);
+			IdNameDS files = GetFolderDocs(ID);
 						
 			foreach (IdNameDS.ListRow file in files.List)
 			{
-				DocInfo fileInfo = Doc_GetInfoByID(file.ID);
+				DocInfo fileInfo = GetDocumentWithDefaultItem(file.ID);
 							
 				if (fileInfo.DocumentType == DocumentType.Document
 					|| fileInfo.DocumentType == DocumentType.ManagedDoc)
@@ -189,7 +187,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				}
 			}
 
-			IdNameDS folders = Folders_GetList(ID);
+			IdNameDS folders = GetSubfolders(ID);
 
 			foreach (IdNameDS.ListRow folder in folders.List)
 			{
@@ -213,11 +211,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				
 				if (hasDefDocItem)
 				{
-					UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE DOC_ID = @AID", folder.ID);
+					ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE DOC_ID = @AID", folder.ID);
 
 					if (folder.DocumentType == DocumentType.Template)
 					{
-						UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE TEMPLATE_ID = @AID", folder.ID);
+						ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE TEMPLATE_ID = @AID", folder.ID);
 					}
 					
 					if (folder.DocumentType == DocumentType.Variable)
@@ -232,7 +230,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					if (folder.DocumentType == DocumentType.Template)
 					{
 						//reset template alwaysdeploys
-						UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'F' WHERE DOC_ID = @AID", folder.ID);
+						ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY = 'F' WHERE DOC_ID = @AID", folder.ID);
 						return;
 					}
 				}
@@ -252,11 +250,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (deploy)
 				{
-					UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE DOC_ID = @AID", folder.ID);
+					ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY = 'T' WHERE DOC_ID = @AID", folder.ID);
 				}
 				else
 				{
-					UpdateAlwaysDeploy("UPDATE DOC SET ALWAYSDEPLOY = 'F' WHERE DOC_ID = @AID", folder.ID);
+					ExecuteNonQuery("UPDATE DOC SET ALWAYSDEPLOY = 'F' WHERE DOC_ID = @AID", folder.ID);
 				}
 
 				if (!deploy && folder.DocumentType == DocumentType.Variable)
@@ -333,7 +331,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			string fileName;
 
-			fileName = baseUrl  + Folder_GetPath(info.ID);
+			fileName = baseUrl  + GetDocPath(info.ID);
 
 			elRSS = doc.CreateElement("rss");
 			elRSS.SetAttribute("version","2.0");
@@ -384,9 +382,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			{
 				ProjectTreeDS.DocumentRow documentRow = docTable[I2];
 
-				DocItemInfo di = DocItem_GetInfoByID(documentRow.DefaultDocItemID);
+				DocItemInfo di = GetDocItem(documentRow.DefaultDocItemID);
 
-				DocInfo doci = Doc_GetInfoByID(documentRow.DocumentID);
+				DocInfo doci = GetDocumentWithDefaultItem(documentRow.DocumentID);
 
 				elChannelItem = doc.CreateElement("item");
 
@@ -400,7 +398,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				elChannelItem.AppendChild(el);
 				el = doc.CreateElement("link");
 
-				el.InnerText = fileName + GetDocURL(doci, Context.Deploy.OutputType, OutputType.HTML);
+				el.InnerText = fileName + JintMapping(doci, Context.Deploy.OutputType, OutputType.HTML);
 
 				elChannelItem.AppendChild(el);
 
@@ -430,7 +428,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return s;
 		}
 
-		internal DeployContext Context
+		internal DeployStatusInternal Context
 		{
 			get
 			{
@@ -474,12 +472,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			FileTypesToDeploy FileTypesToDeploy
 			)
 		{
-			CheckProject(ProjectID);
+			ValidateDeployment(ProjectID);
 			
-			if(FProject_GetInfo(DeploymentID).ProjectID != ProjectID)
+			if(GetDeployInfo(DeploymentID).ProjectID != ProjectID)
 				throw new Exception("You can't deploy this project to that deployment location.");
 
-			he = new DeployContext(this,ProjectID,DeploymentID);
+			he = new DeployStatusInternal(this,ProjectID,DeploymentID);
 
 			Context.TypesToDeploy = FileTypesToDeploy;
 
@@ -545,13 +543,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			int AID
 			)
 		{
-			DeployContext ctx = null;
+			DeployStatusInternal ctx = null;
 			
 			for(int i = 0; i < fb63c227027a5801.Count; i++)
 			{
-				if( ((DeployContext)fb63c227027a5801[i]).GetHashCode() == AID )
+				if( ((DeployStatusInternal)fb63c227027a5801[i]).GetHashCode() == AID )
 				{
-					ctx = (DeployContext)fb63c227027a5801[i];
+					ctx = (DeployStatusInternal)fb63c227027a5801[i];
 					break;
 				}
 			}
@@ -561,7 +559,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				ctx.DeployStatus.DeployedFiles = null;
 
-				DeployContext ctx2 = ctx;
+				DeployStatusInternal ctx2 = ctx;
 
 				if (ctx2.DeployedFiles != null)
 				{
@@ -599,7 +597,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			int[] IDs
 			)
 		{
-			FbConnection Conn = this.Connect();
+			FbConnection Conn = this.OpenConnection();
 			try
 			{
 				FbTransaction Tran = Conn.BeginTransaction();
@@ -648,7 +646,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				Disconnect(Conn);
+				CloseConnection(Conn);
 			}
 
 			Folder_UpdateModified(FolderID,true);

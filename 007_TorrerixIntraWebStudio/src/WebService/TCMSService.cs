@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-    partial class TCMSService
+    partial class WDMBase
     {
         internal void SetProjectCurrentSkin(int AProjectID, int ASkinID)
         {
@@ -14,27 +14,27 @@ namespace Torrerix.IntraWeb.Studio.WebService
             while (true)
             {
                 // Locate the current skin if one is set
-                int LID = GetScalarInt(LSQL);
+                int LID = ExecuteQuery(LSQL);
                 if (LID == -1) { break; }
 
                 // Relink the main document to the new skin
-                DocInfo LRoot =(DocInfo)GetPathInfo(LID, @"main", false);
-                DocInfo LRootInfo = GetPathInfo(ASkinID, @"main", false);
+                DocInfo LRoot =(DocInfo)GetDocument(LID, @"main", false);
+                DocInfo LRootInfo = GetDocument(ASkinID, @"main", false);
                 if (LRoot != null && LRootInfo != null)
                 {
-                    SetDocParentTemplateID(AProjectID, LRoot.ID, LRootInfo.ID, true);
+                    SetDocTemplateID(LRoot.ID, LRootInfo.ID);
                 }
 
-            IdNameDS LDocIDs = GetDocs(@"SELECT DOC_ID ID, HTMLPATH NAME FROM DOC WHERE PROJECT_ID = " + LID.ToString() + " AND DOCUMENT_TYPE = 4");
+            IdNameDS LDocIDs = ExecuteQueryIdNameList(@"SELECT DOC_ID ID, HTMLPATH NAME FROM DOC WHERE PROJECT_ID = " + LID.ToString() + " AND DOCUMENT_TYPE = 4");
 
             foreach (IdNameDS.ListRow LDocID in LDocIDs.List)
             {
-                DocInfo LDocInfo = GetPathInfo(ASkinID, LDocID.Name, false);
+                DocInfo LDocInfo = GetDocument(ASkinID, LDocID.Name, false);
                 if (LDocInfo == null)
                 {
                     LDocInfo = LRootInfo;
                 }
-                SetDocParentTemplateID(AProjectID, LDocID.ID, LDocInfo.ID, true);
+                SetDocTemplateID(LDocID.ID, LDocInfo.ID);
             }
 
             break;
@@ -42,12 +42,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
             string LUpdateSQL = "UPDATE PROJECT SET CURRENTSKIN = " + ASkinID.ToString() + " WHERE PROJECT_ID = " + AProjectID.ToString();
 
-            ExecuteSQL(LUpdateSQL);
+            ExecuteNonQuery(LUpdateSQL);
         }
 
         internal void SetDocInputFiles(int ADocID, string AFiles)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction LTrans = LConn.BeginTransaction();
@@ -72,13 +72,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetDocIncludeRSSFeed(int ADocID, bool AIncludeInRSSFeed)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction LTrans = LConn.BeginTransaction();
@@ -92,11 +92,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     if (AIncludeInRSSFeed)
                     {
-                        LCommand.Parameters[1].Value = 1;
+                        LCommand.Parameters[1].Value = "T";
                     }
                     else
                     {
-                        LCommand.Parameters[1].Value = System.DBNull.Value;
+                        LCommand.Parameters[1].Value = "F";
                     }
                     LCommand.Parameters[0].Value = ADocID;
                     int LRecordsAffected = LCommand.ExecuteNonQuery();
@@ -112,13 +112,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetFolderExcludeFromIterator(int AFolderID, bool AExcludeFromIterator)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
@@ -132,11 +132,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     if (AExcludeFromIterator)
                     {
-                        LCommand.Parameters[1].Value = 1;
+                        LCommand.Parameters[1].Value = "T";
                     }
                     else
                     {
-                        LCommand.Parameters[1].Value = System.DBNull.Value;
+                        LCommand.Parameters[1].Value = "F";
                     }
 
                     LCommand.Parameters[0].Value = AFolderID;
@@ -154,13 +154,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetDocSummary(int ADocID, string ASummary)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
@@ -180,7 +180,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     trans.Commit();
 
-                    InvalidateDoc(ADocID);
+                    InvalidateCache();
                 }
                 catch
                 {
@@ -190,19 +190,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetDocTitle(int ADocID, string ATitle)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
                 try
                 {
-                    string LSQL = "UPDATE DOCITEM SET DISPLAYNAME = @ATITLE WHERE DOCITEM_ID = @AID";
+                    string LSQL = "UPDATE DOCITEM SET TITLE = @ATITLE WHERE DOCITEM_ID = @AID";
 
                     FbCommand LCommand = new FbCommand(LSQL, LConn, trans);
                     LCommand.Parameters.Add("@AID", FbDbType.Integer);
@@ -216,7 +216,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     trans.Commit();
 
-                    InvalidateDoc(ADocID);
+                    InvalidateCache();
                 }
                 catch
                 {
@@ -226,13 +226,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetDocName(int ADocID, string ADocName)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
@@ -249,7 +249,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     trans.Commit();
 
-                    InvalidateDocPaths(ADocID, true);
+                    InvalidateCache();
                 }
                 catch
                 {
@@ -259,13 +259,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal int GetFolderInheritedTemplate(int AFolderID)
         {
-            FolderInfo LFolderInfo = GetFolderInfo(AFolderID);
+            FolderInfo LFolderInfo = GetFolder(AFolderID);
             int LTemplateID = LFolderInfo.DefaultTemplate;
             const int TEMPLATE_INHERIT = -1;
 
@@ -284,7 +284,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal void SetDocDefaultTemplate(int AID, int ATemplate)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
@@ -301,17 +301,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     if (ATemplate == 0)
                     {
                         LCommand.Parameters[1].Value = System.DBNull.Value;
-                        LCommand.Parameters[2].Value = 1;
+                        LCommand.Parameters[2].Value = "T";
                     }
                     else if (ATemplate == -1)
                     {
                         LCommand.Parameters[1].Value = System.DBNull.Value;
-                        LCommand.Parameters[2].Value = 1;
+                        LCommand.Parameters[2].Value = "T";
                     }
                     else
                     {
                         LCommand.Parameters[1].Value = ATemplate;
-                        LCommand.Parameters[2].Value = System.DBNull.Value;
+                        LCommand.Parameters[2].Value = "F";
                     }
                     LCommand.ExecuteNonQuery();
                     LCommand.Dispose();
@@ -326,13 +326,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetDocTemplateID(int ADocID, int ATemplateID)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
@@ -344,7 +344,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         // Ensure no recursive templates are present
                         //
 
-                        DocInfo LDocInfo = (DocInfo)GetItemInfo(ADocID);
+                        DocInfo LDocInfo = (DocInfo)GetDocumentWithDefaultItem(ADocID);
                         if (LDocInfo.DocumentType == DocumentType.Template)
                         {
                             if (ADocID == ATemplateID)
@@ -352,7 +352,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 throw new Exception("Recursive templates detected");
                             }
 
-                            DocInfo LTemplateInfo = (DocInfo)GetItemInfo(ATemplateID);
+                            DocInfo LTemplateInfo = (DocInfo)GetDocumentWithDefaultItem(ATemplateID);
 
                             while (LTemplateInfo.Template > 0)
                             {
@@ -360,11 +360,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 {
                                     throw new Exception("Recursive templates detected");
                                 }
-                                LTemplateInfo = (DocInfo)GetItemInfo(LTemplateInfo.Template);
+                                LTemplateInfo = (DocInfo)GetDocumentWithDefaultItem(LTemplateInfo.Template);
                             }
                         }
 
-                        string LSQL = "UPDATE DOC SET TEMPLATE = @ATEMPLATE WHERE DOC_ID = @AID";
+                        string LSQL = "UPDATE DOC SET TEMPLATE_ID = @ATEMPLATE WHERE DOC_ID = @AID";
                         FbCommand LCommand = new FbCommand(LSQL, LConn, trans);
                         LCommand.Parameters.Add("@AID", FbDbType.Integer);
                         LCommand.Parameters.Add("@ATEMPLATE", FbDbType.Integer);
@@ -377,7 +377,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     }
                     else
                     {
-                        string LSQL = "UPDATE DOC SET TEMPLATE = NULL WHERE DOC_ID = @AID";
+                        string LSQL = "UPDATE DOC SET TEMPLATE_ID = NULL WHERE DOC_ID = @AID";
                         FbCommand LCommand = new FbCommand(LSQL, LConn, trans);
                         LCommand.Parameters.Add("@AID", FbDbType.Integer);
                         LCommand.Parameters[0].Value = ADocID;
@@ -387,11 +387,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         trans.Commit();
                     }
 
-                    InvalidateStore(ADocID);
+                    InvalidateCache();
 
-                    DocInfo LChangedInfo = (DocInfo)GetItemInfo(ADocID);
-                    UpdateTemplateStyleSheet(LChangedInfo);
-                    UpdateTemplateDocs(LChangedInfo);
+                    DocInfo LChangedInfo = (DocInfo)GetDocumentWithDefaultItem(ADocID);
+                    DbDeleteDeployInOtherDocuments(LChangedInfo.ID);
+                    DbDeleteDeployInOtherDocuments(LChangedInfo.ID);
                 }
                 catch
                 {
@@ -401,13 +401,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
         internal void SetDocStylesheetID(int ADocID, int AStyleSheetID)
         {
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction trans = LConn.BeginTransaction();
@@ -439,10 +439,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         trans.Commit();
                     }
 
-                    InvalidateStore(ADocID);
+                    InvalidateCache();
 
-                    DocInfo LDocInfo = (DocInfo)GetItemInfo(ADocID);
-                    UpdateTemplateStyleSheet(LDocInfo);
+                    DocInfo LDocInfo = (DocInfo)GetDocumentWithDefaultItem(ADocID);
+                    DbDeleteDeployInOtherDocuments(LDocInfo.ID);
                 }
                 catch
                 {
@@ -452,7 +452,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
         }
 
@@ -460,7 +460,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             int LProjectID = -1;
 
-            FbConnection LConn = GetConnection();
+            FbConnection LConn = OpenConnection();
             try
             {
                 FbTransaction LTrans = LConn.BeginTransaction();
@@ -494,7 +494,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                ReleaseConnection(LConn);
+                CloseConnection(LConn);
             }
 
             return LProjectID;

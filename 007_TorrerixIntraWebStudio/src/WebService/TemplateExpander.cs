@@ -7,12 +7,10 @@ using System.Security.Principal;
 using System.Windows.Forms;
 
 using Torrerix.IntraWeb.Studio;
-using Torrerix.IntraWeb.Studio.Properties;
-using Torrerix.IntraWeb.Studio.UIHelpers;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-  internal partial class TemplateExpander
+  internal partial class WDMBase
   {
     internal string ExpandPlaceholders(DocInfo doc, string text, bool flag)
     {

@@ -7,12 +7,12 @@ using Torrerix.IntraWeb.Studio.com.torrerix.apps;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-    internal partial class TorreRixStudioWs
+    internal partial class WDMBase
     {
         internal string ProcessTemplateIterators(int docid, string tstr, int projectID, DeployOutputType docType)
         {
             tstr = PrepareTemplate(tstr);
-            tstr = ExpandDocTags(GetDoc(docid), tstr, true);
+            tstr = ExpandPlaceholders(GetDocumentWithDefaultItem(docid), tstr, true);
             tstr = PrepareTemplate(tstr);
 
             int startPos = tstr.IndexOf("{%ITERATOR");
@@ -46,8 +46,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 int level = 1;
                 while (level > 0)
                 {
-                    int nextTagOpen = tstr.IndexOf(StringDecoder.Decode("", 1603447792), paramEnd + 1);
-                    int nextTagClose = tstr.IndexOf(StringDecoder.Decode("", 901564667), paramEnd + 1);
+                    int nextTagOpen = tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 1603447792), paramEnd + 1);
+                    int nextTagClose = tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 901564667), paramEnd + 1);
                     if (nextTagOpen == -1)
                         nextTagOpen = int.MaxValue;
                     if (nextTagClose == -1)
@@ -65,15 +65,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 }
 
                 string paramStr = tstr.Substring(startPos + 2 + "ITERATOR".Length, paramEnd - 2 - startPos - "ITERATOR".Length);
-                paramStr = paramStr.Replace("\r", "").Replace(StringDecoder.Decode("", 1157612543), "");
-                IDictionary p = ParseIteratorParams(paramStr);
+                paramStr = paramStr.Replace("\r", "").Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 1157612543), "");
+                IDictionary p = ParseParameters(paramStr);
                 if (p["TYPE"] == null)
-                    throw new Exception("TYPE required in iterator: {%ITERATOR" + paramStr + StringDecoder.Decode("", 1322201648));
+                    throw new Exception("TYPE required in iterator: {%ITERATOR" + paramStr + c57a6315d050c928.dd0a22b50fc46e2f("", 1322201648));
 
                 string listStart = "";
                 string listEnd = "";
-                string itemTemplate = tstr.Substring(tstr.IndexOf(StringDecoder.Decode("", 164647986), startPos) + 2,
-                    endPos - tstr.IndexOf(StringDecoder.Decode("", 1630641962), startPos) - 2);
+                string itemTemplate = tstr.Substring(tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 164647986), startPos) + 2,
+                    endPos - tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 1630641962), startPos) - 2);
 
                 if (p["BASEDIR"] == null)
                     p["BASEDIR"] = "";
@@ -86,12 +86,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 if (p["REVERSE"] == null)
                     p["REVERSE"] = "";
                 if (p["ITEMSPERPAGE"] == null)
-                    p["ITEMSPERPAGE"] = StringDecoder.Decode("", 5499699);
+                    p["ITEMSPERPAGE"] = c57a6315d050c928.dd0a22b50fc46e2f("", 5499699);
                 if (p["MAXITEMS"] == null)
                     p["MAXITEMS"] = int.MaxValue.ToString();
                 if ((string)p["MAXITEMS"] == "")
                     p["MAXITEMS"] = int.MaxValue.ToString();
-                if ((string)p["MAXITEMS"] == StringDecoder.Decode("", 832087630))
+                if ((string)p["MAXITEMS"] == c57a6315d050c928.dd0a22b50fc46e2f("", 832087630))
                     p["MAXITEMS"] = int.MaxValue.ToString();
                 if (p["INCLUDESUBDIRS"] == null)
                     p["INCLUDESUBDIRS"] = "";
@@ -126,7 +126,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         break;
                 }
 
-                DocInfo doc = GetDoc(docid);
+                DocInfo doc = GetDocumentWithDefaultItem(docid);
                 int folderID = doc.ParentFolderID;
                 if ((string)p["BASEDIR"] != "")
                 {
@@ -139,7 +139,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                 if (folderID == -1)
                 {
-                    tstr = tstr.Substring(0, startPos) + tstr.Substring(tstr.IndexOf(StringDecoder.Decode("", 2099749227), endPos) + 2);
+                    tstr = tstr.Substring(0, startPos) + tstr.Substring(tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 2099749227), endPos) + 2);
                 }
                 else
                 {
@@ -148,36 +148,36 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     {
                         case "TOC":
                         case "FILES":
-                            listHTML = ExpandFileList(doc, folderID, (string)p["REGEX"], (string)p["NAME"],
+                            listHTML = ExpandDocIterator(doc, folderID, (string)p["REGEX"], (string)p["NAME"],
                                 (string)p["INCLUDESUBDIRS"] == "TRUE", "", itemTemplate, docid,
                                 (string)p["INCLUDESELF"] == "TRUE", projectID,
                                 (string)p["TYPE"] == "TOC", (string)p["REVERSE"] == "TRUE", docType,
                                 int.Parse((string)p["MAXITEMS"]), (string)p["RANDOM"] == "TRUE",
                                 int.Parse((string)p["ITEMSPERPAGE"]));
                             tstr = tstr.Substring(0, startPos) + listStart + listHTML + listEnd
-                                + tstr.Substring(tstr.IndexOf(StringDecoder.Decode("", 1550978433), endPos) + 2);
+                                + tstr.Substring(tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 1550978433), endPos) + 2);
                             break;
                         case "SUBDIRS":
-                            listHTML = ExpandSubFolders(doc, folderID, (string)p["REGEX"], (string)p["NAME"],
+                            listHTML = ExpandFolderIterator(doc, folderID, (string)p["REGEX"], (string)p["NAME"],
                                 (string)p["INCLUDESUBDIRS"] == "TRUE", "", itemTemplate, projectID,
-                                int.Parse((string)p["MAXITEMS"]), (string)p[StringDecoder.Decode("", 2066051720)],
+                                int.Parse((string)p["MAXITEMS"]), (string)p[c57a6315d050c928.dd0a22b50fc46e2f("", 2066051720)],
                                 (string)p["RANDOM"] == "TRUE", int.Parse((string)p["ITEMSPERPAGE"]));
                             tstr = tstr.Substring(0, startPos) + listStart + listHTML + listEnd
-                                + tstr.Substring(tstr.IndexOf(StringDecoder.Decode("", 1252749690), endPos) + 2);
+                                + tstr.Substring(tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 1252749690), endPos) + 2);
                             break;
                         case "SEARCH":
                             listHTML = Expand_TOC_Folder(doc, folderID, (string)p["REGEX"], (string)p["NAME"], "",
-                                (string)p[StringDecoder.Decode("", 868790299)], itemTemplate,
+                                (string)p[c57a6315d050c928.dd0a22b50fc46e2f("", 868790299)], itemTemplate,
                                 int.Parse((string)p["MAXITEMS"]));
                             tstr = tstr.Substring(0, startPos) + listStart + listHTML + listEnd
-                                + tstr.Substring(tstr.IndexOf(StringDecoder.Decode("", 892157072), endPos) + 2);
+                                + tstr.Substring(tstr.IndexOf(c57a6315d050c928.dd0a22b50fc46e2f("", 892157072), endPos) + 2);
                             break;
                         default:
                             throw new Exception("invalid TYPE: " + (string)p["TYPE"]);
                     }
                 }
 
-                tstr = ExpandDocTags(GetDoc(docid), tstr, true);
+                tstr = ExpandPlaceholders(GetDocumentWithDefaultItem(docid), tstr, true);
                 startPos = tstr.IndexOf("{%ITERATOR");
             }
 
@@ -218,7 +218,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             string retHTML = "";
 
-            DocInfo doc = FindDoc(docid, websiteURL, false);
+            DocInfo doc = GetDocument(docid, websiteURL, false);
 
             if (doc != null)
             {
@@ -233,26 +233,26 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 string prefix = subLinkFile;
                 if (prefix != "")
                 {
-                    prefix = prefix + StringDecoder.Decode("", 335935929);
+                    prefix = prefix + c57a6315d050c928.dd0a22b50fc46e2f("", 335935929);
                 }
 
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 2124984098) + prefix + "DOC.", "{%DOC." + doc.ID.ToString() + StringDecoder.Decode("", 410253159));
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 530201881) + prefix + "FOLDER.", "{%FOLDER." + doc.ParentFolderID.ToString() + StringDecoder.Decode("", 282431842));
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 764339532) + prefix + "ID%}", doc.ID.ToString());
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 139840399) + prefix + "DISPLAY_NAME%}", displayName);
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 1434581067) + prefix + "DISPLAY_URL%}", "{%URL.DOC." + doc.ID.ToString() + StringDecoder.Decode("", 331841089));
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 1808605819) + prefix + "PATH%}", subLinkFileName);
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 138065362) + prefix + "NAME%}", displayName);
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 2106306215) + prefix + "URL%}", "{%URL.DOC." + doc.ID.ToString() + StringDecoder.Decode("", 883943289));
-                retHTML = retHTML.Replace(StringDecoder.Decode("", 794739457) + prefix + "TITLE%}", displayName);
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 2124984098) + prefix + "DOC.", "{%DOC." + doc.ID.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 410253159));
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 530201881) + prefix + "FOLDER.", "{%FOLDER." + doc.ParentFolderID.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 282431842));
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 764339532) + prefix + "ID%}", doc.ID.ToString());
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 139840399) + prefix + "DISPLAY_NAME%}", displayName);
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 1434581067) + prefix + "DISPLAY_URL%}", "{%URL.DOC." + doc.ID.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 331841089));
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 1808605819) + prefix + "PATH%}", subLinkFileName);
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 138065362) + prefix + "NAME%}", displayName);
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 2106306215) + prefix + "URL%}", "{%URL.DOC." + doc.ID.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 883943289));
+                retHTML = retHTML.Replace(c57a6315d050c928.dd0a22b50fc46e2f("", 794739457) + prefix + "TITLE%}", displayName);
             }
 
-            foreach (IdNameDS.ListRow doc_rec_ in GetFolderContent(docid).List)
+            foreach (IdNameDS.ListRow doc_rec_ in GetFolderDocs(docid).List)
             {
-                retHTML += Expand_TOC_Folder(projDoc, doc_rec_.ID, linkFile, subLinkFile, subLinkFileName + doc_rec_.Name + StringDecoder.Decode("", 1560548091), websiteURL, baseFoldName, maxItems);
+                retHTML += Expand_TOC_Folder(projDoc, doc_rec_.ID, linkFile, subLinkFile, subLinkFileName + doc_rec_.Name + c57a6315d050c928.dd0a22b50fc46e2f("", 1560548091), websiteURL, baseFoldName, maxItems);
             }
 
-            return ExpandDocTags(projDoc, retHTML, true);
+            return ExpandPlaceholders(projDoc, retHTML, true);
         }
     }
 }

@@ -4,10 +4,9 @@ using System.Collections;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using ADOPlus;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using ICSharpCode.SharpZipLib.Zip;
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.Logic;
 using System.Web;
 
 namespace Torrerix.IntraWeb.Studio.WebService
@@ -24,7 +23,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
     internal void SaveNewIndex(int folderID, int[] docIDs)
     {
-      FbConnection cn = CreateConnection();
+      FbConnection cn = OpenConnection();
       try
       {
         FbTransaction trans = cn.BeginTransaction();
@@ -59,7 +58,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       }
       finally
       {
-        ClearCnn(cn);
+        CloseConnection(cn);
       }
     }
 
@@ -81,7 +80,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       Torrerix.IntraWeb.Studio.DB.Logic.ProjectTree trd = new Torrerix.IntraWeb.Studio.DB.Logic.ProjectTree();
       using (DBConnection dbCon = new DBConnection())
       {
-        DeployInfo deployInfo = FindDeployInfo(aProjectID);
+        DeployInfo deployInfo = GetDefaultDeploy(aProjectID);
         int deployInfoID = -1;
         if (deployInfo != null)
         {
@@ -107,8 +106,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
       Torrerix.IntraWeb.Studio.DB.Logic.ProjectTree trd = new Torrerix.IntraWeb.Studio.DB.Logic.ProjectTree();
       using (DBConnection dbCon = new DBConnection())
       {
-        int ProID = GetDefaultProjectContext(aDocID);
-        int DInfID = FindDeployInfo(ProID).ID;
+        int ProID = GetDocProjectID(aDocID);
+        int DInfID = GetDefaultDeploy(ProID).ID;
                 
         trd.Load(dbCon, ProID, DInfID);  
       }
@@ -141,7 +140,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
     internal int[] SearchValue(int aProjectID, string aVariable, string aValue)
     {
       ArrayList retVal = new ArrayList();
-      FbConnection cn = CreateConnection();
+      FbConnection cn = OpenConnection();
       try
       {
         FbTransaction trans = cn.BeginTransaction();
@@ -158,7 +157,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
               {
                 if (dr.IsDBNull(1) == false)
                 {
-                  string theField = (StreamToUTF8String((byte[])dr.GetValue(1))).ToLower();
+                  string theField = (ByteArrayToString((byte[])dr.GetValue(1))).ToLower();
                   if (theField.IndexOf(aValue.ToLower()) != -1)
                   {
                     retVal.Add(dr.GetInt32(0));
@@ -183,7 +182,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       }
       finally
       {
-        ClearCnn(cn);
+        CloseConnection(cn);
       }
       return (int[]) retVal.ToArray(typeof(int));
     }
@@ -202,13 +201,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
     {
       if (aDeployInfoID == -1)
       {
-        int projectID = GetDefaultProjectContext(aProjectID);
+        int projectID = GetFolderProjectID(aProjectID);
         WDMBase tInst = this;
         int id;
 
         while (true)
         {
-          DeployInfo diInfo = tInst.FindDeployInfo(projectID);
+          DeployInfo diInfo = tInst.GetDefaultDeploy(projectID);
           if (diInfo == null)
           {
             id = -1;

@@ -3,10 +3,9 @@ using System.Collections.Specialized;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using ADOPlus;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using ICSharpCode.SharpZipLib.Zip;
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.Logic;
 using System.Web;
 
 
@@ -34,9 +33,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
     {
     }
 
+    internal override void InvalidateCache()
+    {
+      CachedFoldersByID.Clear();
+      CachedDocsByID.Clear();
+      CachedDocItemByID.Clear();
+      CachedDocItemByDocID_Language.Clear();
+      CachedProjectsByID.Clear();
+      CachedDocsByRef.Clear();
+      CachedDocInfoByName.Clear();
+      CachedFolderByProjectID.Clear();
+      CachedCustomFieldsforDoc.Clear();
+      CachedCustomFieldsforFolder.Clear();
+    }
+
     internal override void LoadProjectSyncInfo(int aProjID)
     {
-      FbConnection cn = CreateConnection();
+      FbConnection cn = OpenConnection();
       try
       {
         FbTransaction trans = cn.BeginTransaction();
@@ -54,7 +67,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             {
               while(dr.Read())
               {
-                FolderInfo fInfo = ReadFolderInfo(dr);
+                FolderInfo fInfo = CreateFolderData(dr);
                 CachedFoldersByID[fInfo.ID] = fInfo;
                 CachedFolderByProjectID[fInfo.ParentFolderID + "#" + fInfo.Name.ToLower()] = fInfo;
               }
@@ -78,7 +91,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             {
               while(dr.Read())
               {
-                DocInfo dInfo = ReadDocInfo(dr);
+                DocInfo dInfo = CreateRealData(dr);
                 CachedDocsByID[dInfo.ID] = dInfo;
                 CachedDocsByRef[dInfo.ID] = dInfo;
                 CachedDocInfoByName[dInfo.ParentFolderID + "#" + dInfo.Name.ToUpper()] = dInfo;
@@ -103,7 +116,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             {
               while(dr.Read())
               {
-                DocItemInfo dInfo = ReadDocItemInfo(dr);
+                DocItemInfo dInfo = ReadDocItem(dr);
                 CachedDocItemByID[dInfo.ID] = dInfo;
                 CachedDocItemByDocID_Language[dInfo.Doc_ID + "#" + dInfo.Language] = dInfo;
               }
@@ -125,7 +138,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       }
       finally
       {
-        ClearCnn(cn);
+        CloseConnection(cn);
       }
     }
 

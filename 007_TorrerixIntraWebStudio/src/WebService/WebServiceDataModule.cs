@@ -4,14 +4,11 @@ using System.Web;
 using System.Web.Services;
 
 
-using Torrerix.Base.DataSetHelper;
 
 using Torrerix.IntraWeb.Studio.DB.Logic;
-using Torrerix.IntraWeb.Studio.SiteGen;
 using ICSharpCode.SharpZipLib.Zip;
 
-using FirebirdSql.Data.Firebird;
-using Torrerix.IntraWeb.Studio.DB.Logic.Domain.Business.Relationships;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
@@ -19,28 +16,28 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	// This class contains the actual implementation of common procedures
 	// that both the .NET and the COM classes need to run.
 	//
-	internal partial class WebServiceDataModule
+	internal partial class WDMBase
 	{
 		#region General Methods
 
 		internal IdNameDS GetProjectLanguages(int projectID)
 		{
-			return GetIdNameDataSet("SELECT PROJECTHASLANG.PROJECT_ID, PROJECTHASLANG.LANGUAGE_ID, LANGUAGE.ISOCODE FROM LANGUAGE, PROJECTHASLANG WHERE PROJECTHASLANG.LANGUAGE_ID = LANGUAGE.LANGUAGE_ID AND PROJECTHASLANG.PROJECT_ID=" + projectID.ToString() + " ORDER BY PROJECT_ID, LANGUAGE_ID");
+			return ExecuteQueryIdNameList("SELECT PROJECTHASLANG.PROJECT_ID, PROJECTHASLANG.LANGUAGE_ID, LANGUAGE.ISOCODE FROM LANGUAGE, PROJECTHASLANG WHERE PROJECTHASLANG.LANGUAGE_ID = LANGUAGE.LANGUAGE_ID AND PROJECTHASLANG.PROJECT_ID=" + projectID.ToString() + " ORDER BY PROJECT_ID, LANGUAGE_ID");
 		}
 
 		internal IdNameDS GetFolderDocuments(int folderID)
 		{
-			return GetIdNameDataSet("SELECT FOLDERHASDOC.FOLDER_ID, DOC.DOC_ID, DOC.NAME FROM DOC, FOLDERHASDOC WHERE FOLDERHASDOC.DOC_ID = DOC.DOC_ID AND FOLDERHASDOC.FOLDER_ID = " + folderID + " ORDER BY FOLDER_ID, DOC_ID" );
+			return ExecuteQueryIdNameList("SELECT FOLDERHASDOC.FOLDER_ID, DOC.DOC_ID, DOC.NAME FROM DOC, FOLDERHASDOC WHERE FOLDERHASDOC.DOC_ID = DOC.DOC_ID AND FOLDERHASDOC.FOLDER_ID = " + folderID + " ORDER BY FOLDER_ID, DOC_ID" );
 		}
 
         internal IdNameDS GetLanguages(int docID)
         {
-            return GetIdNameDataSet("SELECT LANGUAGE.LANGUAGE_ID, LANGUAGE.ISOCODE FROM LANGUAGE, PROJECTHASLANG WHERE PROJECTHASLANG.LANGUAGE_ID = LANGUAGE.LANGUAGE_ID AND PROJECTHASLANG.PROJECT_ID = " + docID + " ORDER BY LANGUAGE_ID");
+            return ExecuteQueryIdNameList("SELECT LANGUAGE.LANGUAGE_ID, LANGUAGE.ISOCODE FROM LANGUAGE, PROJECTHASLANG WHERE PROJECTHASLANG.LANGUAGE_ID = LANGUAGE.LANGUAGE_ID AND PROJECTHASLANG.PROJECT_ID = " + docID + " ORDER BY LANGUAGE_ID");
         }
 
 		internal IdNameDS GetUserDefinedValueDefinitions()
 		{
-			return GetIdNameDataSet( "SELECT * FROM UDVALUEDEF ORDER BY UDVALUEDEF_ID" );
+			return ExecuteQueryIdNameList( "SELECT * FROM UDVALUEDEF ORDER BY UDVALUEDEF_ID" );
 		}
 		#endregion
 
@@ -54,7 +51,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual FolderInfo GetFolder(int folderID)
 		{
 			FolderInfo result = null;
-			FbConnection DBConn = CreateConnection();
+			FbConnection DBConn = OpenConnection();
 			try
 			{
 				FbTransaction DBTran = DBConn.BeginTransaction();
@@ -84,7 +81,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DestroyConnection(DBConn);
+				CloseConnection(DBConn);
 			}
 			return result;
 		}
@@ -98,7 +95,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         internal virtual FolderInfo GetSubFolder(int projectID, string folderName)
         {
             FolderInfo result = null;
-            FbConnection DBConn = CreateConnection();
+            FbConnection DBConn = OpenConnection();
             try
             {
                 FbTransaction DBTran = DBConn.BeginTransaction();
@@ -130,7 +127,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                DestroyConnection(DBConn);
+                CloseConnection(DBConn);
             }
             return result;
 		}
@@ -149,7 +146,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual DocInfo GetDocument(int folderID, string docName, bool fullName)
 		{
 			DocInfo result = null;
-			FbConnection DBConn = CreateConnection();
+			FbConnection DBConn = OpenConnection();
 			try
 			{
 			FbTransaction DBTran = DBConn.BeginTransaction();
@@ -189,7 +186,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DestroyConnection( DBConn );
+				CloseConnection( DBConn );
 			}
 			return result;
 		}
@@ -217,7 +214,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual DocInfo GetDocumentWithDefaultItem(int docItemID)
 		{
 			DocInfo result = null;
-			FbConnection DBConn = CreateConnection();
+			FbConnection DBConn = OpenConnection();
 			try
 			{
 				FbTransaction DBTran = DBConn.BeginTransaction();
@@ -234,7 +231,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DestroyConnection( DBConn );
+				CloseConnection( DBConn );
 			}
 			return result;
 		}
@@ -242,7 +239,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual DocInfo GetDocumentWithDefaultItem(string path)
 		{
 			DocInfo result = null;
-			FbConnection DBConn = CreateConnection();
+			FbConnection DBConn = OpenConnection();
 			try
 			{
 				FbTransaction DBTran = DBConn.BeginTransaction();
@@ -270,7 +267,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DestroyConnection( DBConn );
+				CloseConnection( DBConn );
 			}
 			return result;
 		}
@@ -278,7 +275,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual DocInfo GetDocument(int docID)
 		{
 			DocInfo result = null;
-			FbConnection DBConn = CreateConnection();
+			FbConnection DBConn = OpenConnection();
 			try
 			{
 				FbTransaction DBTran = DBConn.BeginTransaction();
@@ -308,7 +305,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DestroyConnection( DBConn );
+				CloseConnection( DBConn );
 			}
 			return result;
 		}
@@ -327,9 +324,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			else
 				di.ParentFolderID = drFolder.GetInt32(2);
 
-			di.IsHidden = drFolder.GetString(3) == "Y";
+			di.IsHidden = drFolder.GetString(3) == "T";
 
-			if (drFolder.IsDBNull(12) || drFolder.GetString(12) != "N")
+			if (drFolder.IsDBNull(12) || drFolder.GetString(12) != "F")
 				di.DefaultTemplate = -1;
 			else
 				if (drFolder.IsDBNull(5))
@@ -340,8 +337,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			di.Title = drFolder.GetString(4);
 			di.HasSubFolders = true; // Setting to True regardless of whether there are subfolders or not (it's only used by the IntraWeb.Studio Tree)
 
-			di.OrderSubfoldersByName = drFolder.GetString(6) != "N";
-			di.OrderFilesByName = drFolder.GetString(7) != "N";
+			di.OrderSubfoldersByName = drFolder.GetString(6) != "F";
+			di.OrderFilesByName = drFolder.GetString(7) != "F";
 
 			if (drFolder.IsDBNull(11)) 
 				di.Index = -1;
@@ -351,9 +348,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if (drFolder.IsDBNull(13))
 				di.ExcludeFromIterators = false;
 			else
-				di.ExcludeFromIterators = drFolder.GetString(13) == "Y";
+				di.ExcludeFromIterators = drFolder.GetString(13) == "T";
 
-			di.DeployAsRSS = drFolder.GetString(8) == "Y";
+			di.DeployAsRSS = drFolder.GetString(8) == "T";
 			if (drFolder.IsDBNull(9))
 				di.RSSNumberOfDocs = 20;
 			else
@@ -402,7 +399,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						di = new DocManaged(this, drDoc.GetInt32(0));
 						break;
 				}
-				di.DocumentType = GetDocumentType(drDoc.GetInt32(4));
+				di.DocumentType = CodeToDocumentType(drDoc.GetInt32(4));
 			}
     
 			di.ID = drDoc.GetInt32(0);
@@ -414,7 +411,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if (drDoc.IsDBNull(4))
 				di.DocumentType = DocumentType.Other;
 			else
-				di.DocumentType = GetDocumentType(drDoc.GetInt32(4));
+				di.DocumentType = CodeToDocumentType(drDoc.GetInt32(4));
 			if (!drDoc.IsDBNull(5))
 				di.DefaultDocItemID = drDoc.GetInt32(5);
 			if (!drDoc.IsDBNull(6))
@@ -424,7 +421,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					di.ShortDescription = di.ShortDescription.Substring(0, 50);
 			}
 
-			di.IsHidden = drDoc.GetString(7) == "Y";
+			di.IsHidden = drDoc.GetString(7) == "T";
 
 			if (drDoc.IsDBNull(8))
 				di.Template = -1;
@@ -444,7 +441,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			di.ShouldBeDeployed = true;
 
 			if (!drDoc.IsDBNull(11))
-				di.IncludeInRSSFeed = drDoc.GetString(11) != "N";
+				di.IncludeInRSSFeed = drDoc.GetString(11) != "F";
 			else
 				di.IncludeInRSSFeed = true;
 

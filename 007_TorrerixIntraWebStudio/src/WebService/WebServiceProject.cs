@@ -10,21 +10,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	using ADOPlus;
 	using System.Web.Services.Protocols;
 
-	using FirebirdSql.Data.Firebird;
+	using FirebirdSql.Data.FirebirdClient;
 
 	using Torrerix.IntraWeb.Studio.com.torrerix.apps;
 
-	using Torrerix.IntraWeb.Studio.com.torrerix.apps.service;
 
-	using Torrerix.IntraWeb.Studio.Target.Core;
-	using Torrerix.IntraWeb.Studio.Target.Genie;
-	using Torrerix.IntraWeb.Studio.Target.Expat;
-	using Torrerix.IntraWeb.Studio.Target.Nusoap;
 
 	#if Console
-	using Torrerix.IntraWeb.Studio.Console;
 	#else
-	using Torrerix.IntraWeb.Studio.Main;
 	#endif
 
 	#if DBAccess
@@ -33,7 +26,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	using Torrerix.IntraWeb.Studio.DBCheck;
 	#endif
 	
-	internal partial class WebServiceProject
+	internal partial class WDMBase
 	{
 		// ##### PROJECT #####
 		internal string JintMapping(DocInfo doc, DeployOutputType outputType, OutputType outType)
@@ -49,16 +42,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					extesion = "";
 					break;
 				case DeployOutputType.DynamicASP:
-					extesion = Project.Deploy.Extension;
+					extesion = he.Deploy.Extension;
 					break;
 				case DeployOutputType.DynamicPHP:
-					extesion = Project.Deploy.Extension;
+					extesion = he.Deploy.Extension;
 					break;
 				case DeployOutputType.DynamicDotNetIWP:
-					extesion = Project.Deploy.Extension;
+					extesion = he.Deploy.Extension;
 					break;
 				case DeployOutputType.DynamicDotNetASPX:
-					extesion = Project.Deploy.Extension;
+					extesion = he.Deploy.Extension;
 					break;
 			}
 			
@@ -67,7 +60,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (extesion == "")
 					if (doc.Name.IndexOf("_GO_") == -1)
-						extesion = Project.Deploy.Extension;
+						extesion = he.Deploy.Extension;
 
 				string pag = "";
 				if (doc.PageLink > 0)
@@ -75,10 +68,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				string ret = doc.Name + pag + extesion;
 
-				if ((Project.CurrentLanguageISO != null) && (Project.CurrentLanguageISO != ""))
+				if ((he.CurrentLanguageISO != null) && (he.CurrentLanguageISO != ""))
 				{
 					string url = ret;
-					url = url.Replace("_", "_" + Project.CurrentLanguageISO + "_");
+					url = url.Replace("_", "_" + he.CurrentLanguageISO + "_");
 
 					return url;
 				}
@@ -103,10 +96,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				if (name.IndexOf("_GO_") != -1)
 					return name;
 
-				if (Project.Deploy.OutputType != DeployOutputType.Static)
+				if (he.Deploy.OutputType != DeployOutputType.Static)
 					return name + ".html";
 
-				return name + Project.Deploy.Extension;
+				return name + he.Deploy.Extension;
 			}
 			else if (documentType == DocumentType.IWForm)
 			{
@@ -118,10 +111,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal FolderInfo SetSkinsPath(int ProjectID)
 		{
-			ProjectInfo prj = GetProject(ProjectID);
+			ProjectInfo prj = GetProjectInfo(ProjectID);
 
 			FolderInfo fld = GetSubFolder(prj.RootFolderID, "$Skins");
-			ExecuteSQL("UPDATE PROJECT SET SKINSFOLDER = " + fld.ID + " WHERE PROJECT_ID = " + prj.ID);
+			ExecuteNonQuery("UPDATE PROJECT SET SKINSFOLDER = " + fld.ID + " WHERE PROJECT_ID = " + prj.ID);
 
 			return fld;
 		}
@@ -133,7 +126,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal string GetStartPAge(int docID, DeployOutputType outputType, OutputType outType)
 		{
-			DocInfo doc = GetDoc(docID);
+			DocInfo doc = GetDocumentWithDefaultItem(docID);
 			
 			return GetDocPath(doc.ParentFolderID) + JintMapping(doc, outputType, outType);
 		}
@@ -163,7 +156,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal string GetManagerPath(int folderID, int ProjectID)
 		{
-			DeployInfo ppp = GetDeploy(ProjectID);
+			DeployInfo ppp = GetDeployInfo(ProjectID);
 
 			if (ppp != null)
 			{
@@ -181,7 +174,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal string GetStartURL(int docID)
 		{
-			DeployInfo deploy = GetDeploy(GetDoc(docID).ProjectID);
+			DeployInfo deploy = GetDeployInfo(GetDocumentWithDefaultItem(docID).ProjectID);
 
 			if (deploy != null)
 			{
@@ -269,7 +262,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			while (parentFolder >= 0)
 			{
-				docFound = GetDoc(parentFolder, name, false);
+				docFound = GetDocument(parentFolder, name, false);
 
 				if (docFound != null)
 				{
@@ -294,12 +287,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			int folderID;
 
-			ProjectInfo project = GetProject(projectID);
+			ProjectInfo project = GetProjectInfo(projectID);
 			folderID = project.RootFolderID;
 
 			DocInfo doc = null;
 
-			doc = GetDoc(folderID, varName, false);
+			doc = GetDocument(folderID, varName, false);
 			
 			if ((doc != null) && ((doc.DocumentType == DocumentType.Variable) || (doc.DocumentType == DocumentType.TextVariable)))
 				return doc;
@@ -313,7 +306,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			IdNameDS data = null;
 
-			int folderID = GetDoc(docID).ParentFolderID;
+			int folderID = GetDocumentWithDefaultItem(docID).ParentFolderID;
 
 			while (folderID > 0)
 			{
@@ -351,7 +344,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal string GetLanguagesLinks(int linkType, int projectID, string template)
 		{
-			FbConnection cn = createConnection();
+			FbConnection cn = OpenConnection();
 			FbTransaction trans = null;
 			FbCommand cmd = null;
 			FbDataReader dr = null;
@@ -412,7 +405,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				cnFinish(cn);
+				CloseConnection(cn);
 			}
 
 			return result;

@@ -1,21 +1,21 @@
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 
 
 namespace Torrerix.IntraWeb.Studio.WebService {
-	internal partial class WebService {
+	internal partial class WDMBase {
 		internal void SetSystemReadOnly ( int ProjectID, bool ReadOnly ) {
 			if ( ReadOnly )
-				this.ExecSql ( "SET SYSTEM READ ONLY", ProjectID );
+				this.ExecuteNonQuery ( "SET SYSTEM READ ONLY", ProjectID );
 			else
-				this.ExecSql ( "SET SYSTEM READ WRITE", ProjectID );
+				this.ExecuteNonQuery ( "SET SYSTEM READ WRITE", ProjectID );
 		}
 		internal DocItemInfo AddDocItem ( int DocID, int TargetDoc, int LanguageID ) {
 			DocItemInfo Result = AddDocItem ( DocID, TargetDoc, LanguageID, "" );
 			return Result;
 		}
 		internal DocItemInfo AddDocItem ( int DocID, int TargetDoc, int LanguageID, string docitemtitle ) {
-			FbConnection c1 = this.GetConnection ();
+			FbConnection c1 = this.OpenConnection ();
 			try {
 				DocItemInfo Result = new DocItemInfo();
 				Result.Doc_ID = DocID;
@@ -24,7 +24,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 					FbConnection c = c1;
 					FbTransaction t = c.BeginTransaction();
 					try {
-						Result.ID = this.GetGenID ( "DOCITEM_ID_GEN", t );
+						Result.ID = this.GetGeneratorValue ( "DOCITEM_ID_GEN", t );
 						const string cmd = _cmd101;
 						using ( FbCommand cm = new FbCommand ( cmd, c1, t ) ) {
 							cm.Parameters.Add ( "AID", FbDbType.Integer );
@@ -34,13 +34,15 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 							cm.Parameters [ 0 ].Value = Result.ID;
 							cm.Parameters [ 1 ].Value = Result.Doc_ID;
 							cm.Parameters [ 2 ].Value = Result.Language;
-							DocInfo info = this.GetDocInfo ( DocID );
+							DocInfo info = this.GetDocument ( DocID );
 							if ( info.DocumentType == DocumentType.Page || info.DocumentType == DocumentType.ManagedDoc ) {
 								if ( docitemtitle != "" ) {
 									cm.Parameters [ 3 ].Value = docitemtitle;
 								} else {
 									cm.Parameters [ 3 ].Value = info.Name;
 								}
+							} else {
+								cm.Parameters [ 3 ].Value = "";
 							}
 							cm.ExecuteNonQuery ();
 						}
@@ -50,26 +52,26 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 						throw;
 					}
 				}
-				int DefaultDocItemID = this.LoadDocInfo ( DocID ).DefaultDocItemID;
+				int DefaultDocItemID = this.GetDocumentWithDefaultItem ( DocID ).DefaultDocItemID;
 				if ( DefaultDocItemID != Result.ID ) {
-					SaveDocItemStream ( Result.ID, CopyStream ( DefaultDocItemID, TargetDoc, OutputType.Raw ), OutputType.Raw );
+					UpdateDocumentText ( Result.ID, GetData ( DefaultDocItemID, TargetDoc, OutputType.Raw ), OutputType.Raw );
 				} else {
-					DocumentType docType = this.LoadDocInfo ( DocID ).DocumentType;
+					DocumentType docType = this.GetDocumentWithDefaultItem ( DocID ).DocumentType;
 					if ( docType == DocumentType.Page
-					|| this.LoadDocInfo ( DocID ).DocumentType == DocumentType.Template
-					|| this.LoadDocInfo ( DocID ).DocumentType == DocumentType.ManagedDoc ) {
-						byte [ ] bytes = StringToBytes ( _data101 );
-						SaveDocItemStream ( Result.ID, bytes, OutputType.Unparsed );
+					|| this.GetDocumentWithDefaultItem ( DocID ).DocumentType == DocumentType.Template
+					|| this.GetDocumentWithDefaultItem ( DocID ).DocumentType == DocumentType.ManagedDoc ) {
+						byte [ ] bytes = StringToByteArray ( _data101 );
+						UpdateDocumentText ( Result.ID, bytes, OutputType.Unparsed );
 					}
 				}
-				return GetDocItemInfo ( Result.ID );
+				return GetDocItem ( Result.ID );
 			} finally {
 				CloseConnection ( c1 );
 			}
 		}
 		internal void SetProjectStates ( int DocID, string Title ) {
-			ValidateTitle ( Title, true );
-			FbConnection c1 = this.GetConnection ();
+			ValidateText ( Title, true );
+			FbConnection c1 = this.OpenConnection ();
 			try {
 				{
 					FbConnection c = c1;
@@ -92,8 +94,8 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 			}
 		}
 		internal void SetDocItemTitle ( int DocID, string Title ) {
-			ValidateTitle ( Title, false );
-			FbConnection c1 = this.GetConnection ();
+			ValidateText ( Title, false );
+			FbConnection c1 = this.OpenConnection ();
 			try {
 				{
 					FbConnection c = c1;
@@ -116,7 +118,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 			}
 		}
 		internal void SetLanguage ( int DocID, string lang ) {
-			FbConnection c1 = this.GetConnection ();
+			FbConnection c1 = this.OpenConnection ();
 			try {
 				{
 					FbConnection c = c1;
@@ -143,7 +145,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 		}
 		internal void DeleteProject ( int DocID ) {
 			ProjectInfo info = GetProjectInfo ( DocID );
-			FbConnection c1 = this.GetConnection ();
+			FbConnection c1 = this.OpenConnection ();
 
 			try {
 				FbConnection f1 = c1;
@@ -229,7 +231,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 					f2.Rollback ();
 					throw;
 				}
-				this.DeleteFolder ( info.RootFolderID );
+				this.ku( info.RootFolderID );
 			} finally {
 				CloseConnection ( c1 );
 			}

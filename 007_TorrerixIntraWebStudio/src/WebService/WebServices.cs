@@ -1,11 +1,11 @@
 using System;
 using System.Text;
 using System.Collections;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	partial class WebServices
+	partial class WDMBase
 	{
 		internal string  GetBreadCrumb(DocInfo ADoc)
 		{
@@ -76,7 +76,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			{
 				for (int i = 0; i < theVARs.Count; i++)
 				{
-					AHTML = AHTML.Replace("{%VAR." + (string)theVARs[i] + "%}", GetVarURL(ADoc, (string)theVARs[i], ALanguageInfo, lngLCID, AOutputType));
+					AHTML = AHTML.Replace("{%VAR." + (string)theVARs[i] + "%}", f2dbeb152fcf2ae9(ADoc, (string)theVARs[i], ALanguageInfo, lngLCID, AOutputType));
 				}
 				theVARs = GetVARsEmbeded(AHTML);
 				iCount++;
@@ -103,7 +103,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     aaa[1] = "<link rel=\"alternate\" title=\"";
                     aaa[2] = fol.Title;
                     aaa[3] = "\" type=\"application/rss+xml\" href=\"";
-                    aaa[4] = BuildRSSURI(fol.ID, ADoc.ParentFolderID);
+                    aaa[4] = GetDocPath(fol.ID, ADoc.ParentFolderID);
                     aaa[5] = "rss.xml\">\n";
 
                     title = String.Concat(aaa);
@@ -117,7 +117,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		private string ApplyTemplates(int ADocId, int ALCID, int ADocVersion)
 		{
 			DocInfo theDoc = GetDocument(ADocId);
-			string result = ByteArrayToString(GetDocumentPriorData(GetDocumentItem(theDoc.ID, ALCID, ADocVersion).ID));
+			string result = ByteArrayToString(GetDocumentPriorData(GetDocItemForLanguage(theDoc.ID, ALCID, ADocVersion).ID));
 
 			while (theDoc.Template > 0)
 			{
@@ -125,7 +125,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					throw new Exception("Recursive templates detected");
 
 				theDoc = GetDocument(theDoc.Template);
-				string theTemplate = ByteArrayToString(GetDocumentPriorData(GetDocumentItem(theDoc.ID, ALCID, ADocVersion).ID));
+				string theTemplate = ByteArrayToString(GetDocumentPriorData(GetDocItemForLanguage(theDoc.ID, ALCID, ADocVersion).ID));
 				theTemplate = PrepareTemplate(theTemplate);
 				result = theTemplate.Replace("{%CONTENT%}", result);
 			}
@@ -163,7 +163,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             FolderInfo AFolder = (FolderInfo)AO;
 
-            DocInfo DocInfo = GetProjDocByFileName(0, AFolder, ASource.Trim());
+            DocInfo DocInfo = FindDocument(0, AFolder, ASource.Trim());
             if (DocInfo != null)
             {
                 return "{%URL.DOC." + DocInfo.ID.ToString() + "%}";
@@ -176,7 +176,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             theData = ReplaceSourceLinks(AFolder, theData, "href");
             theData = ReplaceSourceLinks(AFolder, theData, "src");
             theData = ReplaceSourceLinks(AFolder, theData, "BACKGROUND");
-            theData = SmartReplace(theData, "url(*)", new SmartReplaceFunc(ReplaceFunc), false, AFolder);
+            theData = SmartReplace(theData, "url(*)", new SourceFilter(ReplaceFunc), false, AFolder);
             return theData;
         }
 
@@ -200,7 +200,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     if (nIteam > iCl)
                     {
                         string citeItem = theData.Substring(iCl, nIteam - iCl);
-                        DocInfo doc = GetProjDocByFileName(0, AFolder, citeItem);
+                        DocInfo doc = FindDocument(0, AFolder, citeItem);
                         if (doc != null)
                         {
                             citeItem = "{%URL.DOC." + doc.ID.ToString() + "}?refDoc=";
@@ -230,10 +230,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
             UpdateDocumentTextEx(ADocId, ABuffer, AOutputType);      
 
 			if(AName != null)
-				UpdateDocumentFilename(ADocId, AName);
+				SetDocName(ADocId, AName);
 			
 			if(ATitle != null)
-				UpdateDocumentTitle(ADocId, ATitle);
+				SetDocTitle(ADocId, ATitle);
 
 			if(AClover)
 				PrintCloverInfo(ADocId);
@@ -248,9 +248,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private void UpdateDepends(DocInfo ADoc, int ADocItemId, byte[] ABuffer)
 		{
-            IDDS idds = GetIDDS(ADoc, ABuffer, true);
+            IDDS idds = GetDocDependences(ADoc, ABuffer, true);
 
-            FbConnection lobjConn = GetDBConnection();
+            FbConnection lobjConn = OpenConnection();
             try
             {
                 FbTransaction lobjTran = lobjConn.BeginTransaction();
@@ -268,7 +268,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     foreach (IDDS.ListRow rr in idds.List)
                     {
                         cmd = new FbCommand(sql, lobjConn, lobjTran);
-                        cmd.Parameters.Add("@ADEPID", FbDbType.Integer).Value = GenerateID("ID_DEPENDS", lobjTran);
+                        cmd.Parameters.Add("@ADEPID", FbDbType.Integer).Value = GetGeneratorValue("ID_DEPENDS", lobjTran);
                         cmd.Parameters.Add("@AID", FbDbType.Integer).Value = ADocItemId;
                         cmd.Parameters.Add("@ADOCID", FbDbType.Integer).Value = int.Parse(rr[0].ToString());
                         cmd.ExecuteNonQuery();
@@ -284,7 +284,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                DisconnectDBConnection(lobjConn);
+                CloseConnection(lobjConn);
             }
 		}
 
@@ -305,7 +305,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			DocItemInfo lobjDI;
 	        DocInfo lobjDE;
 
-			lobjDI = GetItemInfo(ADocId);
+			lobjDI = GetDocItem(ADocId);
             lobjDE = GetDocument(lobjDI.Doc_ID);
 
             if ((AOutputType != OutputType.Raw) &&
@@ -317,13 +317,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 UpdateDepends(lobjDE, ADocId, ABuffer);
             }
 
-            FbConnection lobjConn = GetDBConnection();
+            FbConnection lobjConn = OpenConnection();
 			try
 			{
 				FbTransaction lobjTran = lobjConn.BeginTransaction();
 				try
 				{
-					string lcsSQL = "UPDATE DOCITEM SET Text = @AText, Text_Size = @ATextSize, LastModified = @ALastModified WHERE DOCITEM_ID = @AID";
+					string lcsSQL = "UPDATE DOCITEM SET DATA = @AText, DATASIZE = @ATextSize, MODIFIED = @ALastModified WHERE DOCITEM_ID = @AID";
 					FbCommand lobjCmd = new FbCommand(lcsSQL, lobjConn, lobjTran);
 
 					//SET BLOB PARAMS
@@ -352,8 +352,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 					if (AOutputType == OutputType.Relink)
 					{
-						hd = new AsyncActionStatus();
-						hd.Project = ADocId;
+						status = new AsyncActionStatus();
+						status.Project = ADocId;
 						UpdProg();
 					}
 					else
@@ -369,7 +369,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DisconnectDBConnection(lobjConn);
+				CloseConnection(lobjConn);
             }
 		}
 
@@ -377,7 +377,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			string result = "";
 
-			FbConnection lobjConn = GetDBConnection();
+			FbConnection lobjConn = OpenConnection();
 			try
 			{
 				FbTransaction lobjTran = lobjConn.BeginTransaction();
@@ -412,7 +412,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				DisconnectDBConnection(lobjConn);
+				CloseConnection(lobjConn);
 			}
 
 			return result;

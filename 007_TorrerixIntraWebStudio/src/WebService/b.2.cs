@@ -1,23 +1,23 @@
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-    internal partial class b
+    internal partial class WDMBase
     {
         internal string a00bf293a3f0c773(int projectId, int docId, string propertyName)
         {
-            DocInfo doc = __na7517b8dd285e22489c6f007(docId);
+            DocInfo doc = GetDocumentWithDefaultItem(docId);
 
-            string result = ij(projectId, doc, propertyName);
+            string result = GetIndex(projectId, doc, propertyName);
 
             if (result != null)
             {
                 return result;
             }
 
-            if (axw.DeployedErrors != null)
+            if (he.DeployedErrors != null)
             {
-                lock (axw.DeployedErrors.SyncRoot)
+                lock (he.DeployedErrors.SyncRoot)
                 {
-                    axw.DeployedErrors.Add(axw.DeployStatus.CurrentFolder + axw.DeployStatus.CurrentFile + ": Warning: Undefined property: " + propertyName.ToUpper());
+                    he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined property: " + propertyName.ToUpper());
                 }
             }
 
@@ -26,14 +26,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal string il(DocInfo doc, string text, bool reportErrors)
         {
-            string kind = da96ecf0c5960a73(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 32809647));
+            string kind = SplitFirst(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 32809647));
 
             int id;
 
             try
             {
-                id = int.Parse(da96ecf0c5960a73(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1610124367), false));
-                da96ecf0c5960a73(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 533590281));
+                id = int.Parse(SplitFirst(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1610124367), false));
+                SplitFirst(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 533590281));
             }
             catch
             {
@@ -70,9 +70,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
             switch (kind.ToUpper())
             {
                 case "DOC":
-                    return ik(id, text);
+                    return GetDocField(id, text);
                 case "FOLDER":
-                    return f7e2c47f975f15c0(id, text);
+                    return GetFolderField(id, text);
                 case "PROJECT":
                     return a00bf293a3f0c773(id, doc.ID, text);
                 default:
@@ -82,19 +82,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal bool im(int itemId, int ownerId)
         {
-            FirebirdSql.Data.Firebird.FbConnection connection = d3c221f83f6988c2();
+            FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
             try
             {
-                FirebirdSql.Data.Firebird.FbTransaction transaction = connection.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
                     string sql = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 244201707);
-                    FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 756574020), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 814998907), FirebirdSql.Data.Firebird.FbDbType.Integer);
+                    FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 756574020), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 814998907), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
                     command.Parameters[0].Value = ownerId;
                     command.Parameters[1].Value = itemId;
-                    FirebirdSql.Data.Firebird.FbDataReader reader = command.ExecuteReader();
+                    FirebirdSql.Data.FirebirdClient.FbDataReader reader = command.ExecuteReader();
                     bool result = false;
 
                     if (reader.Read())
@@ -114,26 +114,26 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                a79a60d7d2071775(connection);
+                CloseConnection(connection);
             }
         }
 
         internal bool f5c4e83ba49b2420(int itemId, int ownerId)
         {
-            FirebirdSql.Data.Firebird.FbConnection connection = d3c221f83f6988c2();
+            FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
             try
             {
-                FirebirdSql.Data.Firebird.FbTransaction transaction = connection.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
                     string sql = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1786771816);
-                    FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 176102691), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1590443135), FirebirdSql.Data.Firebird.FbDbType.Integer);
+                    FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 176102691), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1590443135), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
                     command.Parameters[0].Value = ownerId;
                     command.Parameters[1].Value = itemId;
 
-                    FirebirdSql.Data.Firebird.FbDataReader reader = command.ExecuteReader();
+                    FirebirdSql.Data.FirebirdClient.FbDataReader reader = command.ExecuteReader();
                     try
                     {
                         if (reader.Read())
@@ -156,27 +156,27 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                a79a60d7d2071775(connection);
+                CloseConnection(connection);
             }
         }
 
         internal void io(int itemId, int ownerId)
         {
-            if (c6134604f789161b() != 1)
+            if (GetAdminLevel() != 1)
             {
                 return;
             }
 
-            FirebirdSql.Data.Firebird.FbConnection connection = d3c221f83f6988c2();
+            FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
             try
             {
-                FirebirdSql.Data.Firebird.FbTransaction transaction = connection.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
                     string sql = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1365943847);
-                    FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1408777412), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 795021147), FirebirdSql.Data.Firebird.FbDbType.Integer);
+                    FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1408777412), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 795021147), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
                     command.Parameters[0].Value = ownerId;
                     command.Parameters[1].Value = itemId;
                     command.ExecuteNonQuery();
@@ -191,29 +191,29 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                a79a60d7d2071775(connection);
+                CloseConnection(connection);
             }
         }
 
         internal void ip(int itemId, int ownerId)
         {
-            if (c6134604f789161b() != 1)
+            if (GetAdminLevel() != 1)
             {
                 return;
             }
 
-            FirebirdSql.Data.Firebird.FbConnection connection = d3c221f83f6988c2();
+            FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
             try
             {
-                FirebirdSql.Data.Firebird.FbTransaction transaction = connection.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
                     string sql = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 647024806);
-                    FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 262238439), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2286439), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1621111760), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters[0].Value = edeb24123560d425(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494793557), transaction);
+                    FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 262238439), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2286439), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1621111760), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters[0].Value = GetGeneratorValue(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494793557), transaction);
                     command.Parameters[1].Value = ownerId;
                     command.Parameters[2].Value = itemId;
                     command.ExecuteNonQuery();
@@ -228,7 +228,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                a79a60d7d2071775(connection);
+                CloseConnection(connection);
             }
         }
 
@@ -236,22 +236,22 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             string value = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 527178627);
 
-            if (c6134604f789161b() != 1)
+            if (GetAdminLevel() != 1)
             {
                 return;
             }
 
-            FirebirdSql.Data.Firebird.FbConnection connection = d3c221f83f6988c2();
+            FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
             try
             {
-                FirebirdSql.Data.Firebird.FbTransaction transaction = connection.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
                     string sql = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 596634792);
-                    FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 575471796), FirebirdSql.Data.Firebird.FbDbType.Char);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1521337633), FirebirdSql.Data.Firebird.FbDbType.Integer);
-                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1453733403), FirebirdSql.Data.Firebird.FbDbType.Integer);
+                    FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 575471796), FirebirdSql.Data.FirebirdClient.FbDbType.Char);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1521337633), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+                    command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1453733403), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 
                     if (alternate)
                     {
@@ -273,7 +273,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                a79a60d7d2071775(connection);
+                CloseConnection(connection);
             }
         }
 
@@ -281,19 +281,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             if (mode == 1)
             {
-                return d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 930887852) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1399351807));
+                return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 930887852) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1399351807));
             }
 
-            return d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1309374769) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1546588872));
+            return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1309374769) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1546588872));
         }
 
         internal IdNameDS aa897320a8ef3102(int mode)
         {
-            int id = f7eeddf5884034d9();
+            int id = GetCurrentUserID();
 
             if (mode == 3)
             {
-                if (c6134604f789161b() > 0)
+                if (GetAdminLevel() > 0)
                 {
                     mode = 0;
                 }
@@ -305,27 +305,27 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
             if (mode == 0)
             {
-                if (c6134604f789161b() <= 0)
+                if (GetAdminLevel() <= 0)
                 {
                     return null;
                 }
 
-                return d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 194124638));
+                return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 194124638));
             }
 
             if (mode == 1)
             {
-                return d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1175577497) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 517761862));
+                return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1175577497) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 517761862));
             }
 
-            return d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494408288) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1002723799));
+            return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494408288) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1002723799));
         }
 
         internal bool it(string name)
         {
             name = name.Trim().ToUpper();
 
-            IdNameDS list = d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 319968876));
+            IdNameDS list = ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 319968876));
 
             foreach (System.Data.DataRow row in list.List.Rows)
             {
@@ -344,7 +344,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
             string sql = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1892029295);
 
-            IdNameDS list = d1b785fff18125eb(sql);
+            IdNameDS list = ExecuteQueryIdNameList(sql);
 
             foreach (System.Data.DataRow row in list.List.Rows)
             {
@@ -359,9 +359,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal IdNameDS iu()
         {
-            if (c6134604f789161b() > 0)
+            if (GetAdminLevel() > 0)
             {
-                return d1b785fff18125eb(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1625681322));
+                return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1625681322));
             }
 
             return null;

@@ -1,17 +1,16 @@
 using System;
 using System.Collections;
 using Torrerix.IntraWeb.Studio.com.torrerix.apps;
-using Torrerix.IntraWeb.Studio.WebService.a;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	internal partial class b
+	internal partial class WDMBase
 	{
 		internal object[] GetFolderContents(int context, int folderId)
 		{
 			ArrayList items = new ArrayList();
-			FbConnection fbConnection = d3c221f83f6988c2();
+			FbConnection fbConnection = OpenConnection();
 			try
 			{
 				FbTransaction fbTransaction = fbConnection.BeginTransaction();
@@ -26,7 +25,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					{
 						while (fbDataReader.Read())
 						{
-							items.Add(fc887d8d759d97a1(fbDataReader));
+							items.Add(CreateFolderData(fbDataReader));
 						}
 					}
 					finally
@@ -43,7 +42,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					{
 						while (fbDataReader.Read())
 						{
-							items.Add(ix(fbDataReader));
+							items.Add(CreateRealData(fbDataReader));
 						}
 					}
 					finally
@@ -78,7 +77,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				a79a60d7d2071775(fbConnection);
+				CloseConnection(fbConnection);
 			}
 			if (items.Count > 0)
 			{
@@ -98,7 +97,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				else if (path.StartsWith("/."))
 				{
 					path = path.Substring(3);
-					FolderInfo parentFolder = __nd1d372da3aba34e9c9625f2f(folder.ParentFolderID);
+					FolderInfo parentFolder = GetFolder(folder.ParentFolderID);
 					if (parentFolder == null)
 					{
 						return null;
@@ -111,7 +110,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					FolderInfo rootFolder = folder;
 					while (rootFolder.ParentFolderID > 0)
 					{
-						rootFolder = __nd1d372da3aba34e9c9625f2f(rootFolder.ParentFolderID);
+						rootFolder = GetFolder(rootFolder.ParentFolderID);
 					}
 					return FindFolder(context, rootFolder, path);
 				}
@@ -121,7 +120,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					if (num > -1)
 					{
 						string text = path.Substring(0, num);
-						FolderInfo subFolder = d09f989419b20f41(folder.ID, text);
+						FolderInfo subFolder = GetSubFolder(folder.ID, text);
 						if (subFolder != null)
 						{
 							path = path.Substring(num + 1);
@@ -129,7 +128,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						}
 						return null;
 					}
-					return d09f989419b20f41(folder.ID, path);
+					return GetSubFolder(folder.ID, path);
 				}
 			}
 			return folder;
@@ -144,7 +143,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if (path.StartsWith("/."))
 			{
 				path = path.Substring(3);
-				FolderInfo parentFolder = __nd1d372da3aba34e9c9625f2f(folder.ParentFolderID);
+				FolderInfo parentFolder = GetFolder(folder.ParentFolderID);
 				if (parentFolder == null)
 				{
 					return null;
@@ -157,7 +156,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				FolderInfo rootFolder = folder;
 				while (rootFolder.ParentFolderID > 0)
 				{
-					rootFolder = __nd1d372da3aba34e9c9625f2f(rootFolder.ParentFolderID);
+					rootFolder = GetFolder(rootFolder.ParentFolderID);
 				}
 				return FindDocument(context, rootFolder, path);
 			}
@@ -165,7 +164,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if (num > -1)
 			{
 				string text = path.Substring(0, num);
-				FolderInfo subFolder = d09f989419b20f41(folder.ID, text);
+				FolderInfo subFolder = GetSubFolder(folder.ID, text);
 				if (subFolder == null)
 				{
 					return null;
@@ -174,7 +173,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				DocInfo result = FindDocument(context, subFolder, path);
 				return result;
 			}
-			return __n9e4bf8cb7c116b1422a5cb34(folder.ID, path, false);
+			return GetDocument(folder.ID, path, false);
 		}
 
 		internal DocItemInfo ReadDocItem(FbDataReader reader)
@@ -197,7 +196,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			docItemInfo.Language = reader.GetInt32(8);
 			if (!reader.IsDBNull(9))
 			{
-				docItemInfo.InSync = (reader.GetString(9).Trim().ToUpper() == "Y");
+				docItemInfo.InSync = (reader.GetString(9).Trim().ToUpper() != "F");
 			}
 			else
 			{
@@ -210,7 +209,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual DocItemInfo GetDocItem(int docItemId)
 		{
 			DocItemInfo result = null;
-			FbConnection fbConnection = d3c221f83f6988c2();
+			FbConnection fbConnection = OpenConnection();
 			try
 			{
 				FbTransaction fbTransaction = fbConnection.BeginTransaction();
@@ -243,7 +242,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				a79a60d7d2071775(fbConnection);
+				CloseConnection(fbConnection);
 			}
 			return result;
 		}
@@ -251,7 +250,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal virtual DocItemInfo GetDocItemByLanguage(int docId, int languageId)
 		{
 			DocItemInfo result = null;
-			FbConnection fbConnection = d3c221f83f6988c2();
+			FbConnection fbConnection = OpenConnection();
 			try
 			{
 				FbTransaction fbTransaction = fbConnection.BeginTransaction();
@@ -286,7 +285,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				a79a60d7d2071775(fbConnection);
+				CloseConnection(fbConnection);
 			}
 			return result;
 		}
@@ -300,7 +299,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			if (result == null)
 			{
-				DocInfo docInfo = __na7517b8dd285e22489c6f007(docId);
+				DocInfo docInfo = GetDocumentWithDefaultItem(docId);
 				result = GetDocItem(docInfo.DefaultDocItemID);
 			}
 			return result;
@@ -357,11 +356,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void SetDocumentType(int docId, DocumentType documentType)
 		{
-			hg(docId);
-			DocInfo docInfo = __na7517b8dd285e22489c6f007(docId);
+			ValidateDocLock(docId);
+			DocInfo docInfo = GetDocumentWithDefaultItem(docId);
 			bool removeIndex = false;
 			bool assignIndex = false;
-			FolderInfo folderInfo = __nd1d372da3aba34e9c9625f2f(docInfo.ParentFolderID);
+			FolderInfo folderInfo = GetFolder(docInfo.ParentFolderID);
 			if (!folderInfo.OrderFilesByName)
 			{
 				assignIndex = documentType == DocumentType.ManagedDoc || documentType == DocumentType.HTML;
@@ -372,31 +371,31 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					removeIndex = false;
 				}
 			}
-			hp("UPDATE DOC SET DOCUMENT_TYPE=" + DocumentTypeToCode(documentType).ToString() + " WHERE DOC_ID=@AID", docId);
+			ExecuteNonQuery("UPDATE DOC SET DOCUMENT_TYPE=" + DocumentTypeToCode(documentType).ToString() + " WHERE DOC_ID=@AID", docId);
 			switch (documentType)
 			{
 				case DocumentType.Template:
 				case DocumentType.Variable:
 				case DocumentType.TextVariable:
-					hp("UPDATE DOCITEM SET TITLE = '' WHERE DOC_ID = " + docId.ToString());
+					ExecuteNonQuery("UPDATE DOCITEM SET TITLE = '' WHERE DOC_ID = " + docId.ToString());
 					break;
 			}
 			if (removeIndex)
 			{
-				hp("UPDATE DOC SET INDEXVALUE = INDEXVALUE - 1 WHERE FOLDER = " + docInfo.ParentFolderID.ToString() + " AND INDEXVALUE > " + docInfo.Index);
-				hp("UPDATE DOC SET INDEXVALUE = NULL WHERE DOC_ID = " + docInfo.ID.ToString());
+				ExecuteNonQuery("UPDATE DOC SET INDEXVALUE = INDEXVALUE - 1 WHERE FOLDER = " + docInfo.ParentFolderID.ToString() + " AND INDEXVALUE > " + docInfo.Index);
+				ExecuteNonQuery("UPDATE DOC SET INDEXVALUE = NULL WHERE DOC_ID = " + docInfo.ID.ToString());
 			}
 			else if (assignIndex)
 			{
-				hp("UPDATE DOC SET INDEXVALUE = " + jm(docInfo.ParentFolderID) + " WHERE DOC_ID = " + docInfo.ID.ToString());
+				ExecuteNonQuery("UPDATE DOC SET INDEXVALUE = " + GetNextDocIndex(docInfo.ParentFolderID) + " WHERE DOC_ID = " + docInfo.ID.ToString());
 			}
-			kz(docId);
+			InvalidateCache();
 		}
 
 		internal virtual DeployInfo GetDefaultDeploy(int projectId)
 		{
 			DeployInfo deployInfo = null;
-			FbConnection fbConnection = d3c221f83f6988c2();
+			FbConnection fbConnection = OpenConnection();
 			DeployInfo result;
 			try
 			{
@@ -419,7 +418,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 								DeployLocalInfo deployLocalInfo = (DeployLocalInfo)deployInfo;
 								deployLocalInfo.ID = fbDataReader.GetInt32(10);
 								deployLocalInfo.Name = fbDataReader.GetString(8);
-								deployInfo.Default = (fbDataReader.GetString(9).Trim() == "Y");
+								deployInfo.Default = (fbDataReader.GetString(9).Trim() == "1");
 								deployInfo.StartUrl = fbDataReader.GetString(1);
 								deployInfo.ProjectID = fbDataReader.GetInt32(12);
 								deployInfo.Extension = fbDataReader.GetString(13);
@@ -448,7 +447,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 								DeployFTPInfo deployFTPInfo = new DeployFTPInfo();
 								deployFTPInfo.ID = fbDataReader.GetInt32(10);
 								deployFTPInfo.Name = fbDataReader.GetString(8);
-								deployFTPInfo.Default = (fbDataReader.GetString(9).Trim() == "Y");
+								deployFTPInfo.Default = (fbDataReader.GetString(9).Trim() == "1");
 								deployFTPInfo.Host = fbDataReader.GetString(2);
 								deployFTPInfo.Port = int.Parse(fbDataReader.GetString(3));
 								deployFTPInfo.Username = fbDataReader.GetString(4);
@@ -497,7 +496,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				a79a60d7d2071775(fbConnection);
+				CloseConnection(fbConnection);
 			}
 			return result;
 		}

@@ -2,7 +2,7 @@ using System;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	internal partial class b
+	internal partial class WDMBase
 	{
 		internal string f2dbeb152fcf2ae9(DocInfo doc, string variableName, LanguageInfo language, int fallbackLanguageId, DeployOutputType outputType)
 		{
@@ -11,10 +11,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				if (doc.DocumentType == DocumentType.Link)
 					return "";
 
-				int itemID = jb(doc.ID, language.ID, fallbackLanguageId).ID;
-				string text = kb(aad12e70d455b1db(jt(d6e07cd78168c0ae(fda415ffc3b004ca(itemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 524643606))));
+				int itemID = GetDocItemForLanguage(doc.ID, language.ID, fallbackLanguageId).ID;
+				string text = FinishContent(ExtractSection(TranslateIsland(ByteArrayToString(GetDocumentPriorData(itemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 524643606))));
 				text = mu(doc.ID, text, language.ID, outputType);
-				text = mt(doc.ID, text);
+				text = ReplaceDefinitionLinks(doc.ID, text);
 				return text;
 			}
 
@@ -22,20 +22,20 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				return il(doc, variableName, false);
 
 			if (variableName == "SUMMARY")
-				return jb(doc.ID, language.ID, fallbackLanguageId).ShortDescription;
+				return GetDocItemForLanguage(doc.ID, language.ID, fallbackLanguageId).ShortDescription;
 
 			if (variableName == "TITLE")
-				return jb(doc.ID, language.ID, fallbackLanguageId).Title;
+				return GetDocItemForLanguage(doc.ID, language.ID, fallbackLanguageId).Title;
 
 			if (variableName == "FOLDERTITLE")
-				return __nd1d372da3aba34e9c9625f2f(doc.ParentFolderID).Title;
+				return GetFolder(doc.ParentFolderID).Title;
 
 			if (variableName == "URL.RSS")
 				return "{%URL.RSS." + doc.ParentFolderID.ToString() + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1501995018));
 
 			if (variableName == "IWS_BREADCRUMB_SEPARATOR")
 			{
-				string separator = __n16076b58dbd8a87cab707766(doc, "IWS_BREADCRUMB_SEPARATOR");
+				string separator = GetDocIndex(doc, "IWS_BREADCRUMB_SEPARATOR");
 
 				if (separator != null)
 					return separator;
@@ -45,7 +45,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			if (variableName == "IWS_BREADCRUMB_START")
 			{
-				string by = __n16076b58dbd8a87cab707766(doc, variableName);
+				string by = GetDocIndex(doc, variableName);
 				if (by != null)
 					return by;
 				else
@@ -54,7 +54,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			if (variableName == "IWS_BREADCRUMB_END")
 			{
-				string cx = __n16076b58dbd8a87cab707766(doc, variableName);
+				string cx = GetDocIndex(doc, variableName);
 				if (cx != null)
 					return cx;
 				else
@@ -71,15 +71,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					includeName = includeName.Substring(0, includeName.IndexOf("??"));
 				}
 
-				DocInfo includeDoc = b7f57a3cbbf8d57c(doc, doc.Name + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1930095756)) + includeName, false);
+				DocInfo includeDoc = LocateVariable(doc, doc.Name + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1930095756)) + includeName, false);
 				if (includeDoc != null)
 				{
-					int includeItemID = jb(includeDoc.ID, language.ID, fallbackLanguageId).ID;
-					string result = kb(aad12e70d455b1db(jt(d6e07cd78168c0ae(fda415ffc3b004ca(includeItemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1372954839))));
+					int includeItemID = GetDocItemForLanguage(includeDoc.ID, language.ID, fallbackLanguageId).ID;
+					string result = FinishContent(ExtractSection(TranslateIsland(ByteArrayToString(GetDocumentPriorData(includeItemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1372954839))));
 
 					if (includeParams != "")
 					{
-						string[] pairs = ka(includeParams, "??", "\\??");
+						string[] pairs = SplitEscaped(includeParams, "??", "\\??");
 						for (int i = 0; i < pairs.Length; i++)
 						{
 							string pair = pairs[i];
@@ -91,7 +91,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					}
 
 					result = mu(doc.ID, result, language.ID, outputType);
-					result = mt(doc.ID, result);
+					result = ReplaceDefinitionLinks(doc.ID, result);
 					return result;
 				}
 			}
@@ -106,15 +106,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					targetName = targetName.Substring(0, targetName.IndexOf("??"));
 				}
 
-				DocInfo targetDoc = b7f57a3cbbf8d57c(doc, targetName, true);
+				DocInfo targetDoc = LocateVariable(doc, targetName, true);
 				if (targetDoc != null)
 				{
-					int targetItemID = jb(targetDoc.ID, language.ID, fallbackLanguageId).ID;
-					string result = kb(aad12e70d455b1db(jt(d6e07cd78168c0ae(fda415ffc3b004ca(targetItemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1764921254))));
+					int targetItemID = GetDocItemForLanguage(targetDoc.ID, language.ID, fallbackLanguageId).ID;
+					string result = FinishContent(ExtractSection(TranslateIsland(ByteArrayToString(GetDocumentPriorData(targetItemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1764921254))));
 
 					if (targetParams != "")
 					{
-						string[] pairs = ka(targetParams, "??", "\\??");
+						string[] pairs = SplitEscaped(targetParams, "??", "\\??");
 						for (int i = 0; i < pairs.Length; i++)
 						{
 							string pair = pairs[i];
@@ -126,14 +126,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					}
 
 					result = mu(doc.ID, result, language.ID, outputType);
-					result = mt(doc.ID, result);
+					result = ReplaceDefinitionLinks(doc.ID, result);
 					return result;
 				}
 			}
 
 			if (variableName.StartsWith(""))
 			{
-				DocItemInfo item = jb(doc.ID, language.ID, fallbackLanguageId);
+				DocItemInfo item = GetDocItemForLanguage(doc.ID, language.ID, fallbackLanguageId);
 				string name = variableName.Substring("".Length);
 
 				if (name == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1213707290)))
@@ -146,13 +146,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					return DateTime.Now.ToString("dd");
 
 				if (name == "DATE")
-					return mx(DateTime.Now, item.Language);
+					return FormatDate(DateTime.Now, item.Language);
 
 				if (name == "MODIFIED_DATE")
-					return mx(item.Modified, item.Language);
+					return FormatDate(item.Modified, item.Language);
 
 				if (name == "CREATED_DATE")
-					return mx(item.Created, item.Language);
+					return FormatDate(item.Created, item.Language);
 
 				if (name == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 138423208)))
 					return language.NationalName;
@@ -164,23 +164,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					return language.ISOCode;
 
 				if (name == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1815866551)))
-					return ju(doc, outputType, OutputType.Full_Path);
+					return JintMapping(doc, outputType, OutputType.Full_Path);
 
 				if (name == "IWSFILENAME")
 					return doc.Name;
 
 				if (name == "LINKFILENAME")
-					return ju(doc, outputType, OutputType.Full_Path);
+					return JintMapping(doc, outputType, OutputType.Full_Path);
 
 				if (name == "PATH")
-					return jv(doc.ParentFolderID);
+					return GetDocPath(doc.ParentFolderID);
 
 				if (name == "FULL_PATH")
-					return jv(doc.ParentFolderID) + ju(doc, outputType, OutputType.Deploy);
+					return GetDocPath(doc.ParentFolderID) + JintMapping(doc, outputType, OutputType.Deploy);
 			}
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1954090600)))
-				return kd(doc);
+				return GetBreadCrumb(doc);
 
 			if (variableName.StartsWith(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1424406514))))
 			{
@@ -189,18 +189,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				projectName = projectName.Replace(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 669831320)), "").Replace(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2086555173)), "");
 				docPath = docPath.Substring(docPath.IndexOf(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 6224852))) + 2);
 
-				int projectID = ib(projectName);
+				int projectID = GetProjectIDByShortName(projectName);
 				if (projectID != -1)
 				{
-					DocInfo targetDoc = b7f57a3cbbf8d57c(projectID, docPath);
-					DocItemInfo targetItem = __n288580c7ac74f796ff6ef31e(targetDoc.ID, language.ID);
+					DocInfo targetDoc = LocateVariable(projectID, docPath);
+					DocItemInfo targetItem = GetDocItemByLanguage(targetDoc.ID, language.ID);
 					if (targetItem == null)
-						targetItem = __n288580c7ac74f796ff6ef31e(targetDoc.ID, fallbackLanguageId);
+						targetItem = GetDocItemByLanguage(targetDoc.ID, fallbackLanguageId);
 					if (targetItem == null)
-						targetItem = __n288580c7ac74f796ff6ef31e(targetDoc.ID, __n9e0b0350f3df16636b2ce8fe(projectID).DefaultLanguage);
+						targetItem = GetDocItemByLanguage(targetDoc.ID, GetProjectInfo(projectID).DefaultLanguage);
 
 					if (targetItem != null)
-						return mt(doc.ID, mu(doc.ID, kb(aad12e70d455b1db(d6e07cd78168c0ae(fda415ffc3b004ca(targetItem.ID)), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 544215491)))), targetItem.Language, outputType));
+						return ReplaceDefinitionLinks(doc.ID, mu(doc.ID, FinishContent(ExtractSection(ByteArrayToString(GetDocumentPriorData(targetItem.ID)), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 544215491)))), targetItem.Language, outputType));
 				}
 			}
 
@@ -219,16 +219,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if (variableName.StartsWith(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1776110711))))
 			{
 				string isoCode = variableName.Substring(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 779805479)).Length);
-				ju(doc, outputType, OutputType.Deploy);
+				JintMapping(doc, outputType, OutputType.Deploy);
 
-				LanguageInfo targetLanguage = jf(isoCode);
+				LanguageInfo targetLanguage = GetLanguageInfo(isoCode);
 				if (targetLanguage == null)
 					throw new Exception("Unknown language \"" + isoCode + "\" in {%" + variableName + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1724745880)));
 
 				string languageName = targetLanguage.NationalName;
 
 				return string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 829211846))
-					+ ju(doc, outputType, OutputType.Deploy).Replace(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 892188515)), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 490988873)) + isoCode.ToLower() + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 617190542)))
+					+ JintMapping(doc, outputType, OutputType.Deploy).Replace(string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 892188515)), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 490988873)) + isoCode.ToLower() + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 617190542)))
 					+ string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1935139026))
 					+ languageName
 					+ string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1021564615));
@@ -236,48 +236,48 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 131423867)))
 			{
-				string savedLanguageISO = axw.CurrentLanguageISO;
-				axw.CurrentLanguageISO = "";
+				string savedLanguageISO = he.CurrentLanguageISO;
+				he.CurrentLanguageISO = "";
 				string auxValue;
 				try
 				{
-					auxValue = b8bdc0680562d14d(0, doc.ProjectID, ju(doc, outputType, OutputType.Deploy));
+					auxValue = GetLanguagesLinks(0, doc.ProjectID, JintMapping(doc, outputType, OutputType.Deploy));
 				}
 				finally
 				{
-					axw.CurrentLanguageISO = savedLanguageISO;
+					he.CurrentLanguageISO = savedLanguageISO;
 				}
 				return auxValue;
 			}
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 589097000)))
 			{
-				string savedLanguageISO = axw.CurrentLanguageISO;
-				axw.CurrentLanguageISO = "";
+				string savedLanguageISO = he.CurrentLanguageISO;
+				he.CurrentLanguageISO = "";
 				string auxValue;
 				try
 				{
-					auxValue = b8bdc0680562d14d(1, doc.ProjectID, ju(doc, outputType, OutputType.Deploy));
+					auxValue = GetLanguagesLinks(1, doc.ProjectID, JintMapping(doc, outputType, OutputType.Deploy));
 				}
 				finally
 				{
-					axw.CurrentLanguageISO = savedLanguageISO;
+					he.CurrentLanguageISO = savedLanguageISO;
 				}
 				return auxValue;
 			}
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494121715)))
 			{
-				string savedLanguageISO = axw.CurrentLanguageISO;
-				axw.CurrentLanguageISO = "";
+				string savedLanguageISO = he.CurrentLanguageISO;
+				he.CurrentLanguageISO = "";
 				string auxValue;
 				try
 				{
-					auxValue = b8bdc0680562d14d(2, doc.ProjectID, ju(doc, outputType, OutputType.Deploy));
+					auxValue = GetLanguagesLinks(2, doc.ProjectID, JintMapping(doc, outputType, OutputType.Deploy));
 				}
 				finally
 				{
-					axw.CurrentLanguageISO = savedLanguageISO;
+					he.CurrentLanguageISO = savedLanguageISO;
 				}
 				return auxValue;
 			}
@@ -290,11 +290,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				return string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 865892701)) + variableName + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 423839081));
 			}
 
-			if (axw.DeployedErrors != null)
+			if (he.DeployedErrors != null)
 			{
-				lock (axw.DeployedErrors.SyncRoot)
+				lock (he.DeployedErrors.SyncRoot)
 				{
-					axw.DeployedErrors.Add(axw.DeployStatus.CurrentFolder + axw.DeployStatus.CurrentFile + ": Warning: Undefined variable: " + variableName);
+					he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined variable: " + variableName);
 				}
 			}
 

@@ -2,21 +2,21 @@ using System;
 namespace Torrerix.IntraWeb.Studio.WebService
 {
     using System.Data;
-    using FirebirdSql.Data.Firebird;
+    using FirebirdSql.Data.FirebirdClient;
     using Torrerix.IntraWeb.Studio.com.torrerix.apps;
-    internal partial class b
+    internal partial class WDMBase
     {
         internal int kt(int folderId)
         {
             int count = 0;
-            foreach (DataTable table in this.ie(folderId).Tables)
+            foreach (DataTable table in this.GetSubfolders(folderId).Tables)
             {
                 foreach (DataRow row in table.Rows)
                 {
                     count += this.kt(int.Parse(row[0].ToString()));
                 }
             }
-            foreach (DataTable table in this.b94b156aeaa47059(folderId).Tables)
+            foreach (DataTable table in this.GetFolderDocs(folderId).Tables)
             {
                 count += table.Rows.Count;
             }
@@ -24,15 +24,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
         }
         internal void b2cd63c4a5caa1e9(int folderId, FbTransaction transaction)
         {
-            FolderInfo folder = this.__nd1d372da3aba34e9c9625f2f(folderId);
-            foreach (DataTable table in this.b94b156aeaa47059(folderId).Tables)
+            FolderInfo folder = this.GetFolder(folderId);
+            foreach (DataTable table in this.GetFolderDocs(folderId).Tables)
             {
                 foreach (DataRow row in table.Rows)
                 {
-                    this.jh(int.Parse(row[0].ToString()), transaction);
+                    this.DeleteDoc(int.Parse(row[0].ToString()), transaction);
                 }
             }
-            foreach (DataTable table in this.ie(folderId).Tables)
+            foreach (DataTable table in this.GetSubfolders(folderId).Tables)
             {
                 foreach (DataRow row in table.Rows)
                 {
@@ -59,8 +59,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
         }
         internal void ku(int folderId)
         {
-            this.hj(folderId);
-            FbConnection connection = this.d3c221f83f6988c2();
+            this.ValidateFolderLocks(folderId);
+            FbConnection connection = this.OpenConnection();
             try
             {
                 FbTransaction transaction = connection.BeginTransaction();
@@ -77,22 +77,22 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.a79a60d7d2071775(connection);
+                this.CloseConnection(connection);
             }
         }
         private void UpdateProject(int folderId, int projectId)
         {
-            this.hp(string.Concat(new object[]{
+            this.ExecuteNonQuery(string.Concat(new object[]{
                 "UPDATE FOLDER SET PROJECT = ",
                 projectId,
                 " WHERE FOLDER_ID = ",
                 folderId
             }));
-            foreach (DataRow row in this.ie(folderId).List.Rows)
+            foreach (DataRow row in this.GetSubfolders(folderId).List.Rows)
             {
                 this.UpdateProject(int.Parse(row[0].ToString()), projectId);
             }
-            this.hp(string.Concat(new object[]{
+            this.ExecuteNonQuery(string.Concat(new object[]{
                 string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 2027682431)),
                 projectId,
                 " WHERE FOLDER = ",
@@ -101,29 +101,29 @@ namespace Torrerix.IntraWeb.Studio.WebService
         }
         internal void bf65e88b3e4f64f7(int folderId, int targetFolderId)
         {
-            this.hj(folderId);
+            this.ValidateFolderLocks(folderId);
             if (folderId == targetFolderId)
             {
                 throw new Exception(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1150560481)));
             }
-            if (this.d09f989419b20f41(targetFolderId, this.__nd1d372da3aba34e9c9625f2f(folderId).Name) != null)
+            if (this.GetSubFolder(targetFolderId, this.GetFolder(folderId).Name) != null)
             {
                 throw new ObjectAlreadyExistsException("A file or folder with that name already exists.");
             }
-            if (this.__n9e4bf8cb7c116b1422a5cb34(targetFolderId, this.__nd1d372da3aba34e9c9625f2f(folderId).Name, false) != null)
+            if (this.GetDocument(targetFolderId, this.GetFolder(folderId).Name, false) != null)
             {
                 throw new ObjectAlreadyExistsException("A file or folder with that name already exists.");
             }
-            int sourceProject = this.hq("SELECT PROJECT FROM FOLDER WHERE FOLDER_ID = " + folderId.ToString());
-            int targetProject = this.hq("SELECT PROJECT FROM FOLDER WHERE FOLDER_ID = " + targetFolderId.ToString());
-            FbConnection connection = this.d3c221f83f6988c2();
+            int sourceProject = this.ExecuteQuery("SELECT PROJECT FROM FOLDER WHERE FOLDER_ID = " + folderId.ToString());
+            int targetProject = this.ExecuteQuery("SELECT PROJECT FROM FOLDER WHERE FOLDER_ID = " + targetFolderId.ToString());
+            FbConnection connection = this.OpenConnection();
             try
             {
                 FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
-                    FolderInfo target = this.__nd1d372da3aba34e9c9625f2f(targetFolderId);
-                    FolderInfo source = this.__nd1d372da3aba34e9c9625f2f(folderId);
+                    FolderInfo target = this.GetFolder(targetFolderId);
+                    FolderInfo source = this.GetFolder(folderId);
                     string sql = "UPDATE FOLDER SET PARENTFOLDER=@APARENT, INDEXVALUE = @AINDEX WHERE FOLDER_ID=@AID";
                     FbCommand command = new FbCommand(sql, connection, transaction);
                     command.Parameters.Add(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1150708745)), FbDbType.Integer);
@@ -133,7 +133,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     command.Parameters[1].Value = folderId;
                     if (!target.OrderSubfoldersByName)
                     {
-                        command.Parameters[2].Value = this.b2aa094e4834e8d5(targetFolderId);
+                        command.Parameters[2].Value = this.GetNextFolderIndex(targetFolderId);
                     }
                     command.ExecuteNonQuery();
                     command.Dispose();
@@ -153,7 +153,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     {
                         this.UpdateProject(folderId, targetProject);
                     }
-                    this.lv(4, folderId, false);
+                    this.InvalidateCache();
                 }
                 catch
                 {
@@ -163,19 +163,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.a79a60d7d2071775(connection);
+                this.CloseConnection(connection);
             }
         }
         internal void kw(int folderId, string newName)
         {
-            FolderInfo folder = this.f599a62da2516e71(folderId);
-            this.hj(folderId);
-            this.hf(newName, true);
+            FolderInfo folder = this.GetFolder(folderId);
+            this.ValidateFolderLocks(folderId);
+            this.ValidateText(newName, true);
             if (folder.Name.ToUpper() != newName.ToUpper())
             {
-                this.hl(folder.ParentFolderID, newName);
+                this.ValidateDupe(folder.ParentFolderID, newName);
             }
-            FbConnection connection = this.d3c221f83f6988c2();
+            FbConnection connection = this.OpenConnection();
             try
             {
                 FbTransaction transaction = connection.BeginTransaction();
@@ -186,8 +186,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     command.ExecuteNonQuery();
                     command.Dispose();
                     transaction.Commit();
-                    this.lb(folderId);
-                    this.lc(folderId, false);
+                    this.InvalidateCache();
+                    this.InvalidateCache();
                 }
                 catch
                 {
@@ -197,12 +197,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.a79a60d7d2071775(connection);
+                this.CloseConnection(connection);
             }
         }
         internal void kx(int folderId)
         {
-            FbConnection connection = this.d3c221f83f6988c2();
+            FbConnection connection = this.OpenConnection();
             try
             {
                 FbTransaction transaction = connection.BeginTransaction();
@@ -222,12 +222,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.a79a60d7d2071775(connection);
+                this.CloseConnection(connection);
             }
         }
         internal string ky(int folderId)
         {
-            return this.d6a99afa574e2fdc(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", Base64+", 52140784)) + folderId.ToString());
+            return this.ExecuteQueryString(string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", Base64+", 52140784)) + folderId.ToString());
         }
     }
 }

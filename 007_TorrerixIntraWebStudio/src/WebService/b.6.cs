@@ -1,32 +1,32 @@
 using System;
 using System.Text;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using Torrerix.IntraWeb.Studio;
 using Torrerix.IntraWeb.Studio.WebService;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-    internal partial class b
+    internal partial class WDMBase
     {
         internal ProjectInfo AddProject(string Name, string ShortName, int DefaultLanguage)
         {
-            this.RemoveInvalidChars(Name, true);
-            this.RemoveInvalidChars(ShortName, false);
-            this.CheckDatabaseWritable(true);
+            this.ValidateText(Name, true);
+            this.ValidateText(ShortName, false);
+            this.ValidateWebsiteLimit(true);
             ProjectInfo item = new ProjectInfo();
             item.Name = Name;
             item.ShortName = ShortName;
             item.DefaultLanguage = DefaultLanguage;
             item.IsMultiLanguage = false;
-            FbConnection fbCon = this.GetConnection();
+            FbConnection fbCon = this.OpenConnection();
             try
             {
                 FbTransaction tr = fbCon.BeginTransaction();
                 try
                 {
                     //agora cria o folder principal do projeto
-                    item.RootFolderID = GetGeneratorID("", tr);
-                    item.ID = GetGeneratorID("", tr);
+                    item.RootFolderID = GetGeneratorValue("", tr);
+                    item.ID = GetGeneratorValue("", tr);
                     string sInsert = "INSERT INTO FOLDER(FOLDER_ID, NAME, PARENTFOLDER, ORDERSUBFOLDERSBYNAME, ORDERFILESBYNAME, PROJECT, DEFAULTLANGUAGE) VALUES (@AID, @ANAME, NULL,'T','T', @APROJECT, @ADEFAULTLANGUAGE)";
                     FbCommand cmd = new FbCommand(sInsert, fbCon, tr);
                     cmd.Parameters.Add("@AID", FbDbType.Integer);
@@ -60,7 +60,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     cmd.Parameters.Add("", FbDbType.Integer);
                     cmd.Parameters.Add("", FbDbType.Integer);
                     cmd.Parameters.Add("", FbDbType.Integer);
-                    cmd.Parameters[0].Value = GetGeneratorID("", tr);
+                    cmd.Parameters[0].Value = GetGeneratorValue("", tr);
                     cmd.Parameters[1].Value = item.ID;
                     cmd.Parameters[2].Value = item.DefaultLanguage;
                     cmd.ExecuteNonQuery();
@@ -77,7 +77,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.DestroyConnectionIfAutoClosed(fbCon);
+                this.CloseConnection(fbCon);
             }
         }
 
@@ -170,25 +170,25 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 {
                     break;
                 }
-                current = this.GetDocInfo(current.Template);
+                current = this.GetDocumentWithDefaultItem(current.Template);
             }
             return dds;
         }
 
         internal IDDS GetDocDependences(DocInfo doc, byte[] bHTML)
         {
-            return GetDocDependences(doc, BytesToString(bHTML), false);
+            return GetDocDependences(doc, ByteArrayToString(bHTML), false);
         }
 
         internal IDDS GetDocDependences(DocInfo doc, byte[] bHTML, bool onlyLinkHTMLEditor)
         {
-            return GetDocDependences(doc, BytesToString(bHTML), onlyLinkHTMLEditor);
+            return GetDocDependences(doc, ByteArrayToString(bHTML), onlyLinkHTMLEditor);
         }
 
         internal IDDS GetPageDependences(int docID)
         {
-            DocInfo doc = this.GetDocInfo(this.GetDBInfo(docID).Doc_ID);
-            byte[] bHTML = this.GetDocHTML(docID);
+            DocInfo doc = this.GetDocumentWithDefaultItem(this.GetDocItem(docID).Doc_ID);
+            byte[] bHTML = this.GetDocumentPriorData(docID);
             return GetDocDependences(doc, bHTML);
         }
 
@@ -196,13 +196,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             int ID = -1;
             bool IsNew = false;
-            FbConnection fbCon = this.GetConnection();
+            FbConnection fbCon = this.OpenConnection();
             try
             {
                 FbTransaction tr = fbCon.BeginTransaction();
                 try
                 {
-                    if (GetUserCountForRegister() == 1)
+                    if (GetDeveloperCount() == 1)
                     {
                         if (iDOfUserAutor > 0)
                         {
@@ -210,17 +210,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         }
                         else if (iDOfUserAutor == -100)
                         {
-                            ID = GetGeneratorID("", tr);
+                            ID = GetGeneratorValue("", tr);
                             IsNew = true;
                         }
                         else if (iDOfUserAutor == -1)
                         {
-                            ID = GetNextID();
+                            ID = GetLastDeveloperID();
                         }
                     }
                     else
                     {
-                        ID = GetNextID();
+                        ID = GetLastDeveloperID();
                     }
 
                     string sc;
@@ -263,14 +263,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.DestroyConnectionIfAutoClosed(fbCon);
+                this.CloseConnection(fbCon);
             }
         }
 
         internal void GetProjectInfo(ref string Name, ref string ShortName, ref string RootPath, ref string RootURL, ref string Field5, ref string Field6, int projectID)
         {
             int id;
-            FbConnection conn = this.GetConnection();
+            FbConnection conn = this.OpenConnection();
             try
             {
                 FbTransaction tr = conn.BeginTransaction();
@@ -278,18 +278,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 {
                     if (projectID != -1)
                     {
-                        if (GetUserCountForRegister() == 1)
+                        if (GetDeveloperCount() == 1)
                         {
                             id = projectID;
                         }
                         else
                         {
-                            id = this.GetNextID();
+                            id = this.GetLastDeveloperID();
                         }
                     }
                     else
                     {
-                        id = this.GetNextID();
+                        id = this.GetLastDeveloperID();
                     }
                     string sSQL = "SELECT PROJECT.NAME, PROJECT.SHORTNAME, PROJECT.ROOTPATH, PROJECT.ROOTURL FROM PROJECT WHERE PROJECT_ID = " + id;
                     FbCommand cmd = new FbCommand(sSQL, conn, tr);
@@ -322,7 +322,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             finally
             {
-                this.DestroyConnectionIfAutoClosed(conn);
+                this.CloseConnection(conn);
             }
         }
     }

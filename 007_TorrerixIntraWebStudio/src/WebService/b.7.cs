@@ -3,71 +3,68 @@ using System;
 namespace Torrerix.IntraWeb.Studio.WebService
 {
     using System.Collections;
-    using Torrerix.IntraWeb.Studio.DB;
-    using Torrerix.IntraWeb.Studio.DB.Project;
-    using Torrerix.IntraWeb.Studio.Info;
 
-    internal partial class b
+    internal partial class WDMBase
     {
         internal DocInfo FirstSibling(DocInfo doc)
         {
             if (doc == null) return null;
 
-            if (__nd1d372da3aba34e9c9625f2f(doc.ParentFolderID).OrderFilesByName)
-                return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY UPPER(DOC.NAME) ASC");
+            if (GetFolder(doc.ParentFolderID).OrderFilesByName)
+                return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY UPPER(DOC.NAME) ASC");
 
             if (doc.Index == 1 || doc.Index == -1) return null;
 
-            return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE>0 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY DOC.INDEXVALUE ASC");
+            return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE>0 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY DOC.INDEXVALUE ASC");
         }
 
         internal DocInfo LastSibling(DocInfo doc)
         {
             if (doc == null) return null;
 
-            if (__nd1d372da3aba34e9c9625f2f(doc.ParentFolderID).OrderFilesByName)
-                return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY UPPER(DOC.NAME) DESC");
+            if (GetFolder(doc.ParentFolderID).OrderFilesByName)
+                return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY UPPER(DOC.NAME) DESC");
 
             if (doc.Index == -1) return null;
 
-            return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE>0 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY DOC.INDEXVALUE DESC");
+            return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE>0 AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY DOC.INDEXVALUE DESC");
         }
 
         internal DocInfo ParentFolderDocument(DocInfo doc)
         {
-            FolderInfo ee = __nd1d372da3aba34e9c9625f2f(doc.ParentFolderID);
+            FolderInfo ee = GetFolder(doc.ParentFolderID);
 
             if (ee == null) return null;
 
             if (ee.ParentFolderID == -1) return null;
 
-            return __n9e4bf8cb7c116b1422a5cb34(ee.ParentFolderID, "Hidden", false);
+            return GetDocument(ee.ParentFolderID, "Hidden", false);
         }
 
         internal DocInfo RootFolderDocument(DocInfo doc)
         {
-            ProjectInfo p = __n9e0b0350f3df16636b2ce8fe(doc.ProjectID);
+            ProjectInfo p = GetProjectInfo(doc.ProjectID);
 
-            return __n9e4bf8cb7c116b1422a5cb34(p.RootFolderID, "Hidden", false);
+            return GetDocument(p.RootFolderID, "Hidden", false);
         }
 
         internal DocInfo PreviousSibling(DocInfo doc)
         {
             if (doc == null) return null;
 
-            FolderInfo f = __nd1d372da3aba34e9c9625f2f(doc.ParentFolderID);
+            FolderInfo f = GetFolder(doc.ParentFolderID);
 
             if (f.OrderFilesByName)
             {
                 if (doc.Index == -1) return null;
 
-                return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND UPPER(DOC.NAME)<'" + doc.Name.ToUpper().Replace("'", "''") +
+                return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND UPPER(DOC.NAME)<'" + doc.Name.ToUpper().Replace("'", "''") +
                     "' AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY UPPER(DOC.NAME) DESC");
             }
 
             if (doc.Index == -1) return null;
 
-            return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE<" + doc.Index +
+            return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE<" + doc.Index +
                 " AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY DOC.INDEXVALUE DESC");
         }
 
@@ -75,9 +72,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             if (doc == null) return null;
 
-            if (__nd1d372da3aba34e9c9625f2f(doc.ParentFolderID).OrderFilesByName)
+            if (GetFolder(doc.ParentFolderID).OrderFilesByName)
             {
-                DocInfo d = __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND UPPER(DOC.NAME)>'" + doc.Name.ToUpper().Replace("'", "''") +
+                DocInfo d = GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND UPPER(DOC.NAME)>'" + doc.Name.ToUpper().Replace("'", "''") +
                     "' AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY UPPER(DOC.NAME) ASC");
 
                 return d;
@@ -85,7 +82,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
             if (doc.Index == -1) return null;
 
-            return __na7517b8dd285e22489c6f007("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE>" + doc.Index +
+            return GetDocumentWithDefaultItem("DOC.DOCUMENT_TYPE = 1 AND DOC.INDEXVALUE>" + doc.Index +
                 " AND DOC.FOLDER = " + doc.ParentFolderID + " ORDER BY DOC.INDEXVALUE ASC");
         }
 
@@ -160,7 +157,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal string ReplaceDefinitionLinks(int docId, string text)
         {
-            text = jt(text);
+            text = TranslateIsland(text);
             text = e97a1e91b3c05852(docId, "FIRST", text, 0);
             text = e97a1e91b3c05852(docId, "LAST", text, 1);
             text = e97a1e91b3c05852(docId, "UP", text, 2);

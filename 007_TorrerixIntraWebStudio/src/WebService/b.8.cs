@@ -1,7 +1,7 @@
 using System;
 
 namespace Torrerix.IntraWeb.Studio.WebService{
-	internal partial class b
+	internal partial class WDMBase
 	{
 		#region Export
 		/// <summary>
@@ -13,7 +13,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			bool docsOnly, bool reverseOrder, DeployOutputType outputType, int maxCount, bool reorderList, int pageSize)
 		{
 			string result = "";
-			IdNameDS docs = b94b156aeaa47059(folderId, true, !reverseOrder);
+			IdNameDS docs = GetFolderDocs(folderId, true, !reverseOrder);
 			System.Text.RegularExpressions.Regex nameRegex = null;
 
 			if(nameFilter != "")
@@ -21,7 +21,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 
 			for(int i = docs.List.Count - 1; i >= 0; i--)
 			{
-				DocInfo info = __na7517b8dd285e22489c6f007(docs.List[i].ID);
+				DocInfo info = GetDocumentWithDefaultItem(docs.List[i].ID);
 
 				if(info.ID == currentDocId && !includeCurrentDoc)
 				{
@@ -49,20 +49,20 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 
 			if(maxCount > 0)
 			{
-				docs = mv(docs, 0, maxCount);
+				docs = LimitIds(docs, 0, maxCount);
 			}
 
 			if(reorderList)
 			{
-				docs = bb49131b36eb5b8e(docs);
+				docs = RandomSortDS(docs);
 			}
 			else if(pageSize > 0)
 			{
-				axw.PageCount = docs.List.Rows.Count / pageSize;
-				if(axw.PageCount * pageSize < docs.List.Rows.Count)
-					axw.PageCount++;
+				he.PageCount = docs.List.Rows.Count / pageSize;
+				if(he.PageCount * pageSize < docs.List.Rows.Count)
+					he.PageCount++;
 
-				docs = mv(docs, pageSize * axw.Page, pageSize);
+				docs = LimitIds(docs, pageSize * he.Page, pageSize);
 			}
 
 			foreach(IdNameDS.ListRow docRow in docs.List)
@@ -72,7 +72,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 
 			if(recursive)
 			{
-				IdNameDS folders = ie(folderId);
+				IdNameDS folders = GetSubfolders(folderId);
 
 				foreach(IdNameDS.ListRow folderRow in folders.List)
 				{
@@ -82,7 +82,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 				}
 			}
 
-			return kc(doc, result, true); 	
+			return ExpandPlaceholders(doc, result, true); 	
 		}
 
 		/// <summary>
@@ -95,7 +95,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 		{			
 			string result  = "";
 			
-			IdNameDS folders = ie(folderId, true);			
+			IdNameDS folders = GetSubfolders(folderId, true);			
 
 			System.Text.RegularExpressions.Regex nameRegex = null;
 			if(nameFilter != "")
@@ -103,7 +103,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 
 			for(int i = folders.List.Count - 1; i >= 0; i--)
 			{
-				FolderInfo folder = __nd1d372da3aba34e9c9625f2f(folders.List[i].ID);
+				FolderInfo folder = GetFolder(folders.List[i].ID);
 
 				if(folder.ExcludeFromIterators)
 				{
@@ -117,20 +117,20 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 
 			if(maxCount > 0)
 			{
-				folders = mv(folders, 0, maxCount);
+				folders = LimitIds(folders, 0, maxCount);
 			}
 
 			if(reorderList)
 			{
-				folders = bb49131b36eb5b8e(folders);
+				folders = RandomSortDS(folders);
 			}
 			else if(pageSize > 0)
 			{
-				axw.PageCount = folders.List.Rows.Count / pageSize;
-				if(axw.PageCount * pageSize < folders.List.Rows.Count)
-					axw.PageCount++;
+				he.PageCount = folders.List.Rows.Count / pageSize;
+				if(he.PageCount * pageSize < folders.List.Rows.Count)
+					he.PageCount++;
 
-				folders = mv(folders, pageSize * axw.Page, pageSize);
+				folders = LimitIds(folders, pageSize * he.Page, pageSize);
 			}
 
 			foreach(IdNameDS.ListRow folderRow in folders.List)
@@ -145,7 +145,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 				}
 			}
 			
-			return kc(doc, result, true);
+			return ExpandPlaceholders(doc, result, true);
 		}
 		
 		private string FormatDate(System.DateTime date, int languageId)
@@ -159,9 +159,9 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 		internal string ExpandDocTags(int docId, string path, string tagPrefix, string template,
 			int languageId, DeployOutputType outputType)
 		{
-			DocInfo info = __na7517b8dd285e22489c6f007(docId);
+			DocInfo info = GetDocumentWithDefaultItem(docId);
 
-			DocItemInfo item = jb(info.ID, languageId, __n9e0b0350f3df16636b2ce8fe(info.ProjectID).DefaultLanguage);
+			DocItemInfo item = GetDocItemForLanguage(info.ID, languageId, GetProjectInfo(info.ProjectID).DefaultLanguage);
 
 			if(tagPrefix != "")
 				tagPrefix += Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 333130461);
@@ -211,7 +211,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 
 			if(template.IndexOf(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1350050454) + tagPrefix + "BODY%}") >= 0){
 				template = template.Replace
-					(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 551554947) + tagPrefix + "BODY%}", aad12e70d455b1db(d6e07cd78168c0ae(fda415ffc3b004ca(item.ID)), Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1312608722)));
+					(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 551554947) + tagPrefix + "BODY%}", ExtractSection(ByteArrayToString(GetDocumentPriorData(item.ID)), Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1312608722)));
 				}
 
 			int contentIndex = template.IndexOf(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 366165478) + tagPrefix + "CONTENT%}");
@@ -219,7 +219,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			{
 				template = template.Replace
 					(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2096064976) + tagPrefix + "CONTENT%}",
-					aad12e70d455b1db(d6e07cd78168c0ae(fda415ffc3b004ca(item.ID)), Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 75545540)));
+					ExtractSection(ByteArrayToString(GetDocumentPriorData(item.ID)), Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 75545540)));
 			}
 
 			return template;
@@ -230,7 +230,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 		/// </summary>
 		internal string ExpandFolderTags(int folderId, string path, string tagPrefix, string template, int languageId, string defaultDocName)
 		{
-			FolderInfo folder = __nd1d372da3aba34e9c9625f2f(folderId);
+			FolderInfo folder = GetFolder(folderId);
 			DocInfo defaultDoc;
 
 			if(tagPrefix != "")
@@ -255,17 +255,17 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			defaultDoc = null;
 			if(defaultDocName != "" && defaultDocName != null)
 			{
-				defaultDoc = __n9e4bf8cb7c116b1422a5cb34(folderId, defaultDocName, false);
+				defaultDoc = GetDocument(folderId, defaultDocName, false);
 			}
 			else
 			{
-				defaultDoc = __n9e4bf8cb7c116b1422a5cb34(folderId, Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 410406443), false);
+				defaultDoc = GetDocument(folderId, Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 410406443), false);
 
 				if(defaultDoc == null && !folder.OrderFilesByName)
 				{
-					int firstDocId = hq("SELECT DOC_ID FROM DOC WHERE FOLDER = " + folderId + " AND INDEXVALUE = 1");
+					int firstDocId = ExecuteQuery("SELECT DOC_ID FROM DOC WHERE FOLDER = " + folderId + " AND INDEXVALUE = 1");
 					if(firstDocId != -1)
-						defaultDoc = __na7517b8dd285e22489c6f007(firstDocId);
+						defaultDoc = GetDocumentWithDefaultItem(firstDocId);
 				}
 			}
 
@@ -275,7 +275,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			template = template.Replace(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 205794996) + tagPrefix + "DOC.", "{%DOC." + defaultDoc.ID.ToString() + Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 67748098));
 			template = template.Replace(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 24807587) + tagPrefix + "FOLDER.", "{%FOLDER." + defaultDoc.ParentFolderID.ToString() + Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 610047016));
 
-			DocItemInfo item = jb(defaultDoc.ID, languageId, __n9e0b0350f3df16636b2ce8fe(defaultDoc.ProjectID).DefaultLanguage);
+			DocItemInfo item = GetDocItemForLanguage(defaultDoc.ID, languageId, GetProjectInfo(defaultDoc.ProjectID).DefaultLanguage);
 
 			template = template.Replace(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1479092628) + tagPrefix + "DISPLAY_URL%}", 
 				"{%URL.DOC." + defaultDoc.ID.ToString() + Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1535849839));
@@ -288,22 +288,22 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 		
 		internal void UpdateFolderIndex(int folderId, int newValue)
 		{
-			d00bbba8c35ef458(folderId, true);
-			FirebirdSql.Data.Firebird.FbConnection connection = d3c221f83f6988c2();
+			GetSubfolders(folderId, true);
+			FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
 
 			try
 			{
-				FirebirdSql.Data.Firebird.FbTransaction transaction = connection.BeginTransaction();
+				FirebirdSql.Data.FirebirdClient.FbTransaction transaction = connection.BeginTransaction();
 
 				try
 				{
-					int maxValue = edeb24123560d425(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 671769100), transaction); 
+					int maxValue = GetGeneratorValue(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 671769100), transaction); 
 
 					string sql = Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1578399851);
-					FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand(sql, connection, transaction);
-					command.Parameters.Add(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 220796944), FirebirdSql.Data.Firebird.FbDbType.Integer);
-					command.Parameters.Add(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 682587389), FirebirdSql.Data.Firebird.FbDbType.Integer);
-					command.Parameters.Add(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1516864281), FirebirdSql.Data.Firebird.FbDbType.Integer);
+					FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
+					command.Parameters.Add(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 220796944), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+					command.Parameters.Add(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 682587389), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
+					command.Parameters.Add(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1516864281), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 					command.Parameters[0].Value = maxValue;
 					command.Parameters[1].Value = newValue;
 					command.Parameters[2].Value = folderId;
@@ -320,7 +320,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			}
 			finally
 			{
-				a79a60d7d2071775(connection);
+				CloseConnection(connection);
 			}
 		}
 		#endregion

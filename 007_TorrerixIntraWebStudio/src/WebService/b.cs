@@ -3,17 +3,17 @@ using System.Text;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-    internal partial class b
+    internal partial class WDMBase
     {
-        internal FirebirdSql.Data.Firebird.FbConnection OpenConnection()
+        internal FirebirdSql.Data.FirebirdClient.FbConnection OpenConnection()
         {
-            FirebirdSql.Data.Firebird.FbConnection c;
+            FirebirdSql.Data.FirebirdClient.FbConnection c;
 
 
             // Abre conexão
             try
             {
-                c = new FirebirdSql.Data.Firebird.FbConnection(gz);
+                c = new FirebirdSql.Data.FirebirdClient.FbConnection(sDBPath);
                 c.Open();
             }
             catch (Exception e)
@@ -34,11 +34,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 AtualizarBuild = false;
                 DBVersion = 0;
 
-                FirebirdSql.Data.Firebird.FbTransaction ta = c.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction ta = c.BeginTransaction();
                 try
                 {
-                    FirebirdSql.Data.Firebird.FbCommand cmSystemInfo = new FirebirdSql.Data.Firebird.FbCommand("SELECT * FROM SYSTEMINFO", c, ta);
-                    FirebirdSql.Data.Firebird.FbDataReader rd = cmSystemInfo.ExecuteReader();
+                    FirebirdSql.Data.FirebirdClient.FbCommand cmSystemInfo = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT * FROM SYSTEMINFO", c, ta);
+                    FirebirdSql.Data.FirebirdClient.FbDataReader rd = cmSystemInfo.ExecuteReader();
                     try
                     {
                         if (rd.Read())
@@ -52,7 +52,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 string BuildVersion = "";
                                 if (!rd.IsDBNull(2))
                                     BuildVersion = rd.GetString(2);
-                                AtualizarBuild = this.c91ee44bc2671ccc() != BuildVersion;
+                                AtualizarBuild = this.GetVersionString() != BuildVersion;
                             }
                         }
                     }
@@ -80,14 +80,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     try
                     {
-                        global::Torrerix.IntraWeb.Studio.DBCheck.DBChecker.CreateBackup(gz);
+                        global::Torrerix.IntraWeb.Studio.DBCheck.DBChecker.CreateBackup(sDBPath);
                     }
                     catch
                     {
                     }
 
                     // Abre conexão
-                    c = new FirebirdSql.Data.Firebird.FbConnection(gz);
+                    c = new FirebirdSql.Data.FirebirdClient.FbConnection(sDBPath);
                     c.Open();
 
                     try
@@ -97,9 +97,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         {
                             // Faz as correções necessárias após a aplicação das alterações no BD
 
-                            if (this.hq("SELECT COUNT(*) FROM DEVELOPER") == 0)
+                            if (this.ExecuteQuery("SELECT COUNT(*) FROM DEVELOPER") == 0)
                             {
-                                this.hp("INSERT INTO DEVELOPER (DEVELOPER_ID,NAME,DESCRIPTION,USERNAME,USERPASS,EMAIL,ISDBADMIN,ISACTIVE)VALUES(GEN_ID(GDEVELOPER_ID,1),'Admin','','Admin','Admin','Admin','F','F')");
+                                this.ExecuteNonQuery("INSERT INTO DEVELOPER (DEVELOPER_ID,NAME,DESCRIPTION,USERNAME,USERPASS,EMAIL,ISDBADMIN,ISACTIVE)VALUES(GEN_ID(GDEVELOPER_ID,1),'Admin','','Admin','Admin','Admin','F','F')");
                             }
 
                             if (DBVersion < 33)
@@ -109,28 +109,28 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                             if (DBVersion < 42)
                             {
-                                this.hp("UPDATE FOLDER SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = FOLDER.PROJECT)");
-                                this.hp("UPDATE DOC SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = DOC.PROJECT)");
+                                this.ExecuteNonQuery("UPDATE FOLDER SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = FOLDER.PROJECT)");
+                                this.ExecuteNonQuery("UPDATE DOC SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = DOC.PROJECT)");
                             }
 
                             if (DBVersion < 43)
                             {
                                 // Atribui diretório den skins que porventura estejam na pasta raiz inadequadamente
-                                FirebirdSql.Data.Firebird.FbConnection cnDummy = this.OpenConnection();
+                                FirebirdSql.Data.FirebirdClient.FbConnection cnDummy = this.OpenConnection();
                                 try
                                 {
-                                    FirebirdSql.Data.Firebird.FbTransaction taSkins = cnDummy.BeginTransaction();
+                                    FirebirdSql.Data.FirebirdClient.FbTransaction taSkins = cnDummy.BeginTransaction();
                                     try
                                     {
-                                        FirebirdSql.Data.Firebird.FbCommand cmSkins = new FirebirdSql.Data.Firebird.FbCommand("SELECT FOLDER_ID, PROJECT, PARENTFOLDER FROM FOLDER, PROJECT WHERE FOLDER.PROJECT = PROJECT.PROJECT_ID AND PROJECT.ROOTFOLDER = FOLDER.PARENTFOLDER AND PROJECT.SKINSFOLDER IS NULL AND UPPER(FOLDER.NAME) = '$SKINS'", cnDummy, taSkins);
-                                        FirebirdSql.Data.Firebird.FbDataReader rd = cmSkins.ExecuteReader();
+                                        FirebirdSql.Data.FirebirdClient.FbCommand cmSkins = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT FOLDER_ID, PROJECT, PARENTFOLDER FROM FOLDER, PROJECT WHERE FOLDER.PROJECT = PROJECT.PROJECT_ID AND PROJECT.ROOTFOLDER = FOLDER.PARENTFOLDER AND PROJECT.SKINSFOLDER IS NULL AND UPPER(FOLDER.NAME) = '$SKINS'", cnDummy, taSkins);
+                                        FirebirdSql.Data.FirebirdClient.FbDataReader rd = cmSkins.ExecuteReader();
                                         try
                                         {
                                             while (rd.Read())
                                             {
                                                 int rdSkinsFolder = rd.GetInt32(0);
                                                 int rdProject = rd.GetInt32(1);
-                                                this.hp("UPDATE PROJECT SET SKINSFOLDER = " + rdSkinsFolder + " WHERE PROJECT_ID = " + rdProject);
+                                                this.ExecuteNonQuery("UPDATE PROJECT SET SKINSFOLDER = " + rdSkinsFolder + " WHERE PROJECT_ID = " + rdProject);
                                             }
                                         }
                                         finally
@@ -139,7 +139,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                             cmSkins.Dispose();
                                         }
 
-                                        cmSkins = new FirebirdSql.Data.Firebird.FbCommand("SELECT FOLDER_ID, PROJECT, PARENTFOLDER FROM FOLDER, PROJECT WHERE FOLDER.PROJECT = PROJECT.PROJECT_ID AND PROJECT.ROOTFOLDER = FOLDER.PARENTFOLDER AND PROJECT.SKINSFOLDER IS NULL AND UPPER(FOLDER.NAME) = 'SKINS'", cnDummy, taSkins);
+                                        cmSkins = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT FOLDER_ID, PROJECT, PARENTFOLDER FROM FOLDER, PROJECT WHERE FOLDER.PROJECT = PROJECT.PROJECT_ID AND PROJECT.ROOTFOLDER = FOLDER.PARENTFOLDER AND PROJECT.SKINSFOLDER IS NULL AND UPPER(FOLDER.NAME) = 'SKINS'", cnDummy, taSkins);
                                         rd = cmSkins.ExecuteReader();
                                         try
                                         {
@@ -147,7 +147,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                             {
                                                 int rdSkinsFolder = rd.GetInt32(0);
                                                 int rdProject = rd.GetInt32(1);
-                                                this.hp("UPDATE PROJECT SET SKINSFOLDER = " + rdSkinsFolder + " WHERE PROJECT_ID = " + rdProject);
+                                                this.ExecuteNonQuery("UPDATE PROJECT SET SKINSFOLDER = " + rdSkinsFolder + " WHERE PROJECT_ID = " + rdProject);
                                             }
                                         }
                                         finally
@@ -170,13 +170,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 }
 
                                 // Salvará o campo DEFAULTLANGUAGE em FOLDER e DOC
-                                this.hp("UPDATE FOLDER SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = FOLDER.PROJECT)");
-                                this.hp("UPDATE DOC SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = DOC.PROJECT)");
+                                this.ExecuteNonQuery("UPDATE FOLDER SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = FOLDER.PROJECT)");
+                                this.ExecuteNonQuery("UPDATE DOC SET DEFAULTLANGUAGE = (SELECT PROJECT.DEFAULTLANGUAGE FROM PROJECT WHERE PROJECT.PROJECT_ID = DOC.PROJECT)");
                             }
 
                             if (DBVersion < 27)
                             {
-                                this.lv(1, -1, false);
+                                this.InvalidateCache();
                             }
                         }
                     }
@@ -194,17 +194,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     c = null;
 
                     // Abre conexão
-                    c = new FirebirdSql.Data.Firebird.FbConnection(gz);
+                    c = new FirebirdSql.Data.FirebirdClient.FbConnection(sDBPath);
                     c.Open();
                 }
 
                 if (AtualizarBuild)
                 {
                     // Executa script de clean-up
-                    this.hp("DELETE FROM DEPLOYEDDOC");
-                    this.hp("UPDATE DEPLOY SET DEPLOYSUPPORTFILES=NULL");
+                    this.ExecuteNonQuery("DELETE FROM DEPLOYEDDOC");
+                    this.ExecuteNonQuery("UPDATE DEPLOY SET DEPLOYSUPPORTFILES=NULL");
 
-                    this.hp("update SystemInfo set BUILDVERSION = '" + this.c91ee44bc2671ccc() + "' where SYSTEMINFO_ID = 1");
+                    this.ExecuteNonQuery("update SystemInfo set BUILDVERSION = '" + this.GetVersionString() + "' where SYSTEMINFO_ID = 1");
                 }
             }
 
@@ -217,7 +217,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         }
 
 
-        public static string SmartReplace(string ASource, string AQuery, f AReplaceFunction, bool ACaseSensitive, object AO)
+        public static string SmartReplace(string ASource, string AQuery, SourceFilter AReplaceFunction, bool ACaseSensitive, object AO)
         {
             int I = AQuery.IndexOf("*");
 
@@ -254,7 +254,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             return ASource;
         }
 
-        internal void CloseConnection(FirebirdSql.Data.Firebird.FbConnection connection)
+        internal void CloseConnection(FirebirdSql.Data.FirebirdClient.FbConnection connection)
         {
             try
             {
@@ -272,14 +272,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
         /// </summary>
         internal void FixFolderProjects()
         {
-            FirebirdSql.Data.Firebird.FbConnection cnDummy = this.OpenConnection();
+            FirebirdSql.Data.FirebirdClient.FbConnection cnDummy = this.OpenConnection();
             try
             {
-                FirebirdSql.Data.Firebird.FbTransaction ta = cnDummy.BeginTransaction();
+                FirebirdSql.Data.FirebirdClient.FbTransaction ta = cnDummy.BeginTransaction();
                 try
                 {
-                    FirebirdSql.Data.Firebird.FbCommand cmFolderProject = new FirebirdSql.Data.Firebird.FbCommand("SELECT FOLDER_ID, PROJECT, PARENTFOLDER FROM FOLDER", cnDummy, ta);
-                    FirebirdSql.Data.Firebird.FbDataReader rd = cmFolderProject.ExecuteReader();
+                    FirebirdSql.Data.FirebirdClient.FbCommand cmFolderProject = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT FOLDER_ID, PROJECT, PARENTFOLDER FROM FOLDER", cnDummy, ta);
+                    FirebirdSql.Data.FirebirdClient.FbDataReader rd = cmFolderProject.ExecuteReader();
                     try
                     {
                         while (rd.Read())
@@ -288,10 +288,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
                             int rdFolderProject = -1;
                             if (!rd.IsDBNull(1))
                                 rdFolderProject = rd.GetInt32(1);
-                            int rdParentFolderProject = this.dfaec0d1ad2b0d6f(rdFolderId);
+                            int rdParentFolderProject = this.GetFolderProjectID(rdFolderId);
                             if (rdFolderProject != rdParentFolderProject)
                             {
-                                this.hp("UPDATE FOLDER SET PROJECT = " + rdParentFolderProject + " WHERE FOLDER_ID = @AID", rdFolderId);
+                                this.ExecuteNonQuery("UPDATE FOLDER SET PROJECT = " + rdParentFolderProject + " WHERE FOLDER_ID = @AID", rdFolderId);
                             }
                         }
                     }
@@ -320,7 +320,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             try
             {
-                Torrerix.IntraWeb.Studio.DBCheck.DBChecker.CreateBackup(gz);
+                Torrerix.IntraWeb.Studio.DBCheck.DBChecker.CreateBackup(sDBPath);
             }
             catch
             {
@@ -331,14 +331,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
             {
                 this.FixFolderProjects();
 
-                FirebirdSql.Data.Firebird.FbConnection cnDummy = this.OpenConnection();
+                FirebirdSql.Data.FirebirdClient.FbConnection cnDummy = this.OpenConnection();
                 try
                 {
-                    FirebirdSql.Data.Firebird.FbTransaction ta = cnDummy.BeginTransaction();
+                    FirebirdSql.Data.FirebirdClient.FbTransaction ta = cnDummy.BeginTransaction();
                     try
                     {
-                        FirebirdSql.Data.Firebird.FbCommand cmDocs = new FirebirdSql.Data.Firebird.FbCommand(string.Intern("SELECT DOC_ID, PROJECT, FOLDER FROM DOC"), cnDummy, ta);
-                        FirebirdSql.Data.Firebird.FbDataReader rd = cmDocs.ExecuteReader();
+                        FirebirdSql.Data.FirebirdClient.FbCommand cmDocs = new FirebirdSql.Data.FirebirdClient.FbCommand(string.Intern("SELECT DOC_ID, PROJECT, FOLDER FROM DOC"), cnDummy, ta);
+                        FirebirdSql.Data.FirebirdClient.FbDataReader rd = cmDocs.ExecuteReader();
                         try
                         {
                             while (rd.Read())
@@ -347,10 +347,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 int rdDocProject = -1;
                                 if (!rd.IsDBNull(1))
                                     rdDocProject = rd.GetInt32(1);
-                                int rdFolderProject = this.dfaec0d1ad2b0d6f(rd.GetInt32(2));
+                                int rdFolderProject = this.GetFolderProjectID(rd.GetInt32(2));
                                 if (rdDocProject != rdFolderProject)
                                 {
-                                    this.hp(string.Intern("UPDATE DOC SET PROJECT = ") + rdFolderProject.ToString() + string.Intern(" WHERE DOC_ID = @AID"), rdDocId);
+                                    this.ExecuteNonQuery(string.Intern("UPDATE DOC SET PROJECT = ") + rdFolderProject.ToString() + string.Intern(" WHERE DOC_ID = @AID"), rdDocId);
                                 }
                             }
                         }
@@ -360,7 +360,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                             cmDocs.Dispose();
                         }
 
-                        FirebirdSql.Data.Firebird.FbCommand cmFolders = new FirebirdSql.Data.Firebird.FbCommand("SELECT FOLDER_ID FROM FOLDER", cnDummy, ta);
+                        FirebirdSql.Data.FirebirdClient.FbCommand cmFolders = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT FOLDER_ID FROM FOLDER", cnDummy, ta);
                         rd = cmFolders.ExecuteReader();
                         try
                         {
@@ -369,19 +369,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 int rdFolderId = rd.GetInt32(0);
                                 int MaxIndex = 0;
 
-                                FirebirdSql.Data.Firebird.FbCommand cmIndexDocs = new FirebirdSql.Data.Firebird.FbCommand("SELECT MAX(INDEXVALUE) FROM DOC WHERE FOLDER = " + rdFolderId, cnDummy, ta);
-                                FirebirdSql.Data.Firebird.FbDataReader rd2 = cmIndexDocs.ExecuteReader();
+                                FirebirdSql.Data.FirebirdClient.FbCommand cmIndexDocs = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT MAX(INDEXVALUE) FROM DOC WHERE FOLDER = " + rdFolderId, cnDummy, ta);
+                                FirebirdSql.Data.FirebirdClient.FbDataReader rd2 = cmIndexDocs.ExecuteReader();
                                 if (rd2.Read() && !rd2.IsDBNull(0))
                                     MaxIndex = rd2.GetInt32(0);
                                 rd2.Close();
                                 cmIndexDocs.Dispose();
 
-                                cmIndexDocs = new FirebirdSql.Data.Firebird.FbCommand("SELECT DOC_ID FROM DOC WHERE FOLDER = " + rdFolderId + " AND DOCUMENT_TYPE = 1 AND ( INDEXVALUE is NULL or INDEXVALUE < 1 ) order by upper(name)", cnDummy, ta);
+                                cmIndexDocs = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT DOC_ID FROM DOC WHERE FOLDER = " + rdFolderId + " AND DOCUMENT_TYPE = 1 AND ( INDEXVALUE is NULL or INDEXVALUE < 1 ) order by upper(name)", cnDummy, ta);
                                 rd2 = cmIndexDocs.ExecuteReader();
                                 while (rd2.Read())
                                 {
                                     MaxIndex++;
-                                    this.hp("UPDATE DOC SET INDEXVALUE = " + MaxIndex + string.Intern(" WHERE DOC_ID = @AID"), rd2.GetInt32(0));
+                                    this.ExecuteNonQuery("UPDATE DOC SET INDEXVALUE = " + MaxIndex + string.Intern(" WHERE DOC_ID = @AID"), rd2.GetInt32(0));
                                 }
                                 rd2.Close();
                                 cmIndexDocs.Dispose();
@@ -393,7 +393,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                             cmFolders.Dispose();
                         }
 
-                        cmFolders = new FirebirdSql.Data.Firebird.FbCommand("SELECT FOLDER_ID FROM FOLDER", cnDummy, ta);
+                        cmFolders = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT FOLDER_ID FROM FOLDER", cnDummy, ta);
                         rd = cmFolders.ExecuteReader();
                         try
                         {
@@ -402,19 +402,19 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 int rdFolderId = rd.GetInt32(0);
                                 int MaxIndex = 0;
 
-                                FirebirdSql.Data.Firebird.FbCommand cmIndexFolders = new FirebirdSql.Data.Firebird.FbCommand("SELECT MAX(INDEXVALUE) FROM FOLDER WHERE PARENTFOLDER = " + rdFolderId, cnDummy, ta);
-                                FirebirdSql.Data.Firebird.FbDataReader rd2 = cmIndexFolders.ExecuteReader();
+                                FirebirdSql.Data.FirebirdClient.FbCommand cmIndexFolders = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT MAX(INDEXVALUE) FROM FOLDER WHERE PARENTFOLDER = " + rdFolderId, cnDummy, ta);
+                                FirebirdSql.Data.FirebirdClient.FbDataReader rd2 = cmIndexFolders.ExecuteReader();
                                 if (rd2.Read() && !rd2.IsDBNull(0))
                                     MaxIndex = rd2.GetInt32(0);
                                 rd2.Close();
                                 cmIndexFolders.Dispose();
 
-                                cmIndexFolders = new FirebirdSql.Data.Firebird.FbCommand("SELECT FOLDER_ID FROM FOLDER WHERE PARENTFOLDER = " + rdFolderId + " AND ( INDEXVALUE is NULL or INDEXVALUE < 1 ) order by upper(name)", cnDummy, ta);
+                                cmIndexFolders = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT FOLDER_ID FROM FOLDER WHERE PARENTFOLDER = " + rdFolderId + " AND ( INDEXVALUE is NULL or INDEXVALUE < 1 ) order by upper(name)", cnDummy, ta);
                                 rd2 = cmIndexFolders.ExecuteReader();
                                 while (rd2.Read())
                                 {
                                     MaxIndex++;
-                                    this.hp("UPDATE FOLDER SET INDEXVALUE = " + MaxIndex + " WHERE FOLDER_ID = @AID", rd2.GetInt32(0));
+                                    this.ExecuteNonQuery("UPDATE FOLDER SET INDEXVALUE = " + MaxIndex + " WHERE FOLDER_ID = @AID", rd2.GetInt32(0));
                                 }
                                 rd2.Close();
                                 cmIndexFolders.Dispose();
@@ -427,13 +427,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         }
 
                         // Refaz os vínculos dos documentos
-                        FirebirdSql.Data.Firebird.FbCommand cmIndexDoc = new FirebirdSql.Data.Firebird.FbCommand("SELECT DOCITEM_ID, PROJECT, DOCUMENT_TYPE FROM DOC, DOCITEM WHERE DOC.DOC_ID = DOCITEM.DOC_ID", cnDummy, ta);
+                        FirebirdSql.Data.FirebirdClient.FbCommand cmIndexDoc = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT DOCITEM_ID, PROJECT, DOCUMENT_TYPE FROM DOC, DOCITEM WHERE DOC.DOC_ID = DOCITEM.DOC_ID", cnDummy, ta);
                         rd = cmIndexDoc.ExecuteReader();
                         try
                         {
                             while (rd.Read())
                             {
-                                DocumentType dtType = this.acda20633c845088(rd.GetInt32(2));
+                                DocumentType dtType = this.CodeToDocumentType(rd.GetInt32(2));
 
                                 if (dtType != DocumentType.Static &&
                                     dtType != DocumentType.Variable &&
@@ -444,7 +444,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 int rdDocId = rd.GetInt32(0);
                                 int rdProject = rd.GetInt32(1);
 
-                                this.km(rdDocId, this.d8c48061575a2280(rdDocId, rdProject, OutputType.Relink), OutputType.Relink);
+                                this.UpdateDocumentText(rdDocId, this.GetData(rdDocId, rdProject, OutputType.Relink), OutputType.Relink);
                             }
                         }
                         finally
@@ -470,15 +470,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                 if (cleanOrphans)
                 {
-                    this.hp("delete from deployeddoc where doc_id not in ( select distinct doc_id from docitem, doc, project where doc.doc_id = docitem.doc_id and doc.project = project.PROJECT_ID and docitem.LANGUAGE = project.DEFAULTLANGUAGE  )");
-                    this.hp("delete from doc         where doc_id not in ( select distinct doc_id from docitem, doc, project where doc.doc_id = docitem.doc_id and doc.project = project.PROJECT_ID and docitem.LANGUAGE = project.DEFAULTLANGUAGE  )");
+                    this.ExecuteNonQuery("delete from deployeddoc where doc_id not in ( select distinct doc_id from docitem, doc, project where doc.doc_id = docitem.doc_id and doc.project = project.PROJECT_ID and docitem.LANGUAGE = project.DEFAULTLANGUAGE  )");
+                    this.ExecuteNonQuery("delete from doc         where doc_id not in ( select distinct doc_id from docitem, doc, project where doc.doc_id = docitem.doc_id and doc.project = project.PROJECT_ID and docitem.LANGUAGE = project.DEFAULTLANGUAGE  )");
                 }
 
                 // Correção do INDEXVALUE do Documento 
-                this.hp(string.Intern("UPDATE doc SET INDEXVALUE = docitem_id from docitem where docitem.doc_id = doc.doc_id and DOCUMENT_TYPE < 6 and ( INDEXVALUE is NULL or INDEXVALUE < 1 );"));
+                this.ExecuteNonQuery(string.Intern("UPDATE doc SET INDEXVALUE = docitem_id from docitem where docitem.doc_id = doc.doc_id and DOCUMENT_TYPE < 6 and ( INDEXVALUE is NULL or INDEXVALUE < 1 );"));
 
                 // Inherit Template nulo para false em pasta que possua Template por padrão.
-                this.hp("UPDATE FOLDER SET INHERITTEMPLATE='F' WHERE DEFAULT_TEMPLATE IS NOT NULL");
+                this.ExecuteNonQuery("UPDATE FOLDER SET INHERITTEMPLATE='F' WHERE DEFAULT_TEMPLATE IS NOT NULL");
 
                 return true;
             }
@@ -519,7 +519,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal string GetBuildVersion(string key)
         {
-            return this.c91ee44bc2671ccc();
+            return this.GetVersionString();
         }
 
 
@@ -530,7 +530,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             if (DBVersion == -1)
                 return false;
 
-            return (this.hq(string.Intern("SELECT SENHAPIAT FROM DOC WHERE DOC_ID = ") + DBSchema.ToString() + string.Intern(" AND ROWNUM <= ") + DBVersion.ToString()) == 1);
+            return (this.ExecuteQuery(string.Intern("SELECT SENHAPIAT FROM DOC WHERE DOC_ID = ") + DBSchema.ToString() + string.Intern(" AND ROWNUM <= ") + DBVersion.ToString()) == 1);
         }
 
         private string BuildSelectText(string TableName)

@@ -1,0 +1,543 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Torrerix.IntraWeb.Studio
+{
+	public partial class FormMain : Torrerix.Base.FormTemplateMain
+	{
+		// The panel below the document list; it holds the tab control of the language items and the properties.
+		private class ItemDataPanel : Panel
+		{
+			public int PanelHeight
+			{
+				get { return Height; }
+				set { Height = value; }
+			}
+		}
+
+		#region Controls used by the pieces under their own names
+
+		private ItemDataPanel input_ItemData;
+		private Splitter a23d6fe933f5d44b;
+		private StatusBarPanel adh;
+		private StatusBarPanel sbpProxy;
+		private ListView baff7dfdf186a0dd;
+		private ListView aex;
+		private TabPage aev;
+		private TabPage afy;
+		private TabPage tpProperties;
+		private ComboBox aeq;
+		private ImageList acx;
+		private ImageList aci;
+		private ImageList adb;
+		private ImageList e23ae664c07b9483;
+		private ImageList afm;
+		private ContextMenu aa393c5e66c66a74;
+		private ContextMenu ctxDocItems;
+
+		// toolbar buttons that need a project
+		private ToolBarButton acs, acq, acj, acr, acu, ccbc66f14065a01e, d3e6fea8f5c70946, act, d4bbf6e883f5f9d3, adk, fdd180d41936818b;
+
+		// main menu
+		private MenuItem aea, adp, aep, acm;
+		private MenuItem abs, f8fd7d11822a84cd, abu, adr, abt, abj, a519c83cacc6d80c;
+		private MenuItem e70dbe4df413a5c1, abx, abw, de6a2cbcbe97c72a, afl, c93b6a3e65da537f, adi;
+		private MenuItem abd, abr, abq, adq, abn, b023ae8577062ee1, abo, abp, ee907aa3ffc90838, aej;
+		private MenuItem a31f21609bf08ad2, acn, eed4048bb8f21a4f, afi;
+		private MenuItem a0444f46ed5020c4, acp, acl, ack, acv, d5b25bdb912528c3, acw;
+
+		// document list menu
+		private MenuItem ach, b22d3fe6cf4d2f7f, e4c6b550577e96fa, afp, ab38d684a95d2f4b, aek, aes, abe, dd32b198f36aca62, f7e16b0a291071f0, abv;
+		private MenuItem db505e92f5062ace, adc, ade, adf, adg, e8498bde448e11e6, dc98a32acde923ee, aet, f1ef6effc0d32448;
+		private MenuItem adu, e167453867487cbc, afn, aee, aef, fe949b1d5215e88e, adl, b909f15df18863a9, abc, aav;
+
+		// language item menu
+		private MenuItem acc, e2ab4595bd484f6d, de4db6576719aa2d, aed, adz, acb, acd, ace, acf, acg, aeg, adx, adm;
+
+		// folder tree menu
+		private MenuItem aat, afu, afx, afv, afw, agb, e0ccf0b9168b123d;
+
+		#endregion
+
+		private static MenuItem NewMenuItem(string AText, EventHandler AClick)
+		{
+			MenuItem item = new MenuItem(AText);
+			if (AClick != null)
+				item.Click += AClick;
+			return item;
+		}
+
+		private static MenuItem NewMenuItem(ref MenuItem AField, string AText, EventHandler AClick)
+		{
+			AField = NewMenuItem(AText, AClick);
+			return AField;
+		}
+
+		private static ToolBarButton NewToolBarButton(ref ToolBarButton AField, string AText)
+		{
+			AField = new ToolBarButton(AText);
+			return AField;
+		}
+
+		// The images of the lists were not in the repository: blank placeholders keep the indexes the code uses
+		private static void AddPlaceholderImages(ImageList AList, int ACount)
+		{
+			for (int i = 0; i < ACount; i++)
+				AList.Images.Add(new Bitmap(AList.ImageSize.Width, AList.ImageSize.Height));
+		}
+
+		private static ColumnHeader NewColumn(string AText, int AWidth)
+		{
+			ColumnHeader column = new ColumnHeader();
+			column.Text = AText;
+			column.Width = AWidth;
+			return column;
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.mainMenu1 = new MainMenu();
+			this.EXToolBar = new ToolBar();
+			this.EXServerList = new ComboBox();
+			this.aeq = new ComboBox();
+			this.EXSBMain = new StatusBar();
+			this.sbpProxy = new StatusBarPanel();
+			this.adh = new StatusBarPanel();
+			this.EXTVList = new Torrerix.Base.TreeView();
+			this.EXbErpItemView = new Torrerix.Base.CollapsibleSplitter();
+			this.EXPnlMain = new Panel();
+			this.EXLVItems = new ListViewEx();
+			this.a23d6fe933f5d44b = new Splitter();
+			this.input_ItemData = new ItemDataPanel();
+			this.TCMain = new TabControl();
+			this.aev = new TabPage();
+			this.tpProperties = new TabPage();
+			this.afy = new TabPage();
+			this.baff7dfdf186a0dd = new ListView();
+			this.aex = new ListView();
+			this.acx = new ImageList(this.components);
+			this.aci = new ImageList(this.components);
+			this.adb = new ImageList(this.components);
+			this.e23ae664c07b9483 = new ImageList(this.components);
+			this.afm = new ImageList(this.components);
+			this.EXilTreeSmallLarge = new ImageList(this.components);
+			this.EXilListSmallLarge = new ImageList(this.components);
+			this.ctxListItem = new ContextMenu();
+			this.ctxDocItems = new ContextMenu();
+			this.aa393c5e66c66a74 = new ContextMenu();
+			this.diaSelectFolder = new FolderBrowserDialog();
+			this.EXdiaOpenFromOutside = new OpenFileDialog();
+			this.EXPnlMain.SuspendLayout();
+			this.input_ItemData.SuspendLayout();
+			this.TCMain.SuspendLayout();
+			this.SuspendLayout();
+			//
+			// image lists
+			//
+			this.acx.ImageSize = new Size(16, 16);
+			this.aci.ImageSize = new Size(16, 16);
+			this.adb.ImageSize = new Size(32, 32);
+			this.e23ae664c07b9483.ImageSize = new Size(16, 16);
+			this.afm.ImageSize = new Size(16, 16);
+			this.EXilTreeSmallLarge.ImageSize = new Size(16, 16);
+			this.EXilListSmallLarge.ImageSize = new Size(24, 24);
+			AddPlaceholderImages(this.acx, 7);
+			AddPlaceholderImages(this.adb, 7);
+			AddPlaceholderImages(this.e23ae664c07b9483, 7);
+			//
+			// mainMenu1
+			//
+			this.miFile = NewMenuItem("&File", null);
+			this.miFile.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem("&New project...", new EventHandler(this.aiu)),
+				NewMenuItem("&Open project...", new EventHandler(this.menuItem31_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.aea, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
+				NewMenuItem(ref this.adp, "Import &files...", new EventHandler(this.miAdd_Click)),
+				NewMenuItem(ref this.aep, "Import f&older...", new EventHandler(this.btnFolderImport_Click)),
+				NewMenuItem(ref this.acm, "New data file", new EventHandler(this.menuFileNewData_Click)),
+				NewMenuItem("-", null),
+				this.EXminExit = NewMenuItem("E&xit", new EventHandler(this.miExit_Click))});
+			this.miFile.Popup += new EventHandler(this.menuFile_Popup);
+			this.miEditMenu = NewMenuItem("&Edit", null);
+			this.miEditMenu.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.abs, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.f8fd7d11822a84cd, "&Rename", new EventHandler(this.e6e083129df5db7a)),
+				NewMenuItem(ref this.abu, "&Delete", new EventHandler(this.menuFileDelete_Click)),
+				NewMenuItem(ref this.adr, "Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.abt, "Document properties...", new EventHandler(this.menuFileProperties_Click)),
+				NewMenuItem(ref this.abj, "Folder properties...", new EventHandler(this.menuFolderProperties_Click)),
+				NewMenuItem(ref this.a519c83cacc6d80c, "New folder...", new EventHandler(this.NewFolder_Click))});
+			this.miEditMenu.Popup += new EventHandler(this.d7d215435c01b54f);
+			this.miToolbar = NewMenuItem("&Toolbar", null);
+			this.miToolbar.MenuItems.AddRange(new MenuItem[] {
+				this.miToolbarCompact = NewMenuItem("&Compact", new EventHandler(this.menuItem52_Click)),
+				this.miToolbarLarge = NewMenuItem("&Large", new EventHandler(this.menuItem53_Click))});
+			this.miView = NewMenuItem("&View", null);
+			this.miView.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.e70dbe4df413a5c1, "Lar&ge icons", new EventHandler(this.cebc1e60e169c240)),
+				NewMenuItem(ref this.abx, "S&mall icons", new EventHandler(this.air)),
+				NewMenuItem(ref this.abw, "&List", new EventHandler(this.ais)),
+				NewMenuItem(ref this.de6a2cbcbe97c72a, "&Details", new EventHandler(this.ait)),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.afl, "Folder &tree", new EventHandler(this.minuFolderSortBy_Popup)),
+				NewMenuItem(ref this.c93b6a3e65da537f, "&Flat list", new EventHandler(this.minuFolderSortBy_Popup)),
+				NewMenuItem("F&ilter...", new EventHandler(this.OnFilterMenuClick)),
+				NewMenuItem(ref this.adi, "Show &hidden items", new EventHandler(this.menuItem6_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem("&Refresh", new EventHandler(this.miRefresch_Click)),
+				this.miToolbar});
+			this.e70dbe4df413a5c1.RadioCheck = this.abx.RadioCheck = this.abw.RadioCheck = this.de6a2cbcbe97c72a.RadioCheck = true;
+			this.afl.RadioCheck = this.c93b6a3e65da537f.RadioCheck = true;
+			this.miServer = NewMenuItem("&Project", null);
+			this.miServer.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.abd, "&Properties...", new EventHandler(this.aiv)),
+				NewMenuItem(ref this.abr, "&Languages...", new EventHandler(this.miLanguages_Click)),
+				NewMenuItem(ref this.abq, "Deployment l&ocations...", new EventHandler(this.aiw)),
+				NewMenuItem(ref this.adq, "&Deploy", new EventHandler(this.miDeployFast_Click)),
+				NewMenuItem(ref this.abn, "Open &start page", new EventHandler(this.miDeployDefaultFast_Click)),
+				NewMenuItem(ref this.b023ae8577062ee1, "Replace &template...", new EventHandler(this.menuItemReplaceTemplate_Click)),
+				NewMenuItem("&Mark folder for deployment", new EventHandler(this.menuItemMarkForDeployAll_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.abo, "Re&link", new EventHandler(this.miRelink_Click)),
+				NewMenuItem(ref this.abp, "&Check consistency", new EventHandler(this.OnCheckConsistencyClick)),
+				NewMenuItem(ref this.ee907aa3ffc90838, "&Fix repository", new EventHandler(this.OnFixRepositoryClick)),
+				NewMenuItem(ref this.aej, "&Restart server", new EventHandler(this.btnServerRestart_Click))});
+			this.miServer.Popup += new EventHandler(this.aiy);
+			this.miTools = NewMenuItem("&Tools", null);
+			this.miTools.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem("&Options...", new EventHandler(this.a4b1aa8bafdfc4d7)),
+				NewMenuItem("&Editors...", new EventHandler(this.miViewEditors_Click)),
+				NewMenuItem(ref this.a31f21609bf08ad2, "&User settings...", new EventHandler(this.command2_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem("&New skin...", new EventHandler(this.menuSkinNew_Click)),
+				NewMenuItem("E&xport skin...", new EventHandler(this.menuItemExportSkin_Click)),
+				NewMenuItem("&Import skin...", new EventHandler(this.menuItemImportSkin_Click)),
+				NewMenuItem("&Apply skin", new EventHandler(this.menuToggleSkin_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem("&Move folder to project...", new EventHandler(this.menuItemMoveToProject_Click)),
+				NewMenuItem(ref this.acn, "Convert to managed document", new EventHandler(this.menuFileManagedDocProperties_Click)),
+				NewMenuItem(ref this.eed4048bb8f21a4f, "Deployed copy in explorer", new EventHandler(this.menuItem5_Click)),
+				NewMenuItem(ref this.afi, "Edited copy in explorer", new EventHandler(this.menuItem6_Click_1))});
+			this.miTools.Popup += new EventHandler(this.menuFileProperties_Popup);
+			MenuItem miDocument = NewMenuItem("&Document", null);
+			miDocument.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.a0444f46ed5020c4, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.acp, "&Properties...", new EventHandler(this.menuFileProperties_Click)),
+				NewMenuItem(ref this.acl, "&Edit externally", new EventHandler(this.menuEditExternally2_Click)),
+				NewMenuItem(ref this.ack, "&View externally", new EventHandler(this.menuPreview_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.acv, "&Lock", new EventHandler(this.btnLock_Click)),
+				NewMenuItem(ref this.d5b25bdb912528c3, "&Update content", new EventHandler(this.menuUpdateContent_Click)),
+				NewMenuItem(ref this.acw, "&Cancel update", new EventHandler(this.btnCancelUpdate_Click)),
+				NewMenuItem("&Mark for deployment", new EventHandler(this.menuMarkForDeployment_Click))});
+			this.miWindow = NewMenuItem("&Window", null);
+			this.miWindow.Visible = false;
+			this.miHelp = NewMenuItem("&Help", null);
+			this.miHelp.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem("&Documentation", new EventHandler(this.menuItemHelpDocumentation_Click)),
+				NewMenuItem("&Tip of the day", new EventHandler(this.newsUpdatesToolStripMenuItem_Click)),
+				NewMenuItem("&Web site", new EventHandler(this.miHexIDEClick)),
+				NewMenuItem("-", null),
+				NewMenuItem("&Register...", new EventHandler(this.miRegister_Click)),
+				this.EXmiHelpAbout = NewMenuItem("&About...", new EventHandler(this.miAbout_Click))});
+			this.mainMenu1.MenuItems.AddRange(new MenuItem[] {
+				this.miFile, this.miEditMenu, this.miView, this.miServer, miDocument, this.miTools, this.miWindow, this.miHelp});
+			//
+			// ctxListItem (document list)
+			//
+			this.dd32b198f36aca62 = NewMenuItem("&New", null);
+			this.dd32b198f36aca62.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem("&Folder", new EventHandler(this.aio)),
+				NewMenuItem("F&orm", new EventHandler(this.miAddForm_Click)),
+				NewMenuItem("&Variable", new EventHandler(this.miAddVariable_Click)),
+				NewMenuItem("&Text variable", new EventHandler(this.menuItemNewTextVariable_Click)),
+				NewMenuItem("F&ile", new EventHandler(this.miFileNew_Click))});
+			this.db505e92f5062ace = NewMenuItem("Document &type", null);
+			this.db505e92f5062ace.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.adc, "HTML", new EventHandler(this.cmdHTMLEdit_Click)),
+				NewMenuItem(ref this.ade, "IntraWeb form", new EventHandler(this.menu5File_Click)),
+				NewMenuItem(ref this.adf, "Binary", new EventHandler(this.BtnText_Click)),
+				NewMenuItem(ref this.adg, "Other", new EventHandler(this.cmdAddOther_Click)),
+				NewMenuItem(ref this.e8498bde448e11e6, "Template", new EventHandler(this.miSetTemplate_Click)),
+				NewMenuItem(ref this.dc98a32acde923ee, "Variable", new EventHandler(this.miSetVariable_Click)),
+				NewMenuItem(ref this.aet, "Managed document", null),
+				NewMenuItem(ref this.f1ef6effc0d32448, "Text variable", null)});
+			foreach (MenuItem item in this.db505e92f5062ace.MenuItems)
+				item.RadioCheck = true;
+			this.ctxListItem.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.ach, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.b22d3fe6cf4d2f7f, "&View", new EventHandler(this.miShowDefaultItem_Click)),
+				NewMenuItem(ref this.e4c6b550577e96fa, "&Update content", new EventHandler(this.menuUpdateContent_Click)),
+				NewMenuItem(ref this.afp, "-", null),
+				NewMenuItem(ref this.ab38d684a95d2f4b, "View e&xternally", new EventHandler(this.menuPreview_Click)),
+				NewMenuItem(ref this.aek, "&Edit externally", new EventHandler(this.menuEditExternally2_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.aes, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
+				NewMenuItem(ref this.abe, "New &folder...", new EventHandler(this.NewFolder_Click)),
+				this.dd32b198f36aca62,
+				NewMenuItem(ref this.f7e16b0a291071f0, "&Import files...", new EventHandler(this.miAdd_Click)),
+				NewMenuItem(ref this.abv, "&Refresh", new EventHandler(this.mitDel_Click)),
+				this.db505e92f5062ace,
+				NewMenuItem(ref this.adu, "Set &template...", new EventHandler(this.btnCheckTemplate_Click)),
+				NewMenuItem(ref this.e167453867487cbc, "&Mark for deployment", new EventHandler(this.menuMarkForDeployment_Click)),
+				NewMenuItem(ref this.afn, "&Lock", new EventHandler(this.btnLock_Click)),
+				NewMenuItem(ref this.aee, "U&nlock", new EventHandler(this.btnCancelUpdate_Click)),
+				NewMenuItem(ref this.aef, "&Force unlock", new EventHandler(this.menuReleaseLock_Click)),
+				NewMenuItem(ref this.fe949b1d5215e88e, "Lin&k file", new EventHandler(this.mnuLinkFile_Click)),
+				NewMenuItem(ref this.adl, "Rena&me", new EventHandler(this.e6e083129df5db7a)),
+				NewMenuItem(ref this.b909f15df18863a9, "&Delete", new EventHandler(this.menuFileDelete_Click)),
+				NewMenuItem(ref this.abc, "&Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
+				NewMenuItem(ref this.aav, "&Properties...", new EventHandler(this.menuFileProperties_Click))});
+			this.ctxListItem.Popup += new EventHandler(this.ain);
+			//
+			// ctxDocItems (language items)
+			//
+			this.acb = NewMenuItem("&Add language", null);
+			this.acb.Popup += new EventHandler(this.OnCustomTypeMenuPopup);
+			this.ctxDocItems.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.acc, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.e2ab4595bd484f6d, "&Edit externally", new EventHandler(this.menuEditExternally_Click)),
+				NewMenuItem(ref this.de4db6576719aa2d, "View e&xternally", new EventHandler(this.menuPreview2_Click)),
+				NewMenuItem(ref this.aed, "&Update content", new EventHandler(this.menuUpdateContent2_Click)),
+				NewMenuItem(ref this.adz, "&Cancel update", new EventHandler(this.btnCancelUpdate2_Click)),
+				this.acb,
+				NewMenuItem(ref this.acd, "Mark &in sync", new EventHandler(this.miSetInSync_Click)),
+				NewMenuItem(ref this.ace, "Mark o&ut of sync", new EventHandler(this.miSetOutSync_Click)),
+				NewMenuItem(ref this.acf, "&Lock", new EventHandler(this.btnLock2_Click)),
+				NewMenuItem(ref this.acg, "&Force unlock", new EventHandler(this.btnReleaseLock2_Click)),
+				NewMenuItem(ref this.aeg, "&Set as default", new EventHandler(this.miSetDefal_Click)),
+				NewMenuItem(ref this.adx, "S&how", new EventHandler(this.miShowItem_Click)),
+				NewMenuItem(ref this.adm, "&Delete", new EventHandler(this.miDelete_Click)),
+				NewMenuItem("&Properties...", new EventHandler(this.miProperties_Click))});
+			this.ctxDocItems.Popup += new EventHandler(this.mnu1Edit_Popup);
+			//
+			// aa393c5e66c66a74 (folder tree)
+			//
+			this.aa393c5e66c66a74.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem("&New folder...", new EventHandler(this.NewFolder_Click)),
+				NewMenuItem("&Rename", new EventHandler(this.OnMenuItem41Click)),
+				NewMenuItem(ref this.aat, "&Delete", new EventHandler(this.FolderAction_Click)),
+				NewMenuItem("-", null),
+				NewMenuItem("Re&order...", new EventHandler(this.btnFolderReorder_Click)),
+				NewMenuItem("&Import folder...", new EventHandler(this.btnFolderImport_Click)),
+				NewMenuItem("&Mark for deployment", new EventHandler(this.menuItemMarkForDeployAll_Click)),
+				NewMenuItem("New &skin...", new EventHandler(this.menuTreeNewSkin_Click)),
+				NewMenuItem("&Publish skin", new EventHandler(this.menuPublicNowSkin_Click)),
+				NewMenuItem(ref this.afu, "-", null),
+				NewMenuItem(ref this.afx, "Lock folder", null),
+				NewMenuItem(ref this.afv, "Unlock folder", null),
+				NewMenuItem(ref this.afw, "Force unlock folder", null),
+				NewMenuItem(ref this.agb, "Locked folder", null),
+				NewMenuItem("-", null),
+				NewMenuItem(ref this.e0ccf0b9168b123d, "Pro&ject properties...", new EventHandler(this.aiv)),
+				NewMenuItem("&Properties...", new EventHandler(this.menuFolderProperties_Click))});
+			this.aa393c5e66c66a74.Popup += new EventHandler(this.menuToggleLock_Popup);
+			//
+			// EXToolBar (the click handler works by button index)
+			//
+			ToolBarButton reserved = new ToolBarButton("Reserved");
+			reserved.Visible = false;
+			this.tbbSeparator1 = new ToolBarButton();
+			this.tbbSeparator2 = new ToolBarButton();
+			this.tbbSeparator3 = new ToolBarButton();
+			this.tbbSeparator4 = new ToolBarButton();
+			this.tbbSeparator5 = new ToolBarButton();
+			ToolBarButton separator6 = new ToolBarButton();
+			this.tbbSeparator1.Style = this.tbbSeparator2.Style = this.tbbSeparator3.Style = this.tbbSeparator4.Style = this.tbbSeparator5.Style = separator6.Style = ToolBarButtonStyle.Separator;
+			this.EXToolBar.Buttons.AddRange(new ToolBarButton[] {
+				this.tbbNew = new ToolBarButton("New project"),
+				new ToolBarButton("Relink"),
+				new ToolBarButton("User"),
+				this.tbbOptions = new ToolBarButton("Options"),
+				reserved,
+				this.tbbSeparator1,
+				this.tbbOpen = new ToolBarButton("Open project"),
+				NewToolBarButton(ref this.acs, "Locations"),
+				NewToolBarButton(ref this.acq, "Properties"),
+				NewToolBarButton(ref this.acj, "Languages"),
+				this.tbbSeparator2,
+				this.tbbSeparator3,
+				this.tbbSeparator4,
+				NewToolBarButton(ref this.acr, "Folder"),
+				NewToolBarButton(ref this.acu, "Form"),
+				NewToolBarButton(ref this.ccbc66f14065a01e, "Item"),
+				NewToolBarButton(ref this.d3e6fea8f5c70946, "Variable"),
+				NewToolBarButton(ref this.act, "File"),
+				NewToolBarButton(ref this.d4bbf6e883f5f9d3, "Delete"),
+				this.tbbSeparator5,
+				NewToolBarButton(ref this.adk, "Refresh"),
+				separator6,
+				NewToolBarButton(ref this.fdd180d41936818b, "Deploy")});
+			this.EXToolBar.Appearance = ToolBarAppearance.Flat;
+			this.EXToolBar.TextAlign = ToolBarTextAlign.Right;
+			this.EXToolBar.Dock = DockStyle.Top;
+			this.EXToolBar.DropDownArrows = true;
+			this.EXToolBar.ShowToolTips = true;
+			this.EXToolBar.Wrappable = false;
+			this.EXToolBar.Name = "EXToolBar";
+			this.EXToolBar.ButtonClick += new ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
+			this.EXToolBar.Controls.Add(this.EXServerList);
+			this.EXToolBar.Controls.Add(this.aeq);
+			this.EXServerList.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.EXServerList.Size = new Size(160, 21);
+			this.EXServerList.Name = "EXServerList";
+			this.aeq.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.aeq.Enabled = false;
+			this.aeq.Visible = false;
+			this.aeq.Size = new Size(160, 21);
+			this.aeq.Name = "cboDeploymentLocations";
+			this.aeq.SelectedIndexChanged += new EventHandler(this.cboDeploymentLocations_SelectedIndexChanged);
+			//
+			// EXSBMain
+			//
+			this.sbpProxy.Style = StatusBarPanelStyle.OwnerDraw;
+			this.sbpProxy.Width = 24;
+			this.adh.AutoSize = StatusBarPanelAutoSize.Spring;
+			this.EXSBMain.Panels.AddRange(new StatusBarPanel[] { this.sbpProxy, this.adh });
+			this.EXSBMain.ShowPanels = true;
+			this.EXSBMain.Dock = DockStyle.Bottom;
+			this.EXSBMain.Name = "EXSBMain";
+			this.EXSBMain.DrawItem += new StatusBarDrawItemEventHandler(this.statusBar_DrawItem);
+			this.EXSBMain.PanelClick += new StatusBarPanelClickEventHandler(this.statusBarPanel2_Click);
+			//
+			// EXTVList (folder tree)
+			//
+			this.EXTVList.Dock = DockStyle.Left;
+			this.EXTVList.Width = 220;
+			this.EXTVList.HideSelection = false;
+			this.EXTVList.LabelEdit = true;
+			this.EXTVList.AllowDrop = true;
+			this.EXTVList.ImageList = this.acx;
+			this.EXTVList.Name = "EXTVList";
+			this.EXTVList.BeforeExpand += new TreeViewCancelEventHandler(this.aba_BeforeExpand);
+			this.EXTVList.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
+			this.EXTVList.MouseUp += new MouseEventHandler(this.aba_MouseUp);
+			this.EXTVList.KeyDown += new KeyEventHandler(this.aiq);
+			this.EXTVList.BeforeLabelEdit += new NodeLabelEditEventHandler(this.treeProject_BeforeLabelEdit);
+			this.EXTVList.AfterLabelEdit += new NodeLabelEditEventHandler(this.treeView_AfterLabelEdit);
+			this.EXTVList.ItemDrag += new ItemDragEventHandler(this.lvItems_ItemDrag);
+			this.EXTVList.DragEnter += new DragEventHandler(this.itemView_DragEnter);
+			this.EXTVList.DragDrop += new DragEventHandler(this.itemView_DragDrop);
+			//
+			// EXbErpItemView
+			//
+			this.EXbErpItemView.Dock = DockStyle.Left;
+			this.EXbErpItemView.Name = "EXbErpItemView";
+			//
+			// EXLVItems (document list)
+			//
+			this.EXLVItems.Columns.AddRange(new ColumnHeader[] {
+				NewColumn("Name", 160), NewColumn("Title", 160), NewColumn("Type", 90), NewColumn("Index", 50),
+				NewColumn("Size", 70), NewColumn("Locked by", 90), NewColumn("Template", 140), NewColumn("Summary", 160),
+				NewColumn("Modified", 120), NewColumn("RSS", 50), NewColumn("Deploy", 50)});
+			this.EXLVItems.Dock = DockStyle.Fill;
+			this.EXLVItems.View = View.Details;
+			this.EXLVItems.FullRowSelect = true;
+			this.EXLVItems.HideSelection = false;
+			this.EXLVItems.LabelEdit = true;
+			this.EXLVItems.AllowColumnReorder = true;
+			this.EXLVItems.AllowDrop = true;
+			this.EXLVItems.LargeImageList = this.adb;
+			this.EXLVItems.SmallImageList = this.e23ae664c07b9483;
+			this.EXLVItems.ContextMenu = this.ctxListItem;
+			this.EXLVItems.Name = "EXLVItems";
+			this.EXLVItems.SelectedIndexChanged += new EventHandler(this.c2a1140c2b784e34);
+			this.EXLVItems.ColumnClick += new ColumnClickEventHandler(this.ce11edebbdd0d326);
+			this.EXLVItems.KeyDown += new KeyEventHandler(this.aip);
+			this.EXLVItems.BeforeLabelEdit += new LabelEditEventHandler(this.list_Items_LabelEdit);
+			this.EXLVItems.AfterLabelEdit += new LabelEditEventHandler(this.lvItems_AfterLabelEdit);
+			this.EXLVItems.DoubleClick += new EventHandler(this.miOpen_Click);
+			this.EXLVItems.ItemDrag += new ItemDragEventHandler(this.itemView_ItemDrag);
+			this.EXLVItems.DragEnter += new DragEventHandler(this.treeView_DragEnter);
+			this.EXLVItems.DragDrop += new DragEventHandler(this.treeView_DragDrop);
+			//
+			// a23d6fe933f5d44b (splitter above the item data)
+			//
+			this.a23d6fe933f5d44b.Dock = DockStyle.Bottom;
+			this.a23d6fe933f5d44b.Height = 4;
+			this.a23d6fe933f5d44b.Name = "splitter1";
+			this.a23d6fe933f5d44b.SplitterMoved += new SplitterEventHandler(this.splitter1_SplitterMoved);
+			//
+			// baff7dfdf186a0dd (language items of the document)
+			//
+			this.baff7dfdf186a0dd.Columns.AddRange(new ColumnHeader[] {
+				NewColumn("Language", 140), NewColumn("Size", 70), NewColumn("In sync", 60), NewColumn("Modified", 120), NewColumn("Locked by", 90)});
+			this.baff7dfdf186a0dd.Dock = DockStyle.Fill;
+			this.baff7dfdf186a0dd.View = View.Details;
+			this.baff7dfdf186a0dd.FullRowSelect = true;
+			this.baff7dfdf186a0dd.HideSelection = false;
+			this.baff7dfdf186a0dd.SmallImageList = this.afm;
+			this.baff7dfdf186a0dd.ContextMenu = this.ctxDocItems;
+			this.baff7dfdf186a0dd.Name = "lvDocItems";
+			this.baff7dfdf186a0dd.ColumnClick += new ColumnClickEventHandler(this.list_Items_ColumnClick);
+			this.baff7dfdf186a0dd.DoubleClick += new EventHandler(this.miOpen_Click);
+			//
+			// aex (properties)
+			//
+			this.aex.Columns.AddRange(new ColumnHeader[] { NewColumn("Property", 160), NewColumn("Value", 400) });
+			this.aex.Dock = DockStyle.Fill;
+			this.aex.View = View.Details;
+			this.aex.FullRowSelect = true;
+			this.aex.SmallImageList = this.aci;
+			this.aex.Name = "lvProperties";
+			//
+			// TCMain
+			//
+			this.aev.Text = "Languages";
+			this.aev.Controls.Add(this.baff7dfdf186a0dd);
+			this.tpProperties.Text = "Properties";
+			this.tpProperties.Controls.Add(this.aex);
+			this.afy.Text = "Files";
+			this.TCMain.TabPages.AddRange(new TabPage[] { this.aev, this.tpProperties, this.afy });
+			this.TCMain.Dock = DockStyle.Fill;
+			this.TCMain.Name = "TCMain";
+			//
+			// input_ItemData
+			//
+			this.input_ItemData.Controls.Add(this.TCMain);
+			this.input_ItemData.Dock = DockStyle.Bottom;
+			this.input_ItemData.Height = 160;
+			this.input_ItemData.Name = "input_ItemData";
+			this.input_ItemData.DragOver += new DragEventHandler(this.input_ItemData_DragOver);
+			//
+			// EXPnlMain
+			//
+			this.EXPnlMain.Controls.Add(this.EXLVItems);
+			this.EXPnlMain.Controls.Add(this.a23d6fe933f5d44b);
+			this.EXPnlMain.Controls.Add(this.input_ItemData);
+			this.EXPnlMain.Dock = DockStyle.Fill;
+			this.EXPnlMain.Name = "EXPnlMain";
+			//
+			// dialogs
+			//
+			this.EXdiaOpenFromOutside.Multiselect = true;
+			this.EXdiaOpenFromOutside.Title = "Import files";
+			//
+			// FormMain
+			//
+			this.ClientSize = new Size(900, 600);
+			this.Controls.Add(this.EXPnlMain);
+			this.Controls.Add(this.EXbErpItemView);
+			this.Controls.Add(this.EXTVList);
+			this.Controls.Add(this.EXSBMain);
+			this.Controls.Add(this.EXToolBar);
+			this.Menu = this.mainMenu1;
+			this.Name = "FormMain";
+			this.StartPosition = FormStartPosition.Manual;
+			this.Text = "IntraWeb Studio";
+			this.Load += new EventHandler(this.FormMain_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.MainFormTemplate_Closing);
+			this.Closed += new EventHandler(this.FormMain_Closing);
+			this.Resize += new EventHandler(this.form_main_Resize);
+			this.TCMain.ResumeLayout(false);
+			this.input_ItemData.ResumeLayout(false);
+			this.EXPnlMain.ResumeLayout(false);
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+	}
+}
