@@ -152,13 +152,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
       XmlNode xn = this.CurrentNode;
       string filename = xn.Attributes["src"].Value;
-      XPathNodeIterator xnl = nav.Select(String.Format("//frame[@name='{0}']", xn.Attributes["src"].Value));
+      XPathNodeIterator xnl = nav.Select(String.Format("//frame[@name='{0}']", xn.Attributes["name"].Value));
       if (!xnl.MoveNext())
         return;
 
       XmlNode xni = ((IHasXmlNode)xnl.Current).GetNode();
       XmlNode parent = xni.ParentNode;
-      int nCount = System.Convert.ToInt32(xnl.Current.Evaluate(String.Format("Count(//{0})", filename)));
+      int nCount = System.Convert.ToInt32(xnl.Current.Evaluate("count(preceding-sibling::*)"));
 
       string[] items = new string[0];
       string[] temparr = new string[0];

@@ -230,11 +230,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
         if (nodisplay)
         {
-          s = s.Substring(0, pos) + "<IMG iwstype=\"it_begin\" src=\"" + c8e7ba26f89be061 + "\"" + s.Substring(pos + 10);
+          s = s.Substring(0, pos) + "<IMG iwstype=\"it_begin\" src=\"" + It_begin + "\"" + s.Substring(pos + 10);
         }
         else
         {
-          s = s.Substring(0, pos) + "<IMG iwstype=\"it\" src=\"" + c59782e8ca4f3359 + "\" style=\"FILTER:progid:DXImageTransform.Microsoft.Alpha(opacity=70, style=3, finishx=100, finishy=0, startX=100, startY=0)\" " + s.Substring(pos + 10);
+          s = s.Substring(0, pos) + "<IMG iwstype=\"it\" src=\"" + It + "\" style=\"FILTER:progid:DXImageTransform.Microsoft.Alpha(opacity=70, style=3, finishx=100, finishy=0, startX=100, startY=0)\" " + s.Substring(pos + 10);
           pos = s.ToUpper().IndexOf("{%/ITERATOR%}", pos);
           if (pos >= 0)
           {
@@ -245,7 +245,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
         pos = s.ToUpper().IndexOf("{%ITERATOR");
       }
 
-      s = Replace(s, "{%/ITERATOR%}", "<IMG iwstype=\"it_end\" src=\"" + fc252ebf8e1a7203 + "\">");
+      s = Replace(s, "{%/ITERATOR%}", "<IMG iwstype=\"it_end\" src=\"" + It_End + "\">");
 
       int bodypos = s.ToUpper().IndexOf("<BODY");
       if (bodypos == -1)
@@ -374,9 +374,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
       } // end while
 
-      s = Replace(s, "src=\"" + c8e7ba26f89be061 + "\"", "");
-      s = Replace(s, "src=\"" + fc252ebf8e1a7203 + "\"", "");
-      s = Replace(s, "src=\"" + c59782e8ca4f3359 + "\"", "");
+      s = Replace(s, "src=\"" + It_begin + "\"", "");
+      s = Replace(s, "src=\"" + It_End + "\"", "");
+      s = Replace(s, "src=\"" + It + "\"", "");
 
       return s;
     }

@@ -9,7 +9,6 @@ using Comzept.Genesis.NetRix.WebEditing.Behaviors;
 using Comzept.Genesis.NetRix.WebEditing.Documents;
 using Comzept.Genesis.NetRix.WebEditing.Formatting;
 using QWhale.Editor;
-using QWhale.Syntax;
 using System.Resources;
 using System.IO;
 using System.Drawing.Printing;
@@ -35,6 +34,8 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 				nz.ActivateFrames();
 				
 				nz.OnFrameActivated += new FrameActivatedHandler(frameset_OnFrameActivated);
+				lo.ShowContextMenu -= new ShowContextMenuEventHandler(OnShowContextMenu);
+				lo.ShowContextMenu += new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
 				
 				foreach (HtmlFrameSet.FrameWindow frame in nz.FrameCollection) 
 				{
@@ -50,6 +51,8 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			else
 			{
 				nz.OnFrameActivated -= new FrameActivatedHandler(frameset_OnFrameActivated);
+				lo.ShowContextMenu -= new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
+				lo.ShowContextMenu += new ShowContextMenuEventHandler(OnShowContextMenu);
 				nz.DeactivateFrames();
 				e57e436aef79d418.Checked = false;
 				f8dfffe1b5b8fac5.Enabled = false;
@@ -234,19 +237,19 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 					string rawHtml;
 					if (ey.SelectedIndex == 1) 
 					{
-						rawHtml = nb.Text;
+						rawHtml = txtSource.Text;
 					}
 					else
 					{
 						rawHtml = cleanWordSpecificTags(lo.GetRawHtml());
 					}
-					if (en.ShouldShowSummaryPage())
+					if (Provider.ShouldShowSummaryPage())
 					{
-						en.Save(rawHtml, nh.Text, nj.Text, false);
+						Provider.Save(rawHtml, txtTitle.Text, nj.Text, false);
 					}
 					else
 					{
-						en.Save(rawHtml, null, null, false);
+						Provider.Save(rawHtml, null, null, false);
 					}
 					em = false;
 				}
@@ -258,7 +261,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			} 
 			catch (System.Exception ex)
 			{
-				en.HandleException(new System.Exception(StringResources.String334 + ex.Message, ex));
+				Provider.HandleException(new System.Exception(StringResources.String334 + ex.Message, ex));
 			}
 		}
 		
@@ -272,7 +275,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		private void MenuItem16_Click(object sender, System.EventArgs e)
 		{
 			string strHTML = cleanWordSpecificTags(lo.GetRawHtml());
-			nb.Text = strHTML;
+			txtSource.Text = strHTML;
 			ey.SelectedIndex = 1;
 		}
 

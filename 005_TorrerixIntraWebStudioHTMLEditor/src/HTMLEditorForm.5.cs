@@ -6,7 +6,6 @@ using System.Diagnostics;
 
 using Torrerix.Base;
 using Comzept.Genesis.NetRix;
-using Comzept.Genesis.NetRix.UI;
 using Comzept.Genesis.NetRix.WebEditing.Elements;
 
 namespace Torrerix.IntraWeb.Studio.HTMLEditor
@@ -31,8 +30,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void onEntityTableMenuItemClick(object sender, System.EventArgs e)
 		{
-			HtmlEntityTable entityTable = new HtmlEntityTable();
-			entityTable.Closed += new EventHandler(OnEntityTableClose);
+			if (!jm.Checked)
+			{
+				entityTable = new HtmlEntityTable();
+				entityTable.Closed += new EventHandler(OnEntityTableClose);
+			}
 			jm.Checked = !jm.Checked;
 			MenuItem menu = jm;
 			if (menu.Checked)
@@ -64,7 +66,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		}
 
 
-		private void HtmlEditor_DocumentChanged(object sender, EventArgs e)
+		private void HtmlEditor_DocumentChanged_1(object sender, EventArgs e)
 		{
 			if (!em)
 				em = lo.IsDirty;
@@ -73,7 +75,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		}
 
 
-		private void toolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+		private void toolbar_ButtonClick_1(object sender, ToolBarButtonClickEventArgs e)
 		{
 			ToolBarButton toolBarButton = e.Button;
 			string toolbarbuttonTag;

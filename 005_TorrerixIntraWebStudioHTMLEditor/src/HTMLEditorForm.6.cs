@@ -23,11 +23,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
 	    if (Provider.ShouldShowSummaryPage())
 	    {
-	      if ((Provider.GetTitle() != txtTitle.Text) || (Provider.GetSummary() != txtSummary.Text))
-	        modified = true;
+	      if ((Provider.GetTitle() != txtTitle.Text) || (Provider.GetSummary() != nj.Text))
+	        em = true;
 	    }
 
-        if (!modified && (R != DialogResult.Yes)) R = DialogResult.No;
+        if (!em && (R != DialogResult.Yes)) R = DialogResult.No;
 
         if ((R != DialogResult.Yes) && (R != DialogResult.No))
         {
@@ -46,17 +46,17 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
             try
             {                                                                                                     
               string RH;
-              if (tabControl1.SelectedIndex == 1)
+              if (ey.SelectedIndex == 1)
                 RH = txtSource.Text;
               else
-              	RH = CleanClean(htmlEditor.GetRawHtml());
+              	RH = cleanWordSpecificTags(lo.GetRawHtml());
               
 			  if (Provider.ShouldShowSummaryPage())
-			    Provider.Save(RH, txtTitle.Text, txtSummary.Text, true);
+			    Provider.Save(RH, txtTitle.Text, nj.Text, true);
 			  else
 			    Provider.Save(RH, null, null, true);
 
-              modified = false;
+              em = false;
             }
             finally              
             {
@@ -89,7 +89,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
           else
 	          config.Add("Maximized", false.ToString());
           
-		  config.Add("BackgroundSpellingCheckerEnabled", mnuBackgroundSpelling.Checked.ToString());
+		  config.Add("BackgroundSpellingCheckerEnabled", nf.Checked.ToString());
 		  
           Provider.SetConfig(config);
           Provider.EditorClosing();
@@ -142,9 +142,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       
       if (S != null)
       {
-        htmlEditor.ReLoadUrl(S, true);
-        sourceChanged = false;
-        modified = false;
+        lo.ReLoadUrl(S, true);
+        kq = false;
+        em = false;
       }
       else 
         MessageBox.Show("");
@@ -152,18 +152,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void InsertHtml(string AHtml)
 		{
-      htmlEditor.Document.InsertHtml(AHtml);
+      lo.Document.InsertHtml(AHtml);
 		}
 		
 		private void InsertHtml_Click(object sender, EventArgs e)
 		{
       if (sender is MenuItemWithTag)
-		    InsertTag("<" + ((MenuItemWithTag)sender).Tag.ToString() + ">");
+		    InsertHtml("<" + ((MenuItemWithTag)sender).Tag.ToString() + ">");
 	    else
-		    InsertTag("");
+		    InsertHtml("");
 		}
 		
-    private void MenuItem2_Click(object sender, System.EventArgs e)
+    private void MenuItem2_Click_1(object sender, System.EventArgs e)
     {
 		 IDataObject OldData = Clipboard.GetDataObject();
 		 string      NewData  = (string) OldData.GetData("HTML Fragment");
@@ -171,7 +171,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		 {
 		   Clipboard.SetDataObject(new DataObject(NewData));
 		 
-      htmlEditor.Paste();
+      lo.Paste();
 		 
 		   Clipboard.SetDataObject(OldData);
 		 }
@@ -181,42 +181,42 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       mnuMergeCells.Enabled = selectedFramesCount >= 2;
 
-      mnuMergeLeft.Enabled = htmlEditor.TableFormatter.CanMergeLeft && selectedFramesCount == 0;
-      mnuMergeRight.Enabled = htmlEditor.TableFormatter.CanMergeRight && selectedFramesCount == 0;
-      mnuMergeUp.Enabled = htmlEditor.TableFormatter.CanMergeUp && selectedFramesCount == 0;
-      mnuMergeDown.Enabled = htmlEditor.TableFormatter.CanMergeDown && selectedFramesCount == 0;
+      mnuMergeLeft.Enabled = lo.TableFormatter.CanMergeLeft && selectedFramesCount == 0;
+      mnuMergeRight.Enabled = lo.TableFormatter.CanMergeRight && selectedFramesCount == 0;
+      mnuMergeUp.Enabled = lo.TableFormatter.CanMergeUp && selectedFramesCount == 0;
+      mnuMergeDown.Enabled = lo.TableFormatter.CanMergeDown && selectedFramesCount == 0;
 
-      mnuSplitHorizontal.Enabled = htmlEditor.TableFormatter.CanSplitHorizontal && selectedFramesCount == 0; 
-      mnuSplitVertical.Enabled = htmlEditor.TableFormatter.CanSplitVertical && selectedFramesCount == 0; 
+      mnuSplitHorizontal.Enabled = lo.TableFormatter.CanSplitHorizontal && selectedFramesCount == 0; 
+      mnuSplitVertical.Enabled = lo.TableFormatter.CanSplitVertical && selectedFramesCount == 0; 
 
-      mnuInsertRowAbove.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
-      mnuDeleteRow.Enabled = htmlEditor.TableFormatter.CanDeleteTableRow; 
-      mnuInsertRowBelow.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
-      mnuInsertColumnLeft.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
-      mnuInsertColumnRight.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
-      mnuDeleteColumn.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
-      mnuCellProperties.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
-      mnuRowProperties.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuInsertRowAbove.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuDeleteRow.Enabled = lo.TableFormatter.CanDeleteTableRow; 
+      mnuInsertRowBelow.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuInsertColumnLeft.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuInsertColumnRight.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuDeleteColumn.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuCellProperties.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuRowProperties.Enabled = (lo.TableFormatter.CurrentCell != null);
     }
 
 
     private void TableFormatter_TableLoaded(TableEventArgs e)
     {
       tbTable.Enabled = true;
-      currentTable    = e.TableElement;
+      ek    = e.TableElement;
     }
     
 
     private void TableFormatter_TableUnloaded(TableEventArgs e)
     {
       tbTable.Enabled = true;
-      currentTable    = null;
+      ek    = null;
     }
 
 		private void TableFormatter_CellSelectionChanged(object sender, TableCellSelectionEventArgs e)
 		{
-      propertyGrid1.SelectedObjects = (object[])e.TableCellCollection;
-      lblElement.Text = e.CellCount.ToString() + " cell(s) selected";
+      ml.SelectedObjects = (object[])e.TableCellCollection;
+      mn.Text = e.CellCount.ToString() + " cell(s) selected";
       selectedFramesCount = e.CellCount;
       PropertyGridChanged = true;
     }
@@ -236,13 +236,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       tdp.SliderActivated     = true;
       tdp.ProcessTABKey       = true;
 
-      htmlEditor.ActivateTableDesigner(tdp);
+      lo.ActivateTableDesigner(tdp);
     }
 
     private object[] ListOfAnchors()
     {
       ArrayList A = new ArrayList();
-      foreach(AnchorElement E in htmlEditor.DocumentProperties.GetElementCollection("a"))
+      foreach(AnchorElement E in lo.DocumentProperties.GetElementCollection("a"))
         if (E.name != null) 
           if (E.name.Length > 0)
             A.Add(E.name);
@@ -251,18 +251,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void cbElement_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      if (cbElements.Enabled && (cbElements.SelectedIndex < elementList.Count))
+      if (bab0239a8d11abdc.Enabled && (bab0239a8d11abdc.SelectedIndex < a6c70ae95ecb828c.Count))
       {
-        IElement E = elementList[cbElements.SelectedIndex] as IElement;
+        IElement E = a6c70ae95ecb828c[bab0239a8d11abdc.SelectedIndex] as IElement;
         if (E != null) 
         {
           try 
           {
-            htmlEditor.Document.SetActiveElement(E, true);
+            lo.Document.SetActiveElement(E, true);
           } 
           catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException){};
           SetPropertyGrid(E);
-          lblElement.Text = E.TagName;
+          mn.Text = E.TagName;
         }
       }
     }
@@ -270,18 +270,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void cbInspector_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      if (cbInspector.Enabled && (cbInspector.SelectedIndex < inspectorElements.Count))
+      if (mm.Enabled && (mm.SelectedIndex < el.Count))
       {
-        IElement E = inspectorElements[cbInspector.SelectedIndex] as IElement;
+        IElement E = el[mm.SelectedIndex] as IElement;
         if (E != null) 
         {
           try 
           {
-            htmlEditor.Document.SetActiveElement(E, true);
+            lo.Document.SetActiveElement(E, true);
           } 
           catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException){};
           SetPropertyGrid(E);
-          lblElement.Text = E.TagName;
+          mn.Text = E.TagName;
         }
       }
     }
@@ -293,7 +293,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       AnchorElement A = null;
       bool IsNew = false;
 
-      IElement E = htmlEditor.Selection.Element;
+      IElement E = lo.Selection.Element;
       while ((E != null) && !(E is AnchorElement))
         E = E.GetParent();
 
@@ -307,7 +307,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
         try
         {
-          E = htmlEditor.Document.InsertHyperlink();
+          E = lo.Document.InsertHyperlink();
           while ((E != null) && !(E is AnchorElement))
             E = E.GetParent();
           if (E is AnchorElement)
@@ -334,10 +334,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
         }
         catch (Exception) {};
         if (IsNew)
-          A.OnDblClick += new DocumentEvent(Anchor_DblClick);
+          A.OnDblClick += new DocumentEvent(edit_OnModifyAppletData);
       }
       else if (IsNew)
-        htmlEditor.Selection.RemoveHyperlink();
+        lo.Selection.RemoveHyperlink();
     }
 
     private void tImage_Click(object sender, System.EventArgs e)
@@ -352,7 +352,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       if (Provider.ShowImageDialog(""))
       {
-        ImageElement A = (ImageElement) htmlEditor.Document.InsertImage();
+        ImageElement A = (ImageElement) lo.Document.InsertImage();
         A.src = Provider.GetImageUrl();
       };
     }
@@ -370,7 +370,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
         int C  = (int) F.Cols.Value;
         int B  = (int) F.Border.Value;
         int W  = (int) F.TableWidth.Value;
-        TableElement T = (TableElement)htmlEditor.Document.InsertTable(Rw, C, "600");
+        TableElement T = (TableElement)lo.Document.InsertTable(Rw, C, "600");
         T.border = B;
         T.width  = System.Web.UI.WebControls.Unit.Pixel(W);
       }
@@ -386,7 +386,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void MenuItem48_Click(object sender, System.EventArgs e)
     {
-      htmlEditor.Document.InsertHorizontalRule();
+      lo.Document.InsertHorizontalRule();
     }
 
     private void MenuItem43_Click(object sender, System.EventArgs e)

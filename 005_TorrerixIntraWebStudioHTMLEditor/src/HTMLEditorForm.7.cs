@@ -6,13 +6,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 	using System.Windows.Forms;
 	using System.IO;
 	using System.Text;
-	using CDiese.HTML;
 	using System.Text.RegularExpressions;
 	using Comzept.Genesis.NetRix;
 	using NetSpell.SpellChecker.Dictionary;
-	using QWhale.Syntax;
 	using QWhale.Editor;
-	using IWLSN=Torrerix.IntraWeb.Localization.LanguageSwitchNotifier;
 
 	public partial class HTMLEditorForm : Torrerix.Base.FormTemplateMain
 	{
@@ -152,7 +149,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			if (ey.SelectedIndex == 1) // Source editor
 			{
-				nb.SearchDialog.Execute((QWhale.Editor.ISearch)nb, false, false);
+				txtSource.SearchDialog.Execute((QWhale.Editor.ISearch)txtSource, false, false);
 				return;
 			}
 
@@ -183,7 +180,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			if (ey.SelectedIndex == 1) // Source editor
 			{
-				nb.SearchDialog.Execute((QWhale.Editor.ISearch)nb, false, true);
+				txtSource.SearchDialog.Execute((QWhale.Editor.ISearch)txtSource, false, true);
 				return;
 			}
 
@@ -231,9 +228,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				}
 
 				string basedir = AppDomain.CurrentDomain.BaseDirectory;
-				if(!basedir.EndsWith(@"\"))
+				if(!basedir.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					basedir = basedir + @"\";
+					basedir = basedir + Path.DirectorySeparatorChar;
 				}
 				if (!System.IO.File.Exists(basedir + fileName + ".dic"))
 				{
@@ -306,7 +303,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					{
 						Word ws = new Word();
 						ws.Text = tempWord.ToString().ToLower();
-						ws.to = EditDistance(word, tempWord.ToString());
+						ws.EditDistance = EditDistance(word, tempWord.ToString());
 						suggestions.Add(ws);
 					}
 				}
@@ -325,7 +322,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					{
 						Word ws = new Word();
 						ws.Text = tempWord.ToString().ToLower(System.Globalization.CultureInfo.CurrentUICulture);
-						ws.to = EditDistance(word, tempWord.ToString());
+						ws.EditDistance = EditDistance(word, tempWord.ToString());
 						suggestions.Add(ws);
 					}
 				}
@@ -345,7 +342,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					{
 						Word ws = new Word();
 						ws.Text = tempWord.ToString().ToLower();
-						ws.to = EditDistance(word, tempWord.ToString());
+						ws.EditDistance = EditDistance(word, tempWord.ToString());
 						suggestions.Add(ws);
 					}
 				}
@@ -372,7 +369,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					{
 						Word ws = new Word();
 						ws.Text = tempWord.ToString().ToLower();
-						ws.to = EditDistance(word, tempWord.ToString());
+						ws.EditDistance = EditDistance(word, tempWord.ToString());
 						suggestions.Add(ws);
 					}
 					pos = word.IndexOf(key, pos + 1);
@@ -394,7 +391,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				{
 					Word ws = new Word();
 					ws.Text = tempWord.ToString().ToLower();
-					ws.to = EditDistance(word, tempWord.ToString());
+					ws.EditDistance = EditDistance(word, tempWord.ToString());
 					suggestions.Add(ws);
 				}
 			}
@@ -413,7 +410,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 					Word ws = new Word();
 					ws.Text = tempWord.ToString().ToLower();
-					ws.to = EditDistance(word, tempWord.ToString());
+					ws.EditDistance = EditDistance(word, tempWord.ToString());
 					suggestions.Add(ws);
 				}
 			}

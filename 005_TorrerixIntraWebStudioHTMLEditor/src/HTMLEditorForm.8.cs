@@ -40,7 +40,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 			SuggestionEnum se = SuggestionEnum.PhoneticNearMiss;
 			int maxSuggestions = 8;
 
-			if (f4eee4b38e33ecea( AWord )) {
+			if (IsWordKnown( AWord )) {
 				return null;
 			}
 
@@ -50,7 +50,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 			if (se == SuggestionEnum.PhoneticNearMiss || se == SuggestionEnum.Phonetic) {
 				if (c441726665161907.PhoneticRules.Count > 0) {
 					Hashtable codes = new Hashtable();
-					foreach (string s in c441726665161907.tp) {
+					foreach (string s in c441726665161907.PossibleBaseWords( AWord )) {
 						string pCode = c441726665161907.PhoneticCode( s );
 						if (pCode.Length > 0 && !codes.ContainsKey( pCode )) {
 							codes.Add( pCode, pCode );
@@ -66,7 +66,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 							foreach (string s2 in c441726665161907.ExpandWord( w )) {
 								Word cWord = new Word();
 								cWord.Text = s2;
-								cWord.to = EditDistance( AWord, s2 );
+								cWord.EditDistance = EditDistance( AWord, s2 );
 								tmp.Add( cWord );
 							}
 						}
@@ -75,12 +75,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 			}
 
 			if (se == SuggestionEnum.PhoneticNearMiss || se == SuggestionEnum.NearMiss) {
-				su( AWord, ref tmp );
-				c484de05ada18bf5( AWord, ref tmp );
-				e9b08eaa1c53891c( AWord, ref tmp );
-				st( AWord, ref tmp );
-				afe1bd57396e0b21( AWord, ref tmp );
-				sv( AWord, ref tmp );
+				BadCharSuggestions( AWord, ref tmp );
+				ExtraCharSuggestions( AWord, ref tmp );
+				ForgotCharSuggestions( AWord, ref tmp );
+				ReplaceCharsSuggestions( AWord, ref tmp );
+				SwapCharSuggestions( AWord, ref tmp );
+				TwoWordsSuggestions( AWord, ref tmp );
 			}
 
 			// need to sort tmp by word Distance and return the sorted words in ret
@@ -104,7 +104,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		/// <summary>raised when words in word checking is checked</summary>
 		/// <remarks>only available when BackgroundService = true</remarks>
 		private bool theHtmlEditor_WordChecker( object sender, SpellingEventArgs e ) {
-			return !f4eee4b38e33ecea( e.Word );
+			return !IsWordKnown( e.Word );
 		}
 
 		private bool theHtmlEditor_WordCheckerStop( )
@@ -119,7 +119,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 				return;
 			}
 			// Check the word 
-			e.Correct = f4eee4b38e33ecea( e.Text );
+			e.Correct = IsWordKnown( e.Text );
 		}
 
 		private void dictionary_DictionaryLoaded( object sender, EventArgs e ) {
@@ -137,18 +137,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		///<summary>Insert an Iterator Region in the HTMl code</summary>
 		private void mnuInsertIterator_Click( object sender, EventArgs e ) {
 
-			string s = en.ShowIteratorDialog();
+			string s = Provider.ShowIteratorDialog();
 			if (s != "") {
 				s = s.Replace( "{IT}", It );
 				s = s.Replace( "{ITB}", It_begin );
 				s = s.Replace( "{ITE}", It_End );
-				sb( s );
+				InsertHtml( s );
 			}
 		}
 
 		///<summary>Insert a TOC Iterator Region in the HTMl code</summary>
 		private void tlbInsertTOC_Click( object sender, EventArgs e ) {
-			sb(
+			InsertHtml(
 				"<IMG src=\"" + It_begin +
 				"\" iwstype=\"it_begin\" type=\"TOC\"><IMG src=\"" + It_End +
 				"\" iwstype=\"it_end\">"
@@ -187,7 +187,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		private void InsertNavigation( string AName ) {
 			string prefix = c57a6315d050c928.dd0a22b50fc46e2f( "", 248032940 );
 			InsertVariable( prefix + AName.ToLower() + c57a6315d050c928.dd0a22b50fc46e2f( "", 733782886 ) );
-			sb( AName );
+			InsertHtml( AName );
 			InsertVariable( "{%/" + AName.ToLower() + c57a6315d050c928.dd0a22b50fc46e2f( "", 966181195 ) );
 		}
 
@@ -210,7 +210,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 		private void InsertVariable( string AName ) {
 			AName = AName.Replace( c57a6315d050c928.dd0a22b50fc46e2f( "", 1572800922 ), "" ).Replace( c57a6315d050c928.dd0a22b50fc46e2f( "", 200925058 ), "" );
-			sb( "<input type=\"text\" iwstype=\"var\" style=\"background-color:ivory;font-weight:bold\" value=\"" + AName + "\">" );
+			InsertHtml( "<input type=\"text\" iwstype=\"var\" style=\"background-color:ivory;font-weight:bold\" value=\"" + AName + "\">" );
 		}
 
 		#endregion
@@ -221,7 +221,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 		/// <summary>Information Menu Assistent, who others can visit us.....</summary>
 		private void mnuMainInformationAbout_Click( object sender, EventArgs e ) {
-			en.ShowAboutBox( this );
+			Provider.ShowAboutBox( this );
 		}
 
 		/// <summary>Exit the editor</summary>
@@ -246,7 +246,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		#region "HTML Editor - Literal variable button"
 
 		private void mnuInsertVariable_Click( object sender, EventArgs e ) {
-			string Result = en.GetVariable();
+			string Result = Provider.GetVariable();
 			if (Result != null) {
 				InsertVariable( Result );
 			}
@@ -316,13 +316,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		private void cboName_SelectedIndexChanged( object sender, EventArgs e)
 		{
 			lo.TextFormatting.FontName = this.nu.Text;
-			os();
+			UpdateStyleSheetComboboxes();
 		}
 		private void cboName_KeyPress( object sender, KeyPressEventArgs e)
 		{
 			if( e.KeyChar == '\r'){
 				lo.TextFormatting.FontName = this.nu.Text;
-				os();
+				UpdateStyleSheetComboboxes();
 			}
 		}
 		private void tmrHTMLShow_Tick( object sender, EventArgs e)
@@ -351,7 +351,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 					if( inWord ){
 						inWord = false;
-						if( f4eee4b38e33ecea( word ) )
+						if( IsWordKnown( word ) )
 							result = result + "\\cf0 ";
 						else
 							result = result + "\\cf1 ";
@@ -366,7 +366,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 				}
 
 				if( inWord ){
-					if( f4eee4b38e33ecea( word ) )
+					if( IsWordKnown( word ) )
 						result = result + "\\cf0 ";
 					else
 						result = result + "\\cf1 ";
@@ -387,7 +387,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 				this.ez.MenuItems.RemoveAt( 0);
 			}
 			string spellWord = this.lo.SpellChecker.WordUnderPointer( false );
-			if(f4eee4b38e33ecea( spellWord ))
+			if(IsWordKnown( spellWord ))
 			{
 				this.nw.Visible = false;
 				this.e0ccf0b9168b123d.Visible = false;

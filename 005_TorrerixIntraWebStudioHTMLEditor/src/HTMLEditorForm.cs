@@ -4,13 +4,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Resources;
 using Comzept.Genesis.NetRix;
-using Comzept.Genesis.ContainerRuntime;
-using Comzept.Genesis.CodeEditorRuntime.Events;
 using WebEditing = Comzept.Genesis.NetRix.WebEditing;
-using Comzept.Genesis.NetRix.WebEditing.PropertyGrid;
 using Comzept.Genesis.NetRix.WebEditing.Behaviors.TableDesigner;
-using IAppServices = Torrerix.Base.IntraWebStudioAppServices;
-using Torrerix.Base.Res;
 
 namespace Torrerix.IntraWeb.Studio.HTMLEditor
 {
@@ -36,11 +31,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
         WebEditing.Elements.AnchorElement anchor =
           (WebEditing.Elements.AnchorElement)e.Instance;
-        if (en.ShowHyperlinkDialog(
-          anchor.target, hyperlink, GetPinServersList()))
+        if (Provider.ShowHyperlinkDialog(
+          anchor.target, hyperlink, ListOfAnchors()))
         {
-          hyperlink = en.GetHyperlinkUrl();
-          anchor.target = en.GetHyperlinkTarget();
+          hyperlink = Provider.GetHyperlinkUrl();
+          anchor.target = Provider.GetHyperlinkTarget();
           Result = DialogResult.OK;
         }
       }
@@ -56,9 +51,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       else if (typeName == string.Intern(
         Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 642345703)))
       {
-        if (en.ShowImageDialog(hyperlink))
+        if (Provider.ShowImageDialog(hyperlink))
         {
-          hyperlink = en.GetImageUrl();
+          hyperlink = Provider.GetImageUrl();
           Result = DialogResult.OK;
         }
       }
@@ -348,7 +343,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     //---------------------------------------------------------------------
     private void toolBarButton2_Click(object sender, System.EventArgs e)
     {
-      en.ShowPropertiesForm();
+      Provider.ShowPropertiesForm();
     }
     //---------------------------------------------------------------------
     private void edit_OnModifyAppletData(
@@ -357,10 +352,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       WebEditing.Elements.AnchorElement anchor
         = ((WebEditing.Elements.AnchorElement)e.SrcElement);
 
-      if (en.ShowHyperlinkDialog(anchor.target, anchor.href, GetPinServersList()))
+      if (Provider.ShowHyperlinkDialog(anchor.target, anchor.href, ListOfAnchors()))
       {
-        anchor.href  = en.GetHyperlinkUrl();
-        anchor.target = en.GetHyperlinkTarget();
+        anchor.href  = Provider.GetHyperlinkUrl();
+        anchor.target = Provider.GetHyperlinkTarget();
       }
     }
   }

@@ -68,12 +68,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			get
 			{
-				return ((System.String)FElem.GetAttribute(new String("D".ToCharArray())));
+				return ((System.String)FElem.GetAttribute("Name"));
 			}
 
 			set
 			{
-				FElem.SetAttribute(new String("g".ToCharArray()), value);
+				FElem.SetAttribute("Name", value);
 			}
 		}
 

@@ -141,7 +141,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (0 == ny) 
 			{
 				Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions formatterOptions = new Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions(' ', 2, 100, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, false);
-				nb.Text = dab2d838616ce7d6(lo.GetFormattedHtml(formatterOptions));
+				txtSource.Text = ToSerializedObject(lo.GetFormattedHtml(formatterOptions));
 				em = lo.IsDirty;
 			} 
 			else if (1 == ny)
@@ -150,7 +150,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				{
 					// Deal with Unicode encodings. 
 					lo.Encoding = System.Text.Encoding.UTF8;
-					oe(ow(nb.Text), "");
+					lo.LoadHtml(ToDesignObject(txtSource.Text), "");
 					kq = false;
 				}
 				catch (Exception)
@@ -327,7 +327,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			{
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					lo.Document.InsertBookmark(dialog.i());
+					lo.Document.InsertBookmark(dialog.BookmarkName);
 				}
 			}
 		}
@@ -497,7 +497,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					lo.TextFormatting.UnIndent(); 
 					break;
 				case btnInsertTable: 
-					d813a5ed1c48c633 (null, null); 
+					MenuItem27_Click (null, null); 
 					break;
 				case btnInsertRowHtml4: 
 					lo.TableFormatter.InsertTableRow(); 

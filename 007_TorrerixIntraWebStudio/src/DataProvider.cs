@@ -109,9 +109,9 @@ namespace Torrerix.IntraWeb.Studio
                 if (!lContentSaved)
                     FDocItem.UnLock();
 
-                if (FDocItem.Doc().GetParentFolder().FPK == FormMain.GetFormMain().GetCurrentFolder().FPK)
+                if (FDocItem.Doc().GetParentFolder().FPK == FormMain.GetFormMain().GetSelectedFolder().FPK)
                 {
-                    FormMain.GetFormMain().cNotifServerEvent_ServerChanged(FormMain.GetFormMain().GetCurrentFolder(), false);
+                    FormMain.GetFormMain().RefreshDocuments(FormMain.GetFormMain().GetSelectedFolder(), false);
                 }
             }
             finally
@@ -195,7 +195,7 @@ namespace Torrerix.IntraWeb.Studio
             AUrl = AUrl.Replace("#:IWSPath:#", Cst.OneSlash);
 
             wiz.Fill(AUrl, ATarget);
-            wiz.CurBookmarks = bookmarks;
+            wiz.Anchors = bookmarks;
 
             if (wiz.ShowDialog() == DialogResult.OK)
             {
@@ -286,24 +286,39 @@ namespace Torrerix.IntraWeb.Studio
 			new AboutForm().ShowDialog(AParent);
         }
 
+        public override System.Collections.IDictionary GetConfig()
+        {
+            System.Collections.Hashtable config = new System.Collections.Hashtable();
+            if (StudioSettings.HTMLEditorWidth > 0)
+            {
+                config[Cst.DefaultTabWidthField] = StudioSettings.HTMLEditorTop.ToString();
+                config[Cst.DefaultBlockIndentField] = StudioSettings.HTMLEditorLeft.ToString();
+                config[Cst.RightMarginField] = StudioSettings.HTMLEditorWidth.ToString();
+                config[Cst.GutterWidthField] = StudioSettings.HTMLEditorHeight.ToString();
+            }
+            config[Cst.PropertiesEnabledField] = StudioSettings.HTMLEditorMaximized.ToString();
+            config["BackgroundSpellingCheckerEnabled"] = StudioSettings.HTMLEditorBackgroundSpellingCheckerEnabled.ToString();
+            return config;
+        }
+
         public override void SetConfig(System.Collections.IDictionary AConfig)
         {
-            EditorPreferences.DataProvider_PropertiesEnabledField = bool.Parse
+            StudioSettings.HTMLEditorMaximized = bool.Parse
                 (AConfig[Cst.PropertiesEnabledField].ToString());
 
-			if (!EditorPreferences.DataProvider_PropertiesEnabledField)
+			if (!StudioSettings.HTMLEditorMaximized)
 			{
-                EditorPreferences.DataProvider_DefaultTabWidthField = int.Parse
+                StudioSettings.HTMLEditorTop = int.Parse
 					(AConfig[Cst.DefaultTabWidthField].ToString());
-                EditorPreferences.DataProvider_DefaultBlockIndentField = int.Parse
+                StudioSettings.HTMLEditorLeft = int.Parse
 					(AConfig[Cst.DefaultBlockIndentField].ToString());
-                EditorPreferences.DataProvider_RightMarginField = int.Parse
+                StudioSettings.HTMLEditorWidth = int.Parse
 					(AConfig[Cst.RightMarginField].ToString());
-                EditorPreferences.DataProvider_GutterWidthField = int.Parse
+                StudioSettings.HTMLEditorHeight = int.Parse
 					(AConfig[Cst.GutterWidthField].ToString());
 			}
 
-            EditorPreferences.DataProvider_BackgroundSpellingCheckerEnabledField = bool.Parse
+            StudioSettings.HTMLEditorBackgroundSpellingCheckerEnabled = bool.Parse
 				(AConfig["BackgroundSpellingCheckerEnabled"].ToString());
         }
     }

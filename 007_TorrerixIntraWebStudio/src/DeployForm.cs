@@ -41,9 +41,6 @@ namespace Torrerix.IntraWeb.Studio
 
         private System.ComponentModel.Container components = null;
 
-        [DllImport("user32.dll")]
-        private static extern bool MessageBeep(uint uType);
-
         #region Constructor and Destructors
         public DeployForm()
         {
@@ -175,7 +172,7 @@ namespace Torrerix.IntraWeb.Studio
             btnCloseDeploy.Enabled = false;
             loginCancel.Enabled = true;
             loginCancel.Focus();
-            MessageBeep(0);
+            System.Media.SystemSounds.Beep.Play();
         }
 
         private void loginCancel_Click(object sender, System.EventArgs e)

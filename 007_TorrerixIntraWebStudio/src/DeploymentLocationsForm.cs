@@ -227,7 +227,7 @@ namespace Torrerix.IntraWeb.Studio
 			if (di is Torrerix.IntraWeb.Studio.WebService.DeployLocalInfo)
 			{
 				Torrerix.IntraWeb.Studio.WebService.DeployLocalInfo dl = (Torrerix.IntraWeb.Studio.WebService.DeployLocalInfo) di;
-				((DeployConfigLocal) fd).InitLocalInfo(dl);
+				((DeployConfigLocal) fd).UpdateDeployInfo(dl);
 			}
 
 			if (isNew)

@@ -271,6 +271,14 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				SetView(View.Details);
 			}
+			else if (view == View.LargeIcon.ToString())
+			{
+				SetView(View.LargeIcon);
+			}
+			else if (view == View.SmallIcon.ToString())
+			{
+				SetView(View.SmallIcon);
+			}
 		}
 
 		private void LoadRegisteredConnections()

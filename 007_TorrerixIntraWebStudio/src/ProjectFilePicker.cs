@@ -95,6 +95,7 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				string docName;
 				ServerDoc doc = AFolder.GetDoc(row.DocumentID);
+				DocumentType rowType = ServerFolder.IntToDocumentType(row.DocumentType);
 
 				bool V = false;
 				switch (FFilter)
@@ -103,18 +104,18 @@ namespace Torrerix.IntraWeb.Studio
 						V = true;
 						break;
 					case PickFileDocumentType.File:
-						V = (row.DocumentType != DocumentType.Template) && (row.DocumentType != DocumentType.Variable);
+						V = (rowType != DocumentType.Template) && (rowType != DocumentType.Variable);
 						break;
 					case PickFileDocumentType.Template:
-						V = row.DocumentType == DocumentType.Template;
+						V = rowType == DocumentType.Template;
 						break;
 					case PickFileDocumentType.Variable:
-						V = row.DocumentType == DocumentType.Variable;
+						V = rowType == DocumentType.Variable;
 						break;
 					case PickFileDocumentType.Image:
 					{
 						string imageExtensions = row.Name.ToLower();
-						V = row.DocumentType == DocumentType.Image &&
+						V = rowType == DocumentType.Image &&
 							(imageExtensions.EndsWith(".gif") || imageExtensions.EndsWith(".jpg")); 
 						break;
 					}
@@ -129,7 +130,7 @@ namespace Torrerix.IntraWeb.Studio
 						tipo = docName.Substring(p).ToUpper();
 
 					int image = -1;
-					switch (row.DocumentType)
+					switch (rowType)
 					{
 						case DocumentType.Generic:
 							image = 3;

@@ -192,5 +192,16 @@ namespace Torrerix.IntraWeb.Studio {
 			fZStream.Finish();
 			fZStream.Close();
 		}
+
+		private static void AddFileToZip(ZipOutputStream AZStream, Stream AStream, string AName) {
+			ZipEntry fEntry = new ZipEntry(AName);
+			fEntry.DateTime = DateTime.Now;
+			AZStream.PutNextEntry(fEntry);
+			if (AStream.CanSeek) {
+				AStream.Position = 0;
+			}
+			AStream.CopyTo(AZStream);
+			AZStream.CloseEntry();
+		}
 	}
 }

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Torrerix.Base;
+using Torrerix.IntraWeb.Studio.Properties;
 
 namespace Torrerix.IntraWeb.Studio
 {

@@ -710,7 +710,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
         HTMLDoc = HTML, 
         IWServer = ManagedDoc, 
         Folder = TextVariable + 1, 
-        Project = TextVariable + 2
+        Project = TextVariable + 2, 
+        Html = HTML, 
+        Image = Other, 
+        Generic = IWForm, 
+        Xml = ManagedDoc
     }
 
     public enum FileTypesToDeploy

@@ -318,6 +318,14 @@ using System.Collections.Generic;
        }
 
        public string Value {
+        get {
+            if (tabControl.SelectedTab == tpDoc)
+                return (FPickedDoc == null || cbDocProperty.Text == "") ? "" : "{%DOC." + FPickedDoc.FPK + "." + cbDocProperty.Text + "%}";
+            if (tabControl.SelectedTab == tpIterator)
+                return cbIterator.Text == "" ? "" : "{%" + cbIterator.Text + "%}";
+            ComboBox cb = tabControl.SelectedTab == tpSystem ? cbSystem : cbPage;
+            return cb.SelectedItem == null ? "" : ((NameValue) cb.SelectedItem).Value;
+        }
         set {
         }
        }

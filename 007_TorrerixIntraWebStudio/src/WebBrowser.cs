@@ -13,14 +13,14 @@ namespace Torrerix.IntraWeb.Studio
 
 		internal static void LaunchDefaultBrowser( string AURL)
 		{
-			string regPath =  string.Intern(Resources.com_torrerix_apps_j("1148036463"));
-			RegistryKey Key= Registry.LocalMachine.OpenSubKey( Resources.com_torrerix_apps_j("1580032260") + regPath + Resources.com_torrerix_apps_j("1160837971"));
+			string regPath =  string.Intern(c57a6315d050c928.dd0a22b50fc46e2f("1148036463", 0));
+			RegistryKey Key= Registry.LocalMachine.OpenSubKey( c57a6315d050c928.dd0a22b50fc46e2f("1580032260", 0) + regPath + c57a6315d050c928.dd0a22b50fc46e2f("1160837971", 0));
 			string command = (string)Key.GetValue("");
 
 			int lastQuote = command.LastIndexOf('"') ;
 			string browser = command.Substring(0, lastQuote + 1);
 			string argumentsBegin = command.Substring(lastQuote + 1);
-			string argumentsRest = string.Intern(Resources.com_torrerix_apps_j("1010905891"));
+			string argumentsRest = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f("1010905891", 0));
 			string pageToOpen = AURL;
 
 			Process proc = new Process();

@@ -13,6 +13,16 @@ namespace Torrerix.IntraWeb.Studio.Properties
 		internal static string ProjectExists { get { return "A project with this name already exists."; } }
 		internal static string msg_PasswordMismatch { get { return "The password and its confirmation differ."; } }
 		internal static string msg_PasswordMinimumLength8 { get { return "The password must have at least 8 characters."; } }
+		internal static string TestLocation { get { return "Test deployment location"; } }
+		internal static string TestLocationShow { get { return "Contents of "; } }
+		internal static string TestLocationShow_Root { get { return "the root folder"; } }
+		internal static string DeployTest_State0 { get { return "Preparing..."; } }
+		internal static string DeployTest_State1 { get { return "Connecting..."; } }
+		internal static string DeployTest_State2 { get { return "Disconnecting..."; } }
+		internal static string DeployTest_State3 { get { return "Changing directory..."; } }
+		internal static string DeployTest_State4 { get { return "Listing..."; } }
+		internal static string DeployTest_State5 { get { return "The test failed: "; } }
+		internal static string DeployTest_Finished { get { return "The test succeeded."; } }
 	}
 }
 

@@ -45,8 +45,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal override void PrepareDeployment()
 		{
 			String s = System.AppDomain.CurrentDomain.BaseDirectory;	
-			if (!s.EndsWith(Encoding.UTF8.GetString(Convert.FromBase64String("XA=="))))
-				s += Encoding.UTF8.GetString(Convert.FromBase64String("Lg=="));
+			if (!s.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				s += Path.DirectorySeparatorChar;
 			
 			FTP.MakeDir(Encoding.UTF8.GetString(Convert.FromBase64String("YmluXA==")));
 
@@ -79,14 +79,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		}
 		
 		internal DeployEngineIWP(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
-		{FileExtension = Encoding.UTF8.GetString(Convert.FromBase64String("aXdw"));}
+		{FileExtension = "." + Encoding.UTF8.GetString(Convert.FromBase64String("aXdw"));}
 	}
 	
 	
 	public class DeployEngineASPX : DeployEngineIWP
 	{
 	    internal DeployEngineASPX(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext) : base(ABackEnd, AProjectID, ADeployID, ADeployContext)
-	    {FileExtension = Encoding.UTF8.GetString(Convert.FromBase64String("YXNweA=="));}
+	    {FileExtension = "." + Encoding.UTF8.GetString(Convert.FromBase64String("YXNweA=="));}
 	}
 
 	public class DeployEngineHTML : DeployEngine

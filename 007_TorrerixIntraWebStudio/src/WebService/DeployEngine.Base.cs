@@ -14,8 +14,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			project = ADeployContext.Project;
 			deploy = ADeployContext.Deploy;
 			language = cs.GetLanguageInfo(project.DefaultLanguage);
+			// The tree is loaded for this location: a document it has already received is not due.
+			if (ADeployContext.TypesToDeploy == FileTypesToDeploy.OnlyModified)
+				baseFilter = " AND ShouldBeDeployed = true";
 			if (deploy is DeployLocalInfo)
 				d = new DeployLocal(((DeployLocalInfo)deploy).Location);
+			else if (deploy is DeployFTPInfo)
+				d = new DeployFTP((DeployFTPInfo)deploy, cs.DbGetDeployPassword(deploy.ID));
 		}
 
 		internal WDMBase BackEnd { get { return cs; } }
@@ -59,12 +64,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return null;
 		}
 
+		// DocHTML.Deploy hands a page to a dynamic engine: its stub for the default language ...
 		internal virtual void AddDocumentPath(string APath, int AID)
 		{
+			FinalizeDoc(APath, AID);
 		}
 
+		// ... and one for each other language of the project.
 		internal virtual void AddDocument(string APath, string AName, int AID, int ALanguage, string ALanguageISO)
 		{
+			GenerateElement(APath, AName, AID, ALanguage, ALanguageISO);
 		}
 	}
 }

@@ -168,6 +168,7 @@ public abstract partial class DeployEngine
 
     internal virtual void onStart()
         {
+          PrepareDeployment();
         }
         
         internal virtual void onError(string path, int docId)
@@ -205,7 +206,7 @@ public abstract partial class DeployEngine
             
             deployStatus.DeployStatus.CurrentStage = DeployStages.Finishing;
             deployStatus.DeployStatus.CurrentStage = DeployStages.Finished;
-            deployStatus.DeployStatus.Result = DeployResult.Finished;
+            deployStatus.DeployStatus.Result = ShouldCancel() ? DeployResult.Cancelled : DeployResult.Finished;
           
             long t1 = DateTime.Now.Ticks;
             long etm = (t1 - t0) / 10000000;

@@ -675,6 +675,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private void RunTestDeploy(DeployInfo ADeploy, TestDeployStatus AStatus)
 		{
+			DeployResult LResult;
 			try
 			{
 				AStatus.CurrentStage = TestDeployStages.Connecting;
@@ -709,14 +710,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					}
 				}
 				AStatus.CurrentStage = TestDeployStages.Disconnecting;
-				AStatus.Result = AStatus.Cancel ? DeployResult.Cancelled : DeployResult.Finished;
+				LResult = AStatus.Cancel ? DeployResult.Cancelled : DeployResult.Finished;
 			}
 			catch (Exception E)
 			{
 				AStatus.Error = E.Message;
-				AStatus.Result = DeployResult.Failed;
+				LResult = DeployResult.Failed;
 			}
+			// TestDeploymentLocationForm stops polling at the result: the stage is Finished by then.
 			AStatus.CurrentStage = TestDeployStages.Finished;
+			AStatus.Result = LResult;
 		}
 
 		internal TestDeployStatus GetTestDeployStatus(int AStatusID)

@@ -398,7 +398,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				elChannelItem.AppendChild(el);
 				el = doc.CreateElement("link");
 
-				el.InnerText = fileName + JintMapping(doci, Context.Deploy.OutputType, OutputType.HTML);
+				el.InnerText = fileName + JintMapping(doci, Context.Deploy.OutputType, OutputType.Deploy);
 
 				elChannelItem.AppendChild(el);
 

@@ -1,0 +1,851 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Comzept.Genesis.NetRix;
+using Comzept.Genesis.NetRix.Events;
+using Comzept.Genesis.NetRix.WebEditing.Documents;
+using Comzept.Genesis.NetRix.WebEditing.Elements;
+using NetSpell.SpellChecker.Dictionary;
+using QWhale.Editor;
+
+namespace Torrerix.IntraWeb.Studio.HTMLEditor
+{
+	/// <summary>
+	/// The designer half of the editor window: its controls, the constructor and the few members
+	/// the other pieces call.
+	/// </summary>
+	public partial class HTMLEditorForm : Torrerix.Base.FormTemplateMain
+	{
+		#region State
+
+		private DataProviderBase Provider;
+		/// <summary>Loaded word lists by language, shared by all editor windows.</summary>
+		private static Hashtable ce97d9def0aed902 = new Hashtable();
+		private WordDictionary c441726665161907;
+		private string oc;
+		private bool em;
+		private bool kq;
+		private bool eo;
+		private bool od;
+		private bool ab1a95d8a13b10f2;
+		private bool PropertyGridChanged;
+		private int ny = -1;
+		private int selectedFramesCount;
+		private IElement lp;
+		private TableElement ek;
+		private ElementCollection a6c70ae95ecb828c;
+		private ElementCollection el;
+		private HtmlFrameSet nz;
+		private HatchBehavior oa = new HatchBehavior();
+		private Hashtable ob = new Hashtable();
+		private SearchReplace d3df1734acac4a36;
+		private HtmlEntityTable entityTable;
+
+		#endregion
+
+		#region Controls
+
+		private System.ComponentModel.IContainer a6edfc7c39af4174;
+		private Comzept.Genesis.NetRix.HtmlEditor lo;
+		private QWhale.Editor.SyntaxEdit txtSource;
+		private System.Windows.Forms.TabControl ey;
+		private System.Windows.Forms.TabPage tabDesign;
+		private System.Windows.Forms.TabPage tabSource;
+		private System.Windows.Forms.TabPage tabSummary;
+		private System.Windows.Forms.Label lblTitle;
+		private System.Windows.Forms.TextBox txtTitle;
+		private System.Windows.Forms.Label lblSummary;
+		private System.Windows.Forms.RichTextBox nj;
+
+		private System.Windows.Forms.Panel a23d6fe933f5d44b;
+		private System.Windows.Forms.Splitter da48d3b53fb4f3e0;
+		private System.Windows.Forms.Label mn;
+		private System.Windows.Forms.ComboBox bab0239a8d11abdc;
+		private System.Windows.Forms.ComboBox mm;
+		private System.Windows.Forms.Panel pnlInspector;
+		private System.Windows.Forms.Splitter splInspector;
+		private System.Windows.Forms.PropertyGrid ml;
+
+		private System.Windows.Forms.Panel pnlFormat;
+		private System.Windows.Forms.ComboBox a12a92ed19517b1a;
+		private System.Windows.Forms.ComboBox nu;
+		private System.Windows.Forms.ComboBox nv;
+
+		private System.Windows.Forms.StatusBar ft;
+		private System.Windows.Forms.StatusBarPanel fu;
+		private System.Windows.Forms.StatusBarPanel e9ba5b8b9b0b75a4;
+		private System.Windows.Forms.StatusBarPanel im;
+
+		private System.Windows.Forms.ToolBar tbrMain;
+		private System.Windows.Forms.ToolBar tbrEdit;
+		private System.Windows.Forms.ToolBar tbrDocument;
+		private System.Windows.Forms.ToolBarButton tbSaveAndClose;
+		private System.Windows.Forms.ToolBarButton tbProp;
+		private System.Windows.Forms.ToolBarButton tbPropertiesForm;
+		private System.Windows.Forms.ToolBar hb;
+		private System.Windows.Forms.ToolBarButton ho;
+		private System.Windows.Forms.ToolBarButton jo;
+		private System.Windows.Forms.ToolBarButton ed1baa483ab4c82d;
+		private System.Windows.Forms.ToolBarButton la;
+		private System.Windows.Forms.ToolBarButton fdd180d41936818b;
+		private System.Windows.Forms.ToolBarButton le;
+		private System.Windows.Forms.ToolBarButton li;
+		private System.Windows.Forms.ToolBarButton d5b24880076d17d7;
+		private System.Windows.Forms.ToolBarButton cb06d850399ae18d;
+		private System.Windows.Forms.ToolBarButton iv;
+		private System.Windows.Forms.ToolBarButton ld;
+		private System.Windows.Forms.ToolBarButton lc;
+		private System.Windows.Forms.ToolBarButton lb;
+		private System.Windows.Forms.ToolBar b44c7c15d45d98f2;
+		private System.Windows.Forms.ToolBarButton c0424b3bb12df3ba;
+		private System.Windows.Forms.ToolBarButton lf;
+		private System.Windows.Forms.ToolBarButton kz;
+		private System.Windows.Forms.ToolBarButton ky;
+		private System.Windows.Forms.ToolBarButton tbTable;
+		private System.Windows.Forms.ToolBar fe783acbca2dade6;
+		private System.Windows.Forms.ToolBarButton ca729f4647a9324e;
+		private System.Windows.Forms.ToolBarButton lm;
+		private System.Windows.Forms.ToolBarButton d4235cdb3a086465;
+		private System.Windows.Forms.ToolBarButton lj;
+		private System.Windows.Forms.ToolBarButton lk;
+		private System.Windows.Forms.ToolBarButton ll;
+		private System.Windows.Forms.ToolBarButton bc7e5c690e342b80;
+		private System.Windows.Forms.ToolBarButton d9f15674c486c60b;
+		private System.Windows.Forms.ToolBarButton lh;
+		private System.Windows.Forms.ToolBar hd;
+		private System.Windows.Forms.ToolBar c31e743f13375d55;
+
+		private System.Windows.Forms.MainMenu mainMenu;
+		private System.Windows.Forms.MenuItem mnuFile;
+		private System.Windows.Forms.MenuItem gm;
+		private System.Windows.Forms.MenuItem mv;
+		private System.Windows.Forms.MenuItem nf;
+		private System.Windows.Forms.MenuItem jt;
+		private System.Windows.Forms.MenuItem b6394eb01043ddc4;
+		private System.Windows.Forms.MenuItem bcbc05afe2adbbd9;
+		private System.Windows.Forms.MenuItem ip;
+		private System.Windows.Forms.MenuItem gb;
+		private System.Windows.Forms.MenuItem gc;
+		private System.Windows.Forms.MenuItem gd;
+		private System.Windows.Forms.MenuItem ge;
+		private System.Windows.Forms.MenuItem cf52b649c51ea091;
+		private System.Windows.Forms.MenuItem da6713eadcaedd7d;
+		private System.Windows.Forms.MenuItem fs;
+		private System.Windows.Forms.MenuItem hw;
+		private System.Windows.Forms.MenuItem hx;
+		private System.Windows.Forms.MenuItem io;
+		private System.Windows.Forms.MenuItem ks;
+		private System.Windows.Forms.MenuItem ni;
+		private System.Windows.Forms.MenuItem mnuInspector;
+		private System.Windows.Forms.MenuItem mnuFrames;
+		private System.Windows.Forms.MenuItem e57e436aef79d418;
+		private System.Windows.Forms.MenuItem f8dfffe1b5b8fac5;
+		private System.Windows.Forms.MenuItem gn;
+		private System.Windows.Forms.MenuItem a0385a04cc6dd913;
+		private System.Windows.Forms.MenuItem bcc51da30bb364de;
+		private System.Windows.Forms.MenuItem kd;
+		private System.Windows.Forms.MenuItem jq;
+		private System.Windows.Forms.MenuItem ccc6571bb87dfd03;
+		private System.Windows.Forms.MenuItem c93b6a3e65da537f;
+		private System.Windows.Forms.MenuItem go;
+		private System.Windows.Forms.MenuItem hn;
+		private System.Windows.Forms.MenuItem mw;
+		private System.Windows.Forms.MenuItem jm;
+		private System.Windows.Forms.MenuItem gp;
+		private System.Windows.Forms.MenuItem mnuMergeCells;
+		private System.Windows.Forms.MenuItem mnuMergeLeft;
+		private System.Windows.Forms.MenuItem mnuMergeRight;
+		private System.Windows.Forms.MenuItem mnuMergeUp;
+		private System.Windows.Forms.MenuItem mnuMergeDown;
+		private System.Windows.Forms.MenuItem mnuSplitHorizontal;
+		private System.Windows.Forms.MenuItem mnuSplitVertical;
+		private System.Windows.Forms.MenuItem mnuInsertRowAbove;
+		private System.Windows.Forms.MenuItem mnuInsertRowBelow;
+		private System.Windows.Forms.MenuItem mnuInsertColumnLeft;
+		private System.Windows.Forms.MenuItem mnuInsertColumnRight;
+		private System.Windows.Forms.MenuItem mnuDeleteRow;
+		private System.Windows.Forms.MenuItem mnuDeleteColumn;
+		private System.Windows.Forms.MenuItem mnuCellProperties;
+		private System.Windows.Forms.MenuItem mnuRowProperties;
+		private System.Windows.Forms.MenuItem df02672978c33467;
+		private System.Windows.Forms.MenuItem mnuHelp;
+
+		private System.Windows.Forms.ContextMenu ez;
+		private System.Windows.Forms.MenuItem e0ccf0b9168b123d;
+		private System.Windows.Forms.MenuItem nw;
+		private System.Windows.Forms.MenuItem gi;
+		private System.Windows.Forms.MenuItem becfb3539118d797;
+		private System.Windows.Forms.MenuItem bb9dcc48f8475347;
+		private System.Windows.Forms.MenuItem e9b6a80334ba1e3e;
+
+		private System.Windows.Forms.ColorDialog ik;
+		private System.Windows.Forms.FontDialog il;
+		private System.Windows.Forms.OpenFileDialog ea13c5731a94d3d3;
+		private System.Windows.Forms.OpenFileDialog f755851caa57a0e2;
+		private System.Windows.Forms.Timer f6b336e6e9eb9047;
+		private System.Windows.Forms.Timer tmrHTMLShow;
+		private System.Windows.Forms.ImageList je;
+
+		#endregion
+
+		/// <summary>
+		/// Opens the editor on a document of the host: AFile is the document's file (or, when it does
+		/// not exist, ASource its HTML); ARoot the folder its links are relative to.
+		/// </summary>
+		public HTMLEditorForm(DataProviderBase AProvider, string AFile, string ASource, string ARoot)
+		{
+			InitializeComponent();
+
+			Provider = AProvider;
+			Provider.EditorOpening(this);
+			Text = Provider.GetCaption();
+			ApplyConfig(Provider.GetConfig());
+
+			if (Provider.ShouldShowSummaryPage())
+			{
+				txtTitle.Text = Provider.GetTitle();
+				nj.Text = Provider.GetSummary();
+			}
+			else
+				ey.TabPages.Remove(tabSummary);
+			df02672978c33467.Visible = Provider.ShouldShowVars();
+
+			SetCurrentLanguageFile(Provider.GetDocumentLanguage());
+			InitInsertModeAttributes();
+
+			string html = ASource ?? "";
+			if (!string.IsNullOrEmpty(AFile) && File.Exists(AFile))
+				html = File.ReadAllText(AFile);
+			lo.LoadHtml(ToDesignObject(html), !string.IsNullOrEmpty(AFile) ? AFile : ARoot);
+			em = false;
+			ny = 0;
+		}
+
+		/// <summary>Window place and size and the spelling setting, as the closing code stores them.</summary>
+		private void ApplyConfig(IDictionary AConfig)
+		{
+			if (AConfig == null)
+				return;
+			int value;
+			if (AConfig["Left"] != null && AConfig["Top"] != null)
+			{
+				StartPosition = FormStartPosition.Manual;
+				if (int.TryParse(AConfig["Left"].ToString(), out value))
+					Left = value;
+				if (int.TryParse(AConfig["Top"].ToString(), out value))
+					Top = value;
+			}
+			if (AConfig["Width"] != null && int.TryParse(AConfig["Width"].ToString(), out value) && value > 0)
+				Width = value;
+			if (AConfig["Height"] != null && int.TryParse(AConfig["Height"].ToString(), out value) && value > 0)
+				Height = value;
+			if (AConfig["Maximized"] != null && AConfig["Maximized"].ToString().ToLower() == "true")
+				WindowState = FormWindowState.Maximized;
+			if (AConfig["BackgroundSpellingCheckerEnabled"] != null && AConfig["BackgroundSpellingCheckerEnabled"].ToString().ToLower() == "true")
+			{
+				nf.Checked = true;
+				jt.Enabled = false;
+			}
+		}
+
+		#region Members the other pieces call
+
+		/// <summary>Replaces the document by a frameset (the HTML of a frame structure), or by a blank page.</summary>
+		private void InsertFrames(string AStructure, string ABaseUrl)
+		{
+			if (AStructure == "")
+				AStructure = "<html><head><title></title></head><body></body></html>";
+			lo.LoadHtml(AStructure, ABaseUrl);
+			em = true;
+		}
+
+		/// <summary>Whether an element is one of the template's own insert-mode placeholders.</summary>
+		private bool IsMember(IElement AElement)
+		{
+			object type = AElement.GetAttribute("iwstype");
+			return type != null && ob.ContainsValue(type);
+		}
+
+		/// <summary>
+		/// The HTML to store: Word's own markup taken out and the template placeholders written
+		/// back as template markup.
+		/// </summary>
+		private string cleanWordSpecificTags(string AHtml)
+		{
+			string s = Regex.Replace(AHtml, @"<!--\[if[\s\S]*?<!\[endif\]-->", "", RegexOptions.IgnoreCase);
+			s = Regex.Replace(s, @"</?(o|w|v|st1):[^>]*>", "", RegexOptions.IgnoreCase);
+			s = Regex.Replace(s, @"\s+class=(""?)Mso\w*\1", "", RegexOptions.IgnoreCase);
+			s = Regex.Replace(s, @"mso-[\w-]+:[^;""]*;?\s*", "", RegexOptions.IgnoreCase);
+			return ToSerializedObject(s);
+		}
+
+		private void menuItemActivateHelpLine_Click(object sender, EventArgs e)
+		{
+			Comzept.Genesis.NetRix.WebEditing.Behaviors.HelpLine.HelpLine helpLine = lo.HelpLine;
+			helpLine.SnapElements = true;
+			helpLine.SnapEnabled = true;
+			lo.ActivateHelpLine();
+		}
+
+		/// <summary>Shows the element under the caret in the property inspector.</summary>
+		private void mProp_Click(object sender, EventArgs e)
+		{
+			IElement element = lo.Selection.Element;
+			if (element != null)
+				SetPropertyGrid(element);
+			mShowInspector_Click(sender, e);
+		}
+
+		private void mShowInspector_Click(object sender, EventArgs e)
+		{
+			pnlInspector.Visible = splInspector.Visible = true;
+			mnuInspector.Checked = true;
+		}
+
+		private void mHideInspector_Click(object sender, EventArgs e)
+		{
+			pnlInspector.Visible = splInspector.Visible = false;
+			mnuInspector.Checked = false;
+		}
+
+		#endregion
+
+		#region Designer helpers
+
+		private MenuItem Item(Menu AParent, string AText, EventHandler AClick)
+		{
+			return Item(AParent, new MenuItem(), AText, AClick);
+		}
+
+		private MenuItem Item(Menu AParent, MenuItem AItem, string AText, EventHandler AClick)
+		{
+			AItem.Text = AText;
+			if (AClick != null)
+				AItem.Click += AClick;
+			AParent.MenuItems.Add(AItem);
+			return AItem;
+		}
+
+		private ToolBar NewToolBar(ToolBarButtonClickEventHandler AClick)
+		{
+			ToolBar bar = new ToolBar();
+			bar.Appearance = ToolBarAppearance.Flat;
+			bar.TextAlign = ToolBarTextAlign.Right;
+			bar.ButtonSize = new Size(24, 22);
+			bar.Wrappable = true;
+			bar.ImageList = je;
+			bar.ButtonClick += AClick;
+			return bar;
+		}
+
+		private ToolBarButton Button(ToolBar ABar, ToolBarButton AButton, string AText, object ATag, bool AToggle)
+		{
+			AButton.Text = AText;
+			AButton.Tag = ATag;
+			if (AToggle)
+				AButton.Style = ToolBarButtonStyle.ToggleButton;
+			ABar.Buttons.Add(AButton);
+			return AButton;
+		}
+
+		#endregion
+
+		private void InitializeComponent()
+		{
+			this.a6edfc7c39af4174 = new System.ComponentModel.Container();
+			this.je = new System.Windows.Forms.ImageList(this.a6edfc7c39af4174);
+			this.ik = new System.Windows.Forms.ColorDialog();
+			this.il = new System.Windows.Forms.FontDialog();
+			this.ea13c5731a94d3d3 = new System.Windows.Forms.OpenFileDialog();
+			this.f755851caa57a0e2 = new System.Windows.Forms.OpenFileDialog();
+			this.f6b336e6e9eb9047 = new System.Windows.Forms.Timer(this.a6edfc7c39af4174);
+			this.tmrHTMLShow = new System.Windows.Forms.Timer(this.a6edfc7c39af4174);
+			this.SuspendLayout();
+
+			this.ea13c5731a94d3d3.Filter = "HTML files (*.htm;*.html)|*.htm;*.html|All files (*.*)|*.*";
+			this.f755851caa57a0e2.Filter = "HTML files (*.htm;*.html)|*.htm;*.html|All files (*.*)|*.*";
+			this.f6b336e6e9eb9047.Interval = 500;
+			this.f6b336e6e9eb9047.Tick += new System.EventHandler(this.tmrHideChanges_Tick);
+			this.tmrHTMLShow.Interval = 1500;
+			this.tmrHTMLShow.Tick += new System.EventHandler(this.tmrHTMLShow_Tick);
+
+			// 
+			// lo: the document
+			// 
+			this.lo = new Comzept.Genesis.NetRix.HtmlEditor();
+			this.lo.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lo.Name = "lo";
+			this.lo.SelectionChanged += new SelectionChangedEventHandler(this.OnSelectionChangedHandler);
+			this.lo.HtmlElementChanged += new HtmlElementChangedEventHandler(this.OnHtmlElementChangedHandler);
+			this.lo.ShowContextMenu += new ShowContextMenuEventHandler(this.OnShowContextMenu);
+			this.lo.HtmlMouse += new HtmlMouseEventHandler(this.OnMouseDetectedHandler);
+			this.lo.HtmlKey += new HtmlKeyEventHandler(this.OnKeyDetectedHandler);
+			this.lo.ReadyStateChanged += new ReadyStateChangedEventHandler(this.OnQStateChange);
+			this.lo.DocumentChanged += new System.EventHandler(this.HtmlEditor_DocumentChanged);
+			this.lo.DocumentChanged += new System.EventHandler(this.HtmlEditor_DocumentChanged_1);
+			this.lo.Loaded += new LoadEventHandler(this.htmlEditor_Loaded);
+			this.lo.TableFormatter.TableLoaded += new TableEventHandler(this.TableFormatter_TableLoaded);
+			this.lo.TableFormatter.TableUnloaded += new TableEventHandler(this.TableFormatter_TableUnloaded);
+			this.lo.TableFormatter.CellSelectionChanged += new TableCellSelectionEventHandler(this.TableFormatter_CellSelectionChanged);
+			this.lo.TableFormatter.CellsMerged += new TableCellSelectionEventHandler(this.TableFormatter_CellsMerged);
+			this.txtSource = new QWhale.Editor.SyntaxEdit();
+			this.txtSource.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.txtSource.Name = "txtSource";
+			this.txtSource.WordSpell += new WordSpellEvent(this.theHtmlEditor_WordSpellCheck);
+
+			// 
+			// ey: design, source and summary pages
+			// 
+			this.ey = new System.Windows.Forms.TabControl();
+			this.tabDesign = new System.Windows.Forms.TabPage("Design");
+			this.tabSource = new System.Windows.Forms.TabPage("HTML");
+			this.tabSummary = new System.Windows.Forms.TabPage("Title and summary");
+			this.tabDesign.Controls.Add(this.lo);
+			this.tabSource.Controls.Add(this.txtSource);
+			this.lblTitle = new System.Windows.Forms.Label();
+			this.lblTitle.SetBounds(8, 12, 64, 16);
+			this.lblTitle.Text = "Title:";
+			this.txtTitle = new System.Windows.Forms.TextBox();
+			this.txtTitle.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
+			this.txtTitle.SetBounds(80, 8, 400, 20);
+			this.txtTitle.Name = "txtTitle";
+			this.lblSummary = new System.Windows.Forms.Label();
+			this.lblSummary.SetBounds(8, 40, 64, 16);
+			this.lblSummary.Text = "Summary:";
+			this.nj = new System.Windows.Forms.RichTextBox();
+			this.nj.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
+			this.nj.SetBounds(80, 36, 400, 200);
+			this.nj.Name = "txtSummary";
+			this.tabSummary.Controls.AddRange(new Control[] { this.lblTitle, this.txtTitle, this.lblSummary, this.nj });
+			this.ey.Controls.AddRange(new Control[] { this.tabDesign, this.tabSource, this.tabSummary });
+			this.ey.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.ey.Name = "ey";
+			this.ey.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectionChanged);
+
+			// 
+			// a23d6fe933f5d44b: element bar (the element, its parents, its children)
+			// 
+			this.a23d6fe933f5d44b = new System.Windows.Forms.Panel();
+			this.da48d3b53fb4f3e0 = new System.Windows.Forms.Splitter();
+			this.mn = new System.Windows.Forms.Label();
+			this.bab0239a8d11abdc = new System.Windows.Forms.ComboBox();
+			this.mm = new System.Windows.Forms.ComboBox();
+			this.mn.Dock = System.Windows.Forms.DockStyle.Left;
+			this.mn.Width = 200;
+			this.mn.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.mn.Name = "lblElement";
+			this.bab0239a8d11abdc.Dock = System.Windows.Forms.DockStyle.Left;
+			this.bab0239a8d11abdc.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.bab0239a8d11abdc.Width = 160;
+			this.bab0239a8d11abdc.Name = "cbElements";
+			this.bab0239a8d11abdc.SelectedIndexChanged += new System.EventHandler(this.cbElement_SelectedIndexChanged);
+			this.mm.Dock = System.Windows.Forms.DockStyle.Left;
+			this.mm.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.mm.Width = 160;
+			this.mm.Name = "cbInspector";
+			this.mm.SelectedIndexChanged += new System.EventHandler(this.cbInspector_SelectedIndexChanged);
+			this.a23d6fe933f5d44b.Controls.AddRange(new Control[] { this.mm, this.bab0239a8d11abdc, this.mn });
+			this.a23d6fe933f5d44b.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.a23d6fe933f5d44b.Height = 24;
+			this.a23d6fe933f5d44b.Name = "pnlElement";
+			this.da48d3b53fb4f3e0.Dock = System.Windows.Forms.DockStyle.Bottom;
+
+			// 
+			// pnlInspector: the property inspector
+			// 
+			this.pnlInspector = new System.Windows.Forms.Panel();
+			this.splInspector = new System.Windows.Forms.Splitter();
+			this.ml = new System.Windows.Forms.PropertyGrid();
+			this.ml.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.ml.Name = "propertyGrid1";
+			this.pnlInspector.Controls.Add(this.ml);
+			this.pnlInspector.Dock = System.Windows.Forms.DockStyle.Right;
+			this.pnlInspector.Width = 240;
+			this.pnlInspector.Visible = false;
+			this.splInspector.Dock = System.Windows.Forms.DockStyle.Right;
+			this.splInspector.Visible = false;
+
+			// 
+			// pnlFormat: block format, font name and font size
+			// 
+			this.pnlFormat = new System.Windows.Forms.Panel();
+			this.a12a92ed19517b1a = new System.Windows.Forms.ComboBox();
+			this.nu = new System.Windows.Forms.ComboBox();
+			this.nv = new System.Windows.Forms.ComboBox();
+			this.a12a92ed19517b1a.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.a12a92ed19517b1a.SetBounds(4, 2, 120, 21);
+			foreach (HtmlFormat format in Enum.GetValues(typeof(HtmlFormat)))
+				this.a12a92ed19517b1a.Items.Add(format);
+			this.a12a92ed19517b1a.SelectedIndexChanged += new System.EventHandler(this.cboStyle_SelectedIndexChanged);
+			this.nu.SetBounds(128, 2, 160, 21);
+			this.nu.Items.AddRange(new object[] { "Arial", "Courier New", "Georgia", "Tahoma", "Times New Roman", "Verdana" });
+			this.nu.SelectedIndexChanged += new System.EventHandler(this.cboName_SelectedIndexChanged);
+			this.nu.KeyPress += new KeyPressEventHandler(this.cboName_KeyPress);
+			this.nv.SetBounds(292, 2, 90, 21);
+			this.nv.Items.AddRange(new object[] { "xx-small", "x-small", "small", "medium", "large", "x-large", "xx-large" });
+			this.nv.SelectedIndexChanged += new System.EventHandler(this.cboSize_SelectedIndexChanged);
+			this.nv.KeyPress += new KeyPressEventHandler(this.cboSize_KeyPress);
+			this.pnlFormat.Controls.AddRange(new Control[] { this.a12a92ed19517b1a, this.nu, this.nv });
+			this.pnlFormat.Dock = System.Windows.Forms.DockStyle.Top;
+			this.pnlFormat.Height = 26;
+
+			// 
+			// toolbars
+			// 
+			this.tbrMain = NewToolBar(new ToolBarButtonClickEventHandler(this.MainToolBar_ButtonClick));
+			Button(this.tbrMain, new ToolBarButton(), "New", "NEW", false);
+			Button(this.tbrMain, new ToolBarButton(), "Open", "FILEOPEN", false);
+			Button(this.tbrMain, new ToolBarButton(), "Save", "FILESAVE", false);
+			Button(this.tbrMain, new ToolBarButton(), "Print preview", "PRINTPREVIEW", false);
+			Button(this.tbrMain, new ToolBarButton(), "HTML", "EDITMODE", true);
+
+			this.tbrEdit = NewToolBar(new ToolBarButtonClickEventHandler(this.ToolBar_ButtonClick));
+			Button(this.tbrEdit, new ToolBarButton(), "Cut", "Cut", false);
+			Button(this.tbrEdit, new ToolBarButton(), "Copy", "Copy", false);
+			Button(this.tbrEdit, new ToolBarButton(), "Undo", "Undo", false);
+			Button(this.tbrEdit, new ToolBarButton(), "Redo", "Redo", false);
+
+			this.tbrDocument = NewToolBar(new ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick));
+			this.tbSaveAndClose = Button(this.tbrDocument, new ToolBarButton(), "Save and close", null, false);
+			this.tbProp = Button(this.tbrDocument, new ToolBarButton(), "Element properties", null, false);
+			this.tbPropertiesForm = Button(this.tbrDocument, new ToolBarButton(), "Document properties", null, false);
+
+			this.hb = NewToolBar(new ToolBarButtonClickEventHandler(this.toolbar_ButtonClick));
+			this.ho = Button(this.hb, new ToolBarButton(), "B", "bold", true);
+			this.jo = Button(this.hb, new ToolBarButton(), "I", "italic", true);
+			this.ed1baa483ab4c82d = Button(this.hb, new ToolBarButton(), "U", "underline", true);
+			this.la = Button(this.hb, new ToolBarButton(), "Sup", "superscript", false);
+			this.fdd180d41936818b = Button(this.hb, new ToolBarButton(), "Sub", "subscript", false);
+			this.le = Button(this.hb, new ToolBarButton(), "Left", "alignleft", false);
+			this.li = Button(this.hb, new ToolBarButton(), "Center", "aligncenter", false);
+			this.d5b24880076d17d7 = Button(this.hb, new ToolBarButton(), "Right", "alignright", false);
+			this.cb06d850399ae18d = Button(this.hb, new ToolBarButton(), "1.", "numberedlist", false);
+			this.iv = Button(this.hb, new ToolBarButton(), "*", "bulletedlist", false);
+			this.ld = Button(this.hb, new ToolBarButton(), "Indent", "indent", false);
+			this.lc = Button(this.hb, new ToolBarButton(), "Outdent", "outdent", false);
+			this.lb = Button(this.hb, new ToolBarButton(), "Table", "inserttable", false);
+			Button(this.hb, new ToolBarButton(), "+Row", "insertrow", false);
+			Button(this.hb, new ToolBarButton(), "+Col", "insertcolumn", false);
+			Button(this.hb, new ToolBarButton(), "-Row", "deleterow", false);
+			Button(this.hb, new ToolBarButton(), "-Col", "deletecolumn", false);
+			Button(this.hb, new ToolBarButton(), "Merge", "mergecells", false);
+			Button(this.hb, new ToolBarButton(), "<", "mergeleft", false);
+			Button(this.hb, new ToolBarButton(), ">", "mergeright", false);
+			Button(this.hb, new ToolBarButton(), "^", "mergeup", false);
+			Button(this.hb, new ToolBarButton(), "v", "mergedown", false);
+			Button(this.hb, new ToolBarButton(), "A+", "fontBigger", false);
+			Button(this.hb, new ToolBarButton(), "A-", "fontSmaller", false);
+
+			this.b44c7c15d45d98f2 = NewToolBar(new ToolBarButtonClickEventHandler(this.toolBarRightClick));
+			Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Edit", "show_html", true).Pushed = true;
+			Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Borders", "show_border", true);
+			this.c0424b3bb12df3ba = Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Grid", "show_grid", true);
+			this.lf = Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Snap", "snap_grid", true);
+			Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Help line", "show_helpline", true);
+			Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Element help line", "element_helpline", false);
+			this.kz = Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Multi", "element_multisel", true);
+			this.ky = Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Abs", "element_abs", true);
+			Button(this.b44c7c15d45d98f2, new ToolBarButton(), "CSS", "element_linkcss", true);
+			this.tbTable = Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Table designer", "element_table", true);
+			Button(this.b44c7c15d45d98f2, new ToolBarButton(), "Auto URL", "element_autourl", true);
+
+			this.fe783acbca2dade6 = NewToolBar(new ToolBarButtonClickEventHandler(this.AlignElementClick));
+			this.ca729f4647a9324e = Button(this.fe783acbca2dade6, new ToolBarButton(), "Front", "BringToFront", false);
+			this.lm = Button(this.fe783acbca2dade6, new ToolBarButton(), "Back", "SendToBack", false);
+			this.d4235cdb3a086465 = Button(this.fe783acbca2dade6, new ToolBarButton(), "|<", "AlignLeft", false);
+			this.lj = Button(this.fe783acbca2dade6, new ToolBarButton(), ">|", "AlignRight", false);
+			this.lk = Button(this.fe783acbca2dade6, new ToolBarButton(), "-|-", "AlignHorizontalCenter", false);
+			this.ll = Button(this.fe783acbca2dade6, new ToolBarButton(), "Top", "AlignTop", false);
+			this.bc7e5c690e342b80 = Button(this.fe783acbca2dade6, new ToolBarButton(), "Bottom", "AlignBottom", false);
+			this.d9f15674c486c60b = Button(this.fe783acbca2dade6, new ToolBarButton(), "Middle", "AlignVerticalCenter", false);
+			this.lh = Button(this.fe783acbca2dade6, new ToolBarButton(), "Positioning", "AbsolutePosition", true);
+			foreach (ToolBarButton button in this.fe783acbca2dade6.Buttons)
+				button.Enabled = button == this.lh;
+
+			this.hd = NewToolBar(new ToolBarButtonClickEventHandler(this.toolbar_ButtonClick_1));
+			Button(this.hd, new ToolBarButton(), "Button", "button", false);
+			Button(this.hd, new ToolBarButton(), "Hidden", "hidden", false);
+			Button(this.hd, new ToolBarButton(), "Free text", "InsertMode.FreeFormText", false);
+			Button(this.hd, new ToolBarButton(), "Module link", "InsertMode.LinkToModule", false);
+			Button(this.hd, new ToolBarButton(), "Data module link", "InsertMode.LinkToDataModule", false);
+
+			this.c31e743f13375d55 = NewToolBar(new ToolBarButtonClickEventHandler(this.toolBarLeftClick));
+			Button(this.c31e743f13375d55, new ToolBarButton(), "Redo", "Redo", false);
+			Button(this.c31e743f13375d55, new ToolBarButton(), "Delete", "Delete", false);
+			Button(this.c31e743f13375d55, new ToolBarButton(), "Bookmark", "Bookmark", false);
+
+			// 
+			// ft: status bar
+			// 
+			this.ft = new System.Windows.Forms.StatusBar();
+			this.fu = new System.Windows.Forms.StatusBarPanel();
+			this.e9ba5b8b9b0b75a4 = new System.Windows.Forms.StatusBarPanel();
+			this.im = new System.Windows.Forms.StatusBarPanel();
+			this.fu.Width = 140;
+			this.e9ba5b8b9b0b75a4.Width = 200;
+			this.im.AutoSize = StatusBarPanelAutoSize.Spring;
+			// im stays a text panel: sbPanels_DrawItem adds link labels to the status bar while it is
+			// painted, and under Mono that repaints the bar at once, so owner-drawing it never ends.
+			this.ft.Panels.AddRange(new StatusBarPanel[] { this.fu, this.e9ba5b8b9b0b75a4, this.im });
+			this.ft.ShowPanels = true;
+			this.ft.Name = "ft";
+			this.ft.DrawItem += new StatusBarDrawItemEventHandler(this.sbPanels_DrawItem);
+			this.ft.PanelClick += new StatusBarPanelClickEventHandler(this.statusBarPanel3_Click);
+
+			// 
+			// ez: the editor's context menu (spelling suggestions are put before e0ccf0b9168b123d)
+			// 
+			this.ez = new System.Windows.Forms.ContextMenu();
+			this.e0ccf0b9168b123d = Item(this.ez, "(no suggestions)", null);
+			this.e0ccf0b9168b123d.Enabled = false;
+			this.nw = Item(this.ez, "-", null);
+			Item(this.ez, "Cut", new System.EventHandler(this.OnEditCut));
+			Item(this.ez, "Copy", new System.EventHandler(this.MenuItem43_Click));
+			Item(this.ez, "Paste", new System.EventHandler(this.OnEditPaste));
+			Item(this.ez, "-", null);
+			this.gi = Item(this.ez, "Absolute position", new System.EventHandler(this.BeAbsoluteMenu_Click));
+			this.becfb3539118d797 = Item(this.ez, "Order", null);
+			Item(this.becfb3539118d797, "Bring to front", new System.EventHandler(this.bringToFrontMenuItemClick));
+			Item(this.becfb3539118d797, "Send to back", new System.EventHandler(this.sendToBackMenuItemClick));
+			Item(this.ez, "Properties", new System.EventHandler(this.mProp_Click));
+			this.bb9dcc48f8475347 = Item(this.ez, "-", null);
+			this.e9b6a80334ba1e3e = Item(this.ez, "Frame", null);
+			this.bb9dcc48f8475347.Visible = this.e9b6a80334ba1e3e.Visible = false;
+			this.ez.Popup += new System.EventHandler(this.contextMenu_Popup);
+
+			// 
+			// mainMenu
+			// 
+			this.mainMenu = new System.Windows.Forms.MainMenu(this.a6edfc7c39af4174);
+			this.mnuFile = Item(this.mainMenu, "&File", null);
+			Item(this.mnuFile, "&New", new System.EventHandler(this.MenuItem3_Click_1));
+			Item(this.mnuFile, "New, read only", new System.EventHandler(this.MenuItem4_Click));
+			Item(this.mnuFile, "&Open...", new System.EventHandler(this.MenuItem8_Click));
+			Item(this.mnuFile, "&Save", new System.EventHandler(this.MenuItem2_Click)).Shortcut = Shortcut.CtrlS;
+			Item(this.mnuFile, "Save and close", new System.EventHandler(this.SaveAndClose_Click));
+			Item(this.mnuFile, "&Revert", new System.EventHandler(this.tbRevert_Click));
+			Item(this.mnuFile, "-", null);
+			Item(this.mnuFile, "Document properties...", new System.EventHandler(this.toolBarButton2_Click));
+			Item(this.mnuFile, "Meta tags...", new System.EventHandler(this.toolBarButton6_Click));
+			Item(this.mnuFile, "-", null);
+			Item(this.mnuFile, "&Print", new System.EventHandler(this.MenuItem9_Click));
+			Item(this.mnuFile, "Print pre&view", new System.EventHandler(this.MenuItem10_Click));
+			Item(this.mnuFile, "Print with template...", new System.EventHandler(this.PageSetupAndPrint_Click));
+			Item(this.mnuFile, "Page set&up...", new System.EventHandler(this.MenuItem12_Click));
+			Item(this.mnuFile, "-", null);
+			Item(this.mnuFile, "&Close", new System.EventHandler(this.MenuItem5_Click));
+
+			this.gm = Item(this.mainMenu, "&Edit", null);
+			Item(this.gm, "&Undo", new System.EventHandler(this.OnEditUndo));
+			Item(this.gm, "&Redo", new System.EventHandler(this.toolBarButton4_Click));
+			Item(this.gm, "-", null);
+			Item(this.gm, "Cu&t", new System.EventHandler(this.OnEditCut));
+			Item(this.gm, "&Copy", new System.EventHandler(this.MenuItem43_Click));
+			Item(this.gm, "&Paste", new System.EventHandler(this.OnEditPaste));
+			Item(this.gm, "Paste HTML", new System.EventHandler(this.MenuItem2_Click_1));
+			Item(this.gm, "&Delete", new System.EventHandler(this.toolBarButton14_Click));
+			Item(this.gm, "Select &all", new System.EventHandler(this.OnEditSelectAll));
+			Item(this.gm, "Clear selection", new System.EventHandler(this.toolBarButton13_Click));
+			Item(this.gm, "-", null);
+			Item(this.gm, "&Find...", new System.EventHandler(this.OnSearch)).Shortcut = Shortcut.CtrlF;
+			Item(this.gm, "Find &next", new System.EventHandler(this.menuItemFind_Click));
+			Item(this.gm, "R&eplace...", new System.EventHandler(this.OnSearchReplace));
+			Item(this.gm, "-", null);
+			this.mv = Item(this.gm, "Edit tag...", new System.EventHandler(this.toolBarButtonAttribEditor_Click));
+			this.jt = Item(this.gm, "Check spelling", new System.EventHandler(this.dictionary_DictionaryLoaded));
+			this.nf = Item(this.gm, "Check spelling as you type", new System.EventHandler(this.mnuSpellContinousCheck_Clicked));
+
+			this.b6394eb01043ddc4 = Item(this.mainMenu, "&View", null);
+			this.mnuInspector = Item(this.b6394eb01043ddc4, "Property inspector", new System.EventHandler(this.inspectorToolStripMenuItem_Click));
+			this.ni = Item(this.b6394eb01043ddc4, "Element bar", new System.EventHandler(this.SwitchChecked));
+			this.ni.Click += new System.EventHandler(this.tbrShowHTML_Click);
+			this.ni.Checked = true;
+			this.bcbc05afe2adbbd9 = Item(this.b6394eb01043ddc4, "Glyphs", null);
+			this.ip = Item(this.bcbc05afe2adbbd9, "Off", new System.EventHandler(this.miOff_Click));
+			this.ip.Checked = true;
+			this.gb = Item(this.bcbc05afe2adbbd9, "All tags", new System.EventHandler(this.miAll_Click));
+			this.gc = Item(this.bcbc05afe2adbbd9, "Script tags", new System.EventHandler(this.miBlockGlyph_Click));
+			this.gd = Item(this.bcbc05afe2adbbd9, "Style tags", new System.EventHandler(this.miInline_Click));
+			this.ge = Item(this.bcbc05afe2adbbd9, "Comment tags", new System.EventHandler(this.miTable_Click));
+			this.cf52b649c51ea091 = Item(this.bcbc05afe2adbbd9, "Area tags", new System.EventHandler(this.miOverlap_Click));
+			this.da6713eadcaedd7d = Item(this.bcbc05afe2adbbd9, "Unknown tags", new System.EventHandler(this.miUnknownGlyph_Click));
+			this.fs = Item(this.b6394eb01043ddc4, "Table designer", null);
+			this.hw = Item(this.fs, "Cell selection", new System.EventHandler(this.SwitchChecked));
+			this.hw.Checked = true;
+			this.hx = Item(this.fs, "Slider adds", new System.EventHandler(this.SwitchChecked));
+			this.io = Item(this.fs, "Slider", new System.EventHandler(this.SwitchChecked));
+			this.io.Checked = true;
+			this.ks = Item(this.b6394eb01043ddc4, "Positioning mode", new System.EventHandler(this.onSnapmenuItemClick));
+			Item(this.b6394eb01043ddc4, "Help line", new System.EventHandler(this.menuItemActivateHelpLine_Click));
+			Item(this.b6394eb01043ddc4, "Bring to front", new System.EventHandler(this.BringToFrontMenu_Click));
+			Item(this.b6394eb01043ddc4, "Send to back", new System.EventHandler(this.SendToBackMenu_Click));
+			MenuItem align = Item(this.b6394eb01043ddc4, "Align", null);
+			Item(align, "Left", new System.EventHandler(this.AlignLeftMenu_Click));
+			Item(align, "Right", new System.EventHandler(this.AlignRightMenu_Click));
+			Item(align, "Top", new System.EventHandler(this.AlignTopMenu_Click));
+			Item(align, "Bottom", new System.EventHandler(this.AlignBottomMenu_Click));
+			this.mnuFrames = Item(this.b6394eb01043ddc4, "Frames", null);
+			this.e57e436aef79d418 = Item(this.mnuFrames, "Activate frames", new System.EventHandler(this.MenuItem1_Click));
+			this.f8dfffe1b5b8fac5 = Item(this.mnuFrames, "Active frame's body", new System.EventHandler(this.MenuItem1_Click_1));
+			this.f8dfffe1b5b8fac5.Enabled = false;
+			Item(this.mnuFrames, "Frames changed", new System.EventHandler(this.MenuItem3_Click));
+			Item(this.mnuFrames, "Edit frameset...", new System.EventHandler(this.MenuItem1_Click_2));
+
+			this.gn = Item(this.mainMenu, "F&ormat", null);
+			MenuItem block = Item(this.gn, "Paragraph", null);
+			Item(block, "Normal", new System.EventHandler(this.menuItem34_Click));
+			Item(block, "Paragraph", new System.EventHandler(this.miParagraph_Click));
+			Item(block, "Preformatted", new System.EventHandler(this.miPre_Click));
+			Item(block, "Block quote", new System.EventHandler(this.miPre1_Click));
+			Item(block, "Address", new System.EventHandler(this.miPre2_Click));
+			Item(block, "Division", new System.EventHandler(this.miPre3_Click));
+			Item(block, "Heading 1", new System.EventHandler(this.miHeader1_Click));
+			Item(block, "Heading 2", new System.EventHandler(this.miHeader2_Click));
+			Item(block, "Heading 3", new System.EventHandler(this.miHeader3_Click));
+			Item(block, "Heading 4", new System.EventHandler(this.miHeader4_Click));
+			Item(block, "Heading 5", new System.EventHandler(this.miHeader5_Click));
+			Item(block, "Heading 6", new System.EventHandler(this.miHeader6_Click));
+			Item(block, "List item", new System.EventHandler(this.miListItem_Click));
+			MenuItem style = Item(this.gn, "Font style", null);
+			Item(style, "Bold", new System.EventHandler(this.miBold_Click));
+			Item(style, "Italic", new System.EventHandler(this.miItalics_Click));
+			Item(style, "Underline", new System.EventHandler(this.miUnderline_Click));
+			Item(style, "Strikethrough", new System.EventHandler(this.miStike_Click));
+			Item(style, "Subscript", new System.EventHandler(this.miSubscript_Click));
+			Item(style, "Superscript", new System.EventHandler(this.miSuperscript_Click));
+			this.c93b6a3e65da537f = Item(this.gn, "Font...", new System.EventHandler(this.btnBold_toggleSourceCode));
+			Item(this.gn, "Text color...", new System.EventHandler(this.miForeColor_Click));
+			Item(this.gn, "Background color...", new System.EventHandler(this.miBackColor_Click));
+			MenuItem alignment = Item(this.gn, "Alignment", null);
+			Item(alignment, "Left", new System.EventHandler(this.miLeft_Click));
+			Item(alignment, "Center", new System.EventHandler(this.miCenter_Click));
+			Item(alignment, "Right", new System.EventHandler(this.miRight_Click));
+			Item(this.gn, "Indent", new System.EventHandler(this.miIndent_Click));
+			Item(this.gn, "Outdent", new System.EventHandler(this.miUnindent_Click));
+			Item(this.gn, "Numbered list", new System.EventHandler(this.miNewOrderedList_Click));
+			Item(this.gn, "Bulleted list", new System.EventHandler(this.miNewUnorderedList_Click));
+			this.a0385a04cc6dd913 = Item(this.gn, "Wrap in", null);
+			Item(this.a0385a04cc6dd913, "Span", new System.EventHandler(this.menuItem20_Click));
+			Item(this.a0385a04cc6dd913, "Division", new System.EventHandler(this.menuItem21_Click));
+			Item(this.a0385a04cc6dd913, "Block quote", new System.EventHandler(this.menuItem17_Click));
+			Item(this.a0385a04cc6dd913, "Link", new System.EventHandler(this.menuItem35_Click));
+			Item(this.gn, "Remove link", new System.EventHandler(this.menuItem37_Click));
+			this.bcc51da30bb364de = Item(this.gn, "Direction", null);
+			Item(this.bcc51da30bb364de, "Document left to right", new System.EventHandler(this.menuItem41_Click));
+			Item(this.bcc51da30bb364de, "Document right to left", new System.EventHandler(this.menuItem42_Click));
+			Item(this.bcc51da30bb364de, "Block left to right", new System.EventHandler(this.menuItem43_Click));
+			Item(this.bcc51da30bb364de, "Block right to left", new System.EventHandler(this.menuItem44_Click));
+			Item(this.bcc51da30bb364de, "Text left to right", new System.EventHandler(this.menuItem45_Click));
+			Item(this.bcc51da30bb364de, "Text right to left", new System.EventHandler(this.menuItem46_Click));
+			this.kd = Item(this.gn, "New line makes", null);
+			this.jq = Item(this.kd, "Paragraph", new System.EventHandler(this.menuItem29_Click));
+			this.jq.Checked = true;
+			this.ccc6571bb87dfd03 = Item(this.kd, "Line break", new System.EventHandler(this.btnBlockDefault_toggleParagraph));
+
+			this.go = Item(this.mainMenu, "&Insert", null);
+			Item(this.go, "Hyperlink...", new System.EventHandler(this.InsertHyperlink_Click));
+			Item(this.go, "Image...", new System.EventHandler(this.t11_Click));
+			Item(this.go, "Table...", new System.EventHandler(this.MenuItem27_Click));
+			Item(this.go, "Horizontal rule", new System.EventHandler(this.MenuItem48_Click));
+			Item(this.go, "Inline frame...", new System.EventHandler(this.miInsertIFrame_Click));
+			Item(this.go, "Script...", new System.EventHandler(this.scriptToolStripMenuItem_Click));
+			Item(this.go, "Bookmark...", new System.EventHandler(this.menuItem36_Click));
+			this.jm = Item(this.go, "Character entities", new System.EventHandler(this.onEntityTableMenuItemClick));
+			MenuItem tags = Item(this.go, "Tag", null);
+			MenuItemWithTag lineBreak = new MenuItemWithTag();
+			lineBreak.Tag = "br";
+			Item(tags, lineBreak, "Line break", new System.EventHandler(this.InsertHtml_Click));
+			MenuItemWithTag paragraph = new MenuItemWithTag();
+			paragraph.Tag = "p";
+			Item(tags, paragraph, "Paragraph", new System.EventHandler(this.InsertHtml_Click));
+			this.hn = Item(this.go, "Form", null);
+			Item(this.hn, "Form", new System.EventHandler(this.toolBarButton1_Click));
+			Item(this.hn, "Button", new System.EventHandler(this.tlbInsertLink_Click));
+			Item(this.hn, "Text box", new System.EventHandler(this.menuItemInsertTextBox_Click));
+			Item(this.hn, "Password", new System.EventHandler(this.passwordToolStripMenuItem_Click));
+			Item(this.hn, "Text area", new System.EventHandler(this.menuItemInsertTextArea_Click));
+			Item(this.hn, "List box", new System.EventHandler(this.inputListBoxToolStripMenuItem_Click));
+			Item(this.hn, "Radio button", new System.EventHandler(this.menuItemInputRadioButton_Click));
+			Item(this.hn, "Check box", new System.EventHandler(this.menuItemInputCheckbox_Click));
+			Item(this.hn, "Hidden field", new System.EventHandler(this.menuItemInsertHidden_Click));
+			Item(this.hn, "File upload", new System.EventHandler(this.fileUploadToolStripMenuItem_Click));
+			this.mw = Item(this.go, "Text", null);
+			Item(this.mw, "Preformatted", new System.EventHandler(this.menuItem7_Click));
+			Item(this.mw, "Address", new System.EventHandler(this.menuItem18_Click));
+			Item(this.mw, "Deleted", new System.EventHandler(this.menuItem19_Click));
+			Item(this.mw, "Inserted", new System.EventHandler(this.menuItemInsertIns_Click));
+			Item(this.mw, "Keyboard", new System.EventHandler(this.menuItemInsertKeyboard_Click));
+			Item(this.mw, "Variable", new System.EventHandler(this.menuItemInsertVariable_Click));
+			Item(this.mw, "Teletype", new System.EventHandler(this.menuItemInsertTeletype_Click));
+			Item(this.mw, "Right to left", new System.EventHandler(this.menuItemInsertRtlmark_Click));
+			Item(this.mw, "Acronym", new System.EventHandler(this.inputTextAreaToolStripMenuItem_Click));
+
+			this.gp = Item(this.mainMenu, "&Table", null);
+			this.mnuInsertRowBelow = Item(this.gp, "Insert row", new System.EventHandler(this.miInsertRow_Click));
+			this.mnuInsertColumnRight = Item(this.gp, "Insert column", new System.EventHandler(this.miInsertColumn_Click));
+			this.mnuInsertRowAbove = Item(this.gp, "Insert cell", new System.EventHandler(this.miInsertCell_Click));
+			this.mnuDeleteRow = Item(this.gp, "Delete row", new System.EventHandler(this.miDeleteRow_Click));
+			this.mnuDeleteColumn = Item(this.gp, "Delete column", new System.EventHandler(this.miDeleteColumn_Click));
+			this.mnuInsertColumnLeft = Item(this.gp, "Delete cell", new System.EventHandler(this.miDeleteCell_Click));
+			Item(this.gp, "-", null);
+			this.mnuMergeCells = Item(this.gp, "Merge cells", new System.EventHandler(this.miMergeCells_Click));
+			this.mnuMergeLeft = Item(this.gp, "Merge left", new System.EventHandler(this.miMergeCellLeft_Click));
+			this.mnuMergeRight = Item(this.gp, "Merge right", new System.EventHandler(this.miMergeCellRight_Click));
+			this.mnuMergeUp = Item(this.gp, "Merge up", new System.EventHandler(this.miMergeCellUp_Click));
+			this.mnuMergeDown = Item(this.gp, "Merge down", new System.EventHandler(this.miMergeCellDown_Click));
+			this.mnuSplitHorizontal = Item(this.gp, "Split horizontally", new System.EventHandler(this.miSplitCellsHorizontally_Click));
+			this.mnuSplitVertical = Item(this.gp, "Split vertically", new System.EventHandler(this.miSplitCellsVertically_Click));
+			Item(this.gp, "-", null);
+			Item(this.gp, "Add caption", new System.EventHandler(this.miAddCaption_Click));
+			Item(this.gp, "Remove caption", new System.EventHandler(this.miRemoveCaption_Click));
+			this.mnuCellProperties = Item(this.gp, "Cell properties", new System.EventHandler(this.mProp_Click));
+			this.mnuRowProperties = Item(this.gp, "Cell format", new System.EventHandler(this.TableCellAlignment_Click));
+			this.gp.Popup += new System.EventHandler(this.MenuItem75_Popup);
+
+			this.df02672978c33467 = Item(this.mainMenu, "Intra&Web", null);
+			MenuItem navigation = Item(this.df02672978c33467, "Navigation", null);
+			Item(navigation, "First", new System.EventHandler(this.mnuNavigation_Click));
+			Item(navigation, "Previous", new System.EventHandler(this.mnuNavigation_Click));
+			Item(navigation, "Next", new System.EventHandler(this.mnuNavigation_Click));
+			Item(navigation, "Last", new System.EventHandler(this.mnuNavigation_Click));
+			Item(this.df02672978c33467, "Iterator...", new System.EventHandler(this.mnuInsertIterator_Click));
+			Item(this.df02672978c33467, "Table of contents", new System.EventHandler(this.tlbInsertTOC_Click));
+			Item(this.df02672978c33467, "Variable...", new System.EventHandler(this.mnuInsertVariable_Click));
+
+			this.mnuHelp = Item(this.mainMenu, "&Help", null);
+			Item(this.mnuHelp, "Tutorial", new System.EventHandler(this.tutorialMenuItem_Click));
+			Item(this.mnuHelp, "About...", new System.EventHandler(this.mnuMainInformationAbout_Click));
+
+			// 
+			// HTMLEditorForm
+			// 
+			this.ClientSize = new System.Drawing.Size(860, 600);
+			this.Controls.Add(this.ey);
+			this.Controls.Add(this.splInspector);
+			this.Controls.Add(this.pnlInspector);
+			this.Controls.Add(this.da48d3b53fb4f3e0);
+			this.Controls.Add(this.a23d6fe933f5d44b);
+			this.Controls.Add(this.pnlFormat);
+			this.Controls.Add(this.hb);
+			this.Controls.Add(this.fe783acbca2dade6);
+			this.Controls.Add(this.hd);
+			this.Controls.Add(this.c31e743f13375d55);
+			this.Controls.Add(this.b44c7c15d45d98f2);
+			this.Controls.Add(this.tbrDocument);
+			this.Controls.Add(this.tbrEdit);
+			this.Controls.Add(this.tbrMain);
+			this.Controls.Add(this.ft);
+			this.Menu = this.mainMenu;
+			this.Name = "HTMLEditorForm";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "HTML editor";
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.HTMLEditorForm_Closing);
+			this.Load += new System.EventHandler(this.ReFillImages);
+			this.ResumeLayout(false);
+		}
+	}
+}
