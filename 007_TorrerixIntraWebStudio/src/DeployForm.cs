@@ -188,7 +188,7 @@ namespace Torrerix.IntraWeb.Studio
 
         private void btnOpenURL_Click(object sender, EventArgs e)
         {
-            Process.Start(FDeploy.StartUrl);
+            Shell.Execute(FDeploy.StartUrl);
         }
     }
 }

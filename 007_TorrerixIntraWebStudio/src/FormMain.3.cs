@@ -316,6 +316,7 @@ namespace Torrerix.IntraWeb.Studio
 			FDatabases = new ArrayList();
 			FEditors = new ArrayList();
 			FExternalEditors = new ArrayList();
+			TempDir = CreateExplorerTempDir();
 			FileIcons.SetLargeImageList(adb);
 			FileIcons.SetSmallImageList(e23ae664c07b9483);
 			acn.Visible = false;

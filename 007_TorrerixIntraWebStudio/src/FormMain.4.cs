@@ -39,7 +39,7 @@ namespace Torrerix.IntraWeb.Studio
           else if (File.Exists(docname))
           {
             string myString = docname;
-            char charToFind = '\\';
+            char charToFind = Path.DirectorySeparatorChar;
             int searchPos;
             searchPos = (myString.LastIndexOf(charToFind));
             
@@ -166,7 +166,7 @@ namespace Torrerix.IntraWeb.Studio
     {
       try
       {
-        if (e.Data.GetDataPresent(typeof(ListViewItem[])))
+        if (e.Data.GetDataPresent(typeof(TreeNode)))
         {
           System.Windows.Forms.TreeView t = (System.Windows.Forms.TreeView) sender;
           Point p = t.PointToClient(new Point(e.X, e.Y));
@@ -175,7 +175,7 @@ namespace Torrerix.IntraWeb.Studio
 
           if (destNode != null)
           {
-            TreeNode selNode = (TreeNode) e.Data.GetData(typeof(ListViewItem[]));
+            TreeNode selNode = (TreeNode) e.Data.GetData(typeof(TreeNode));
 
             if (selNode != destNode)
             {
@@ -268,7 +268,7 @@ namespace Torrerix.IntraWeb.Studio
 
     private void itemView_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
     {
-      DoDragDrop(e.Item, DragDropEffects.Move);
+      DoDragDrop(new DataObject("SelectedFilesTag", e.Item), DragDropEffects.Move | DragDropEffects.Copy);
     }
 
     private void treeView_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)

@@ -129,14 +129,11 @@ namespace Torrerix.IntraWeb.Studio
 				}
 				text = string.Format(Strings.NewFolder1, c57a6315d050c928.dd0a22b50fc46e2f("", 1521993326) + num.ToString() + c57a6315d050c928.dd0a22b50fc46e2f("", 1399842688));
 			}
-			ListViewItem listViewItem = new ListViewItem(text);
+			TreeNode treeNode = new TreeNode(text);
 			ServerFolder serverFolder = this.GetSelectedFolder();
-			ServerDoc serverDoc = serverFolder.CreateDoc(text, DocumentType.Folder);
-			listViewItem.Tag = serverDoc;
-			listViewItem.ImageIndex = 0;
-			this.EXLVItems.Items.Add(listViewItem);
-			this.FillDocListItem(listViewItem, serverDoc);
-			listViewItem.BeginEdit();
+			treeNode.Tag = serverFolder.CreateFolder(text);
+			this.EXTVList.SelectedNode.Nodes.Add(treeNode);
+			treeNode.BeginEdit();
 		}
 		private void e6e083129df5db7a(object sender, EventArgs e)
 		{

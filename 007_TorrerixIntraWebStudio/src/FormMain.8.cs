@@ -501,7 +501,7 @@ namespace Torrerix.IntraWeb.Studio
 
         private void menuFileManagedDocProperties_Click(object sender, EventArgs e)
         {
-            ServerLogic.ServerStruct.ConvertToManagedDoc(this.GetSelectedDocItem().FPK, this.GetSelectedFolder().FPK, "");
+            ServerLogic.ServerStruct.ConvertToManagedDoc(this.GetSelectedDoc().FPK, this.GetSelectedFolder().FPK, "");
 
             this.GetSelectedFolder().Reload();
             LoadItemsFromFolder(GetSelectedFolder());
@@ -520,7 +520,7 @@ namespace Torrerix.IntraWeb.Studio
         private void list_Items_LabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
         {
 			LabelEditEventArgs evt1 = e;
-			ServerDocItem docItem = GetSelectedDoc().GetDefaultDocItem();
+			ServerDocItem docItem = GetDoc(EXLVItems.Items[e.Item]).GetDefaultDocItem();
 			evt1.CancelEdit = docItem.LockedByName() != "";
 			if (e.CancelEdit)
 				ShowInfoDialog("You can't rename this document because it's locked.");

@@ -330,14 +330,12 @@ namespace Torrerix.IntraWeb.Studio
 
 		private static string CreateExplorerTempDir()
 		{
-			string s = System.Environment.GetEnvironmentVariable("temp");
-			if (s == "")
-				s = System.Environment.GetEnvironmentVariable("tmp");
+			string s = System.IO.Path.GetTempPath();
 
-			if (!s.EndsWith(@"\"))
-				s = s + @"\";
+			if (!s.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+				s = s + System.IO.Path.DirectorySeparatorChar;
 
-			s = s + GetRandomString(8) + @"\";
+			s = s + GetRandomString(8) + System.IO.Path.DirectorySeparatorChar;
 			System.IO.Directory.CreateDirectory(s);
 			return s;
 		}

@@ -355,7 +355,8 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				Tab = TAB_DOCUMENT;
 				IDataObject data = Clipboard.GetDataObject();
-				if (data.GetDataPresent(DataFormats.Text))
+				// Mono gives no data object for an empty clipboard
+				if (data != null && data.GetDataPresent(DataFormats.Text))
 				{
 					string text = (string) data.GetData(DataFormats.Text);
 					if ((text.IndexOf("#") > 0) || (text.ToLower().IndexOf("www.") > 0))

@@ -24,7 +24,6 @@ namespace Torrerix.IntraWeb.Studio
 			this.rbIWServer = NewRadio("&Server document", 62, typeChanged);
 			this.rbVariable = NewRadio("&Variable", 84, typeChanged);
 			this.rbVariableText = NewRadio("&Text variable", 106, typeChanged);
-			this.rbHTML.Checked = true;
 			this.gbType = new GroupBox();
 			this.gbType.Text = "Type";
 			this.gbType.SetBounds(8, 8, 184, 132);
@@ -76,6 +75,7 @@ namespace Torrerix.IntraWeb.Studio
 			this.ShowInTaskbar = false;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "New item";
+			this.rbHTML.Checked = true;
 		}
 	}
 }

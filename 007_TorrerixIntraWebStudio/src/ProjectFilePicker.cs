@@ -19,6 +19,8 @@ namespace Torrerix.IntraWeb.Studio
 		RadioButton showTitles;
 		RadioButton showNamesTitles;
 		PickFileDocumentType FFilter;
+		// the document of the node selected last (Mono's tree drops its selection when the dialog closes)
+		ServerDoc FSelected;
 
 		private System.ComponentModel.Container components = null;
 
@@ -183,7 +185,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			ProjectFilePicker FFileSystemPicker = new ProjectFilePicker(AProject, "", PickFileDocumentType.All );
 			if (FFileSystemPicker.ShowDialog(AParent) == DialogResult.OK)
-				return (ServerDoc) FFileSystemPicker.fileTree.SelectedNode.Tag;
+				return FFileSystemPicker.FSelected;
 			else
 				return null;
 		}
@@ -192,7 +194,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			ProjectFilePicker FFileSystemPicker = new ProjectFilePicker(AProject, "", ADocType );
 			if (FFileSystemPicker.ShowDialog(AParent) == DialogResult.OK)
-				return (ServerDoc) FFileSystemPicker.fileTree.SelectedNode.Tag;
+				return FFileSystemPicker.FSelected;
 			else
 				return null;
 		}
@@ -201,7 +203,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			ProjectFilePicker FFileSystemPicker = new ProjectFilePicker(AProject, ASelected, PickFileDocumentType.All);
 			if (FFileSystemPicker.ShowDialog(AParent) == DialogResult.OK)
-				return (ServerDoc) FFileSystemPicker.fileTree.SelectedNode.Tag;
+				return FFileSystemPicker.FSelected;
 			else
 				return null;
 		}
@@ -210,7 +212,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			ProjectFilePicker FFileSystemPicker = new ProjectFilePicker(AProject, ASelected, ADocType);
 			if (FFileSystemPicker.ShowDialog(AParent) == DialogResult.OK)
-				return (ServerDoc) FFileSystemPicker.fileTree.SelectedNode.Tag;
+				return FFileSystemPicker.FSelected;
 			else
 				return null;
 		}
@@ -326,6 +328,7 @@ namespace Torrerix.IntraWeb.Studio
 		private void treeNodeSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
 			btnOk.Enabled = e.Node.Tag is ServerDoc;
+			FSelected = e.Node.Tag as ServerDoc;
 		}
 
 		private void treeNodeDoubleClick(object sender, System.EventArgs e)

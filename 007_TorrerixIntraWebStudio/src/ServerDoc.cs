@@ -102,7 +102,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public string GetIWSIdentifier()
 		{
-			return "{%URL.DOC." + FPK.ToString() + "}";
+			return "{%URL.DOC." + FPK.ToString() + "%}";
 		}
 
 		public void SetDefaultLanguage(int ALangID)

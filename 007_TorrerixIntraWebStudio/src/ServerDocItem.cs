@@ -94,7 +94,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			if (GetItemInfo().LockedBy != "")
 			{
-				return string.Intern("Locked by: ");
+				return GetItemInfo().LockedBy;
 			}
 			return "";
 		}

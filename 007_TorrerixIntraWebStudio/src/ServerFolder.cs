@@ -544,10 +544,10 @@ namespace Torrerix.IntraWeb.Studio
 
 		public ServerFolder ImportFolder(string AFolderName)
 		{
-			if (AFolderName.EndsWith("\\"))
+			if (AFolderName.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				AFolderName = AFolderName.Substring(0, AFolderName.Length-1);
 
-			int PosLastSlash = AFolderName.LastIndexOf("\\");
+			int PosLastSlash = AFolderName.LastIndexOf(Path.DirectorySeparatorChar);
 
 			string LName = AFolderName.Substring(PosLastSlash+1);
 				
@@ -568,7 +568,6 @@ namespace Torrerix.IntraWeb.Studio
 
 			string [] ADirs = Directory.GetDirectories(AFolderName);
 
-			AFolderName += "\\*";
 			string [] AFiles = Directory.GetFiles(AFolderName);
 
 			foreach (string AFilePath in AFiles)

@@ -63,6 +63,8 @@ namespace Torrerix.IntraWeb.Studio
 		public event MyEventHandler MyEvent;
 
 		private TcpListener FListener;
+		// Created on the thread that runs the first instance's window: hand-overs run there
+		private Control FInvoker;
 
 		public void Run(string[] args)
 		{
@@ -77,6 +79,8 @@ namespace Torrerix.IntraWeb.Studio
 			File.WriteAllText(SingleInstance.PortFile, ((IPEndPoint)FListener.LocalEndpoint).Port.ToString());
 			Thread listen = new Thread(new ThreadStart(Listen));
 			listen.IsBackground = true;
+			FInvoker = new Control();
+			FInvoker.CreateControl();
 			listen.Start();
 			try
 			{
@@ -125,9 +129,7 @@ namespace Torrerix.IntraWeb.Studio
 
 				// The handler runs on the thread of the running window
 				MyEventArgs e = new MyEventArgs(args, false);
-				Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
-				if (form != null && form.IsHandleCreated)
-					form.BeginInvoke(new MyEventHandler(delegate(object s, MyEventArgs a) { OnMyEvent(a); }), this, e);
+				FInvoker.BeginInvoke(new MyEventHandler(delegate(object s, MyEventArgs a) { OnMyEvent(a); }), this, e);
 			}
 		}
 

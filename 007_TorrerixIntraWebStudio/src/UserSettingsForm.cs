@@ -34,6 +34,8 @@ namespace Torrerix.IntraWeb.Studio
 		private System.Windows.Forms.CheckedListBox lbUserAccessProjectList;
 		private System.Windows.Forms.Button btnAdd;
 		private System.Windows.Forms.Button btnRemove;
+		private System.Windows.Forms.Button btnOK;
+		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.CheckBox cbDisable;
 		private System.Windows.Forms.Label lblComment;
 		private System.Windows.Forms.Label _lblPasswordExplain2;
@@ -255,6 +257,8 @@ namespace Torrerix.IntraWeb.Studio
             this.lbUserAccessProjectList = new System.Windows.Forms.CheckedListBox();
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnRemove = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.tc_Types.SuspendLayout();
             this.tp_User.SuspendLayout();
             this.pnlAdmin.SuspendLayout();
@@ -537,9 +541,29 @@ namespace Torrerix.IntraWeb.Studio
             this.btnRemove.Text = "-";
             this.btnRemove.Click += new System.EventHandler(this._removeUserFromProjectClick);
             // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(216, 300);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 24);
+            this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this._btnOKClick);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(296, 300);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 24);
+            this.btnCancel.Text = "Cancel";
+            // 
             // UserSettingsForm
             // 
-            this.ClientSize = new System.Drawing.Size(378, 294);
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(378, 330);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.tc_Types);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;

@@ -18,7 +18,7 @@ namespace Torrerix.IntraWeb.Studio {
 		private System.Windows.Forms.Label tipLabel;
 		private System.Windows.Forms.Label titleLabel;
 		private System.Windows.Forms.Label urlLabel;
-		internal static string TipsFile = AppDomain.CurrentDomain.BaseDirectory + "Tips.xml";
+		internal static string TipsFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tips.xml");
 		private System.ComponentModel.Container components = null;
 
 		public formTipDay()

@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Torrerix.IntraWeb.Studio;
@@ -186,40 +183,22 @@ namespace Tests.Deploy
 		[Fact]
 		public void FtpDeploy_FilesArriveOnTheServer_AndTheTestDeployListsThem()
 		{
-			string root = NewDir();
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-				"-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + root + " -u deployer -P secret")
-				{ UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-			try
+			using (FtpServer server = new FtpServer())
 			{
-				for (int i = 0; i < 100; i++)
-				{
-					try { new TcpClient("127.0.0.1", port).Close(); break; }
-					catch (SocketException) { Thread.Sleep(100); }
-				}
-				Directory.CreateDirectory(Path.Combine(root, "site"));
+				Directory.CreateDirectory(Path.Combine(server.Root, "site"));
 				R.Sql("INSERT INTO DEPLOY (DEPLOY_ID, DEPLOY_TYPE, PROJECT_ID, DESCRIPTION, DEPLOY_DEFAULT, HTTPBASE, FIELD1, FIELD2, FIELD3, FIELD4, FIELD5, FIELD6, OUTPUTTYPE, EXTENSION) VALUES "
-					+ "(9107, 2, 9001, 'FTP', '0', 'http://localhost/', '127.0.0.1', '" + port + "', 'deployer', 'secret', 'site', 'Y', 0, '.html')");
+					+ "(9107, 2, 9001, 'FTP', '0', 'http://localhost/', '127.0.0.1', '" + server.Port + "', 'deployer', 'secret', 'site', 'Y', 0, '.html')");
 				Page("remote", "Over FTP");
 
 				Assert.Equal(DeployResult.Finished, Deploy(9107, FileTypesToDeploy.All).Result);
-				Assert.Contains("Over FTP", File.ReadAllText(Path.Combine(root, "site", "remote.html")));
+				Assert.Contains("Over FTP", File.ReadAllText(Path.Combine(server.Root, "site", "remote.html")));
 
 				int test = ServerLogic.StartTestDeploy(new ServerProject(9001, 9001).GetDeploy(9107));
 				TestDeployStatus status = ServerLogic.GetTestDeployStatus(test);
-				for (int i = 0; i < 100 && status.CurrentStage != TestDeployStages.Finished; i++)
+				for (int i = 0; i < 100 && status.Result == DeployResult.InProgess; i++)
 					Thread.Sleep(100);
 				Assert.Equal(DeployResult.Finished, status.Result);
 				Assert.Contains("remote.html", status.Listing.Cast<string>());
-			}
-			finally
-			{
-				server.Kill();
-				server.WaitForExit();
 			}
 		}
 	}

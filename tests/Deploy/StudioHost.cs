@@ -22,6 +22,10 @@ namespace Tests.Deploy
 		{
 			ServerLogic.ClearCaches();
 			Main = new FormMain();
+			// shown, without its Load step (that logs in to the repository of the settings)
+			Main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Main, "FormMain_Load");
+			Main.Show();
+			Application.DoEvents();
 			typeof(FormMain).GetField("Logic", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, ARepository.Logic);
 			Reload();
 		}
@@ -57,6 +61,40 @@ namespace Tests.Deploy
 			return (System.Collections.IDictionary)typeof(ServerLogic).GetField(AName, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
 		}
 
+		/// <summary>Selects the folder in the tree, as a click on its node does.</summary>
+		public void SelectFolder(int AFolderID)
+		{
+			TreeView tree = Field<TreeView>(Main, "EXTVList");
+			TreeNode node = Find(tree.Nodes, AFolderID);
+			if (node.Parent != null && !node.Parent.IsExpanded)
+			{
+				// expanding a node fills it again (BeforeExpand): the node is looked up after
+				node.Parent.Expand();
+				node = Find(tree.Nodes, AFolderID);
+			}
+			tree.SelectedNode = node;
+		}
+
+		TreeNode Find(TreeNodeCollection ANodes, int AFolderID)
+		{
+			foreach (TreeNode node in ANodes)
+			{
+				if (((ServerFolder)node.Tag).FPK == AFolderID)
+					return node;
+				TreeNode found = Find(node.Nodes, AFolderID);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>Selects the documents of the list that have the given names.</summary>
+		public void SelectDocuments(params string[] ANames)
+		{
+			foreach (ListViewItem item in Field<ListView>(Main, "EXLVItems").Items)
+				item.Selected = Array.IndexOf(ANames, ((ServerDoc)item.Tag).GetName()) >= 0;
+		}
+
 		public void Click(string AHandler)
 		{
 			MethodInfo method = typeof(FormMain).GetMethod(AHandler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(EventArgs) }, null);
@@ -66,7 +104,7 @@ namespace Tests.Deploy
 			}
 			catch (TargetInvocationException E)
 			{
-				throw E.InnerException;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(E.InnerException).Throw();
 			}
 		}
 
@@ -102,11 +140,14 @@ namespace Tests.Deploy
 		{
 			try
 			{
-				AObject.GetType().GetMethod(AMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(AObject, AArgs);
+				MethodInfo method = null;
+				for (Type type = AObject.GetType(); method == null; type = type.BaseType)
+					method = type.GetMethod(AMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				method.Invoke(AObject, AArgs);
 			}
 			catch (TargetInvocationException E)
 			{
-				throw E.InnerException;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(E.InnerException).Throw();
 			}
 		}
 	}
@@ -133,12 +174,16 @@ namespace Tests.Deploy
 		{
 			FAnswers.Add(AAnswer);
 			if (FTimer == null)
-			{
-				FTimer = new Timer();
-				FTimer.Interval = 50;
-				FTimer.Tick += Tick;
-				FTimer.Start();
-			}
+				FTimer = NewTimer();
+		}
+
+		static Timer NewTimer()
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += Tick;
+			timer.Start();
+			return timer;
 		}
 
 		/// <summary>Answers the next message box with AResult and returns its text through AText.</summary>
@@ -151,6 +196,20 @@ namespace Tests.Deploy
 				if (ATexts != null)
 					ATexts.Add(StudioHost.Field<string>(f, "msgbox_text"));
 				f.DialogResult = AResult;
+				return true;
+			});
+		}
+
+		/// <summary>Types APath into the next open or save file dialog and presses its button.</summary>
+		public static void AnswerFileDialog(string APath)
+		{
+			Add(f =>
+			{
+				if (f.GetType().Name != "DialogForm")
+					return false;
+				FileDialog dialog = StudioHost.Field<FileDialog>(f, "owner");
+				StudioHost.Field<ComboBox>(dialog, "fileNameComboBox").Text = APath;
+				StudioHost.Call(dialog, "OnClickOpenSaveButton", null, EventArgs.Empty);
 				return true;
 			});
 		}
@@ -176,12 +235,15 @@ namespace Tests.Deploy
 					Func<Form, bool> answer = FAnswers[0];
 					FAnswers.RemoveAt(0);
 					bool done = false;
+					// a timer does not tick while its own tick runs: the next dialog's loop gets another
+					Timer nested = NewTimer();
 					try
 					{
 						done = answer(form);
 					}
 					finally
 					{
+						nested.Dispose();
 						if (!done)
 							FAnswers.Insert(0, answer);
 					}
@@ -195,7 +257,7 @@ namespace Tests.Deploy
 					FSeen[form] = DateTime.Now;
 				else if (DateTime.Now - FSeen[form] > TimeSpan.FromSeconds(20))
 				{
-					Unanswered.Add(form.GetType().Name + ": " + form.Text);
+					Unanswered.Add(form.GetType().Name + ": " + (form is ErrorHandlerForm ? ((ErrorHandlerForm)form).Details.Replace("\n", " | ") : form.Text));
 					FSeen.Remove(form);
 					form.DialogResult = DialogResult.Cancel;
 				}

@@ -30,13 +30,12 @@ namespace Tests.Studio
 
 		public StudioApp()
 		{
-			File = Path.Combine(Path.GetTempPath(), "studio_" + Guid.NewGuid().ToString("N") + ".fdb");
-			ConnectionString = "DataSource=localhost;Database=" + File + ";User=SYSDBA;Password=masterkey;Charset=UTF8";
-			Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-			config.AppSettings.Settings.Remove("RepositoryDatabase");
-			config.AppSettings.Settings.Add("RepositoryDatabase", ConnectionString);
-			config.Save(ConfigurationSaveMode.Modified);
-			ConfigurationManager.RefreshSection("appSettings");
+			// the repository the program's setting names (tests/Studio/App.config), dropped first: a first start
+			ConnectionString = ConfigurationManager.AppSettings["RepositoryDatabase"];
+			Assert.True(ConnectionString != null, "the test host's config lacks the RepositoryDatabase setting (tests/Studio/App.config)");
+			File = new FbConnectionStringBuilder(ConnectionString).Database;
+			if (System.IO.File.Exists(File))
+				FbConnection.DropDatabase(ConnectionString);
 			DeleteSettings();
 			// the test host's base directory lacks the trailing separator the program's has
 			formTipDay.TipsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tips.xml");

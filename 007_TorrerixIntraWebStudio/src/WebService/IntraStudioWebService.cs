@@ -78,6 +78,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return GetRegInfo();
 		}
 
+		// Stores the registration (the signed reginfo.xml; empty removes it) and returns it as it now stands.
+		internal RegistrationInfo SaveRegistration(string ARegistration)
+		{
+			return LicenseManager.SaveRegistration(ARegistration);
+		}
+
 		internal string GetServerVersion()
 		{
 			return GetVersionString();

@@ -26,6 +26,7 @@ namespace Torrerix.IntraWeb.Studio.Wizards
 		private TextBox tbPassword;
 		private TextBox tbRemoteRoot;
 		private CheckBox cbPassive;
+		private Button btnTest;
 		private TextBox tbName;
 		private TextBox tbRootUrl;
 		private DeploymentMode deploymentMode;
@@ -104,15 +105,7 @@ namespace Torrerix.IntraWeb.Studio.Wizards
 			if (info is DeployLocalInfo)
 				((DeployLocalInfo) info).Location = tbLocation.Text;
 			else
-			{
-				DeployFTPInfo ftp = (DeployFTPInfo) info;
-				ftp.Host = tbHost.Text;
-				ftp.Port = decimal.ToInt32(numPort.Value);
-				ftp.Username = tbUsername.Text;
-				ftp.Password = tbPassword.Text;
-				ftp.RemoteRoot = tbRemoteRoot.Text;
-				ftp.Passive = cbPassive.Checked;
-			}
+				FillFTP((DeployFTPInfo) info);
 			info.Name = tbName.Text;
 			info.StartUrl = tbRootUrl.Text;
 			info.OutputType = deploymentMode.GetOutputType();
@@ -122,6 +115,26 @@ namespace Torrerix.IntraWeb.Studio.Wizards
 				FProject.AddDeploy(info);
 			else
 				FProject.SaveDeploy(info);
+		}
+
+		private void FillFTP(DeployFTPInfo ftp)
+		{
+			ftp.Host = tbHost.Text;
+			ftp.Port = decimal.ToInt32(numPort.Value);
+			ftp.Username = tbUsername.Text;
+			ftp.Password = tbPassword.Text;
+			ftp.RemoteRoot = tbRemoteRoot.Text;
+			ftp.Passive = cbPassive.Checked;
+		}
+
+		// Lists the server's folder with what the page holds (TestDeploymentLocationForm).
+		private void btnTest_Click(object sender, EventArgs e)
+		{
+			DeployFTPInfo ftp = new DeployFTPInfo();
+			if (FInfo != null)
+				ftp.ID = FInfo.ID;
+			FillFTP(ftp);
+			new TestDeploymentLocationForm(ftp).ShowDialog(this);
 		}
 
 		private static WizardPage NewPage(string ATitle, string ADescription, WizardPageStyle AStyle)
@@ -175,6 +188,8 @@ namespace Torrerix.IntraWeb.Studio.Wizards
 			Place(new Label(), wpFTP, 24, 176, 96, 16, "Remote folder:");
 			this.tbRemoteRoot = Place(new TextBox(), wpFTP, 128, 174, 336, 20, "");
 			this.cbPassive = Place(new CheckBox(), wpFTP, 128, 200, 336, 20, "Passive mode");
+			this.btnTest = Place(new Button(), wpFTP, 128, 226, 120, 24, "Test connection");
+			this.btnTest.Click += new EventHandler(this.btnTest_Click);
 
 			Place(new Label(), wpOutput, 8, 4, 96, 16, "Description:");
 			this.tbName = Place(new TextBox(), wpOutput, 104, 2, 376, 20, "");

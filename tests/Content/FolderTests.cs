@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+using Tests.Studio;
+using Torrerix.IntraWeb.Studio;
+using Xunit;
+
+namespace Tests.Content
+{
+	/// <summary>Folders (issue 7, job 2): properties and ordering; new, rename, move and delete fall short (hidden SQL).</summary>
+	[Collection("Studio")]
+	public class FolderTests : StudioJobs
+	{
+		public FolderTests(StudioApp AApp) : base(AApp)
+		{
+		}
+
+		[Fact]
+		public void Properties_SaveTitleRssFeedAndIteratorExclusion()
+		{
+			Folder(9310, "blog");
+			SelectFolder("blog");
+			OnDialog<PropertiesForm>(dialog =>
+			{
+				Get<TextBox>(dialog, "txtFolderTitle").Text = "Our blog";
+				Get<CheckBox>(dialog, "chkDeployRss").Checked = true;
+				Get<TextBox>(dialog, "txtRssDescription").Text = "News of the week";
+				Get<CheckBox>(dialog, "chkExcludeFromIterators").Checked = true;
+				Get<Button>(dialog, "button1").PerformClick();
+			});
+
+			// saved; the folder's reload after it asks the back end for the folder's project with hidden SQL
+			Record.Exception(() => Menu("menuFolderProperties_Click"));
+
+			Assert.Equal("Our blog", Value("SELECT TITLE FROM FOLDER WHERE FOLDER_ID = 9310"));
+			Assert.Equal("T", Value("SELECT RSSDEPLOY FROM FOLDER WHERE FOLDER_ID = 9310"));
+			Assert.Equal("News of the week", Value("SELECT RSSDESCRIPTION FROM FOLDER WHERE FOLDER_ID = 9310"));
+			Assert.Equal("T", Value("SELECT EXCLUDEFROMITERATOR FROM FOLDER WHERE FOLDER_ID = 9310"));
+		}
+
+		[Fact]
+		public void Reorder_MovesADocumentUp()
+		{
+			Folder(9320, "ordered");
+			SelectFolder("ordered");
+			New("miFileNew_Click");
+			New("miFileNew_Click");
+			SelectDocs("NewDocument", "NewDocument (1)");
+			Menu("cmdHTMLEdit_Click");
+			OnDialog<PropertiesForm>(dialog =>
+			{
+				ListBox docs = Get<ListBox>(dialog, "lstDocs");
+				Assert.Equal(new[] { "NewDocument", "NewDocument (1)" }, new[] { docs.Items[0].ToString(), docs.Items[1].ToString() });
+				docs.SelectedIndex = 1;
+				Get<Button>(dialog, "btnDocUp").PerformClick();
+				Get<Button>(dialog, "button1").PerformClick();
+			});
+
+			Menu("btnFolderReorder_Click");
+
+			Assert.True(Convert.ToInt32(Value("SELECT INDEXVALUE FROM DOC WHERE FOLDER = 9320 AND NAME = 'NewDocument (1)'"))
+				< Convert.ToInt32(Value("SELECT INDEXVALUE FROM DOC WHERE FOLDER = 9320 AND NAME = 'NewDocument'")));
+		}
+	}
+}
