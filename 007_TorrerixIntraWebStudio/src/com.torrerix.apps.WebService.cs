@@ -383,6 +383,11 @@ namespace Torrerix.IntraWeb.Studio
 
             #endregion
 
+            // The job's number (StartDeploy, GetDeployStatus): Mono's default hash codes repeat among live objects
+            private static int FCount;
+            private readonly int FNumber = System.Threading.Interlocked.Increment(ref FCount);
+            public override int GetHashCode() { return FNumber; }
+
             public DeployStatusInternal(WDMBase ABackEnd, int AProjectID, int ADeployID)
             {
                 Project = ABackEnd.GetProjectInfo(AProjectID);
@@ -445,6 +450,11 @@ namespace Torrerix.IntraWeb.Studio
             public int Project;
 
             #endregion
+
+            // The action's number (GetThreadStatus): Mono's default hash codes repeat among live objects
+            private static int FCount;
+            private readonly int FNumber = System.Threading.Interlocked.Increment(ref FCount);
+            public override int GetHashCode() { return FNumber; }
         }
 
         [Serializable]

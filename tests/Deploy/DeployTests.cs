@@ -12,7 +12,24 @@ using Xunit;
 namespace Tests.Deploy
 {
 	[CollectionDefinition("Deploy")]
-	public class DeployCollection : ICollectionFixture<BackEndRepository> {}
+	public class DeployCollection : ICollectionFixture<BackEndRepository>, ICollectionFixture<DeployCleanup> {}
+
+	/// <summary>
+	/// Closes the main window the Studio tests of this collection share (StudioHost) when the collection ends, and
+	/// deletes the folders its tests made.
+	/// </summary>
+	public class DeployCleanup : IDisposable
+	{
+		public static readonly System.Collections.Generic.List<string> Dirs = new System.Collections.Generic.List<string>();
+
+		public void Dispose()
+		{
+			StudioHost.Close();
+			foreach (string dir in Dirs)
+				Directory.Delete(dir, true);
+			Dirs.Clear();
+		}
+	}
 
 	/// <summary>
 	/// Deployments of project 9001 through ServerProject.StartDeploy and the status calls, as
@@ -34,6 +51,7 @@ namespace Tests.Deploy
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "deploy_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
+			DeployCleanup.Dirs.Add(dir);
 			return dir;
 		}
 

@@ -9,7 +9,7 @@ namespace Tests.Deploy
 {
 	/// <summary>
 	/// An FTP server on 127.0.0.1 (Debian's python3-pyftpdlib) on a free port, user deployer/secret,
-	/// serving a new folder under /tmp; stopped at Dispose.
+	/// serving a new folder under /tmp; stopped, and the folder deleted, at Dispose.
 	/// </summary>
 	public class FtpServer : IDisposable
 	{
@@ -39,6 +39,7 @@ namespace Tests.Deploy
 		{
 			FProcess.Kill();
 			FProcess.WaitForExit();
+			Directory.Delete(Root, true);
 		}
 	}
 }

@@ -40,6 +40,16 @@ namespace Tests.Deploy
 			return FHost;
 		}
 
+		/// <summary>Closes the window and the dialog timer when the Deploy tests end: later tests count open windows.</summary>
+		public static void Close()
+		{
+			if (FHost != null)
+				FHost.Main.Dispose();
+			FHost = null;
+			FRepository = null;
+			Dialogs.Stop();
+		}
+
 		/// <summary>
 		/// Opens project 9001 again after a test changed the repository with SQL. ServerLogic.GetProject
 		/// falls short (the root folder asks for its project through GetFolderProjectID, whose SQL is
@@ -218,6 +228,14 @@ namespace Tests.Deploy
 		{
 			FAnswers.Clear();
 			Unanswered.Clear();
+		}
+
+		public static void Stop()
+		{
+			if (FTimer != null)
+				FTimer.Dispose();
+			FTimer = null;
+			Reset();
 		}
 
 		static void Tick(object sender, EventArgs e)

@@ -41,6 +41,7 @@ namespace Tests.Deploy
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "deploy_" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
+			DeployCleanup.Dirs.Add(dir);
 			return dir;
 		}
 

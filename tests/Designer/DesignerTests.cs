@@ -171,6 +171,7 @@ namespace Tests.Designer
             {
                 Assert.Equal("Order", compiled.Controls[0].Text);
             }
+            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -188,6 +189,7 @@ namespace Tests.Designer
             FormDesignerHost.GenerateAssembly(saved, Path.Combine(dir, "License.xml"), Path.Combine(dir, "Page.dll"));
             Type page = Assembly.LoadFile(Path.Combine(dir, "Page.dll")).GetType("Torrerix.IntraWeb.Studio.RunTime.IWPageTemplate");
             Assert.NotNull(page.GetMethod("InitLicense"));
+            Directory.Delete(dir, true);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace Tests.Studio
 
 		public StudioApp()
 		{
+			KeepTheConfigFile();
 			// the repository the program's setting names (tests/Studio/App.config), dropped first: a first start
 			ConnectionString = ConfigurationManager.AppSettings["RepositoryDatabase"];
 			Assert.True(ConnectionString != null, "the test host's config lacks the RepositoryDatabase setting (tests/Studio/App.config)");
@@ -39,11 +40,27 @@ namespace Tests.Studio
 			DeleteSettings();
 			// the test host's base directory lacks the trailing separator the program's has
 			formTipDay.TipsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tips.xml");
+			// a port file of its own: a studio the user runs (or one a killed run left) is not handed this start
+			SingleInstance.PortFile = Path.Combine(Path.GetTempPath(), "studio_tests_" + Guid.NewGuid().ToString("N") + ".instance");
 
 			FWatcher = new Thread(Watch) { IsBackground = true };
 			FWatcher.Start();
 			// the first start goes through Main
 			Start(delegate { typeof(FormMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }); });
+		}
+
+		/// <summary>
+		/// Under Mono the first look at System.Web's hosting puts the web configuration system in place of the
+		/// AppDomain's; FirebirdClient looks at each connect once an earlier test has loaded System.Web, and in the
+		/// test host's AppDomain (no entry assembly) the web one has none of this config file's settings. The look
+		/// is made here, once, and the config file's system put back.
+		/// </summary>
+		private static void KeepTheConfigFile()
+		{
+			Type.GetType("System.Web.Hosting.HostingEnvironment, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")
+				.GetProperty("ApplicationPhysicalPath").GetValue(null);
+			typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null,
+				new[] { Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true) });
 		}
 
 		/// <summary>A later start: the runner Main handed the window to (Main itself would hook its handler twice).</summary>
@@ -63,6 +80,9 @@ namespace Tests.Studio
 			// FormMain_Load ends with the tip of the day
 			Wait(() => FTipsClosed > tips, "the studio did not finish starting");
 			Main = (FormMain)typeof(FormMain).GetField("FSingleInstanceForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			// Mono runs Load inside the creation of the window, and the window takes its thread (InvokeRequired) only
+			// when that returns: until then Invoke would run the tests' actions on the test thread
+			Wait(() => Main.InvokeRequired, "the studio did not finish its Load");
 		}
 
 		/// <summary>Ends the running studio the way its File/Exit menu does.</summary>

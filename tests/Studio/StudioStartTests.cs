@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -84,7 +85,7 @@ namespace Tests.Studio
 			new SingleInstanceHandler().Run(new[] { "second" });
 
 			StudioApp.Wait(() => App.Run(() => App.Main.Visible), "the running studio was not brought back");
-			Assert.Equal(1, App.Run(() => Application.OpenForms.Count));
+			Assert.Equal(1, App.Run(() => Application.OpenForms.OfType<FormMain>().Count()));
 		}
 
 		[Fact]
