@@ -9,7 +9,11 @@ namespace Torrerix.IntraWeb.Studio
 	{
 		public static void Execute(string ACommand)
 		{
-			Process.Start(ACommand);
+			// Mono's shell execute finds no handler for a URL or document: the desktop's opener starts it
+			if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+				Process.Start("xdg-open", "\"" + ACommand + "\"");
+			else
+				Process.Start(ACommand);
 		}
 
 		public static void Execute(string ACommand, string AParams)
