@@ -363,7 +363,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void SetDefaultLanguageID(int AFolderID, int ALanguageID)
 		{
-			Execute("UPDATE FOLDER SET DEFAULTLANGUAGE = @ALANGUAGE WHERE FOLDER_ID = @AID", "@ALANGUAGE", ALanguageID, "@AID", AFolderID);
+			DbFolderUpdateDefLang(AFolderID, ALanguageID);
 			InvalidateCache();
 		}
 
@@ -399,13 +399,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void SetDocsOrderInFolderAlphabetical(int AFolderID, bool AAlphabetical)
 		{
-			Execute("UPDATE FOLDER SET ORDERFILESBYNAME = @AVALUE WHERE FOLDER_ID = @AID", "@AVALUE", AAlphabetical ? "T" : "F", "@AID", AFolderID);
+			DbFolderOrderFilesByName(AFolderID, AAlphabetical);
 			InvalidateCache();
 		}
 
 		internal void SetFoldersOrderInFolderAlphabetical(int AFolderID, bool AAlphabetical)
 		{
-			Execute("UPDATE FOLDER SET ORDERSUBFOLDERSBYNAME = @AVALUE WHERE FOLDER_ID = @AID", "@AVALUE", AAlphabetical ? "T" : "F", "@AID", AFolderID);
+			DbFolderOrderSubFoldersByName(AFolderID, AAlphabetical);
 			InvalidateCache();
 		}
 
@@ -519,7 +519,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void SetDocumentDefaultLanguage(int ADocID, int ALanguageID)
 		{
-			Execute("UPDATE DOC SET DEFAULTLANGUAGE = @ALANGUAGE WHERE DOC_ID = @AID", "@ALANGUAGE", ALanguageID, "@AID", ADocID);
+			DbDocUpdateDefLang(ADocID, ALanguageID);
 			InvalidateCache();
 		}
 
