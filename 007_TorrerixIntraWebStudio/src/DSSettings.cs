@@ -46,13 +46,13 @@ namespace Torrerix.IntraWeb.Studio
 				"FilesColumn0Width", "FilesColumn1Width", "FilesColumn2Width", "FilesColumn3Width", "FilesColumn4Width",
 				"FilesColumn5Width", "FilesColumn6Width", "FilesColumn7Width", "FilesColumnOrder", "LastTip", "ShowTips",
 				"LastRepository", "LastUsername", "EMail", "HTMLEditorLeft", "HTMLEditorTop", "HTMLEditorWidth",
-				"HTMLEditorHeight", "HTMLEditorMaximized", "HTMLEditorBackgroundSpellingCheckerEnabled" };
+				"HTMLEditorHeight", "HTMLEditorMaximized", "HTMLEditorBackgroundSpellingCheckerEnabled", "UseWizards" };
 			static readonly Type[] Types = {
 				typeof(int), typeof(int), typeof(int), typeof(int), typeof(bool), typeof(string), typeof(bool), typeof(int), typeof(int),
 				typeof(int), typeof(int), typeof(int), typeof(int), typeof(int),
 				typeof(int), typeof(int), typeof(int), typeof(string), typeof(int), typeof(bool),
 				typeof(string), typeof(string), typeof(string), typeof(int), typeof(int), typeof(int),
-				typeof(int), typeof(bool), typeof(bool) };
+				typeof(int), typeof(bool), typeof(bool), typeof(bool) };
 
 			public SettingsDataTable() : base("Settings", Names, Types) { }
 
@@ -96,6 +96,7 @@ namespace Torrerix.IntraWeb.Studio
 			public int HTMLEditorHeight { get { return (int)this["HTMLEditorHeight"]; } set { this["HTMLEditorHeight"] = value; } }
 			public bool HTMLEditorMaximized { get { return (bool)this["HTMLEditorMaximized"]; } set { this["HTMLEditorMaximized"] = value; } }
 			public bool HTMLEditorBackgroundSpellingCheckerEnabled { get { return (bool)this["HTMLEditorBackgroundSpellingCheckerEnabled"]; } set { this["HTMLEditorBackgroundSpellingCheckerEnabled"] = value; } }
+			public bool UseWizards { get { return (bool)this["UseWizards"]; } set { this["UseWizards"] = value; } }
 
 			public bool IsHeightNull() { return IsNull("Height"); }
 			public bool IsWidthNull() { return IsNull("Width"); }
@@ -126,6 +127,7 @@ namespace Torrerix.IntraWeb.Studio
 			public bool IsHTMLEditorHeightNull() { return IsNull("HTMLEditorHeight"); }
 			public bool IsHTMLEditorMaximizedNull() { return IsNull("HTMLEditorMaximized"); }
 			public bool IsHTMLEditorBackgroundSpellingCheckerEnabledNull() { return IsNull("HTMLEditorBackgroundSpellingCheckerEnabled"); }
+			public bool IsUseWizardsNull() { return IsNull("UseWizards"); }
 		}
 
 		public class WebServiceDataTable : TypedTable

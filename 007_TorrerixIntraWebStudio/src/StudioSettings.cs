@@ -164,6 +164,8 @@ static internal void LoadSettings()
 				HTMLEditorMaximized = settingsRow.HTMLEditorMaximized;
 			if (!settingsRow.IsHTMLEditorBackgroundSpellingCheckerEnabledNull())
 				HTMLEditorBackgroundSpellingCheckerEnabled = settingsRow.HTMLEditorBackgroundSpellingCheckerEnabled;
+			if (!settingsRow.IsUseWizardsNull())
+				Singletons.UseWizards = settingsRow.UseWizards;
 		}
 
 		foreach (DSSettings.WebServiceRow tempRow in tempDS.WebService)
@@ -221,6 +223,7 @@ static internal void Save()
 	settingsRow.HTMLEditorHeight = HTMLEditorHeight;
 	settingsRow.HTMLEditorMaximized = HTMLEditorMaximized;
 	settingsRow.HTMLEditorBackgroundSpellingCheckerEnabled = HTMLEditorBackgroundSpellingCheckerEnabled;
+	settingsRow.UseWizards = Singletons.UseWizards;
 	tempDS.Settings.AddSettingsRow(settingsRow);
 
 	foreach (WebServiceConnection webServiceConnection in WebServiceConnections)

@@ -162,6 +162,7 @@ namespace Torrerix.IntraWeb.Studio
 		public static void EditSelf()
 		{
 			UserSettingsForm u = new UserSettingsForm();
+			u.FProjectList = FormMain.GetServerLogic().GetProjectList(0);
 			u.tc_Types.TabPages.Remove(u.tpAccessRights);
 			u.tc_Types.TabPages.Remove(u.tp_Projects);
 			u.tbUsername.Enabled = false;

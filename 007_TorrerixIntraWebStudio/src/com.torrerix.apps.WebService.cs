@@ -147,6 +147,7 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
+                FBackEnd.he.CurrentLanguageISO = "";
                 if (FBackEnd.he.DeployEngine is DeployEngineHTML)
                 {
                     #region Deploy and NextPage the page
@@ -213,6 +214,7 @@ namespace Torrerix.IntraWeb.Studio
                     }
                     #endregion
                 }
+                FBackEnd.he.CurrentLanguageISO = "";
             }
         }; // DocHTML
 

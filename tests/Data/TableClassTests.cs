@@ -37,6 +37,27 @@ namespace Tests.Data
 			Assert.Equal("set elsewhere", DB.Sql("SELECT TITLE FROM FOLDER WHERE FOLDER_ID = 12"));
 		}
 
+		[Fact]
+		public void LanguageTable_WritesUnderItsNames_AndReadsWhatTheStudioWrites()
+		{
+			using (DBConnection db = DB.Open())
+			using (LANGUAGETbl languages = new LANGUAGETbl(db))
+			{
+				LANGUAGEBase.Row row = new LANGUAGEBase.Row();
+				row.LANGUAGE_ID = 30; row.ENGLISHNAME = "Dutch"; row.NATIONALNAME = "Nederlands"; row.ISOCODE = "NL";
+				languages.Insert(row);
+				Assert.Equal("Dutch|Nederlands", DB.Sql("SELECT ENGLISH_NAME || '|' || NATIVE_NAME FROM LANGUAGE WHERE LANGUAGE_ID = 30"));
+
+				DB.Sql("UPDATE LANGUAGE SET NATIVE_NAME = 'Vlaams' WHERE LANGUAGE_ID = 30");
+				LANGUAGEBase.Row read = LANGUAGEBase.RowByKey(db, 30);
+				Assert.Equal("Vlaams", read.NATIONALNAME);
+				read.ENGLISHNAME = "Flemish";
+				languages.Update(read);
+			}
+			Assert.Equal("Flemish|Vlaams", DB.Sql("SELECT ENGLISH_NAME || '|' || NATIVE_NAME FROM LANGUAGE WHERE LANGUAGE_ID = 30"));
+			DB.Sql("DELETE FROM LANGUAGE WHERE LANGUAGE_ID = 30");
+		}
+
 		class NoBadNames : FOLDERTbl
 		{
 			public NoBadNames(DBConnection db) : base(db) {}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using ADOPlus;
 using FirebirdSql.Data.FirebirdClient;
 using Xunit;
@@ -20,13 +21,13 @@ namespace Tests.Data
 			string file = Path.Combine(Path.GetTempPath(), "datatest_" + Guid.NewGuid().ToString("N") + ".fdb");
 			ConnectionString = "DataSource=localhost;Database=" + file + ";User=SYSDBA;Password=masterkey;Charset=UTF8";
 			FbConnection.CreateDatabase(ConnectionString, 4096, true, false);
-			foreach (string statement in File.ReadAllText(SchemaPath()).Split(';'))
+			foreach (string statement in Regex.Split(File.ReadAllText(SchemaPath()), @";[ \t]*\r?\n"))
 				if (statement.Trim() != "") Sql(statement);
 			// Project 1 (default language 1): root folder 10, folder 11 below it, document 100 (not
 			// deployed to target 5) and 101 (deployed), items in languages 1 and 2; item 1000 is
 			// locked by a developer id that has no row, 1010 by developer joe.
-			Sql(@"INSERT INTO LANGUAGE VALUES (1, 'English', 'English', 'EN')");
-			Sql(@"INSERT INTO LANGUAGE VALUES (2, 'German', 'Deutsch', 'DE')");
+			Sql(@"INSERT INTO LANGUAGE (LANGUAGE_ID, ENGLISH_NAME, NATIVE_NAME, ISOCODE) VALUES (1, 'English', 'English', 'EN')");
+			Sql(@"INSERT INTO LANGUAGE (LANGUAGE_ID, ENGLISH_NAME, NATIVE_NAME, ISOCODE) VALUES (2, 'German', 'Deutsch', 'DE')");
 			Sql(@"INSERT INTO PROJECT (PROJECT_ID, NAME, ROOTFOLDER, DEFAULTLANGUAGE) VALUES (1, 'Site', 10, 1)");
 			Sql(@"INSERT INTO FOLDER (FOLDER_ID, PARENTFOLDER, NAME, TITLE, DEFAULT_TEMPLATE, INHERITTEMPLATE, INDEXVALUE, ORDERSUBFOLDERSBYNAME, ORDERFILESBYNAME, PROJECT, DEFAULTLANGUAGE)
 			      VALUES (10, 0, 'root', 'Root', -1, 'F', 1, 'T', 'F', 1, 1)");

@@ -91,14 +91,32 @@ namespace Tests.Deploy
 		{
 			string dir = NewDir();
 			int location = LocalLocation(9101, dir, 0, ".html");
-			DocInfo doc = Page("home", "Hello");
-			S.SetDocumentIncludeInRSSFeed(doc.ID, true);
+			// two pages that link to each other in both tag forms, a stylesheet, the feed, and a second language
+			DocInfo contact = Page("contact", "");
+			DocInfo home = Page("Home_page", "Hello <a href=\"{%URL.DOC." + contact.ID + "%}\">Contact</a><a href=\"{%URL.RSS.9001%}\">News</a>");
+			S.SetContent(contact.DefaultDocItemID, Encoding.UTF8.GetBytes("<html><head></head><body><a href=\"{%URL.DOC." + home.ID + "}\">Home</a></body></html>"), OutputType.Raw);
+			S.SetDocumentCSS(home.ID, S.CreateNewDoc(9001, 9001, "site.css", DocumentType.Other).ID);
+			S.SetDocumentIncludeInRSSFeed(home.ID, true);
 			S.SetRSSFlag(9001, true, "News", 10);
+			ServerProject project = new ServerProject(9001, 9001);
+			project.AddLanguage(2);
+			try
+			{
+				Assert.Equal(DeployResult.Finished, Deploy(location, FileTypesToDeploy.All).Result);
+			}
+			finally
+			{
+				project.RemoveLanguage(2);
+				S.SetRSSFlag(9001, false, "", 0);
+			}
 
-			Assert.Equal(DeployResult.Finished, Deploy(location, FileTypesToDeploy.All).Result);
-			Assert.Contains("<body>Hello</body>", File.ReadAllText(Path.Combine(dir, "home.html")));
-			Assert.Contains("<link>http://localhost/home.html</link>", File.ReadAllText(Path.Combine(dir, "rss.xml")));
-			S.SetRSSFlag(9001, false, "", 0);
+			string[] written = Directory.GetFiles(dir).Select(Path.GetFileName).ToArray();
+			Assert.Contains("<body>Hello <a href=\"contact.html\">Contact</a><a href=\"rss.xml\">News</a></body>", File.ReadAllText(Path.Combine(dir, "Home_page.html")));
+			Assert.Contains("<a href=\"Home_de_page.de.html\">Home</a>", File.ReadAllText(Path.Combine(dir, "contact.de.html")));
+			foreach (string page in new[] { "Home_page.html", "Home_de_page.de.html", "contact.html", "contact.de.html" })
+				foreach (System.Text.RegularExpressions.Match link in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(Path.Combine(dir, page)), "href=\"([^\"]*)\""))
+					Assert.Contains(link.Groups[1].Value, written);
+			Assert.Contains("<link>http://localhost/Home_page.html</link>", File.ReadAllText(Path.Combine(dir, "rss.xml")));
 		}
 
 		[Fact]

@@ -168,6 +168,8 @@ namespace Tests.Deploy
 		[Fact]
 		public void UserSettings_EditSelf_RefusesAShortPassword()
 		{
+			// the user has a project: it is listed by name from the projects the dialog is given
+			R.Sql("UPDATE PROJECT SET CREATEDBY = (SELECT DEVELOPER_ID FROM DEVELOPER WHERE USERNAME = 'Admin') WHERE PROJECT_ID = 9001");
 			List<string> messages = new List<string>();
 			Dialogs.Answer<UserSettingsForm>(f =>
 			{
@@ -198,6 +200,7 @@ namespace Tests.Deploy
 			Dialogs.Answer<ApplicationOptionsForm>(f =>
 			{
 				StudioHost.Field<CheckBox>(f, "chkShowTips").Checked = false;
+				StudioHost.Field<CheckBox>(f, "chkUseWizards").Checked = true;
 				StudioHost.Field<TextBox>(f, "txtEMail").Text = "me@example.org";
 				StudioHost.Field<Button>(f, "btnOK").PerformClick();
 				return true;
@@ -214,11 +217,12 @@ namespace Tests.Deploy
 			Studio.Click("miViewEditors_Click");
 
 			StudioSettings.ShowTips = true;
+			Singletons.UseWizards = false;
 			StudioSettings.EMail = "";
 			StudioSettings.EditorsByDocumentType.Clear();
 			StudioSettings.LoadSettings();
-			Assert.Equal(new object[] { false, "me@example.org", "/usr/bin/gedit" },
-				new object[] { StudioSettings.ShowTips, StudioSettings.EMail, StudioSettings.EditorsByDocumentType["template"] });
+			Assert.Equal(new object[] { false, true, "me@example.org", "/usr/bin/gedit" },
+				new object[] { StudioSettings.ShowTips, Singletons.UseWizards, StudioSettings.EMail, StudioSettings.EditorsByDocumentType["template"] });
 		}
 
 		[Fact]

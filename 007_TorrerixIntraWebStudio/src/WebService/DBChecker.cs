@@ -14,7 +14,7 @@ namespace Torrerix.IntraWeb.Studio.DBCheck
 	{
 		internal const int ExpectedDBVersion = 43;
 
-		private static readonly Regex FCreate = new Regex(@"^\s*CREATE\s+(?:UNIQUE\s+|DESC(?:ENDING)?\s+|ASC(?:ENDING)?\s+)*(TABLE|GENERATOR|SEQUENCE|INDEX)\s+""?(\w+)""?", RegexOptions.IgnoreCase);
+		private static readonly Regex FCreate = new Regex(@"^\s*CREATE\s+(?:UNIQUE\s+|DESC(?:ENDING)?\s+|ASC(?:ENDING)?\s+)*(TABLE|GENERATOR|SEQUENCE|INDEX|TRIGGER)\s+""?(\w+)""?", RegexOptions.IgnoreCase);
 		private static readonly Regex FAlterAdd = new Regex(@"^\s*ALTER\s+TABLE\s+""?(\w+)""?\s+ADD\s+(?:CONSTRAINT\s+)?""?(\w+)""?", RegexOptions.IgnoreCase);
 		private static readonly Regex FInsert = new Regex(@"^\s*INSERT\s+INTO\s+""?(\w+)""?", RegexOptions.IgnoreCase);
 
@@ -125,6 +125,7 @@ namespace Torrerix.IntraWeb.Studio.DBCheck
 			{
 				case "TABLE": LSql = "SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = @ANAME"; break;
 				case "INDEX": LSql = "SELECT COUNT(*) FROM RDB$INDICES WHERE RDB$INDEX_NAME = @ANAME"; break;
+				case "TRIGGER": LSql = "SELECT COUNT(*) FROM RDB$TRIGGERS WHERE RDB$TRIGGER_NAME = @ANAME"; break;
 				case "CONSTRAINT": LSql = "SELECT COUNT(*) FROM RDB$RELATION_CONSTRAINTS WHERE RDB$CONSTRAINT_NAME = @ANAME"; break;
 				case "FIELD": LSql = "SELECT COUNT(*) FROM RDB$RELATION_FIELDS WHERE TRIM(RDB$RELATION_NAME) || '.' || TRIM(RDB$FIELD_NAME) = @ANAME"; break;
 				default: LSql = "SELECT COUNT(*) FROM RDB$GENERATORS WHERE RDB$GENERATOR_NAME = @ANAME"; break;

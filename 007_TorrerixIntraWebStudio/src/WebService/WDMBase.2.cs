@@ -429,6 +429,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			LText = ProcessTemplateIterators(LDoc.ID, LText, AProjectID, ADeployOutputType);
 			LText = mu(LDoc.ID, LText, LLanguage, ADeployOutputType);
 			LText = ReplaceDefinitionLinks(LDoc.ID, LText);
+			LText = TranslateLinks(LDoc, LText, ADeployOutputType);
 			return StringToByteArray(FinishContent(LText));
 		}
 
@@ -445,6 +446,41 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			string LName = ASection.Trim('<', '>');
 			Match LMatch = Regex.Match(AText, "<" + LName + @"\b[^>]*>(.*)</" + LName + "\\s*>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 			return LMatch.Success ? LMatch.Groups[1].Value : AText;
+		}
+
+		// The link tags of a deployed page ({%URL.DOC.n%} or {%URL.DOC.n}, {%URL.FOLDER.n.%}, {%URL.RSS.n%})
+		// become the addresses, from the page's folder, of what the same deployment writes for their
+		// targets. A static page in another language links to the pages of that language.
+		internal string TranslateLinks(DocInfo ADoc, string AText, DeployOutputType ADeployOutputType)
+		{
+			AText = Regex.Replace(AText, @"\{%URL\.DOC\.(\d+)%?\}", m => DocLink(m.Value, int.Parse(m.Groups[1].Value), ADoc.ParentFolderID, ADeployOutputType));
+			AText = Regex.Replace(AText, @"\{%URL\.FOLDER\.(\d+)\.%\}", m => GetDocPath(int.Parse(m.Groups[1].Value), ADoc.ParentFolderID));
+			return Regex.Replace(AText, @"\{%URL\.RSS\.(\d+)%\}", m => GetDocPath(int.Parse(m.Groups[1].Value), ADoc.ParentFolderID) + "rss.xml");
+		}
+
+		// The file DocHTML.Deploy writes for a page in a language other than the default gets the
+		// language's page name (JintMapping) and its code before the extension.
+		private string DocLink(string ATag, int ADocID, int AFolderID, DeployOutputType ADeployOutputType)
+		{
+			DocInfo LTarget = GetDocumentWithDefaultItem(ADocID);
+			if (LTarget == null)
+				return ATag;
+			string LLanguage = he.CurrentLanguageISO;
+			bool LVariant = he.DeployEngine is DeployEngineHTML && LTarget.DocumentType == DocumentType.Page && !string.IsNullOrEmpty(LLanguage);
+			if (!LVariant)
+				he.CurrentLanguageISO = "";
+			try
+			{
+				string LPath = GetDocPathString(ADocID, AFolderID, ADeployOutputType, OutputType.Deploy);
+				if (!LVariant)
+					return LPath;
+				int LName = LPath.LastIndexOf('/') + 1;
+				return LPath.Substring(0, LName) + LPath.Substring(LName).Replace(Torrerix.Base.Consts.Symbol_Var, "." + LLanguage + Torrerix.Base.Consts.Symbol_Var);
+			}
+			finally
+			{
+				he.CurrentLanguageISO = LLanguage;
+			}
 		}
 
 		// Nothing in the repository says what finishing a page does: it is left as it is.
