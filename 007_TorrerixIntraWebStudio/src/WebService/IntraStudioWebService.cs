@@ -261,31 +261,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			CheckLanguageLimit(AProjectID);
 			if (System.Convert.ToInt32(ExecuteScalar("SELECT COUNT(*) FROM PROJECTHASLANG WHERE PROJECT_ID = @APROJECT AND LANGUAGE_ID = @ALANGUAGE", "@APROJECT", AProjectID, "@ALANGUAGE", ALanguageID)) > 0)
 				return;
-			FbConnection LConn = OpenConnection();
-			try
+			Run("INSERT INTO PROJECTHASLANG (PROJECTHASLANG_ID, PROJECT_ID, LANGUAGE_ID) VALUES (@AID, @APROJECT, @ALANGUAGE)", new object[] { "@APROJECT", AProjectID, "@ALANGUAGE", ALanguageID }, LCmd =>
 			{
-				FbTransaction LTrans = LConn.BeginTransaction();
-				try
-				{
-					using (FbCommand LCmd = new FbCommand("INSERT INTO PROJECTHASLANG (PROJECTHASLANG_ID, PROJECT_ID, LANGUAGE_ID) VALUES (@AID, @APROJECT, @ALANGUAGE)", LConn, LTrans))
-					{
-						LCmd.Parameters.Add("@AID", FbDbType.Integer).Value = GenID("PROJECTHASLANG", LTrans);
-						LCmd.Parameters.Add("@APROJECT", FbDbType.Integer).Value = AProjectID;
-						LCmd.Parameters.Add("@ALANGUAGE", FbDbType.Integer).Value = ALanguageID;
-						LCmd.ExecuteNonQuery();
-					}
-					LTrans.Commit();
-				}
-				catch
-				{
-					LTrans.Rollback();
-					throw;
-				}
-			}
-			finally
-			{
-				CloseConnection(LConn);
-			}
+				LCmd.Parameters.AddWithValue("@AID", GenID("PROJECTHASLANG", LCmd.Transaction));
+				return LCmd.ExecuteNonQuery();
+			});
 			InvalidateCache();
 		}
 

@@ -52,7 +52,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return GetGeneratorValue("GEN_" + ATable + "_ID", ATransaction);
 		}
 
-		internal object ExecuteScalar(string ASql, params object[] AValues)
+		// Runs AWork in a transaction of its own: committed when it returns, rolled back when it throws.
+		internal T InTransaction<T>(Func<FbTransaction, T> AWork)
 		{
 			FbConnection LConn = OpenConnection();
 			try
@@ -60,13 +61,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				FbTransaction LTrans = LConn.BeginTransaction();
 				try
 				{
-					object LResult;
-					using (FbCommand LCmd = new FbCommand(ASql, LConn, LTrans))
-					{
-						for (int i = 0; i < AValues.Length; i += 2)
-							LCmd.Parameters.AddWithValue((string)AValues[i], AValues[i + 1] ?? DBNull.Value);
-						LResult = LCmd.ExecuteScalar();
-					}
+					T LResult = AWork(LTrans);
 					LTrans.Commit();
 					return LResult;
 				}
@@ -82,105 +77,63 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 		}
 
+		// Runs ASql, with its name/value pairs as parameters, in a transaction of its own and hands
+		// the command to AWork.
+		internal T Run<T>(string ASql, object[] AValues, Func<FbCommand, T> AWork)
+		{
+			return InTransaction(LTrans =>
+			{
+				using (FbCommand LCmd = new FbCommand(ASql, LTrans.Connection, LTrans))
+				{
+					for (int i = 0; i < AValues.Length; i += 2)
+						LCmd.Parameters.AddWithValue((string)AValues[i], AValues[i + 1] ?? DBNull.Value);
+					return AWork(LCmd);
+				}
+			});
+		}
+
+		internal object ExecuteScalar(string ASql, params object[] AValues)
+		{
+			return Run(ASql, AValues, LCmd => LCmd.ExecuteScalar());
+		}
+
 		internal void Execute(string ASql, params object[] AValues)
 		{
-			FbConnection LConn = OpenConnection();
-			try
-			{
-				FbTransaction LTrans = LConn.BeginTransaction();
-				try
-				{
-					using (FbCommand LCmd = new FbCommand(ASql, LConn, LTrans))
-					{
-						for (int i = 0; i < AValues.Length; i += 2)
-							LCmd.Parameters.AddWithValue((string)AValues[i], AValues[i + 1] ?? DBNull.Value);
-						LCmd.ExecuteNonQuery();
-					}
-					LTrans.Commit();
-				}
-				catch
-				{
-					LTrans.Rollback();
-					throw;
-				}
-			}
-			finally
-			{
-				CloseConnection(LConn);
-			}
+			Run(ASql, AValues, LCmd => LCmd.ExecuteNonQuery());
 		}
 
 		internal IdNameDS QueryIdNameList(string ASql, params object[] AValues)
 		{
-			IdNameDS LResult = new IdNameDS();
-			FbConnection LConn = OpenConnection();
-			try
+			return Run(ASql, AValues, LCmd =>
 			{
-				FbTransaction LTrans = LConn.BeginTransaction();
-				try
-				{
-					using (FbCommand LCmd = new FbCommand(ASql, LConn, LTrans))
-					{
-						for (int i = 0; i < AValues.Length; i += 2)
-							LCmd.Parameters.AddWithValue((string)AValues[i], AValues[i + 1] ?? DBNull.Value);
-						using (FbDataReader LReader = LCmd.ExecuteReader())
-							while (LReader.Read())
-								LResult.List.AddListRow(LReader.GetInt32(0), LReader.IsDBNull(1) ? "" : LReader.GetValue(1).ToString());
-					}
-					LTrans.Commit();
-				}
-				catch
-				{
-					LTrans.Rollback();
-					throw;
-				}
-			}
-			finally
-			{
-				CloseConnection(LConn);
-			}
-			return LResult;
+				IdNameDS LResult = new IdNameDS();
+				using (FbDataReader LReader = LCmd.ExecuteReader())
+					while (LReader.Read())
+						LResult.List.AddListRow(LReader.GetInt32(0), LReader.IsDBNull(1) ? "" : LReader.GetValue(1).ToString());
+				return LResult;
+			});
 		}
 
 		internal ProjectInfo GetProjectInfo(int AProjectID)
 		{
-			ProjectInfo LResult = null;
-			FbConnection LConn = OpenConnection();
-			try
+			return Run("SELECT PROJECT_ID, NAME, SHORTNAME, ROOTFOLDER, DEFAULTLANGUAGE, CURRENTSKIN, SKINSFOLDER, (SELECT COUNT(*) FROM PROJECTHASLANG WHERE PROJECTHASLANG.PROJECT_ID = PROJECT.PROJECT_ID) FROM PROJECT WHERE PROJECT_ID = @AID", new object[] { "@AID", AProjectID }, LCmd =>
 			{
-				FbTransaction LTrans = LConn.BeginTransaction();
-				try
-				{
-					using (FbCommand LCmd = new FbCommand("SELECT PROJECT_ID, NAME, SHORTNAME, ROOTFOLDER, DEFAULTLANGUAGE, CURRENTSKIN, SKINSFOLDER, (SELECT COUNT(*) FROM PROJECTHASLANG WHERE PROJECTHASLANG.PROJECT_ID = PROJECT.PROJECT_ID) FROM PROJECT WHERE PROJECT_ID = @AID", LConn, LTrans))
+				ProjectInfo LResult = null;
+				using (FbDataReader LReader = LCmd.ExecuteReader())
+					if (LReader.Read())
 					{
-						LCmd.Parameters.Add("@AID", FbDbType.Integer).Value = AProjectID;
-						using (FbDataReader LReader = LCmd.ExecuteReader())
-							if (LReader.Read())
-							{
-								LResult = new ProjectInfo();
-								LResult.ID = LReader.GetInt32(0);
-								LResult.Name = LReader.IsDBNull(1) ? "" : LReader.GetString(1);
-								LResult.ShortName = LReader.IsDBNull(2) ? "" : LReader.GetString(2);
-								LResult.RootFolderID = LReader.IsDBNull(3) ? -1 : LReader.GetInt32(3);
-								LResult.DefaultLanguage = LReader.IsDBNull(4) ? -1 : LReader.GetInt32(4);
-								LResult.CurrentSkin = LReader.IsDBNull(5) ? -1 : LReader.GetInt32(5);
-								LResult.SkinsFolder = LReader.IsDBNull(6) ? -1 : LReader.GetInt32(6);
-								LResult.IsMultiLanguage = LReader.GetInt32(7) > 1;
-							}
+						LResult = new ProjectInfo();
+						LResult.ID = LReader.GetInt32(0);
+						LResult.Name = LReader.IsDBNull(1) ? "" : LReader.GetString(1);
+						LResult.ShortName = LReader.IsDBNull(2) ? "" : LReader.GetString(2);
+						LResult.RootFolderID = LReader.IsDBNull(3) ? -1 : LReader.GetInt32(3);
+						LResult.DefaultLanguage = LReader.IsDBNull(4) ? -1 : LReader.GetInt32(4);
+						LResult.CurrentSkin = LReader.IsDBNull(5) ? -1 : LReader.GetInt32(5);
+						LResult.SkinsFolder = LReader.IsDBNull(6) ? -1 : LReader.GetInt32(6);
+						LResult.IsMultiLanguage = LReader.GetInt32(7) > 1;
 					}
-					LTrans.Commit();
-				}
-				catch
-				{
-					LTrans.Rollback();
-					throw;
-				}
-			}
-			finally
-			{
-				CloseConnection(LConn);
-			}
-			return LResult;
+				return LResult;
+			});
 		}
 
 		internal void CheckFolderInProject(int AFolderID, int AProjectID)
@@ -353,25 +306,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal void DeleteDocItem(int ADocItemID)
 		{
 			ValidateDocItemLock(ADocItemID);
-			FbConnection LConn = OpenConnection();
-			try
+			InTransaction(LTrans =>
 			{
-				FbTransaction LTrans = LConn.BeginTransaction();
-				try
-				{
-					DeleteDocAction(ADocItemID, LTrans);
-					LTrans.Commit();
-				}
-				catch
-				{
-					LTrans.Rollback();
-					throw;
-				}
-			}
-			finally
-			{
-				CloseConnection(LConn);
-			}
+				DeleteDocAction(ADocItemID, LTrans);
+				return true;
+			});
 			InvalidateCache();
 		}
 
