@@ -126,7 +126,7 @@ namespace ADOPlusGen
 
           if (aRow.IsModified[ColIdx.Dual_ID]) lSQL.Append("`Dual_ID`=@PDual_ID, ");
         
-        { lSQL.Length = lSQL.Length - 2; lSQL.Append(" where `Dual_ID`=" + aRow.Dual_ID); }
+        { lSQL.Length = lSQL.Length - 2; lSQL.Append(" where `Dual_ID`=" + (aRow._KeyAsRead != null ? aRow._KeyAsRead : (object)aRow.Dual_ID)); }
         FbCommand Q = Connection.PrepareQuery(lSQL.ToString());
         try
         {
@@ -135,6 +135,7 @@ namespace ADOPlusGen
           Connection.Execute(Q, 1);
         } 
         finally { if (Q != null) Q.Dispose(); }
+        if (aRow._KeyAsRead != null) aRow._KeyAsRead = aRow.Dual_ID;
       }
     }
 
@@ -182,6 +183,7 @@ namespace ADOPlusGen
       // flags are cleared afterwards to make a freshly read row count as unmodified.
       if (!(_IsNull[ColIdx.Dual_ID] = pReader.IsDBNull(0))) Dual_ID = (int)pReader[0];
 
+      if (!_IsNull[ColIdx.Dual_ID]) _KeyAsRead = _Dual_ID;
       _IsModified.Reset(false);
       }
 
@@ -197,6 +199,9 @@ namespace ADOPlusGen
       }
 
       private int _Dual_ID = 0;
+
+      // Key value as stored in the database, used to locate the row on update.
+      internal object _KeyAsRead = null;
 
       public int Dual_ID
       {
