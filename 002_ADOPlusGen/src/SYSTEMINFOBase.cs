@@ -342,8 +342,8 @@ namespace ADOPlusGen
         public void Update(SYSTEMINFOBase.Row aRow)
         {
             DoValidate(aRow);
-            // A row with nothing modified issues no statement at all.
-            if (aRow.IsRowModified())
+            // A row with no non-key column modified issues no statement at all.
+            if (aRow.IsModified[ColIdx.SYSTEMVER] || aRow.IsModified[ColIdx.BUILDVERSION])
             {
                 StringBuilder lSB = new StringBuilder("UPDATE `SYSTEMINFO` SET ");
                 if (aRow.IsModified[ColIdx.SYSTEMVER])
