@@ -526,17 +526,18 @@ LEFT JOIN DOCITEM ON
       return rv;
     }
     public Hashtable AsHashtable () {
-      // The default key is DOC_ID, which is unique only when each document has at most one item
-      // (see the join in _SQL).
+      // The default key is DOC_ID. When a document has several items the join repeats its DOC_ID,
+      // and only the first row for it is kept (see the join in _SQL).
       return AsHashtable (ColIdx.DOC_ID);
     }
     public Hashtable AsHashtable (ColIdx aColIdx) {
       Hashtable rv = new Hashtable ();
       Row row;
       while ((row = Read ()) != null) {
-        // Hashtable.Add throws on a duplicate key. Keying by DOC_ID therefore fails as soon as any
-        // document has two or more items, because the join repeats that DOC_ID.
-        rv.Add (row[aColIdx], row);
+        // Only the first row for a key is kept, as ByKey does, so a DOC_ID repeated by the join
+        // does not reach Hashtable.Add twice.
+        if (!rv.ContainsKey (row[aColIdx]))
+          rv.Add (row[aColIdx], row);
       }
       return rv;
     }
