@@ -287,10 +287,14 @@ namespace Tests.Deploy
 			// New skin: the wizard writes the folder's Skin.xml. It falls short: locking the new item runs
 			// hidden SQL (Torrerix/WebService.cs:276 LockDocIfAvailable), which the error dialog reports.
 			string error = null;
+			bool nameReached = false;
 			Dialogs.Answer<Torrerix.IntraWeb.Studio.Wizards.NewSkin>(f =>
 			{
-				StudioHost.Field<TextBox>(f, "tbName").Text = "blue";
 				Torrerix.Base.Wizard.Wizard wizard = StudioHost.Field<Torrerix.Base.Wizard.Wizard>(f, "wdSkin");
+				// Next on the welcome page, before a name can be typed, leads to the name page.
+				wizard.Next();
+				nameReached = wizard.SelectedPage == StudioHost.Field<Torrerix.Base.Wizard.WizardPage>(f, "wpName");
+				StudioHost.Field<TextBox>(f, "tbName").Text = "blue";
 				while (wizard.NextButton.Enabled)
 					wizard.Next();
 				StudioHost.UserAction(() => wizard.FinishButton.PerformClick());
@@ -304,6 +308,7 @@ namespace Tests.Deploy
 				return true;
 			});
 			Studio.Click("menuTreeNewSkin_Click");
+			Assert.True(nameReached);
 			Assert.Contains("LockDocIfAvailable", error);
 			DocInfo skin = Doc(9011, "Skin.xml");
 			S.SetContent(skin.DefaultDocItemID, Encoding.UTF8.GetBytes("<DSSkin><Skin><Name>blue</Name><Author>Ann</Author></Skin></DSSkin>"), OutputType.Raw);

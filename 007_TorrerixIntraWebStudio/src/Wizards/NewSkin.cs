@@ -108,7 +108,7 @@ namespace Torrerix.IntraWeb.Studio.Wizards
         }
 
         // The skin's folder takes the skin name as its name. The name entered on the wizard is
-        // never empty, because page changes are blocked until it is filled in.
+        // never empty, because moving on from the name page is blocked until it is filled in.
         FSkinFolder = FSkinFolder.CreateFolder(tbName.Text);
 
         string html = "<HTML><HEAD><TITLE>{%TITLE%}</TITLE></HEAD><BODY>{%BODY%}</BODY></HTML>";
@@ -147,12 +147,12 @@ namespace Torrerix.IntraWeb.Studio.Wizards
     }
 
     /// <summary>
-    /// Blocks every page change, in either direction, while the name is empty. This keeps the name
+    /// Blocks moving on from the name page while the name is empty. This keeps the name
     /// that StoreSkin uses as a folder name from being blank.
     /// </summary>
     private void wdSkin_BeforeSwitchPages(object sender, BeforeSwitchPagesEventArgs e)
     {
-      if (tbName.Text == "")
+      if (wdSkin.Pages[e.OldIndex] == wpName && e.NewIndex > e.OldIndex && tbName.Text == "")
       {
         e.Cancel = true;
         ShowValidationError("Please enter a skin name.");
