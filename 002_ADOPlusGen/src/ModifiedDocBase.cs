@@ -162,14 +162,14 @@ LEFT JOIN DEPLOYEDDOC ON
     public System.Collections.Hashtable AsHashtable() { return AsHashtable( ModifiedDocBase.ColIdx.DOC_ID ); }
 
     /// <summary>
-    /// Hashtable.Add throws on a duplicate key. When keyed by DOC_ID, a document with more than one
-    /// deployment row therefore fails here.
+    /// Only the first row for a key is kept, as ByKey does, so a DOC_ID repeated by the join
+    /// for a document with more than one deployment row does not reach Hashtable.Add twice.
     /// </summary>
     public System.Collections.Hashtable AsHashtable( ModifiedDocBase.ColIdx aColIdx ) {
       System.Collections.Hashtable lHash = new System.Collections.Hashtable();
       ModifiedDocBase.Row lItem;
       while( ( lItem = Read() ) != null ) {
-        lHash.Add( lItem[ aColIdx ], lItem );
+        if( !lHash.ContainsKey( lItem[ aColIdx ] ) ) lHash.Add( lItem[ aColIdx ], lItem );
       }
       return lHash;
     }
