@@ -106,6 +106,7 @@ namespace ADOPlusGen {
       if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ON_DOC_ID]) q.Append("`DEPENDS_ON_DOC_ID`=@PDEPENDS_ON_DOC_ID, ");
       // The key goes into the WHERE clause as text rather than a parameter, and DEPENDS_ID itself
       // is never in SET, so an update cannot move a row to another key.
+      if (q.ToString().EndsWith(" SET ")) return;
       q.Length -= 2; q.Append(" where `DEPENDS_ID`=" + aRow.DEPENDS_ID.ToString());
       System.Text.StringBuilder q2 = q;
       using (FirebirdSql.Data.FirebirdClient.FbCommand command = Connection.PrepareQuery(q2.ToString())) {

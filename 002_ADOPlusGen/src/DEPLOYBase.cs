@@ -389,8 +389,8 @@ namespace ADOPlusGen
 				aSql.Append("`EXTENSION`=@PEXTENSION, ");
 
 
-			// Removes the trailing ", " from the last SET entry; the early return above guarantees
-			// at least one column is modified, unless only DEPLOY_ID was.
+			if (aSql.ToString().EndsWith(" SET ")) return;
+			// Removes the trailing ", " from the last SET entry.
 			aSql.Length = aSql.Length - 2;
 			// The key is written as a literal taken from the current DEPLOY_ID value, so a changed
 			// key targets the row with the new key.

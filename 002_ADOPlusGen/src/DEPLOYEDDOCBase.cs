@@ -218,6 +218,7 @@ namespace ADOPlusGen
           sql.Append("`DEPLOY_ID`=@PDEPLOY_ID, ");
         if( aRow.IsModified[ ColIdx.MODIFIED ] )
           sql.Append("`MODIFIED`=@PMODIFIED, ");
+        if (sql.ToString().EndsWith(" SET ")) return;
         sql.Length = sql.Length - 2;
         sql.Append(" where `DEPLOYEDDOC_ID`=" + aRow.DEPLOYEDDOC_ID );
         using( FbCommand cmd = Connection.PrepareQuery(sql.ToString()) )

@@ -463,6 +463,7 @@ namespace ADOPlusGen
 			if(aRow.IsModified[ColIdx.CREATED])
 				lSB.Append("`CREATED`=@PCREATED, ");
 
+			if (lSB.ToString().EndsWith(" SET ")) return;
 			lSB.Length -= 2; //get rid of final delimiter!
 			lSB.Append(" where `DEVELOPER_ID`=" + ((Row)aRow).DEVELOPER_ID);
 

@@ -265,7 +265,8 @@ namespace ADOPlusGen
                 if (aRow.IsModified[ColIdx.STYLESHEET]) sb.Append("`STYLESHEET`=@PSTYLESHEET, ");
                 if (aRow.IsModified[ColIdx.DEFAULTLANGUAGE]) sb.Append("`DEFAULTLANGUAGE`=@PDEFAULTLANGUAGE, ");
 
-                // Removes the trailing ", ". The IsRowModified check above guarantees that
+                if (sb.ToString().EndsWith(" SET ")) return;
+                // Removes the trailing ", ". The check above guarantees that
                 // something was appended before this point.
                 sb.Length = sb.Length-2;
                 // The key is an int and is concatenated as a number. For example, DOC_ID 42 gives

@@ -507,6 +507,7 @@ namespace ADOPlusGen
         if (aRow.IsModified[DOCITEMBase.ColIdx.LANGUAGE]) sql.Append("`LANGUAGE`=@PLANGUAGE, ");
         if (aRow.IsModified[DOCITEMBase.ColIdx.ISINSYNC]) sql.Append("`ISINSYNC`=@PISINSYNC, ");
         if (aRow.IsModified[DOCITEMBase.ColIdx.SUMMARY]) sql.Append("`SUMMARY`=@PSUMMARY, ");
+        if (sql.ToString().EndsWith(" SET ")) return;
         sql.Length -= 2;
         // The key is taken from the row's current DOCITEM_ID and appended as an integer literal.
         // If the key was changed in memory, the new value selects the record.

@@ -234,6 +234,7 @@
          if (aRow.IsModified[ColIdx.EXCLUDEFROMITERATOR]) lSql.Append("`EXCLUDEFROMITERATOR`=@PEXCLUDEFROMITERATOR, ");
          if (aRow.IsModified[ColIdx.DEFAULTLANGUAGE]) lSql.Append("`DEFAULTLANGUAGE`=@PDEFAULTLANGUAGE, ");
 
+         if (lSql.ToString().EndsWith(" SET ")) return;
          // Drops the trailing ", " after the last assignment.
          lSql.Length = lSql.Length - 2;
          // The key is an int, so its ToString() contains only digits and an optional minus sign.

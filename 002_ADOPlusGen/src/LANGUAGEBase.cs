@@ -206,8 +206,7 @@ namespace ADOPlusGen
                 if ( aRow.IsModified[ ColIdx.ISOCODE ] )
                     s.Append("`ISOCODE`=@PISOCODE, ");
 
-                // If only LANGUAGE_ID is modified, nothing follows SET and this trim removes part
-                // of "SET ".
+                if (s.ToString().EndsWith(" SET ")) return;
                 s.Length = s.Length - 2;
                 // The key comes from the row's current LANGUAGE_ID, so changing Key before Update
                 // targets the row with the new id.

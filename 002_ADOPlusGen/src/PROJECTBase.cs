@@ -213,6 +213,7 @@ public class PROJECTBase : TableReader
             if ( aRow.IsModified[ColIdx.DEFAULTLANGUAGE] ) lSQL.Append( "`DEFAULTLANGUAGE`=@PDEFAULTLANGUAGE, " );
             if ( aRow.IsModified[ColIdx.SHORTNAME] ) lSQL.Append( "`SHORTNAME`=@PSHORTNAME, " );
             if ( aRow.IsModified[ColIdx.CURRENTSKIN] ) lSQL.Append( "`CURRENTSKIN`=@PCURRENTSKIN, " );
+            if (lSQL.ToString().EndsWith(" SET ")) return;
             lSQL.Length = lSQL.Length - 2;
             lSQL.Append( " where `PROJECT_ID`=" + aRow.PROJECT_ID.ToString() );
 

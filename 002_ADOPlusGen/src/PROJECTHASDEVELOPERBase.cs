@@ -137,6 +137,7 @@ namespace ADOPlusGen
 				if ( aRow.IsModified[ColIdx.DEVELOPER_ID] ) L_SQL.Append("`DEVELOPER_ID`=@PDEVELOPER_ID, ");
 				if ( aRow.IsModified[ColIdx.PROJECT_ID] ) L_SQL.Append("`PROJECT_ID`=@PPROJECT_ID, ");
 				if ( aRow.IsModified[ColIdx.ISPROJECTADMIN] ) L_SQL.Append("`ISPROJECTADMIN`=@PISPROJECTADMIN, ");
+				if (L_SQL.ToString().EndsWith(" SET ")) return;
 				L_SQL.Length = L_SQL.Length - 2;
 				L_SQL.Append(" where `PROJECTHASDEV_ID`=" + aRow.PROJECTHASDEV_ID);
 				FbCommand L_Cmd = Connection.PrepareQuery( L_SQL.ToString() );

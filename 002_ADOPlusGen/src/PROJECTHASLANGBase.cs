@@ -157,6 +157,7 @@ namespace ADOPlusGen {
           lSb.Append("`PROJECT_ID`=@PPROJECT_ID, ");
         if (aRow.IsModified[ ColIdx.LANGUAGE_ID ])
           lSb.Append("`LANGUAGE_ID`=@PLANGUAGE_ID, ");
+        if (lSb.ToString().EndsWith(" SET ")) return;
         lSb.Length -= 2; lSb.Append(" where `PROJECTHASLANG_ID`="+aRow.PROJECTHASLANG_ID);
         using (FbCommand lCmd = Connection.PrepareQuery(lSb.ToString())) {
           Row.ColBitArray lIsModified = aRow.IsModified;

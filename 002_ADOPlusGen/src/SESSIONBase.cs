@@ -184,13 +184,12 @@ namespace ADOPlusGen
       {
          SESSIONBase.Row.ColBitArray aIsModified = aRow.IsModified;
          StringBuilder sb = new StringBuilder("UPDATE `SESSION` SET ");
-         // SESSION_ID is not in the SET list, because it is the key used in the WHERE clause. If
-         // only SESSION_ID is modified, trimming removes part of "SET " and the statement is
-         // malformed.
+         // SESSION_ID is not in the SET list, because it is the key used in the WHERE clause.
          if (aRow.IsModified[SESSIONBase.ColIdx.USER_ID])  
            sb.Append("`USER_ID`=@PUSER_ID, ");
          if (aRow.IsModified[SESSIONBase.ColIdx.EXPIRES])  
            sb.Append("`EXPIRES`=@PEXPIRES, ");
+         if (sb.ToString().EndsWith(" SET ")) return;
          sb.Length = sb.Length - 2;
          sb.Append(" where `SESSION_ID`=@PKEY");
          string sql = sb.ToString();
