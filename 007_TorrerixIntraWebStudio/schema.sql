@@ -195,7 +195,7 @@ CREATE SEQUENCE GEN_PROJECTHASDEVELOPER_ID;
 CREATE SEQUENCE GEN_PROJECTHASLANG_ID;
 CREATE SEQUENCE ID_DEPENDS;
 
--- A new repository starts at version 0: the first start runs the upgrade (b.cs OpenConnection),
+-- A new repository starts at version 0: the first start runs the upgrade (WDMBase.ConnectionAndRepair.cs OpenConnection),
 -- which lays down the rest of this schema, sets version 43 (DBChecker.ExpectedDBVersion), creates
 -- the Admin user and fills in BUILDVERSION.
 INSERT INTO SYSTEMINFO (SYSTEMINFO_ID, SYSTEMVER, BUILDVERSION) VALUES (1, 0, NULL);

@@ -141,7 +141,7 @@ namespace Solbevio.Sockets
 		new public partial class __ClassType { public static new __ClassType System; }
 	}
 
-	// ---- Solbevio.Sockets.2.cs
+	// ---- Solbevio.Sockets.MetaClasses.cs
 	public partial class EIdHttpProxyError
 	{
 		public EIdHttpProxyError(string AMsg) : base(AMsg) { }
@@ -525,7 +525,7 @@ namespace Solbevio.Sockets
 		public EIdTCPServerError(string AMsg) : base(AMsg) { }
 		public EIdTCPServerError() { }
 		public EIdTCPServerError(string message, Exception innerException) : base(message, innerException) { }
-		/// <summary>The metaclass ly under the name Solbevio.Sockets.2.cs gives it.</summary>
+		/// <summary>The metaclass ly under the name Solbevio.Sockets.MetaClasses.cs gives it.</summary>
 		[ComVisible(false)][CLSCompliant(false)]
 		public new class MetaClass : ly { public static new ly Instance => bdk; }
 	}

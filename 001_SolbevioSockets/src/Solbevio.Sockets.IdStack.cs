@@ -50,7 +50,7 @@ namespace Solbevio.Sockets
     }
 
     /// <summary>
-    /// The metaclass EIdSocketErrorClass under the name Solbevio.Sockets.2.cs gives it.
+    /// The metaclass EIdSocketErrorClass under the name Solbevio.Sockets.MetaClasses.cs gives it.
     /// </summary>
     [ CLSCompliant( false ) ]
     [ ComVisible( false ) ]

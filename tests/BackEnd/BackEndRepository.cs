@@ -10,7 +10,7 @@ namespace Tests.BackEnd
 	/// <summary>
 	/// A fresh repository under /tmp on the local Firebird server, opened by the back end as
 	/// ServerLogic creates it (the database file and its schema come from Init), logged in.
-	/// Creating a project falls short (emptied SQL in b.6.cs AddProject), so project 9001 with
+	/// Creating a project falls short (emptied SQL in WDMBase.ProjectsAndDependencies.cs AddProject), so project 9001 with
 	/// its root folder 9001 and folder 9002 is put in with SQL.
 	/// </summary>
 	public class BackEndRepository : IDisposable

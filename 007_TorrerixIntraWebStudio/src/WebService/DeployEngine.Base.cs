@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Torrerix.IntraWeb.Studio.WebService
 {
-	// The members the engines in DeployEngine.2.cs and DeployEngineASP.cs build on.
+	// The members the engines in DeployEngines.cs and DeployEngineASP.cs build on.
 	public abstract partial class DeployEngine
 	{
 		internal DeployEngine(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext)

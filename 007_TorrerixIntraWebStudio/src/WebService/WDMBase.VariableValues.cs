@@ -301,7 +301,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return "";
 
 		}
-	} // end of class b
+	} // end of class WDMBase
 
 
 } // end of namespace Torrerix.IntraWeb.Studio.WebService

@@ -491,7 +491,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return ReplaceLink(AText, "{%URL." + AName + "%}", DocumentForLink(GetDocumentWithDefaultItem(ADocID), AKind));
 		}
 
-		// The branch that calls this is selected by a hidden prefix (b.4.cs): nothing says what it
+		// The branch that calls this is selected by a hidden prefix (WDMBase.VariableValues.cs): nothing says what it
 		// gives, the name is handed back.
 		internal string ia(string ASource)
 		{
@@ -624,7 +624,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	{
 	}
 
-	// The client's typed name for the back end (FormMain.8).
+	// The client's typed name for the back end (FormMain.LockTemplateSkinMenus.cs).
 	internal interface WebServiceSoapClient
 	{
 		void RestartServer();
