@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Content
 {
 	/// <summary>
-	/// Content (issue 7, job 4). Open, the text-variable box, external edit and Lock all begin with the lock,
+	/// Content. Open, the text-variable box, external edit and Lock all begin with the lock,
 	/// whose SQL is hidden (LockDocIfAvailable): the editor is started by the step after it (InternalEdit).
 	/// </summary>
 	[Collection("Studio")]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Content
 {
-	/// <summary>Documents (issue 7, job 3), from FormMain's menus and dialogs to the repository.</summary>
+	/// <summary>Documents, from FormMain's menus and dialogs to the repository.</summary>
 	[Collection("Studio")]
 	public class DocumentTests : StudioJobs
 	{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Content
 {
-	/// <summary>Folders (issue 7, job 2): properties and ordering; new, rename, move and delete fall short (hidden SQL).</summary>
+	/// <summary>Folders: properties and ordering; new, rename, move and delete fall short (hidden SQL).</summary>
 	[Collection("Studio")]
 	public class FolderTests : StudioJobs
 	{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Content
 {
-	/// <summary>Projects (issue 7, job 1): properties, languages, replace template; new project falls short (hidden SQL).</summary>
+	/// <summary>Projects: properties, languages, replace template; new project falls short (hidden SQL).</summary>
 	[Collection("Studio")]
 	public class ProjectTests : StudioJobs
 	{

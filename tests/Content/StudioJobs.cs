@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.Content
 {
 	/// <summary>
-	/// The jobs of issue 7 run in the studio the Studio tests start (their fixture), on the project Site
+	/// The content jobs run in the studio the Studio tests start (their fixture), on the project Site
 	/// they put in. Each test opens Site afresh; its rows are put in with SQL where a job that makes them
 	/// falls short (hidden SQL in the back end), each test under its own IDs and names.
 	/// </summary>

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Deploy
 {
-	/// <summary>The issue-8 jobs run from the main window's menus, as the program joins them.</summary>
+	/// <summary>The jobs of the main window's menus and dialogs (deploy, maintenance, settings, skins) run as the program joins them.</summary>
 	[Collection("Deploy")]
 	public class StudioTests : IDisposable
 	{

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Studio
 {
 	/// <summary>
-	/// The jobs of the studio's start (issue 6), through FormMain as Main runs it.
+	/// The jobs of the studio's start, through FormMain as Main runs it.
 	/// </summary>
 	[Collection("Studio")]
 	public class StudioStartTests
