@@ -108,8 +108,7 @@ namespace ADOPlusGen {
       // is never in SET, so an update cannot move a row to another key.
       if (q.ToString().EndsWith(" SET ")) return;
       q.Length -= 2; q.Append(" where `DEPENDS_ID`=" + aRow.DEPENDS_ID.ToString());
-      System.Text.StringBuilder q2 = q;
-      using (FirebirdSql.Data.FirebirdClient.FbCommand command = Connection.PrepareQuery(q2.ToString())) {
+      using (FirebirdSql.Data.FirebirdClient.FbCommand command = Connection.PrepareQuery(q.ToString())) {
         // This adds @PDEPENDS_ID when the key was modified, although the statement text has no
         // such placeholder.
         if (aRow.IsModified[DEPENDSBase.ColIdx.DEPENDS_ID]) command.Parameters.Add("@PDEPENDS_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[DEPENDSBase.ColIdx.DEPENDS_ID] ? null : (object)aRow.DEPENDS_ID;

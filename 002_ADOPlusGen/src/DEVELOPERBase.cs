@@ -465,13 +465,13 @@ namespace ADOPlusGen
 
 			if (lSB.ToString().EndsWith(" SET ")) return;
 			lSB.Length -= 2; //get rid of final delimiter!
-			lSB.Append(" where `DEVELOPER_ID`=" + ((Row)aRow).DEVELOPER_ID);
+			lSB.Append(" where `DEVELOPER_ID`=" + aRow.DEVELOPER_ID);
 
 			using (FirebirdSql.Data.FirebirdClient.FbCommand lCommand = Connection.PrepareQuery(lSB.ToString()))
 			{
 				//-- 0 --
 				if(aRow.IsModified[ColIdx.DEVELOPER_ID])
-					lCommand.Parameters.Add("@PDEVELOPER_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = ((Row)aRow).IsNull[ColIdx.DEVELOPER_ID] ? null : (object)((Row)aRow).DEVELOPER_ID;
+					lCommand.Parameters.Add("@PDEVELOPER_ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer).Value = aRow.IsNull[ColIdx.DEVELOPER_ID] ? null : (object)aRow.DEVELOPER_ID;
 				//-- 1 --
 				if(aRow.IsModified[ColIdx.NAME])
 					lCommand.Parameters.Add("@PNAME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar).Value = aRow.IsNull[ColIdx.NAME] ? null : (object)aRow.NAME;

@@ -126,7 +126,7 @@ namespace ADOPlusGen
 
           if (aRow.IsModified[ColIdx.Dual_ID]) lSQL.Append("`Dual_ID`=@PDual_ID, ");
         
-        { lSQL.Length = lSQL.Length - 2; lSQL.Append(" where `Dual_ID`=" + (aRow._KeyAsRead != null ? aRow._KeyAsRead : (object)aRow.Dual_ID)); }
+        { lSQL.Length = lSQL.Length - 2; lSQL.Append(" where `Dual_ID`=" + (aRow._KeyAsRead ?? aRow.Dual_ID)); }
         FbCommand Q = Connection.PrepareQuery(lSQL.ToString());
         try
         {

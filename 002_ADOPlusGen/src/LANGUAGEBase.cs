@@ -212,7 +212,7 @@ namespace ADOPlusGen
                 // targets the row with the new id.
                 s.Append(" where `LANGUAGE_ID`=" + aRow.LANGUAGE_ID.ToString() + "");
                 
-				using (FbCommand cmd = Connection.PrepareQuery( (string)s.ToString() ))
+				using (FbCommand cmd = Connection.PrepareQuery( s.ToString() ))
 				{
                     // A parameter for the key is added if it is modified, although the statement
                     // text has no placeholder for it.
@@ -221,9 +221,9 @@ namespace ADOPlusGen
                     if (aRow.IsModified[ ColIdx.ENGLISHNAME ])
                         cmd.Parameters.Add( "@PENGLISHNAME", FbDbType.VarChar).Value = aRow.IsNull[ ColIdx.ENGLISHNAME ] ? (object)null : aRow.ENGLISHNAME;
                     if (aRow.IsModified[ ColIdx.NATIONALNAME ])
-                        cmd.Parameters.Add( "@PNATIONALNAME", FbDbType.VarChar).Value = aRow.IsNull[ ColIdx.NATIONALNAME ]    ? (string)null : aRow.NATIONALNAME ;
+                        cmd.Parameters.Add( "@PNATIONALNAME", FbDbType.VarChar).Value = aRow.IsNull[ ColIdx.NATIONALNAME ]    ? null : aRow.NATIONALNAME ;
                     if (aRow.IsModified[ ColIdx.ISOCODE ])
-                        cmd.Parameters.Add( "@PISOCODE", FbDbType.VarChar).Value = aRow.IsNull[ ColIdx.ISOCODE ] ? (string)null : aRow.ISOCODE ;
+                        cmd.Parameters.Add( "@PISOCODE", FbDbType.VarChar).Value = aRow.IsNull[ ColIdx.ISOCODE ] ? null : aRow.ISOCODE ;
 
                     Connection.Execute( cmd, 1);
                 }

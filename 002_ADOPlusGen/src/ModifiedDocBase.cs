@@ -96,7 +96,7 @@ LEFT JOIN DEPLOYEDDOC ON
     /// </summary>
     public ModifiedDocBase.Row ByKey( int aKeyValue, string aMsg ) { 
       SelectByKey( aKeyValue );
-      ModifiedDocBase.Row lRow = (ModifiedDocBase.Row)Read();
+      ModifiedDocBase.Row lRow = Read();
       exception.e.IfNull( lRow, aMsg + "(" + aKeyValue + ")" );
       return lRow;
     }

@@ -148,8 +148,7 @@ namespace ADOPlusGen
 
             protected void Reset(ColIdx aColIdx)
             {
-                ColIdx lColIdx = aColIdx;
-                switch(lColIdx)
+                switch(aColIdx)
                 {
                     case ColIdx.SYSTEMINFO_ID: _SYSTEMINFO_ID = 0; break;
                     case ColIdx.SYSTEMVER: _SYSTEMVER = 0; break;
@@ -161,8 +160,7 @@ namespace ADOPlusGen
             {
                 get
                 {
-                    ColIdx lColIdx = aColIdx;
-                    switch(lColIdx)
+                    switch(aColIdx)
                     {
                         case ColIdx.SYSTEMINFO_ID: return SYSTEMINFO_ID;
                         case ColIdx.SYSTEMVER: return SYSTEMVER;
@@ -175,8 +173,7 @@ namespace ADOPlusGen
                 }
                 set
                 {
-                    ColIdx lColIdx = aColIdx;
-                    switch(lColIdx)
+                    switch(aColIdx)
                     {
                         case ColIdx.SYSTEMINFO_ID: SYSTEMINFO_ID = (int)value; break;
                         case ColIdx.SYSTEMVER: SYSTEMVER = (int)value; break;
