@@ -68,8 +68,7 @@ namespace IntraWebStudio
 
         public override object Serialize(IDesignerSerializationManager manager, object value) {
             CodeDomSerializer serial = (CodeDomSerializer)manager.GetSerializer(typeof(Component), typeof(CodeDomSerializer));
-            object obj = serial.Serialize(manager, value);
-            return obj;
+            return serial.Serialize(manager, value);
         }
     }
     #endregion

@@ -27,7 +27,7 @@ namespace IntraWebStudio
         public void deserializeCodeDom(DesignerHost host) {
             _designer = host;
             DesignerSerializationManager manager =new DesignerSerializationManager(_designer,null);
-            CodeDomSerializer serial =(CodeDomSerializer)manager.getRootSerializer(typeof(CodeDomSerializedObject));
+            CodeDomSerializer serial =manager.getRootSerializer(typeof(CodeDomSerializedObject));
             _codeObject = (CodeDomSerializedObject)serial.Deserialize(manager, _serializedObject);
             this._objects=_codeObject.Components;
         }
@@ -51,7 +51,7 @@ namespace IntraWebStudio
                 }
                 _codeObject.Add(obj, name);
             }
-            CodeDomSerializer serial =(CodeDomSerializer)manager.getRootSerializer(typeof(CodeDomSerializedObject));
+            CodeDomSerializer serial =manager.getRootSerializer(typeof(CodeDomSerializedObject));
             _serializedObject = serial.Serialize(manager, _codeObject);
             info.AddValue("_serializedObject", _serializedObject);
         }

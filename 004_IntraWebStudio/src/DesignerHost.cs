@@ -47,7 +47,7 @@ namespace IntraWebStudio
             _typeResolutionService = new TypeResolutionService(this);
             // make IDesignerHost available.
             //
-            IServiceContainer sc = (IServiceContainer)this;
+            IServiceContainer sc = this;
             sc.AddService(typeof(IComponentChangeService), _changeService);
             sc.AddService(typeof(IDesignerHost), this);
             sc.AddService(typeof(IDesignerSerializationService), _designerSerializationService);
@@ -63,7 +63,7 @@ namespace IntraWebStudio
         }
 
         internal void LoadMenuCommands() {
-            IServiceContainer sc = (IServiceContainer)this;
+            IServiceContainer sc = this;
             _menuCommandService = new MenuCommandService(this);
             sc.AddService(typeof(IMenuCommandService), _menuCommandService);
         }

@@ -50,8 +50,7 @@ namespace IntraWebStudio
             StringWriter writer = new StringWriter();
             generator.GenerateCodeFromNamespace(ns, writer, options);
             string code = writer.ToString();
-            string result = "//by cin.mw,jghnc\r\n" + code;
-            return result;
+            return "//by cin.mw,jghnc\r\n" + code;
         }
 		
 		public string GenerateSOAP(string className)
