@@ -19,10 +19,9 @@ namespace Torrerix.IntraWeb.Studio
         {
             if (AServer.EndsWith("ashx"))
             {
-                string temp = AServer;
                 int start = 0;
                 int len = AServer.Length;
-                AServer = temp.Substring(start, len - "ashx".Length);
+                AServer = AServer.Substring(start, len - "ashx".Length);
             }
 
             if (!AServer.EndsWith("/"))

@@ -32,9 +32,8 @@ namespace Torrerix.IntraWeb.Studio
 				return "";
 			}
 
-			string temp = AMessage;
-			int index = temp.IndexOf("IWSClass");
-			AMessage = temp.Substring(index+5);
+			int index = AMessage.IndexOf("IWSClass");
+			AMessage = AMessage.Substring(index+5);
 			string className = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
 			AMessage = AMessage.Substring(className.Length+5);
 			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));

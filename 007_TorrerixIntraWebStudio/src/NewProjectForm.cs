@@ -165,8 +165,7 @@ namespace Torrerix.IntraWeb.Studio {
 		private void OnOk( object sender, System.EventArgs e ) {
 			string invChars = "";
 
-			string p = ProjectName;
-			if ( p == "" ) {
+			if ( ProjectName == "" ) {
 				MessageBox.Show( this, Intern("YJ4L8Q6IJxok+YqSkyiTsbZRrfc/eq1w", 1815809011), this.Text, MessageBoxButtons.OK , MessageBoxIcon.Error );
 				return;
 			}

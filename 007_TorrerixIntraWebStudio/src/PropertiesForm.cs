@@ -422,7 +422,7 @@ namespace Torrerix.IntraWeb.Studio
       f.lblLastModified.Text = di.GetLastModifiedDate().ToString();
       f.ShowSize(di.GetSize());
 
-      if (ADoc.GetDocumentType() == 0 ||
+      if (ADoc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML ||
           ADoc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.ManagedDoc ||
           ADoc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.Template)  
       {
@@ -477,7 +477,7 @@ namespace Torrerix.IntraWeb.Studio
         if (f.txtDescription.Text != ADoc.GetDescription())
           ADoc.SetDescription(f.txtDescription.Text);
 
-        if (ADoc.GetDocumentType() == 0 ||
+        if (ADoc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML ||
             ADoc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.ManagedDoc ||
             ADoc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.Template)  
         {
@@ -528,7 +528,7 @@ namespace Torrerix.IntraWeb.Studio
       f.txtTitle.Text = ADocItem.GetTitle();
 
       // Document Info
-      if (ADocItem.Doc().GetDocumentType() == 0 ||
+      if (ADocItem.Doc().GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML ||
           ADocItem.Doc().GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.ManagedDoc) 
       {
         f.txtTitle.Text = ADocItem.GetTitle();
@@ -558,7 +558,7 @@ namespace Torrerix.IntraWeb.Studio
         
       if (f.ShowDialog(AParent) == DialogResult.OK)
       {
-        if (ADocItem.Doc().GetDocumentType() == 0 || 
+        if (ADocItem.Doc().GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML || 
             ADocItem.Doc().GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.ManagedDoc)
         {
           if (ADocItem.GetTitle() != f.txtTitle.Text)
@@ -730,7 +730,7 @@ namespace Torrerix.IntraWeb.Studio
             }			
 
             if (Doc != null)
-              if (Doc.GetDocumentType() == 0 ||
+              if (Doc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML ||
                 Doc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.ManagedDoc)
                 lstDocs.Items.Add(new ServerObjectOrderWrapper(Doc));
 
@@ -743,7 +743,7 @@ namespace Torrerix.IntraWeb.Studio
             if (Doc.GetIndex() > 0 && Doc.GetIndex() <= Docs.Length)
               continue;
 
-            if (Doc.GetDocumentType() == 0 ||
+            if (Doc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML ||
               Doc.GetDocumentType() == Torrerix.IntraWeb.Studio.WebService.DocumentType.ManagedDoc)
               lstDocs.Items.Add(new ServerObjectOrderWrapper(Doc));
           }

@@ -177,9 +177,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			if (LDocFK > 0)
 			{
-				ServerDoc LTemplateDoc = ServerLogic.GetServerDoc(LDocFK);
-
-				return LTemplateDoc;
+				return ServerLogic.GetServerDoc(LDocFK);
 			}
 			else
 				return null;

@@ -175,8 +175,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             ProjectTreeDS.DocumentItemRow[] rows = default(ProjectTreeDS.DocumentItemRow[]);
             {
-                ProjectTreeDS WDS = FProjectTree;
-                System.Data.DataRow[] rows2 = (WDS.DocumentItem.Select(("DocumentItemID = " + ADocumentItemID)));
+                System.Data.DataRow[] rows2 = (FProjectTree.DocumentItem.Select(("DocumentItemID = " + ADocumentItemID)));
                 
                 rows = ((ProjectTreeDS.DocumentItemRow[])(rows2));
                 if((rows.Length > 0))

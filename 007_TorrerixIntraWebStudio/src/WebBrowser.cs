@@ -21,12 +21,11 @@ namespace Torrerix.IntraWeb.Studio
 			string browser = command.Substring(0, lastQuote + 1);
 			string argumentsBegin = command.Substring(lastQuote + 1);
 			string argumentsRest = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f("1010905891", 0));
-			string pageToOpen = AURL;
 
 			Process proc = new Process();
 			proc.StartInfo.FileName = browser;
 			
-			proc.StartInfo.Arguments = argumentsBegin + argumentsRest + pageToOpen;
+			proc.StartInfo.Arguments = argumentsBegin + argumentsRest + AURL;
 			proc.StartInfo.UseShellExecute = true;
 			proc.Start();
 		}

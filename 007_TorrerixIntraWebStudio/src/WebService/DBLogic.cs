@@ -548,10 +548,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		internal static int ExecuteQueryStatic(string AQuery, FirebirdSql.Data.FirebirdClient.FbTransaction dbTransaction)
 		{
 			string prefix = "SELECT COUNT(*) FROM (";
-			string query = AQuery;
 			string suffix = ")";
 
-			FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(prefix + query + suffix, dbTransaction.Connection, dbTransaction);	
+			FirebirdSql.Data.FirebirdClient.FbCommand dbCommand = new FirebirdSql.Data.FirebirdClient.FbCommand(prefix + AQuery + suffix, dbTransaction.Connection, dbTransaction);	
 			FirebirdSql.Data.FirebirdClient.FbDataReader rs = dbCommand.ExecuteReader();
 			int ret; 
 			

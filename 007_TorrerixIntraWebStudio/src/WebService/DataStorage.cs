@@ -386,7 +386,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal IdNameDS GetDependentDocs(int aDocID)
         {
-            IdNameDS idName = (IdNameDS)ExecuteQueryIdNameList("SELECT DISTINCT DOC.DOC_ID, DOC.NAME " +
+            IdNameDS idName = ExecuteQueryIdNameList("SELECT DISTINCT DOC.DOC_ID, DOC.NAME " +
                                                 "FROM DOC, DOCITEM, DEPENDS " +
                                                 "WHERE " +
                                                 " DOC.DOC_ID = DOCITEM.DOC_ID " +
@@ -412,7 +412,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                           "AND DOCITEM.DOC_ID = " + aDocID + " " +
                           "AND DEPENDS.DOCITEM_ID = DOCITEM.DOCITEM_ID";
 
-            IdNameDS idName = (IdNameDS)ExecuteQueryIdNameList(dexp);
+            IdNameDS idName = ExecuteQueryIdNameList(dexp);
 
             // We have to update fileNames, so we can't use Globals for that...
             foreach (DataRow row in idName.List.Rows)

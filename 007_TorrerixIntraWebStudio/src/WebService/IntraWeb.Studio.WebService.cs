@@ -377,13 +377,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 						while (reader.Read())
 						{
-							switch(reader.GetInt32(1)) // document type
+							switch((DBDocumentType)reader.GetInt32(1))
 							{
-								case 1: case 4: case 5: case 6:
+								case DBDocumentType.HTML: case DBDocumentType.Template: case DBDocumentType.Variable: case DBDocumentType.Managed:
 									int docitemID = reader.GetInt32(0);
-									int docitemIDx = docitemID;
-									int projectIDx = ProjectID;
-									UpdateDocumentText(docitemID, GetData(docitemIDx, projectIDx, OutputType.Relink), OutputType.Relink);
+									UpdateDocumentText(docitemID, GetData(docitemID, ProjectID, OutputType.Relink), OutputType.Relink);
 									break;
 							}
 						}

@@ -45,7 +45,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					cmdObj.Parameters.Add(string.Intern("@DITD"), FbDbType.Integer);
 				
 					cmdObj.Parameters[0].Value = ID;
-					cmdObj.Parameters[1].Value = (object)DocItemID;
+					cmdObj.Parameters[1].Value = DocItemID;
 				
 					cmdObj.ExecuteNonQuery();
 				
@@ -559,9 +559,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				ctx.DeployStatus.DeployedFiles = null;
 
-				DeployStatusInternal ctx2 = ctx;
-
-				if (ctx2.DeployedFiles != null)
+				if (ctx.DeployedFiles != null)
 				{
 					lock(ctx.DeployedFiles.SyncRoot)
 					{

@@ -18,7 +18,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 if (LID == -1) { break; }
 
                 // Relink the main document to the new skin
-                DocInfo LRoot =(DocInfo)GetDocument(LID, @"main", false);
+                DocInfo LRoot =GetDocument(LID, @"main", false);
                 DocInfo LRootInfo = GetDocument(ASkinID, @"main", false);
                 if (LRoot != null && LRootInfo != null)
                 {
@@ -344,7 +344,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                         // Ensure no recursive templates are present
                         //
 
-                        DocInfo LDocInfo = (DocInfo)GetDocumentWithDefaultItem(ADocID);
+                        DocInfo LDocInfo = GetDocumentWithDefaultItem(ADocID);
                         if (LDocInfo.DocumentType == DocumentType.Template)
                         {
                             if (ADocID == ATemplateID)
@@ -352,7 +352,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 throw new Exception("Recursive templates detected");
                             }
 
-                            DocInfo LTemplateInfo = (DocInfo)GetDocumentWithDefaultItem(ATemplateID);
+                            DocInfo LTemplateInfo = GetDocumentWithDefaultItem(ATemplateID);
 
                             while (LTemplateInfo.Template > 0)
                             {
@@ -360,7 +360,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                                 {
                                     throw new Exception("Recursive templates detected");
                                 }
-                                LTemplateInfo = (DocInfo)GetDocumentWithDefaultItem(LTemplateInfo.Template);
+                                LTemplateInfo = GetDocumentWithDefaultItem(LTemplateInfo.Template);
                             }
                         }
 
@@ -389,7 +389,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     InvalidateCache();
 
-                    DocInfo LChangedInfo = (DocInfo)GetDocumentWithDefaultItem(ADocID);
+                    DocInfo LChangedInfo = GetDocumentWithDefaultItem(ADocID);
                     DbDeleteDeployInOtherDocuments(LChangedInfo.ID);
                     DbDeleteDeployInOtherDocuments(LChangedInfo.ID);
                 }
@@ -441,7 +441,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     InvalidateCache();
 
-                    DocInfo LDocInfo = (DocInfo)GetDocumentWithDefaultItem(ADocID);
+                    DocInfo LDocInfo = GetDocumentWithDefaultItem(ADocID);
                     DbDeleteDeployInOtherDocuments(LDocInfo.ID);
                 }
                 catch

@@ -11,8 +11,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 				this.ExecuteNonQuery ( "SET SYSTEM READ WRITE", ProjectID );
 		}
 		internal DocItemInfo AddDocItem ( int DocID, int TargetDoc, int LanguageID ) {
-			DocItemInfo Result = AddDocItem ( DocID, TargetDoc, LanguageID, "" );
-			return Result;
+			return AddDocItem ( DocID, TargetDoc, LanguageID, "" );
 		}
 		internal DocItemInfo AddDocItem ( int DocID, int TargetDoc, int LanguageID, string docitemtitle ) {
 			FbConnection c1 = this.OpenConnection ();
@@ -21,8 +20,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 				Result.Doc_ID = DocID;
 				Result.Language = LanguageID;
 				{
-					FbConnection c = c1;
-					FbTransaction t = c.BeginTransaction();
+					FbTransaction t = c1.BeginTransaction();
 					try {
 						Result.ID = this.GetGeneratorValue ( "DOCITEM_ID_GEN", t );
 						const string cmd = _cmd101;
@@ -74,8 +72,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 			FbConnection c1 = this.OpenConnection ();
 			try {
 				{
-					FbConnection c = c1;
-					FbTransaction t = c.BeginTransaction();
+					FbTransaction t = c1.BeginTransaction();
 					try {
 						string cmd2 = "UPDATE DOCITEM SET TITLE = @ATITLE WHERE DOC_ID = " + DocID.ToString ();
 						using ( FbCommand cm = new FbCommand ( cmd2, c1, t ) ) {
@@ -98,8 +95,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 			FbConnection c1 = this.OpenConnection ();
 			try {
 				{
-					FbConnection c = c1;
-					FbTransaction t = c.BeginTransaction();
+					FbTransaction t = c1.BeginTransaction();
 					try {
 						string cmd2 = "UPDATE DOCITEM SET TITLE = @ATITLE WHERE DOC_ID = " + DocID.ToString ();
 						using ( FbCommand cm = new FbCommand ( cmd2, c1, t ) ) {
@@ -121,8 +117,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 			FbConnection c1 = this.OpenConnection ();
 			try {
 				{
-					FbConnection c = c1;
-					FbTransaction t = c.BeginTransaction();
+					FbTransaction t = c1.BeginTransaction();
 					try {
 						string cmd2 = "UPDATE DOCITEM SET LANGUAGE = @ALANGUAGE WHERE DOC_ID = " + DocID.ToString ();
 						using ( FbCommand cm = new FbCommand ( cmd2, c1, t ) ) {
@@ -148,8 +143,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 			FbConnection c1 = this.OpenConnection ();
 
 			try {
-				FbConnection f1 = c1;
-				FbTransaction f2 = f1.BeginTransaction();
+				FbTransaction f2 = c1.BeginTransaction();
 				try {
 					string cmd1 = "";
 					cmd1 = "DELETE FROM DEPLOYEDDOC WHERE DEPLOY_ID IN (SELECT DEPLOY_ID FROM DEPLOY WHERE PROJECT_ID = @APROJECT)";

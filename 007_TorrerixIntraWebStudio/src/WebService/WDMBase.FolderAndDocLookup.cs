@@ -170,8 +170,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					return null;
 				}
 				path = path.Substring(num + 1);
-				DocInfo result = FindDocument(context, subFolder, path);
-				return result;
+				return FindDocument(context, subFolder, path);
 			}
 			return GetDocument(folder.ID, path, false);
 		}
@@ -331,23 +330,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		private DocumentType CodeToDocumentType(int code)
 		{
-			switch (code)
+			switch ((DBDocumentType)code)
 			{
-				case 0:
+				case DBDocumentType.Other:
 					return DocumentType.Other;
-				case 1:
+				case DBDocumentType.HTML:
 					return DocumentType.HTML;
-				case 2:
+				case DBDocumentType.Form:
 					return DocumentType.IWForm;
-				case 3:
+				case DBDocumentType.Image:
 					return DocumentType.Binary;
-				case 4:
+				case DBDocumentType.Template:
 					return DocumentType.Template;
-				case 5:
+				case DBDocumentType.Variable:
 					return DocumentType.Variable;
-				case 6:
+				case DBDocumentType.Managed:
 					return DocumentType.ManagedDoc;
-				case 7:
+				case DBDocumentType.Link:
 					return DocumentType.TextVariable;
 				default:
 					return DocumentType.Other;

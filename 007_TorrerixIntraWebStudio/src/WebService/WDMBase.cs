@@ -202,12 +202,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
       if (aDeployInfoID == -1)
       {
         int projectID = GetFolderProjectID(aProjectID);
-        WDMBase tInst = this;
         int id;
 
         while (true)
         {
-          DeployInfo diInfo = tInst.GetDefaultDeploy(projectID);
+          DeployInfo diInfo = GetDefaultDeploy(projectID);
           if (diInfo == null)
           {
             id = -1;

@@ -55,7 +55,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					break;
 			}
 			
-			if ((DocumentType)doc.DocumentType == DocumentType.Page)
+			if (doc.DocumentType == DocumentType.Page)
 			{
 
 				if (extesion == "")
@@ -78,7 +78,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				
 				return ret;
 			}
-			else if ((DocumentType)doc.DocumentType == DocumentType.IWForm)
+			else if (doc.DocumentType == DocumentType.IWForm)
 			{
 				if (extesion == "")
 					extesion = ".iwform";
