@@ -32,7 +32,7 @@ namespace Tests.BackEnd
 		[Fact]
 		public void OpenRepository_LaysDownTheSchemaOnAnEmptyDatabase()
 		{
-			Assert.Equal(43, Convert.ToInt32(R.Sql("SELECT SYSTEMVER FROM SYSTEMINFO")));
+			Assert.Equal(Torrerix.IntraWeb.Studio.DBCheck.DBChecker.ExpectedDBVersion, Convert.ToInt32(R.Sql("SELECT SYSTEMVER FROM SYSTEMINFO")));
 			Assert.Equal(S.GetServerVersion(), R.Sql("SELECT BUILDVERSION FROM SYSTEMINFO"));
 			Assert.Equal("Admin", R.Sql("SELECT USERNAME FROM DEVELOPER"));
 			Assert.Contains("English", S.GetLanguageList().Tables[0].Rows.Cast<DataRow>().Select(r => r[1]));
