@@ -49,7 +49,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
               if (ey.SelectedIndex == 1)
                 RH = txtSource.Text;
               else
-              	RH = cleanWordSpecificTags(lo.GetRawHtml());
+              	RH = cleanWordSpecificTags(htmlEditor.GetRawHtml());
               
 			  if (Provider.ShouldShowSummaryPage())
 			    Provider.Save(RH, txtTitle.Text, nj.Text, true);
@@ -142,7 +142,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       
       if (S != null)
       {
-        lo.ReLoadUrl(S, true);
+        htmlEditor.ReLoadUrl(S, true);
         kq = false;
         em = false;
       }
@@ -152,7 +152,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void InsertHtml(string AHtml)
 		{
-      lo.Document.InsertHtml(AHtml);
+      htmlEditor.Document.InsertHtml(AHtml);
 		}
 		
 		private void InsertHtml_Click(object sender, EventArgs e)
@@ -171,7 +171,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		 {
 		   Clipboard.SetDataObject(new DataObject(NewData));
 		 
-      lo.Paste();
+      htmlEditor.Paste();
 		 
 		   Clipboard.SetDataObject(OldData);
 		 }
@@ -181,22 +181,22 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       mnuMergeCells.Enabled = selectedFramesCount >= 2;
 
-      mnuMergeLeft.Enabled = lo.TableFormatter.CanMergeLeft && selectedFramesCount == 0;
-      mnuMergeRight.Enabled = lo.TableFormatter.CanMergeRight && selectedFramesCount == 0;
-      mnuMergeUp.Enabled = lo.TableFormatter.CanMergeUp && selectedFramesCount == 0;
-      mnuMergeDown.Enabled = lo.TableFormatter.CanMergeDown && selectedFramesCount == 0;
+      mnuMergeLeft.Enabled = htmlEditor.TableFormatter.CanMergeLeft && selectedFramesCount == 0;
+      mnuMergeRight.Enabled = htmlEditor.TableFormatter.CanMergeRight && selectedFramesCount == 0;
+      mnuMergeUp.Enabled = htmlEditor.TableFormatter.CanMergeUp && selectedFramesCount == 0;
+      mnuMergeDown.Enabled = htmlEditor.TableFormatter.CanMergeDown && selectedFramesCount == 0;
 
-      mnuSplitHorizontal.Enabled = lo.TableFormatter.CanSplitHorizontal && selectedFramesCount == 0; 
-      mnuSplitVertical.Enabled = lo.TableFormatter.CanSplitVertical && selectedFramesCount == 0; 
+      mnuSplitHorizontal.Enabled = htmlEditor.TableFormatter.CanSplitHorizontal && selectedFramesCount == 0; 
+      mnuSplitVertical.Enabled = htmlEditor.TableFormatter.CanSplitVertical && selectedFramesCount == 0; 
 
-      mnuInsertRowAbove.Enabled = (lo.TableFormatter.CurrentCell != null);
-      mnuDeleteRow.Enabled = lo.TableFormatter.CanDeleteTableRow; 
-      mnuInsertRowBelow.Enabled = (lo.TableFormatter.CurrentCell != null);
-      mnuInsertColumnLeft.Enabled = (lo.TableFormatter.CurrentCell != null);
-      mnuInsertColumnRight.Enabled = (lo.TableFormatter.CurrentCell != null);
-      mnuDeleteColumn.Enabled = (lo.TableFormatter.CurrentCell != null);
-      mnuCellProperties.Enabled = (lo.TableFormatter.CurrentCell != null);
-      mnuRowProperties.Enabled = (lo.TableFormatter.CurrentCell != null);
+      mnuInsertRowAbove.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuDeleteRow.Enabled = htmlEditor.TableFormatter.CanDeleteTableRow; 
+      mnuInsertRowBelow.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuInsertColumnLeft.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuInsertColumnRight.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuDeleteColumn.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuCellProperties.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
+      mnuRowProperties.Enabled = (htmlEditor.TableFormatter.CurrentCell != null);
     }
 
 
@@ -236,13 +236,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       tdp.SliderActivated     = true;
       tdp.ProcessTABKey       = true;
 
-      lo.ActivateTableDesigner(tdp);
+      htmlEditor.ActivateTableDesigner(tdp);
     }
 
     private object[] ListOfAnchors()
     {
       ArrayList A = new ArrayList();
-      foreach(AnchorElement E in lo.DocumentProperties.GetElementCollection("a"))
+      foreach(AnchorElement E in htmlEditor.DocumentProperties.GetElementCollection("a"))
         if (E.name != null) 
           if (E.name.Length > 0)
             A.Add(E.name);
@@ -258,7 +258,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
         {
           try 
           {
-            lo.Document.SetActiveElement(E, true);
+            htmlEditor.Document.SetActiveElement(E, true);
           } 
           catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException){};
           SetPropertyGrid(E);
@@ -277,7 +277,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
         {
           try 
           {
-            lo.Document.SetActiveElement(E, true);
+            htmlEditor.Document.SetActiveElement(E, true);
           } 
           catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException){};
           SetPropertyGrid(E);
@@ -293,7 +293,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       AnchorElement A = null;
       bool IsNew = false;
 
-      IElement E = lo.Selection.Element;
+      IElement E = htmlEditor.Selection.Element;
       while ((E != null) && !(E is AnchorElement))
         E = E.GetParent();
 
@@ -307,7 +307,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
         try
         {
-          E = lo.Document.InsertHyperlink();
+          E = htmlEditor.Document.InsertHyperlink();
           while ((E != null) && !(E is AnchorElement))
             E = E.GetParent();
           if (E is AnchorElement)
@@ -337,7 +337,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
           A.OnDblClick += new DocumentEvent(edit_OnModifyAppletData);
       }
       else if (IsNew)
-        lo.Selection.RemoveHyperlink();
+        htmlEditor.Selection.RemoveHyperlink();
     }
 
     private void tImage_Click(object sender, System.EventArgs e)
@@ -352,7 +352,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       if (Provider.ShowImageDialog(""))
       {
-        ImageElement A = (ImageElement) lo.Document.InsertImage();
+        ImageElement A = (ImageElement) htmlEditor.Document.InsertImage();
         A.src = Provider.GetImageUrl();
       };
     }
@@ -370,7 +370,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
         int C  = (int) F.Cols.Value;
         int B  = (int) F.Border.Value;
         int W  = (int) F.TableWidth.Value;
-        TableElement T = (TableElement)lo.Document.InsertTable(Rw, C, "600");
+        TableElement T = (TableElement)htmlEditor.Document.InsertTable(Rw, C, "600");
         T.border = B;
         T.width  = System.Web.UI.WebControls.Unit.Pixel(W);
       }
@@ -386,7 +386,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void MenuItem48_Click(object sender, System.EventArgs e)
     {
-      lo.Document.InsertHorizontalRule();
+      htmlEditor.Document.InsertHorizontalRule();
     }
 
     private void MenuItem43_Click(object sender, System.EventArgs e)

@@ -50,7 +50,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		#region Controls
 
 		private System.ComponentModel.IContainer a6edfc7c39af4174;
-		private Comzept.Genesis.NetRix.HtmlEditor lo;
+		private Comzept.Genesis.NetRix.HtmlEditor htmlEditor;
 		private QWhale.Editor.SyntaxEdit txtSource;
 		private System.Windows.Forms.TabControl ey;
 		private System.Windows.Forms.TabPage tabDesign;
@@ -220,7 +220,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			string html = ASource ?? "";
 			if (!string.IsNullOrEmpty(AFile) && File.Exists(AFile))
 				html = File.ReadAllText(AFile);
-			lo.LoadHtml(ToDesignObject(html), !string.IsNullOrEmpty(AFile) ? AFile : ARoot);
+			htmlEditor.LoadHtml(ToDesignObject(html), !string.IsNullOrEmpty(AFile) ? AFile : ARoot);
 			em = false;
 			ny = 0;
 		}
@@ -259,7 +259,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			if (AStructure == "")
 				AStructure = "<html><head><title></title></head><body></body></html>";
-			lo.LoadHtml(AStructure, ABaseUrl);
+			htmlEditor.LoadHtml(AStructure, ABaseUrl);
 			em = true;
 		}
 
@@ -285,16 +285,16 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void menuItemActivateHelpLine_Click(object sender, EventArgs e)
 		{
-			Comzept.Genesis.NetRix.WebEditing.Behaviors.HelpLine.HelpLine helpLine = lo.HelpLine;
+			Comzept.Genesis.NetRix.WebEditing.Behaviors.HelpLine.HelpLine helpLine = htmlEditor.HelpLine;
 			helpLine.SnapElements = true;
 			helpLine.SnapEnabled = true;
-			lo.ActivateHelpLine();
+			htmlEditor.ActivateHelpLine();
 		}
 
 		/// <summary>Shows the element under the caret in the property inspector.</summary>
 		private void mProp_Click(object sender, EventArgs e)
 		{
-			IElement element = lo.Selection.Element;
+			IElement element = htmlEditor.Selection.Element;
 			if (element != null)
 				SetPropertyGrid(element);
 			mShowInspector_Click(sender, e);
@@ -374,24 +374,24 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.tmrHTMLShow.Tick += new System.EventHandler(this.tmrHTMLShow_Tick);
 
 			// 
-			// lo: the document
+			// htmlEditor: the document
 			// 
-			this.lo = new Comzept.Genesis.NetRix.HtmlEditor();
-			this.lo.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.lo.Name = "lo";
-			this.lo.SelectionChanged += new SelectionChangedEventHandler(this.OnSelectionChangedHandler);
-			this.lo.HtmlElementChanged += new HtmlElementChangedEventHandler(this.OnHtmlElementChangedHandler);
-			this.lo.ShowContextMenu += new ShowContextMenuEventHandler(this.OnShowContextMenu);
-			this.lo.HtmlMouse += new HtmlMouseEventHandler(this.OnMouseDetectedHandler);
-			this.lo.HtmlKey += new HtmlKeyEventHandler(this.OnKeyDetectedHandler);
-			this.lo.ReadyStateChanged += new ReadyStateChangedEventHandler(this.OnQStateChange);
-			this.lo.DocumentChanged += new System.EventHandler(this.HtmlEditor_DocumentChanged);
-			this.lo.DocumentChanged += new System.EventHandler(this.HtmlEditor_DocumentChanged_1);
-			this.lo.Loaded += new LoadEventHandler(this.htmlEditor_Loaded);
-			this.lo.TableFormatter.TableLoaded += new TableEventHandler(this.TableFormatter_TableLoaded);
-			this.lo.TableFormatter.TableUnloaded += new TableEventHandler(this.TableFormatter_TableUnloaded);
-			this.lo.TableFormatter.CellSelectionChanged += new TableCellSelectionEventHandler(this.TableFormatter_CellSelectionChanged);
-			this.lo.TableFormatter.CellsMerged += new TableCellSelectionEventHandler(this.TableFormatter_CellsMerged);
+			this.htmlEditor = new Comzept.Genesis.NetRix.HtmlEditor();
+			this.htmlEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.htmlEditor.Name = "lo";
+			this.htmlEditor.SelectionChanged += new SelectionChangedEventHandler(this.OnSelectionChangedHandler);
+			this.htmlEditor.HtmlElementChanged += new HtmlElementChangedEventHandler(this.OnHtmlElementChangedHandler);
+			this.htmlEditor.ShowContextMenu += new ShowContextMenuEventHandler(this.OnShowContextMenu);
+			this.htmlEditor.HtmlMouse += new HtmlMouseEventHandler(this.OnMouseDetectedHandler);
+			this.htmlEditor.HtmlKey += new HtmlKeyEventHandler(this.OnKeyDetectedHandler);
+			this.htmlEditor.ReadyStateChanged += new ReadyStateChangedEventHandler(this.OnQStateChange);
+			this.htmlEditor.DocumentChanged += new System.EventHandler(this.HtmlEditor_DocumentChanged);
+			this.htmlEditor.DocumentChanged += new System.EventHandler(this.HtmlEditor_DocumentChanged_1);
+			this.htmlEditor.Loaded += new LoadEventHandler(this.htmlEditor_Loaded);
+			this.htmlEditor.TableFormatter.TableLoaded += new TableEventHandler(this.TableFormatter_TableLoaded);
+			this.htmlEditor.TableFormatter.TableUnloaded += new TableEventHandler(this.TableFormatter_TableUnloaded);
+			this.htmlEditor.TableFormatter.CellSelectionChanged += new TableCellSelectionEventHandler(this.TableFormatter_CellSelectionChanged);
+			this.htmlEditor.TableFormatter.CellsMerged += new TableCellSelectionEventHandler(this.TableFormatter_CellsMerged);
 			this.txtSource = new QWhale.Editor.SyntaxEdit();
 			this.txtSource.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.txtSource.Name = "txtSource";
@@ -404,7 +404,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.tabDesign = new System.Windows.Forms.TabPage("Design");
 			this.tabSource = new System.Windows.Forms.TabPage("HTML");
 			this.tabSummary = new System.Windows.Forms.TabPage("Title and summary");
-			this.tabDesign.Controls.Add(this.lo);
+			this.tabDesign.Controls.Add(this.htmlEditor);
 			this.tabSource.Controls.Add(this.txtSource);
 			this.lblTitle = new System.Windows.Forms.Label();
 			this.lblTitle.SetBounds(8, 12, 64, 16);

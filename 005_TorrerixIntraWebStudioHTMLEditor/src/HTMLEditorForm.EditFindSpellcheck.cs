@@ -160,13 +160,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 			if (d3df1734acac4a36.WithReplace) 
 			{
-				int cnt = lo.Replace(d3df1734acac4a36.Search, "ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
-				cnt = lo.Replace("ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Replace, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
+				int cnt = htmlEditor.Replace(d3df1734acac4a36.Search, "ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
+				cnt = htmlEditor.Replace("ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Replace, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
 				MessageBox.Show(cnt.ToString() + " replace(s)."); 
 			} 
 			else 
 			{
-				bool b = lo.Find(d3df1734acac4a36.Search, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);  
+				bool b = htmlEditor.Find(d3df1734acac4a36.Search, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);  
 				if (!b)
 				{
 					string m = "Cannot find " + d3df1734acac4a36.Search + ".";
@@ -192,13 +192,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				
 			if (d3df1734acac4a36.WithReplace) 
 			{
-				int cnt = lo.Replace(d3df1734acac4a36.Search, "ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
-				cnt = lo.Replace("ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Replace, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
+				int cnt = htmlEditor.Replace(d3df1734acac4a36.Search, "ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
+				cnt = htmlEditor.Replace("ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Replace, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
 				MessageBox.Show(cnt.ToString() + " replace(s)."); 
 			} 
 			else 
 			{
-				bool b = lo.Find(d3df1734acac4a36.Search, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);  
+				bool b = htmlEditor.Find(d3df1734acac4a36.Search, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);  
 				if (!b)
 				{
 					string m = "Cannot find " + d3df1734acac4a36.Search + ".";

@@ -30,10 +30,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
     private void UpdateStyleSheetComboboxes()
     {
-      a12a92ed19517b1a.SelectedItem = lo.TextFormatting.GetHtmlFormat();
-      nu.Text = lo.TextFormatting.FontName;
+      a12a92ed19517b1a.SelectedItem = htmlEditor.TextFormatting.GetHtmlFormat();
+      nu.Text = htmlEditor.TextFormatting.FontName;
 
-      FontUnit size = lo.TextFormatting.FontSize;
+      FontUnit size = htmlEditor.TextFormatting.FontSize;
       int index = -1;
       FontUnit fu = size;
       switch (fu.Type)
@@ -89,7 +89,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
         ed1baa483ab4c82d.Pushed = false;
 
         // Select tagname in Path
-        ElementCollection parents = lo.Selection.GetParentHierarchy(e.CurrentElement);
+        ElementCollection parents = htmlEditor.Selection.GetParentHierarchy(e.CurrentElement);
         parents.Insert(0, elem);
         foreach (IElement parent in parents)
         {
@@ -127,7 +127,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
     {
       bb9dcc48f8475347.Visible = (false);
       e9b6a80334ba1e3e.Visible = (false);
-      Element elem = (Element)lo.Selection.Element;
+      Element elem = (Element)htmlEditor.Selection.Element;
       if (isVarVariable(elem))
       {
         return;
@@ -136,12 +136,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       gi.Text = "Tag Lines for &lt;" + elem.ToString() + "&gt;";
       this.becfb3539118d797.Visible = gi.Checked;
 
-      ez.Show((Control)lo, e.Location);
+      ez.Show((Control)htmlEditor, e.Location);
     }
 
     private void OnMouseDetectedHandler(object sender, HtmlMouseEventArgs e)
     {
-      if (!(e.ElementUnderPointer == null) && !(lo.Document.ActiveElement == null))
+      if (!(e.ElementUnderPointer == null) && !(htmlEditor.Document.ActiveElement == null))
       {
         if (e.EventType == MouseEventType.MouseClick)
         {
@@ -158,7 +158,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
     {
       IElement elem = e.ElementUnderPointer;
 
-      if ((elem == null) || (lo.Document.ActiveElement == null))
+      if ((elem == null) || (htmlEditor.Document.ActiveElement == null))
       {
         return;
       }

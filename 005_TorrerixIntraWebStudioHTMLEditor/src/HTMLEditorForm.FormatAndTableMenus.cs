@@ -15,101 +15,101 @@ using Comzept.Genesis.NetRix.Events;
 public partial class HTMLEditorForm : FormTemplateMain {
 
     private void miBackColor_Click(object sender, EventArgs e) {
-        Color color = lo.TextFormatting.BackColor;
+        Color color = htmlEditor.TextFormatting.BackColor;
         ik.Color = color;
         if (ik.ShowDialog() == DialogResult.OK)
-            lo.TextFormatting.BackColor = ik.Color;
+            htmlEditor.TextFormatting.BackColor = ik.Color;
     }
 
     private void miForeColor_Click(object sender, EventArgs e) {
-        Color color = lo.TextFormatting.ForeColor;
+        Color color = htmlEditor.TextFormatting.ForeColor;
         ik.Color = color;
         if (ik.ShowDialog() == DialogResult.OK)
-            lo.TextFormatting.ForeColor = ik.Color;
+            htmlEditor.TextFormatting.ForeColor = ik.Color;
     }
 
     private void miParagraph_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.P);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.P);
     }
     private void miPre_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.Pre);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.Pre);
     }
     private void miPre1_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.Blockquote);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.Blockquote);
     }
     private void miPre2_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.Address);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.Address);
     }
     private void miPre3_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.Div);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.Div);
     }
 
     private void miHeader1_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.H1);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.H1);
     }
     private void miHeader2_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.H2);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.H2);
     }
     private void miHeader3_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.H3);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.H3);
     }
     private void miHeader4_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.H4);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.H4);
     }
     private void miHeader5_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.H5);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.H5);
     }
     private void miHeader6_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.H6);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.H6);
     }
     private void miListItem_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetHtmlFormat(HtmlFormat.Li);
+        htmlEditor.TextFormatting.SetHtmlFormat(HtmlFormat.Li);
     }
 
     private void miNewOrderedList_Click(object sender, EventArgs e) {
-        lo.Document.CreateOrderedList();
+        htmlEditor.Document.CreateOrderedList();
     }
     private void miNewUnorderedList_Click(object sender, EventArgs e) {
-        lo.Document.CreateUnorderedList();
+        htmlEditor.Document.CreateUnorderedList();
     }
 
     private void miBold_Click(object sender, EventArgs e) {
-        lo.TextFormatting.ToggleBold();
+        htmlEditor.TextFormatting.ToggleBold();
     }
     private void miItalics_Click(object sender, EventArgs e) {
-        lo.TextFormatting.ToggleItalics();
+        htmlEditor.TextFormatting.ToggleItalics();
     }
     private void miUnderline_Click(object sender, EventArgs e) {
-        lo.TextFormatting.ToggleUnderline();
+        htmlEditor.TextFormatting.ToggleUnderline();
     }
     private void miStike_Click(object sender, EventArgs e) {
-        lo.TextFormatting.ToggleStrikethrough();
+        htmlEditor.TextFormatting.ToggleStrikethrough();
     }
     private void miSubscript_Click(object sender, EventArgs e) {
-        lo.TextFormatting.ToggleSubscript();
+        htmlEditor.TextFormatting.ToggleSubscript();
     }
     private void miSuperscript_Click(object sender, EventArgs e) {
-        lo.TextFormatting.ToggleSuperscript();
+        htmlEditor.TextFormatting.ToggleSuperscript();
     }
 
     private void miLeft_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetAlignment(Alignment.Left);
+        htmlEditor.TextFormatting.SetAlignment(Alignment.Left);
     }
     private void miCenter_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetAlignment(Alignment.Center);
+        htmlEditor.TextFormatting.SetAlignment(Alignment.Center);
     }
     private void miRight_Click(object sender, EventArgs e) {
-        lo.TextFormatting.SetAlignment(Alignment.Right);
+        htmlEditor.TextFormatting.SetAlignment(Alignment.Right);
     }
     private void miIndent_Click(object sender, EventArgs e) {
-        lo.TextFormatting.Indent();
+        htmlEditor.TextFormatting.Indent();
     }
     private void miUnindent_Click(object sender, EventArgs e) {
-        lo.TextFormatting.UnIndent();
+        htmlEditor.TextFormatting.UnIndent();
     }
     private void miOff_Click(object sender, EventArgs e) {
         miGlyphClick(ip);
-        lo.GlyphsVisible = false;
+        htmlEditor.GlyphsVisible = false;
     }
     private void miGlyphClick(MenuItem sender) {
         ip.Checked = false;
@@ -120,74 +120,74 @@ public partial class HTMLEditorForm : FormTemplateMain {
         cf52b649c51ea091.Checked = false;
         da6713eadcaedd7d.Checked = false;
         sender.Checked = true;
-        lo.GlyphsVisible = true;
+        htmlEditor.GlyphsVisible = true;
     }
     private void miAll_Click(object sender, EventArgs e) {
-        lo.GlyphKind = HtmlGlyphsKind.AllTags;
+        htmlEditor.GlyphKind = HtmlGlyphsKind.AllTags;
         miGlyphClick(gb);
     }
     private void miBlockGlyph_Click(object sender, EventArgs e) {
-        lo.GlyphKind = HtmlGlyphsKind.ScriptTags;
+        htmlEditor.GlyphKind = HtmlGlyphsKind.ScriptTags;
         miGlyphClick(gc);
     }
     private void miInline_Click(object sender, EventArgs e) {
-        lo.GlyphKind = HtmlGlyphsKind.StyleTags;
+        htmlEditor.GlyphKind = HtmlGlyphsKind.StyleTags;
         miGlyphClick(gd);
     }
     private void miTable_Click(object sender, EventArgs e) {
-        lo.GlyphKind = HtmlGlyphsKind.CommentTags;
+        htmlEditor.GlyphKind = HtmlGlyphsKind.CommentTags;
         miGlyphClick(ge);
     }
     private void miOverlap_Click(object sender, EventArgs e) {
-        lo.GlyphKind = HtmlGlyphsKind.AreaTags;
+        htmlEditor.GlyphKind = HtmlGlyphsKind.AreaTags;
         miGlyphClick(cf52b649c51ea091);
     }
     private void miUnknownGlyph_Click(object sender, EventArgs e) {
-        lo.GlyphKind = HtmlGlyphsKind.UnknownTags;
+        htmlEditor.GlyphKind = HtmlGlyphsKind.UnknownTags;
         miGlyphClick(da6713eadcaedd7d);
     }
 
     private void miRemoveCaption_Click(object sender, EventArgs e) {
-        lo.TableFormatter.RemoveCaption();
+        htmlEditor.TableFormatter.RemoveCaption();
     }
     private void miAddCaption_Click(object sender, EventArgs e) {
-        CaptionElement caption = lo.TableFormatter.AddCaption();
+        CaptionElement caption = htmlEditor.TableFormatter.AddCaption();
         caption.Content = "[Add Caption]";
     }
     private void miMergeCellUp_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.MergeUp();
+        htmlEditor.TableFormatter.MergeUp();
     }
     private void miMergeCellDown_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.MergeDown();
+        htmlEditor.TableFormatter.MergeDown();
     }
     private void miDeleteCell_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.DeleteCell();
+        htmlEditor.TableFormatter.DeleteCell();
     }
     private void miInsertCell_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.InsertCell();
+        htmlEditor.TableFormatter.InsertCell();
     }
     private void miSplitCellsVertically_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.SplitVertical();
+        htmlEditor.TableFormatter.SplitVertical();
     }
     private void miMergeCellRight_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.MergeRight();
+        htmlEditor.TableFormatter.MergeRight();
     }
     private void miSplitCellsHorizontally_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.SplitHorizontal();
+        htmlEditor.TableFormatter.SplitHorizontal();
     }
     private void miDeleteRow_Click(object sender, EventArgs e) {
         if (ek == null) {
@@ -223,12 +223,12 @@ public partial class HTMLEditorForm : FormTemplateMain {
             return;
         }
 
-        lo.TableFormatter.MergeCells();
+        htmlEditor.TableFormatter.MergeCells();
     }
     private void miMergeCellLeft_Click(object sender, EventArgs e) {
         if (ek == null)
             MessageBox.Show("You must click a table cell to access this functionality");
-        lo.TableFormatter.MergeLeft();
+        htmlEditor.TableFormatter.MergeLeft();
     }
 
     private void sbPanels_DrawItem(object sender, StatusBarDrawItemEventArgs ea) {
@@ -290,7 +290,7 @@ public partial class HTMLEditorForm : FormTemplateMain {
     }
     private void miInsertIFrame_Click(object sender, EventArgs e) {
         if (f755851caa57a0e2.ShowDialog() == DialogResult.OK) {
-            IFrameElement f = (IFrameElement)this.lo.Document.InsertIFrame();
+            IFrameElement f = (IFrameElement)this.htmlEditor.Document.InsertIFrame();
             // Set the url on the iframe to the inserted node
             f.src = f755851caa57a0e2.FileName;
 
@@ -315,6 +315,6 @@ public partial class HTMLEditorForm : FormTemplateMain {
         DialogResult dr = MessageBox.Show("Kick off navigation to " + p + "?", "Confirm", MessageBoxButtons.YesNo);
 
         if (dr == DialogResult.Yes)
-            lo.LoadUrl(p);
+            htmlEditor.LoadUrl(p);
     }
 }

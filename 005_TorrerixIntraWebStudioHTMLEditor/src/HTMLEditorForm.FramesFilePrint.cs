@@ -21,7 +21,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void MenuItem1_Click(object sender, System.EventArgs e)
 		{
-			nz = lo.HtmlFrames;
+			nz = htmlEditor.HtmlFrames;
 			
 			if (nz == null) 
 			{
@@ -34,8 +34,8 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 				nz.ActivateFrames();
 				
 				nz.OnFrameActivated += new FrameActivatedHandler(frameset_OnFrameActivated);
-				lo.ShowContextMenu -= new ShowContextMenuEventHandler(OnShowContextMenu);
-				lo.ShowContextMenu += new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
+				htmlEditor.ShowContextMenu -= new ShowContextMenuEventHandler(OnShowContextMenu);
+				htmlEditor.ShowContextMenu += new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
 				
 				foreach (HtmlFrameSet.FrameWindow frame in nz.FrameCollection) 
 				{
@@ -51,8 +51,8 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			else
 			{
 				nz.OnFrameActivated -= new FrameActivatedHandler(frameset_OnFrameActivated);
-				lo.ShowContextMenu -= new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
-				lo.ShowContextMenu += new ShowContextMenuEventHandler(OnShowContextMenu);
+				htmlEditor.ShowContextMenu -= new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
+				htmlEditor.ShowContextMenu += new ShowContextMenuEventHandler(OnShowContextMenu);
 				nz.DeactivateFrames();
 				e57e436aef79d418.Checked = false;
 				f8dfffe1b5b8fac5.Enabled = false;
@@ -99,7 +99,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			e9b6a80334ba1e3e.MenuItems.Add(new MenuItem(StringResources.String294, new EventHandler(frameSetContentEditable_Click)));
 			e9b6a80334ba1e3e.MenuItems.Add(new MenuItem(StringResources.String293, new EventHandler(frameAttachBehavior_Click)));
 			e9b6a80334ba1e3e.MenuItems.Add(new MenuItem(StringResources.String295, new EventHandler(frameSetGetBodyContent_Click)));
-			ez.Show(lo, e.Location);
+			ez.Show(htmlEditor, e.Location);
 		}
 		
 		private void frameSetContentEditable_Click(object sender, EventArgs e)
@@ -168,7 +168,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			{
 				if (File.Exists(ea13c5731a94d3d3.FileName))
 				{
-					lo.LoadUrl(ea13c5731a94d3d3.FileName);
+					htmlEditor.LoadUrl(ea13c5731a94d3d3.FileName);
 				}
 			}			
 		}
@@ -182,22 +182,22 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			MenuItem3_Click_1(sender,e);
 			b44c7c15d45d98f2.Buttons[0].Pushed = false;
-			lo.DesignModeEnabled = false;
+			htmlEditor.DesignModeEnabled = false;
 		}		
 		
 		private void MenuItem9_Click(object sender, System.EventArgs e)
 		{
-			lo.PrintImmediately();
+			htmlEditor.PrintImmediately();
 		}
 		
 		private void MenuItem10_Click(object sender, System.EventArgs e)
 		{
-			lo.PrintWithPreview();
+			htmlEditor.PrintWithPreview();
 		}
 		
 		private void MenuItem12_Click(object sender, System.EventArgs e)
 		{
-			lo.PrintPageSetup();
+			htmlEditor.PrintPageSetup();
 		}
 		
 		private void PageSetupAndPrint_Click(object sender, EventArgs e)
@@ -214,12 +214,12 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 				bool showPageSetup = File.Exists(templatePath);
 				if (showPageSetup) 
 				{
-					lo.PrintWithPreview(templatePath);
+					htmlEditor.PrintWithPreview(templatePath);
 				}
 			} 
 			else if (result == DialogResult.Abort) 
 			{
-				lo.PrintPageSetup();
+				htmlEditor.PrintPageSetup();
 				PageSetupAndPrint_Click(sender, e);
 			}
 		}
@@ -241,7 +241,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 					}
 					else
 					{
-						rawHtml = cleanWordSpecificTags(lo.GetRawHtml());
+						rawHtml = cleanWordSpecificTags(htmlEditor.GetRawHtml());
 					}
 					if (Provider.ShouldShowSummaryPage())
 					{
@@ -268,13 +268,13 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		private void SaveEditorFormattedHtml(string fileName, HtmlFormatterOptions options)
 		{
 			FileStream outStream = new FileStream(fileName,FileMode.Create);
-			lo.SaveFormattedHtml(outStream,options);
+			htmlEditor.SaveFormattedHtml(outStream,options);
 			outStream.Close();
 		}
 
 		private void MenuItem16_Click(object sender, System.EventArgs e)
 		{
-			string strHTML = cleanWordSpecificTags(lo.GetRawHtml());
+			string strHTML = cleanWordSpecificTags(htmlEditor.GetRawHtml());
 			txtSource.Text = strHTML;
 			ey.SelectedIndex = 1;
 		}
@@ -290,9 +290,9 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			switch (e.Button.Tag.ToString()) 
 			{
 				case "Cut":
-					lo.SendIDMCommand(2301); break;
+					htmlEditor.SendIDMCommand(2301); break;
 				case "Copy":
-					lo.SendIDMCommand(2300); break;
+					htmlEditor.SendIDMCommand(2300); break;
 				case "Undo":
 					System.Windows.Forms.MessageBox.Show(StringResources.String322); break;
 				case "Redo":

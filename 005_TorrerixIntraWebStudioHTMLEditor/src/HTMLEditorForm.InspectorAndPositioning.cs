@@ -56,7 +56,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void OnEntityChanged(object sender, EntityEventArgs e)
 		{
-			lo.Document.InsertHtml(e.Entity,false);
+			htmlEditor.Document.InsertHtml(e.Entity,false);
 		}
 
 
@@ -69,7 +69,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private void HtmlEditor_DocumentChanged_1(object sender, EventArgs e)
 		{
 			if (!em)
-				em = lo.IsDirty;
+				em = htmlEditor.IsDirty;
 
 			fu.Text = (em) ? "*Document changed" : "Document changed";
 		}
@@ -135,8 +135,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				bab0239a8d11abdc.Items.Clear();
 				mm.Items.Clear();
 
-				a6c70ae95ecb828c = lo.Selection.GetParentHierarchy(element);
-				el = lo.Selection.GetChildHierarchy(element);
+				a6c70ae95ecb828c = htmlEditor.Selection.GetParentHierarchy(element);
+				el = htmlEditor.Selection.GetChildHierarchy(element);
 				bab0239a8d11abdc.BeginUpdate();
 				mm.BeginUpdate();
 				bab0239a8d11abdc.Enabled = false;
@@ -179,12 +179,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void BringToFrontMenu_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.BringToFront();
+			htmlEditor.Selection.BringToFront();
 		}
 
 		private void SendToBackMenu_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.SendToBack();
+			htmlEditor.Selection.SendToBack();
 		}
 
 		private void onSnapmenuItemClick(object sender, System.EventArgs e)
@@ -193,10 +193,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			bool showGrid = ks.Checked;
 
 			menu.Checked = !showGrid;
-			lo.AbsolutePositioningEnabled = ks.Checked;
-			lo.MultipleSelectionEnabled = ks.Checked;
-			lo.GridVisible = ks.Checked;
-			lo.SnapEnabled = ks.Checked;
+			htmlEditor.AbsolutePositioningEnabled = ks.Checked;
+			htmlEditor.MultipleSelectionEnabled = ks.Checked;
+			htmlEditor.GridVisible = ks.Checked;
+			htmlEditor.SnapEnabled = ks.Checked;
 
 			ky.Pushed = ks.Checked;
 			kz.Pushed = ks.Checked;
@@ -216,12 +216,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void bringToFrontMenuItemClick(object sender, System.EventArgs e)
 		{
-			lo.Selection.BringToFront();
+			htmlEditor.Selection.BringToFront();
 		}
 
 		private void sendToBackMenuItemClick(object sender, System.EventArgs e)
 		{
-			lo.Selection.SendToBack();
+			htmlEditor.Selection.SendToBack();
 		}
 
 
@@ -229,22 +229,22 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		#region Alignment Handlers
 		private void AlignLeftMenu_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.AlignLeft();
+			htmlEditor.Selection.AlignLeft();
 		}
 
 		private void AlignRightMenu_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.AlignRight();
+			htmlEditor.Selection.AlignRight();
 		}
 
 		private void AlignTopMenu_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.AlignTop();
+			htmlEditor.Selection.AlignTop();
 		}
 
 		private void AlignBottomMenu_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.AlignBottom();
+			htmlEditor.Selection.AlignBottom();
 		}
 
 		#endregion
@@ -255,28 +255,28 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			switch (tag)
 			{
 				case "BringToFront":
-					lo.Selection.BringToFront();
+					htmlEditor.Selection.BringToFront();
 					break;
 				case "SendToBack":
-					lo.Selection.SendToBack();
+					htmlEditor.Selection.SendToBack();
 					break;
 				case "AlignLeft":
-					lo.Selection.AlignLeft();
+					htmlEditor.Selection.AlignLeft();
 					break;
 				case "AlignRight":
-					lo.Selection.AlignRight();
+					htmlEditor.Selection.AlignRight();
 					break;
 				case "AlignHorizontalCenter":
-					lo.Selection.AlignHorizontalCenter();
+					htmlEditor.Selection.AlignHorizontalCenter();
 					break;
 				case "AlignTop":
-					lo.Selection.AlignTop();
+					htmlEditor.Selection.AlignTop();
 					break;
 				case "AlignBottom":
-					lo.Selection.AlignBottom();
+					htmlEditor.Selection.AlignBottom();
 					break;
 				case "AlignVerticalCenter":
-					lo.Selection.AlignVerticalCenter();
+					htmlEditor.Selection.AlignVerticalCenter();
 					break;
 				case "AbsolutePosition":
 					bool bl = !this.lh.Pushed;

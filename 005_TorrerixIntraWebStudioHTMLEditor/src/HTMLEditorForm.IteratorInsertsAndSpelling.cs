@@ -127,7 +127,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		}
 
 		private void dictionary_DictionaryLoading( object sender, EventArgs e ) {
-			lo.SpellChecker.BackgroundService = false;
+			htmlEditor.SpellChecker.BackgroundService = false;
 		}
 
 		#endregion
@@ -159,15 +159,15 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		public void StartBackgoundSpellingCheck( bool AEnable ) {
 			try {
 				if (AEnable) {
-					lo.SpellChecker.WordChecker += new WordCheckerHandler( theHtmlEditor_WordChecker );
-					lo.SpellChecker.WordCheckerStop += new WordCheckerStopHandler( theHtmlEditor_WordCheckerStop );
+					htmlEditor.SpellChecker.WordChecker += new WordCheckerHandler( theHtmlEditor_WordChecker );
+					htmlEditor.SpellChecker.WordCheckerStop += new WordCheckerStopHandler( theHtmlEditor_WordCheckerStop );
 					//Start it
-					lo.SpellChecker.BackgroundService = true;
-					lo.SpellChecker.DoWordCheckingHighlights( lo.SpellChecker.HighLightStyle, true );
+					htmlEditor.SpellChecker.BackgroundService = true;
+					htmlEditor.SpellChecker.DoWordCheckingHighlights( htmlEditor.SpellChecker.HighLightStyle, true );
 				}
 				else {
-					lo.SpellChecker.BackgroundService = false;
-					lo.SpellChecker.RemoveWordCheckingHighlights();
+					htmlEditor.SpellChecker.BackgroundService = false;
+					htmlEditor.SpellChecker.RemoveWordCheckingHighlights();
 				}
 			}
 			catch{
@@ -270,7 +270,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 		private void cboStyle_SelectedIndexChanged( object sender, EventArgs e) {
 			if (this.a12a92ed19517b1a.SelectedIndex > -1) {
-				lo.TextFormatting.SetHtmlFormat( (HtmlFormat)a12a92ed19517b1a.SelectedItem );
+				htmlEditor.TextFormatting.SetHtmlFormat( (HtmlFormat)a12a92ed19517b1a.SelectedItem );
 			}
 		}
 		private void cboSize_KeyPress( object sender, KeyPressEventArgs e)
@@ -310,18 +310,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 						fu = FontUnit.Medium;
 						break;
 				}
-				lo.TextFormatting.FontSize = fu;
+				htmlEditor.TextFormatting.FontSize = fu;
 			}
 		}
 		private void cboName_SelectedIndexChanged( object sender, EventArgs e)
 		{
-			lo.TextFormatting.FontName = this.nu.Text;
+			htmlEditor.TextFormatting.FontName = this.nu.Text;
 			UpdateStyleSheetComboboxes();
 		}
 		private void cboName_KeyPress( object sender, KeyPressEventArgs e)
 		{
 			if( e.KeyChar == '\r'){
-				lo.TextFormatting.FontName = this.nu.Text;
+				htmlEditor.TextFormatting.FontName = this.nu.Text;
 				UpdateStyleSheetComboboxes();
 			}
 		}
@@ -386,7 +386,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 			while (this.ez.MenuItems[0] != e0ccf0b9168b123d){
 				this.ez.MenuItems.RemoveAt( 0);
 			}
-			string spellWord = this.lo.SpellChecker.WordUnderPointer( false );
+			string spellWord = this.htmlEditor.SpellChecker.WordUnderPointer( false );
 			if(IsWordKnown( spellWord ))
 			{
 				this.nw.Visible = false;
@@ -420,12 +420,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		}
 		private void ChangeOccurance_Click( object sender, EventArgs e)
 		{
-			this.lo.SpellChecker.ReplaceWordUnderPointer( false, ((MenuItem)sender).Text );
+			this.htmlEditor.SpellChecker.ReplaceWordUnderPointer( false, ((MenuItem)sender).Text );
 		}
 
 		private void tlbInsertLink_Click(object sender, EventArgs e)
 		{
-            lo.Document.InsertInputButton();
+            htmlEditor.Document.InsertInputButton();
 		}
 
 		private class HatchBehavior: BaseBehavior {

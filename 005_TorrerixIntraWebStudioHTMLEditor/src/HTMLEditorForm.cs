@@ -110,7 +110,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       string state;
 
-      InternetConnectState connection = lo.GetConnectionState();
+      InternetConnectState connection = htmlEditor.GetConnectionState();
       int flags = (int)connection;
       state = string.Intern(
         Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 410916541))
@@ -144,7 +144,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     private void BeAbsoluteMenu_Click(object sender, EventArgs e)
     {
       gi.Checked = !gi.Checked;
-      lo.AbsolutePositioningEnabled = gi.Checked;
+      htmlEditor.AbsolutePositioningEnabled = gi.Checked;
     }
     //---------------------------------------------------------------------
     private void SwitchChecked(object sender, System.EventArgs e)
@@ -159,7 +159,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       go.Enabled                  = state;
       df02672978c33467.Enabled    = state;
 
-      lo.DesignModeEnabled        = state;
+      htmlEditor.DesignModeEnabled        = state;
 
       la.Enabled                  = state;
       fdd180d41936818b.Enabled    = state;
@@ -189,23 +189,23 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
             SetEditMenu(false);
           break;
         case "show_grid":
-          lo.GridVisible = e.Button.Pushed;
+          htmlEditor.GridVisible = e.Button.Pushed;
           if (!e.Button.Pushed)
           {
             b44c7c15d45d98f2.Buttons[3].Pushed = false;
-            lo.SnapEnabled = false;
+            htmlEditor.SnapEnabled = false;
           }
           break;
         case "snap_grid":
-          lo.SnapEnabled = e.Button.Pushed;
+          htmlEditor.SnapEnabled = e.Button.Pushed;
           if (e.Button.Pushed)
           {
             b44c7c15d45d98f2.Buttons[2].Pushed = true;
-            lo.GridVisible = true;
+            htmlEditor.GridVisible = true;
           }
           break;
         case "show_border":
-          lo.BordersVisible = e.Button.Pushed;
+          htmlEditor.BordersVisible = e.Button.Pushed;
           break;
         case "element_helpline":
           if (ip.Checked)
@@ -216,24 +216,24 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
         case "show_helpline":
           if (e.Button.Pushed)
           {
-            WebEditing.Behaviors.HelpLine.HelpLine helpLine = lo.HelpLine;
+            WebEditing.Behaviors.HelpLine.HelpLine helpLine = htmlEditor.HelpLine;
             helpLine.SnapElements = true;
             helpLine.SnapEnabled = true;
-            lo.ActivateHelpLine();
+            htmlEditor.ActivateHelpLine();
           }
           else
           {
-            lo.DeactivateHelpLine();
+            htmlEditor.DeactivateHelpLine();
           }
           break;
         case "element_multisel":
-          lo.MultipleSelectionEnabled = e.Button.Pushed;
+          htmlEditor.MultipleSelectionEnabled = e.Button.Pushed;
           break;
         case "element_abs":
-          lo.AbsolutePositioningEnabled = e.Button.Pushed;
+          htmlEditor.AbsolutePositioningEnabled = e.Button.Pushed;
           break;
         case "element_linkcss":
-          lo.LinkedStylesheetsEnabled = e.Button.Pushed;
+          htmlEditor.LinkedStylesheetsEnabled = e.Button.Pushed;
           break;
         case "element_table":
           if (e.Button.Pushed)
@@ -248,15 +248,15 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
             tdprops.SliderActivated = io.Checked;
             tdprops.ProcessTABKey = true; // Enable the TAB-Key for the table-control
 
-            lo.ActivateTableDesigner(tdprops);
+            htmlEditor.ActivateTableDesigner(tdprops);
           }
           else
           {
-            lo.DeactivateTableDesigner();
+            htmlEditor.DeactivateTableDesigner();
           }
           break;
         case "element_autourl":
-          lo.AutoUrlModeEnabled = e.Button.Pushed;
+          htmlEditor.AutoUrlModeEnabled = e.Button.Pushed;
           break;
       }
     }
@@ -269,11 +269,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       if (command == 
         string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
         "", 1833727741))
-       ) lo.Redo();
+       ) htmlEditor.Redo();
       else if (command == 
         string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
         "", 631463501))
-        ) lo.Delete();
+        ) htmlEditor.Delete();
       else if (command == 
         string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
         "", 1765088402))
@@ -283,18 +283,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     //---------------------------------------------------------------------
     private void toolBarButton4_Click(object sender, System.EventArgs e)
     {
-      if (lo.CanRedo)
-        lo.Redo();
+      if (htmlEditor.CanRedo)
+        htmlEditor.Redo();
     }
     //---------------------------------------------------------------------
     private void toolBarButton13_Click(object sender, System.EventArgs e)
     {
-      lo.Selection.ClearSelection();
+      htmlEditor.Selection.ClearSelection();
     }
     //---------------------------------------------------------------------
     private void toolBarButton14_Click(object sender, System.EventArgs e)
     {
-      lo.Delete();
+      htmlEditor.Delete();
     }
     //---------------------------------------------------------------------
     private void menuItemFind_Click(object sender, System.EventArgs e)
@@ -303,7 +303,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
         if (d3df1734acac4a36 != null)
         {
-          bool found = lo.Find(d3df1734acac4a36.Search, 
+          bool found = htmlEditor.Find(d3df1734acac4a36.Search, 
             d3df1734acac4a36.Match, d3df1734acac4a36.Word, 
             d3df1734acac4a36.Up);
           if (!found)
@@ -324,21 +324,21 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       
       EditTag attributeEditor = new EditTag();
 
-      string sOuterHtml = lo.Selection.GetOuterHtml();
+      string sOuterHtml = htmlEditor.Selection.GetOuterHtml();
       attributeEditor.HtmlText = sOuterHtml;
       if (attributeEditor.ShowDialog() == DialogResult.OK)
       {
         sOuterHtml = attributeEditor.HtmlText;
-        lo.Selection.SetOuterHtml(sOuterHtml);
+        htmlEditor.Selection.SetOuterHtml(sOuterHtml);
       }
     }
     //---------------------------------------------------------------------
     private void toolBarButton6_Click(object sender, System.EventArgs e)
     {
       MetaTag MetaTagEditor = new MetaTag();
-      MetaTagEditor.MetaElements = lo.DocumentProperties.NamedMetaTags;
+      MetaTagEditor.MetaElements = htmlEditor.DocumentProperties.NamedMetaTags;
       if (MetaTagEditor.ShowDialog() == DialogResult.OK)
-        lo.DocumentProperties.NamedMetaTags = MetaTagEditor.MetaElements;
+        htmlEditor.DocumentProperties.NamedMetaTags = MetaTagEditor.MetaElements;
     }
     //---------------------------------------------------------------------
     private void toolBarButton2_Click(object sender, System.EventArgs e)

@@ -141,16 +141,16 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (0 == ny) 
 			{
 				Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions formatterOptions = new Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions(' ', 2, 100, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, false);
-				txtSource.Text = ToSerializedObject(lo.GetFormattedHtml(formatterOptions));
-				em = lo.IsDirty;
+				txtSource.Text = ToSerializedObject(htmlEditor.GetFormattedHtml(formatterOptions));
+				em = htmlEditor.IsDirty;
 			} 
 			else if (1 == ny)
 			{
 				try
 				{
 					// Deal with Unicode encodings. 
-					lo.Encoding = System.Text.Encoding.UTF8;
-					lo.LoadHtml(ToDesignObject(txtSource.Text), "");
+					htmlEditor.Encoding = System.Text.Encoding.UTF8;
+					htmlEditor.LoadHtml(ToDesignObject(txtSource.Text), "");
 					kq = false;
 				}
 				catch (Exception)
@@ -165,74 +165,74 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void toolBarButton1_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertForm();
+			htmlEditor.Document.InsertForm();
 		}
 
 		private void menuItem7_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertPreformatted();
+			htmlEditor.Document.InsertPreformatted();
 		}
 
 		private void menuItem18_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertAddress();
+			htmlEditor.Document.InsertAddress();
 		}
 
 		private void menuItem19_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertDel();
+			htmlEditor.Document.InsertDel();
 		}
 
 		private void fileUploadToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertHtml("<input type=file name=undefined>");
+			htmlEditor.Document.InsertHtml("<input type=file name=undefined>");
 		}
 
 		private void passwordToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertInputPassword();
+			htmlEditor.Document.InsertInputPassword();
 		}
 
 		private void inputTextAreaToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertAcronym();
+			htmlEditor.Document.InsertAcronym();
 		}
 
 		private void menuItemInsertIns_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertIns();
+			htmlEditor.Document.InsertIns();
 		}
 
 		private void menuItemInsertKeyboard_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertKeyboard();
+			htmlEditor.Document.InsertKeyboard();
 		}
 
 		private void menuItemInsertVariable_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertVariable();
+			htmlEditor.Document.InsertVariable();
 		}
 
 		private void menuItemInsertTeletype_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertTeletype();
+			htmlEditor.Document.InsertTeletype();
 		}
 
 		private void menuItemInsertRtlmark_Click(object sender, System.EventArgs e)
 		{
-			lo.Document.InsertBidirectionalOverride();
+			htmlEditor.Document.InsertBidirectionalOverride();
 		}
 
 		private void scriptToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			Comzept.Genesis.NetRix.WebEditing.Elements.IElement newElement = lo.Document.InsertScript();
+			Comzept.Genesis.NetRix.WebEditing.Elements.IElement newElement = htmlEditor.Document.InsertScript();
 			Comzept.Genesis.NetRix.WebEditing.Elements.ScriptElement scriptElement = (Comzept.Genesis.NetRix.WebEditing.Elements.ScriptElement)newElement;
 			scriptElement.language = string.Intern(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1084266815));
 				
 			// Try to reselect the element. 
 			try 
 			{
-				lo.Document.SetActiveElement(scriptElement, true);
+				htmlEditor.Document.SetActiveElement(scriptElement, true);
 			}
 			catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException) 
 			{
@@ -259,32 +259,32 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void menuItemInsertHidden_Click(object sender, System.EventArgs e)
 		{
-			lo.Document . InsertInputHidden (); 
+			htmlEditor.Document . InsertInputHidden (); 
 		}
 
 		private void menuItemInsertTextBox_Click(object sender, System.EventArgs e)
 		{
-			lo.Document . InsertInputTextBox ();    
+			htmlEditor.Document . InsertInputTextBox ();    
 		}
 
 		private void menuItemInsertTextArea_Click(object sender, System.EventArgs e)
 		{
-			lo.Document . InsertInputTextArea (); 
+			htmlEditor.Document . InsertInputTextArea (); 
 		}
 
 		private void inputListBoxToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			lo.Document . InsertInputListBox (); 
+			htmlEditor.Document . InsertInputListBox (); 
 		}
 
 		private void menuItemInputRadioButton_Click(object sender, System.EventArgs e)
 		{
-			lo.Document . InsertInputRadioButton (); 
+			htmlEditor.Document . InsertInputRadioButton (); 
 		}
 
 		private void menuItemInputCheckbox_Click(object sender, System.EventArgs e)
 		{
-			lo.Document . InsertInputCheckbox (); 
+			htmlEditor.Document . InsertInputCheckbox (); 
 		}
 
 		private void btnBold_toggleSourceCode(object sender, System.EventArgs e)
@@ -296,27 +296,27 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if(ed1baa483ab4c82d.Pushed) //Underline checked
 				intStyle += 4;
 
-			Font font = new Font(lo . TextFormatting.FontName, 12, (FontStyle)intStyle);
+			Font font = new Font(htmlEditor . TextFormatting.FontName, 12, (FontStyle)intStyle);
 			il.Font = font;
 			if(il.ShowDialog() == DialogResult.OK)
 			{
-				lo . TextFormatting.FontName = il.Font.Name;
+				htmlEditor . TextFormatting.FontName = il.Font.Name;
 
 				bool bBold = il.Font.Bold;                           
 
 				if(bBold != ho.Pushed)
 				{
-					lo . TextFormatting.ToggleBold();                         
+					htmlEditor . TextFormatting.ToggleBold();                         
 				}
 
 				if(il . Font  .Italic != jo.Pushed)
 				{
-					lo . TextFormatting.ToggleItalics();
+					htmlEditor . TextFormatting.ToggleItalics();
 				}
 
 				if(il . Font  .Underline != ed1baa483ab4c82d.Pushed)
 				{					
-					lo . TextFormatting.ToggleUnderline();
+					htmlEditor . TextFormatting.ToggleUnderline();
 				}
 			}
 		}
@@ -327,7 +327,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			{
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					lo.Document.InsertBookmark(dialog.BookmarkName);
+					htmlEditor.Document.InsertBookmark(dialog.BookmarkName);
 				}
 			}
 		}
@@ -337,7 +337,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			ccc6571bb87dfd03.Checked = !ccc6571bb87dfd03.Checked;
 			if (ccc6571bb87dfd03.Checked) 
 			{
-				lo.BlockDefault = Comzept.Genesis.NetRix.BlockDefaultType.DefaultIsBreak;
+				htmlEditor.BlockDefault = Comzept.Genesis.NetRix.BlockDefaultType.DefaultIsBreak;
 				jq.Checked = false;
 			}
 		}
@@ -347,39 +347,39 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			jq.Checked = !jq.Checked;
 			if (jq.Checked) 
 			{
-				lo.BlockDefault = Comzept.Genesis.NetRix.BlockDefaultType.DefaultIsParagraph;
+				htmlEditor.BlockDefault = Comzept.Genesis.NetRix.BlockDefaultType.DefaultIsParagraph;
 				ccc6571bb87dfd03.Checked = false;
 			}
 		}
 
 		private void menuItem34_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.SetHtmlFormat(Comzept.Genesis.NetRix.HtmlFormat.Normal);
+			htmlEditor.TextFormatting.SetHtmlFormat(Comzept.Genesis.NetRix.HtmlFormat.Normal);
 		}
 
 		private void menuItem20_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.WrapSelectionInSpan();
+			htmlEditor.Selection.WrapSelectionInSpan();
 		}
 
 		private void menuItem21_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.WrapSelectionInDiv();
+			htmlEditor.Selection.WrapSelectionInDiv();
 		}
 
 		private void menuItem17_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.WrapSelectionInBlockQuote();
+			htmlEditor.Selection.WrapSelectionInBlockQuote();
 		}
 
 		private void menuItem35_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.WrapSelectionInHyperlink(string.Intern(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1841450687)));
+			htmlEditor.Selection.WrapSelectionInHyperlink(string.Intern(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1841450687)));
 		}
 
 		private void menuItem37_Click(object sender, System.EventArgs e)
 		{
-			lo.Selection.RemoveHyperlink();
+			htmlEditor.Selection.RemoveHyperlink();
 		}
 
 		private void menuItemInsertImage_Click(object sender, System.EventArgs e)
@@ -388,32 +388,32 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void menuItem41_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.DirectionRtlDocument(false);
+			htmlEditor.TextFormatting.DirectionRtlDocument(false);
 		}
 
 		private void menuItem42_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.DirectionRtlDocument(true);
+			htmlEditor.TextFormatting.DirectionRtlDocument(true);
 		}
 
 		private void menuItem43_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.DirectionRtlBlock(false);
+			htmlEditor.TextFormatting.DirectionRtlBlock(false);
 		}
 
 		private void menuItem44_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.DirectionRtlBlock(true);
+			htmlEditor.TextFormatting.DirectionRtlBlock(true);
 		}
 
 		private void menuItem45_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.DirectionRtlInline(false);
+			htmlEditor.TextFormatting.DirectionRtlInline(false);
 		}
 
 		private void menuItem46_Click(object sender, System.EventArgs e)
 		{
-			lo.TextFormatting.DirectionRtlInline(true);
+			htmlEditor.TextFormatting.DirectionRtlInline(true);
 		}
 
 		private void toolbar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
@@ -461,88 +461,88 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			switch((int)buttonIndex) 
 			{
 				case btnBold_Clicked: 
-					lo.TextFormatting.ToggleBold(); 
+					htmlEditor.TextFormatting.ToggleBold(); 
 					break;
 				case btnUnderline_Clicked: 
-					lo.TextFormatting.ToggleUnderline(); 
+					htmlEditor.TextFormatting.ToggleUnderline(); 
 					break;
 				case btnItalic_Clicked: 
-					lo.TextFormatting.ToggleItalics(); 
+					htmlEditor.TextFormatting.ToggleItalics(); 
 					break;
 				case btnSuperscript: 
-					lo.TextFormatting.ToggleSuperscript(); 
+					htmlEditor.TextFormatting.ToggleSuperscript(); 
 					break;
 				case btnSubscript: 
-					lo.TextFormatting.ToggleSubscript(); 
+					htmlEditor.TextFormatting.ToggleSubscript(); 
 					break;
 				case btnAlignLeft: 
-					lo.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Left); 
+					htmlEditor.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Left); 
 					break;
 				case btnAlignCenter: 
-					lo.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Center); 
+					htmlEditor.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Center); 
 					break;
 				case btnAlignRight: 
-					lo.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Right); 
+					htmlEditor.TextFormatting.SetAlignment(Comzept.Genesis.NetRix.Alignment.Right); 
 					break;
 				case btnInsertNumberedList: 
-					lo.Document.CreateOrderedList(); 
+					htmlEditor.Document.CreateOrderedList(); 
 					break;
 				case btnInsertBulletedList: 
-					lo.Document.CreateUnorderedList(); 
+					htmlEditor.Document.CreateUnorderedList(); 
 					break;
 				case btnIndent: 
-					lo.TextFormatting.Indent(); 
+					htmlEditor.TextFormatting.Indent(); 
 					break;
 				case btnOutdent: 
-					lo.TextFormatting.UnIndent(); 
+					htmlEditor.TextFormatting.UnIndent(); 
 					break;
 				case btnInsertTable: 
 					MenuItem27_Click (null, null); 
 					break;
 				case btnInsertRowHtml4: 
-					lo.TableFormatter.InsertTableRow(); 
+					htmlEditor.TableFormatter.InsertTableRow(); 
 					break;
 				case btnInsertColumnHtml4: 
-					lo.TableFormatter.InsertTableColumn(); 
+					htmlEditor.TableFormatter.InsertTableColumn(); 
 					break;
 				case btnDeleteRowHtml4: 
-					lo.TableFormatter.DeleteTableRow(); 
+					htmlEditor.TableFormatter.DeleteTableRow(); 
 					break;
 				case btnDeleteColumnHtml4: 
-					lo.TableFormatter.DeleteTableColumn(); 
+					htmlEditor.TableFormatter.DeleteTableColumn(); 
 					break;
 				case btnMergeCellsHtml4: 
-					lo.TableFormatter.MergeCells(); 
+					htmlEditor.TableFormatter.MergeCells(); 
 					break;
 				case btnMergeCellsHorizontallyHtml4Left: 
-					lo.TableFormatter.MergeLeft(); 
+					htmlEditor.TableFormatter.MergeLeft(); 
 					break;
 				case btnMergeCellsHorizontallyHtml4Right: 
-					lo.TableFormatter.MergeRight(); 
+					htmlEditor.TableFormatter.MergeRight(); 
 					break;
 				case btnMergeCellsVerticallyHtml4Up: 
-					lo.TableFormatter.MergeUp(); 
+					htmlEditor.TableFormatter.MergeUp(); 
 					break;
 				case btnMergeCellsVerticallyHtml4Down: 
-					lo.TableFormatter.MergeDown(); 
+					htmlEditor.TableFormatter.MergeDown(); 
 					break;
 				case btnFontBigger: 
-					lo.TextFormatting.FontSize += 1;
+					htmlEditor.TextFormatting.FontSize += 1;
 
 					Comzept.Genesis.NetRix.WebEditing.Elements.IElement tempElement;
-					tempElement  = lo.Selection.Element;
+					tempElement  = htmlEditor.Selection.Element;
 					if (!(tempElement is Comzept.Genesis.NetRix.WebEditing.Elements.FontElement)) 
 					{
-						lo.Selection.SelectElement(tempElement.ElementDom.FirstChild);
+						htmlEditor.Selection.SelectElement(tempElement.ElementDom.FirstChild);
 					}
 					break;
 				case btnFontSmaller: 
-					lo.TextFormatting.FontSize -= 1;
+					htmlEditor.TextFormatting.FontSize -= 1;
 
-					tempElement  = lo.Selection.Element;
+					tempElement  = htmlEditor.Selection.Element;
 					if (!(tempElement is Comzept.Genesis.NetRix.WebEditing.Elements.FontElement)) 
 					{
-						lo.Selection.SelectElement(tempElement.ElementDom.FirstChild);
+						htmlEditor.Selection.SelectElement(tempElement.ElementDom.FirstChild);
 					}
 					break;
 			}
@@ -552,7 +552,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			try 
 			{
-				string tempStr = lo.TextFormatting.GetHtmlFormat().ToString();
+				string tempStr = htmlEditor.TextFormatting.GetHtmlFormat().ToString();
 				MessageBox.Show(Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1131338051) + tempStr, Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1014685551));
 			} 
 			catch (Exception ex) 

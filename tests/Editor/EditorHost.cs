@@ -65,7 +65,7 @@ namespace Tests.Editor
             Application.DoEvents();
         }
 
-        public HtmlEditor Editor { get { return Field<HtmlEditor>("lo"); } }
+        public HtmlEditor Editor { get { return Field<HtmlEditor>("htmlEditor"); } }
         public string Html { get { return Editor.GetRawHtml(); } }
 
         public T Field<T>(string AName)
