@@ -24,10 +24,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 	    if (Provider.ShouldShowSummaryPage())
 	    {
 	      if ((Provider.GetTitle() != txtTitle.Text) || (Provider.GetSummary() != nj.Text))
-	        em = true;
+	        documentChanged = true;
 	    }
 
-        if (!em && (R != DialogResult.Yes)) R = DialogResult.No;
+        if (!documentChanged && (R != DialogResult.Yes)) R = DialogResult.No;
 
         if ((R != DialogResult.Yes) && (R != DialogResult.No))
         {
@@ -46,7 +46,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
             try
             {                                                                                                     
               string RH;
-              if (ey.SelectedIndex == 1)
+              if (tabControl.SelectedIndex == 1)
                 RH = txtSource.Text;
               else
               	RH = cleanWordSpecificTags(htmlEditor.GetRawHtml());
@@ -56,7 +56,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			  else
 			    Provider.Save(RH, null, null, true);
 
-              em = false;
+              documentChanged = false;
             }
             finally              
             {
@@ -144,7 +144,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
         htmlEditor.ReLoadUrl(S, true);
         kq = false;
-        em = false;
+        documentChanged = false;
       }
       else 
         MessageBox.Show("");
@@ -215,7 +215,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void TableFormatter_CellSelectionChanged(object sender, TableCellSelectionEventArgs e)
 		{
-      ml.SelectedObjects = (object[])e.TableCellCollection;
+      propertyGrid.SelectedObjects = (object[])e.TableCellCollection;
       mn.Text = e.CellCount.ToString() + " cell(s) selected";
       selectedFramesCount = e.CellCount;
       PropertyGridChanged = true;

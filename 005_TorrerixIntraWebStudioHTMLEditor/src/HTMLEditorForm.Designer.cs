@@ -27,7 +27,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private static Hashtable ce97d9def0aed902 = new Hashtable();
 		private WordDictionary c441726665161907;
 		private string oc;
-		private bool em;
+		private bool documentChanged;
 		private bool kq;
 		private bool eo;
 		private bool od;
@@ -52,7 +52,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.ComponentModel.IContainer a6edfc7c39af4174;
 		private Comzept.Genesis.NetRix.HtmlEditor htmlEditor;
 		private QWhale.Editor.SyntaxEdit txtSource;
-		private System.Windows.Forms.TabControl ey;
+		private System.Windows.Forms.TabControl tabControl;
 		private System.Windows.Forms.TabPage tabDesign;
 		private System.Windows.Forms.TabPage tabSource;
 		private System.Windows.Forms.TabPage tabSummary;
@@ -68,7 +68,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.ComboBox mm;
 		private System.Windows.Forms.Panel pnlInspector;
 		private System.Windows.Forms.Splitter splInspector;
-		private System.Windows.Forms.PropertyGrid ml;
+		private System.Windows.Forms.PropertyGrid propertyGrid;
 
 		private System.Windows.Forms.Panel pnlFormat;
 		private System.Windows.Forms.ComboBox a12a92ed19517b1a;
@@ -174,15 +174,15 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.MenuItem df02672978c33467;
 		private System.Windows.Forms.MenuItem mnuHelp;
 
-		private System.Windows.Forms.ContextMenu ez;
+		private System.Windows.Forms.ContextMenu contextMenu;
 		private System.Windows.Forms.MenuItem e0ccf0b9168b123d;
-		private System.Windows.Forms.MenuItem nw;
+		private System.Windows.Forms.MenuItem mnuContextSeparator;
 		private System.Windows.Forms.MenuItem gi;
 		private System.Windows.Forms.MenuItem becfb3539118d797;
 		private System.Windows.Forms.MenuItem bb9dcc48f8475347;
 		private System.Windows.Forms.MenuItem e9b6a80334ba1e3e;
 
-		private System.Windows.Forms.ColorDialog ik;
+		private System.Windows.Forms.ColorDialog colorDialog;
 		private System.Windows.Forms.FontDialog il;
 		private System.Windows.Forms.OpenFileDialog ea13c5731a94d3d3;
 		private System.Windows.Forms.OpenFileDialog f755851caa57a0e2;
@@ -211,7 +211,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				nj.Text = Provider.GetSummary();
 			}
 			else
-				ey.TabPages.Remove(tabSummary);
+				tabControl.TabPages.Remove(tabSummary);
 			df02672978c33467.Visible = Provider.ShouldShowVars();
 
 			SetCurrentLanguageFile(Provider.GetDocumentLanguage());
@@ -221,7 +221,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (!string.IsNullOrEmpty(AFile) && File.Exists(AFile))
 				html = File.ReadAllText(AFile);
 			htmlEditor.LoadHtml(ToDesignObject(html), !string.IsNullOrEmpty(AFile) ? AFile : ARoot);
-			em = false;
+			documentChanged = false;
 			ny = 0;
 		}
 
@@ -260,7 +260,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (AStructure == "")
 				AStructure = "<html><head><title></title></head><body></body></html>";
 			htmlEditor.LoadHtml(AStructure, ABaseUrl);
-			em = true;
+			documentChanged = true;
 		}
 
 		/// <summary>Whether an element is one of the template's own insert-mode placeholders.</summary>
@@ -358,7 +358,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			this.a6edfc7c39af4174 = new System.ComponentModel.Container();
 			this.je = new System.Windows.Forms.ImageList(this.a6edfc7c39af4174);
-			this.ik = new System.Windows.Forms.ColorDialog();
+			this.colorDialog = new System.Windows.Forms.ColorDialog();
 			this.il = new System.Windows.Forms.FontDialog();
 			this.ea13c5731a94d3d3 = new System.Windows.Forms.OpenFileDialog();
 			this.f755851caa57a0e2 = new System.Windows.Forms.OpenFileDialog();
@@ -398,9 +398,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.txtSource.WordSpell += new WordSpellEvent(this.theHtmlEditor_WordSpellCheck);
 
 			// 
-			// ey: design, source and summary pages
+			// tabControl: design, source and summary pages
 			// 
-			this.ey = new System.Windows.Forms.TabControl();
+			this.tabControl = new System.Windows.Forms.TabControl();
 			this.tabDesign = new System.Windows.Forms.TabPage("Design");
 			this.tabSource = new System.Windows.Forms.TabPage("HTML");
 			this.tabSummary = new System.Windows.Forms.TabPage("Title and summary");
@@ -421,10 +421,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.nj.SetBounds(80, 36, 400, 200);
 			this.nj.Name = "txtSummary";
 			this.tabSummary.Controls.AddRange(new Control[] { this.lblTitle, this.txtTitle, this.lblSummary, this.nj });
-			this.ey.Controls.AddRange(new Control[] { this.tabDesign, this.tabSource, this.tabSummary });
-			this.ey.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.ey.Name = "ey";
-			this.ey.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectionChanged);
+			this.tabControl.Controls.AddRange(new Control[] { this.tabDesign, this.tabSource, this.tabSummary });
+			this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tabControl.Name = "ey";
+			this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectionChanged);
 
 			// 
 			// a23d6fe933f5d44b: element bar (the element, its parents, its children)
@@ -459,10 +459,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			// 
 			this.pnlInspector = new System.Windows.Forms.Panel();
 			this.splInspector = new System.Windows.Forms.Splitter();
-			this.ml = new System.Windows.Forms.PropertyGrid();
-			this.ml.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.ml.Name = "propertyGrid1";
-			this.pnlInspector.Controls.Add(this.ml);
+			this.propertyGrid = new System.Windows.Forms.PropertyGrid();
+			this.propertyGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.propertyGrid.Name = "propertyGrid1";
+			this.pnlInspector.Controls.Add(this.propertyGrid);
 			this.pnlInspector.Dock = System.Windows.Forms.DockStyle.Right;
 			this.pnlInspector.Width = 240;
 			this.pnlInspector.Visible = false;
@@ -597,25 +597,25 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.ft.PanelClick += new StatusBarPanelClickEventHandler(this.statusBarPanel3_Click);
 
 			// 
-			// ez: the editor's context menu (spelling suggestions are put before e0ccf0b9168b123d)
+			// contextMenu: the editor's context menu (spelling suggestions are put before e0ccf0b9168b123d)
 			// 
-			this.ez = new System.Windows.Forms.ContextMenu();
-			this.e0ccf0b9168b123d = Item(this.ez, "(no suggestions)", null);
+			this.contextMenu = new System.Windows.Forms.ContextMenu();
+			this.e0ccf0b9168b123d = Item(this.contextMenu, "(no suggestions)", null);
 			this.e0ccf0b9168b123d.Enabled = false;
-			this.nw = Item(this.ez, "-", null);
-			Item(this.ez, "Cut", new System.EventHandler(this.OnEditCut));
-			Item(this.ez, "Copy", new System.EventHandler(this.MenuItem43_Click));
-			Item(this.ez, "Paste", new System.EventHandler(this.OnEditPaste));
-			Item(this.ez, "-", null);
-			this.gi = Item(this.ez, "Absolute position", new System.EventHandler(this.BeAbsoluteMenu_Click));
-			this.becfb3539118d797 = Item(this.ez, "Order", null);
+			this.mnuContextSeparator = Item(this.contextMenu, "-", null);
+			Item(this.contextMenu, "Cut", new System.EventHandler(this.OnEditCut));
+			Item(this.contextMenu, "Copy", new System.EventHandler(this.MenuItem43_Click));
+			Item(this.contextMenu, "Paste", new System.EventHandler(this.OnEditPaste));
+			Item(this.contextMenu, "-", null);
+			this.gi = Item(this.contextMenu, "Absolute position", new System.EventHandler(this.BeAbsoluteMenu_Click));
+			this.becfb3539118d797 = Item(this.contextMenu, "Order", null);
 			Item(this.becfb3539118d797, "Bring to front", new System.EventHandler(this.bringToFrontMenuItemClick));
 			Item(this.becfb3539118d797, "Send to back", new System.EventHandler(this.sendToBackMenuItemClick));
-			Item(this.ez, "Properties", new System.EventHandler(this.mProp_Click));
-			this.bb9dcc48f8475347 = Item(this.ez, "-", null);
-			this.e9b6a80334ba1e3e = Item(this.ez, "Frame", null);
+			Item(this.contextMenu, "Properties", new System.EventHandler(this.mProp_Click));
+			this.bb9dcc48f8475347 = Item(this.contextMenu, "-", null);
+			this.e9b6a80334ba1e3e = Item(this.contextMenu, "Frame", null);
 			this.bb9dcc48f8475347.Visible = this.e9b6a80334ba1e3e.Visible = false;
-			this.ez.Popup += new System.EventHandler(this.contextMenu_Popup);
+			this.contextMenu.Popup += new System.EventHandler(this.contextMenu_Popup);
 
 			// 
 			// mainMenu
@@ -824,7 +824,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			// HTMLEditorForm
 			// 
 			this.ClientSize = new System.Drawing.Size(860, 600);
-			this.Controls.Add(this.ey);
+			this.Controls.Add(this.tabControl);
 			this.Controls.Add(this.splInspector);
 			this.Controls.Add(this.pnlInspector);
 			this.Controls.Add(this.da48d3b53fb4f3e0);

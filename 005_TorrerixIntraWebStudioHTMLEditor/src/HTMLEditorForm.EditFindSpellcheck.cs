@@ -147,7 +147,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void OnSearch(object sender, System.EventArgs e)
 		{
-			if (ey.SelectedIndex == 1) // Source editor
+			if (tabControl.SelectedIndex == 1) // Source editor
 			{
 				txtSource.SearchDialog.Execute((QWhale.Editor.ISearch)txtSource, false, false);
 				return;
@@ -178,7 +178,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void OnSearchReplace(object sender, System.EventArgs e)
 		{
-			if (ey.SelectedIndex == 1) // Source editor
+			if (tabControl.SelectedIndex == 1) // Source editor
 			{
 				txtSource.SearchDialog.Execute((QWhale.Editor.ISearch)txtSource, false, true);
 				return;

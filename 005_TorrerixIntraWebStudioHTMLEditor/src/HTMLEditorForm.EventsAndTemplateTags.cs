@@ -136,7 +136,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       gi.Text = "Tag Lines for &lt;" + elem.ToString() + "&gt;";
       this.becfb3539118d797.Visible = gi.Checked;
 
-      ez.Show((Control)htmlEditor, e.Location);
+      contextMenu.Show((Control)htmlEditor, e.Location);
     }
 
     private void OnMouseDetectedHandler(object sender, HtmlMouseEventArgs e)

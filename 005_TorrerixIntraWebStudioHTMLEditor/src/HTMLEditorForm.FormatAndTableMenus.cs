@@ -16,16 +16,16 @@ public partial class HTMLEditorForm : FormTemplateMain {
 
     private void miBackColor_Click(object sender, EventArgs e) {
         Color color = htmlEditor.TextFormatting.BackColor;
-        ik.Color = color;
-        if (ik.ShowDialog() == DialogResult.OK)
-            htmlEditor.TextFormatting.BackColor = ik.Color;
+        colorDialog.Color = color;
+        if (colorDialog.ShowDialog() == DialogResult.OK)
+            htmlEditor.TextFormatting.BackColor = colorDialog.Color;
     }
 
     private void miForeColor_Click(object sender, EventArgs e) {
         Color color = htmlEditor.TextFormatting.ForeColor;
-        ik.Color = color;
-        if (ik.ShowDialog() == DialogResult.OK)
-            htmlEditor.TextFormatting.ForeColor = ik.Color;
+        colorDialog.Color = color;
+        if (colorDialog.ShowDialog() == DialogResult.OK)
+            htmlEditor.TextFormatting.ForeColor = colorDialog.Color;
     }
 
     private void miParagraph_Click(object sender, EventArgs e) {

@@ -99,7 +99,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			e9b6a80334ba1e3e.MenuItems.Add(new MenuItem(StringResources.String294, new EventHandler(frameSetContentEditable_Click)));
 			e9b6a80334ba1e3e.MenuItems.Add(new MenuItem(StringResources.String293, new EventHandler(frameAttachBehavior_Click)));
 			e9b6a80334ba1e3e.MenuItems.Add(new MenuItem(StringResources.String295, new EventHandler(frameSetGetBodyContent_Click)));
-			ez.Show(htmlEditor, e.Location);
+			contextMenu.Show(htmlEditor, e.Location);
 		}
 		
 		private void frameSetContentEditable_Click(object sender, EventArgs e)
@@ -235,7 +235,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 				try
 				{
 					string rawHtml;
-					if (ey.SelectedIndex == 1) 
+					if (tabControl.SelectedIndex == 1) 
 					{
 						rawHtml = txtSource.Text;
 					}
@@ -251,7 +251,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 					{
 						Provider.Save(rawHtml, null, null, false);
 					}
-					em = false;
+					documentChanged = false;
 				}
 				finally
 				{
@@ -276,13 +276,13 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			string strHTML = cleanWordSpecificTags(htmlEditor.GetRawHtml());
 			txtSource.Text = strHTML;
-			ey.SelectedIndex = 1;
+			tabControl.SelectedIndex = 1;
 		}
 
 		private void HtmlEditor_DocumentChanged(object sender, EventArgs e)
 		{			
 			kq = true;
-			em = true;
+			documentChanged = true;
 		}
 
 		private void ToolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
@@ -321,7 +321,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 					} 
 					else 
 					{
-						ey.SelectedIndex = 0;
+						tabControl.SelectedIndex = 0;
 					}
 					break;
 				default:

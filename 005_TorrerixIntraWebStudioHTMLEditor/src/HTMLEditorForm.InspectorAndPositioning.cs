@@ -68,10 +68,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void HtmlEditor_DocumentChanged_1(object sender, EventArgs e)
 		{
-			if (!em)
-				em = htmlEditor.IsDirty;
+			if (!documentChanged)
+				documentChanged = htmlEditor.IsDirty;
 
-			fu.Text = (em) ? "*Document changed" : "Document changed";
+			fu.Text = (documentChanged) ? "*Document changed" : "Document changed";
 		}
 
 
@@ -119,18 +119,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			try
 			{
 				if (element is ImageElement && (string)element.GetAttribute("iwstype") == "it_begin")
-					ml.SelectedObject = new IWSIterator(element);
+					propertyGrid.SelectedObject = new IWSIterator(element);
 				else
 					if (element is ImageElement && (string)element.GetAttribute("iwstype") == "it_end")
-					ml.SelectedObject = null;
+					propertyGrid.SelectedObject = null;
 				else
 					if (element is ImageElement && (string)element.GetAttribute("iwstype") == "it")
-					ml.SelectedObject = new IWSIterator2(element);
+					propertyGrid.SelectedObject = new IWSIterator2(element);
 				else
 					if (element is InputElement && (string)element.GetAttribute("iwstype") == "var")
-					ml.SelectedObject = new IWSVariable(element);
+					propertyGrid.SelectedObject = new IWSVariable(element);
 				else
-					ml.SelectedObject = element;
+					propertyGrid.SelectedObject = element;
 
 				bab0239a8d11abdc.Items.Clear();
 				mm.Items.Clear();

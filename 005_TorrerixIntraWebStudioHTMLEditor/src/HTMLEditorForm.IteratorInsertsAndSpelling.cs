@@ -383,18 +383,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		}
 		private void contextMenu_Popup( object sender, EventArgs e)
 		{
-			while (this.ez.MenuItems[0] != e0ccf0b9168b123d){
-				this.ez.MenuItems.RemoveAt( 0);
+			while (this.contextMenu.MenuItems[0] != e0ccf0b9168b123d){
+				this.contextMenu.MenuItems.RemoveAt( 0);
 			}
 			string spellWord = this.htmlEditor.SpellChecker.WordUnderPointer( false );
 			if(IsWordKnown( spellWord ))
 			{
-				this.nw.Visible = false;
+				this.mnuContextSeparator.Visible = false;
 				this.e0ccf0b9168b123d.Visible = false;
 				return;
 			}
 
-			this.nw.Visible = true;
+			this.mnuContextSeparator.Visible = true;
 			ArrayList suggestions = GenerateSuggestions( spellWord );
 			if(suggestions.Count > 0)
 			{
@@ -409,7 +409,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 					}
 					mnu.Click += new EventHandler( ChangeOccurance_Click );
 
-					ez.MenuItems.Add( count, mnu );
+					contextMenu.MenuItems.Add( count, mnu );
 					count++;
 				}
 			}

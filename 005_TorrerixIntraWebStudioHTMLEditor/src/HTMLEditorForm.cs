@@ -299,7 +299,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     //---------------------------------------------------------------------
     private void menuItemFind_Click(object sender, System.EventArgs e)
     {
-      if (ey.SelectedIndex == 0)
+      if (tabControl.SelectedIndex == 0)
       {
         if (d3df1734acac4a36 != null)
         {

@@ -39,7 +39,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void toggleDesignSourceView() 
 		{
-			if (2 == ey.SelectedIndex) 
+			if (2 == tabControl.SelectedIndex) 
 			{
 				gn.Visible = false;
 				gp.Visible = false;
@@ -51,8 +51,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				mw.Visible = false;
 				a0385a04cc6dd913.Visible = false;
 				bcc51da30bb364de.Visible = false;
-				ml.Enabled = false;
-				ml.SelectedObject = null;
+				propertyGrid.Enabled = false;
+				propertyGrid.SelectedObject = null;
 				mm.Items.Clear();
 				mm.Text = "";
 				mm.Enabled = false;
@@ -69,7 +69,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				kd.Visible = false;
 				c93b6a3e65da537f.Visible = false;
 			}
-			if (1 == ey.SelectedIndex) 
+			if (1 == tabControl.SelectedIndex) 
 			{
 				gn.Visible = false;
 				gp.Visible = false;
@@ -81,8 +81,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				mw.Visible = false;
 				a0385a04cc6dd913.Visible = false;
 				bcc51da30bb364de.Visible = false;
-				ml.Enabled = false;
-				ml.SelectedObject = null;
+				propertyGrid.Enabled = false;
+				propertyGrid.SelectedObject = null;
 				mm.Items.Clear();
 				mm.Text = "";
 				mm.Enabled = false;
@@ -102,7 +102,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				nu.Visible = false;
 				nv.Visible = false;
 			}
-			if (0 == ey.SelectedIndex) 
+			if (0 == tabControl.SelectedIndex) 
 			{
 				gn.Visible = true;
 				gp.Visible = true;
@@ -113,7 +113,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				mw.Visible = true;
 				a0385a04cc6dd913.Visible = true;
 				bcc51da30bb364de.Visible = true;
-				ml.Enabled = true;
+				propertyGrid.Enabled = true;
 				mm.Enabled = true;
 				bab0239a8d11abdc.Enabled = true;
 				hb.Visible = true;
@@ -135,14 +135,14 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (ny == -1)
 				return;
 
-			if(ny == ey.SelectedIndex)
+			if(ny == tabControl.SelectedIndex)
 				return;
 
 			if (0 == ny) 
 			{
 				Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions formatterOptions = new Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions(' ', 2, 100, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, false);
 				txtSource.Text = ToSerializedObject(htmlEditor.GetFormattedHtml(formatterOptions));
-				em = htmlEditor.IsDirty;
+				documentChanged = htmlEditor.IsDirty;
 			} 
 			else if (1 == ny)
 			{
@@ -155,12 +155,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				}
 				catch (Exception)
 				{
-					ey.SelectedIndex = 1;
+					tabControl.SelectedIndex = 1;
 					MessageBox.Show(this, "Can't switch to designer view because the HTML is invalid.");
 				}
 			}
 			toggleDesignSourceView();
-			ny = ey.SelectedIndex;
+			ny = tabControl.SelectedIndex;
 		}
 
 		private void toolBarButton1_Click(object sender, System.EventArgs e)

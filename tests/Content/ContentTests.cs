@@ -53,7 +53,7 @@ namespace Tests.Content
 			HTMLEditorForm editor = provider.Form;
 			App.Run(delegate
 			{
-				Get<TabControl>(editor, "ey").SelectedIndex = 1;
+				Get<TabControl>(editor, "tabControl").SelectedIndex = 1;
 				Get<QWhale.Editor.SyntaxEdit>(editor, "txtSource").Text = "<html><body><p>Edited</p></body></html>";
 				typeof(HTMLEditorForm).GetMethod("SaveAndClose_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(editor, new object[] { null, EventArgs.Empty });

@@ -34,7 +34,7 @@ namespace Tests.Editor
                 host.Select("Hello", 5, 0);
                 host.Editor.TextView.SelectedText = ", dear";
                 Assert.Contains("<p>Hello, dear world</p>", host.Html);
-                Assert.True(host.Field<bool>("em"));
+                Assert.True(host.Field<bool>("documentChanged"));
 
                 host.Select("world");
                 host.Click("miBold_Click");
@@ -44,7 +44,7 @@ namespace Tests.Editor
                 host.Select("Hello");
                 EditorHost.WhenShown(f => f.Modal, f =>
                 {
-                    host.Field<ColorDialog>("ik").Color = Color.Red;
+                    host.Field<ColorDialog>("colorDialog").Color = Color.Red;
                     EditorHost.Find<Button>(f, "OK").PerformClick();
                 });
                 host.Click("miForeColor_Click");
@@ -93,7 +93,7 @@ namespace Tests.Editor
         {
             using (EditorHost host = new EditorHost(Template))
             {
-                TabControl tabs = host.Field<TabControl>("ey");
+                TabControl tabs = host.Field<TabControl>("tabControl");
                 QWhale.Editor.SyntaxEdit source = host.Field<QWhale.Editor.SyntaxEdit>("txtSource");
 
                 tabs.SelectedIndex = 1;
@@ -137,7 +137,7 @@ namespace Tests.Editor
                 Assert.Equal(Color.Red, host.Editor.TextView.SelectionColor);
 
                 host.Select("wrold", 2, 0);
-                ContextMenu menu = host.Field<ContextMenu>("ez");
+                ContextMenu menu = host.Field<ContextMenu>("contextMenu");
                 host.Click("contextMenu_Popup");
                 Assert.Equal("world", menu.MenuItems[0].Text);
                 menu.MenuItems[0].PerformClick();
@@ -145,7 +145,7 @@ namespace Tests.Editor
 
                 host.Select("Hello", 1, 0);
                 host.Click("contextMenu_Popup");
-                Assert.False(host.Field<MenuItem>("nw").Visible);
+                Assert.False(host.Field<MenuItem>("mnuContextSeparator").Visible);
             }
         }
 
@@ -209,7 +209,7 @@ namespace Tests.Editor
                 host.Click("MenuItem2_Click");
                 Assert.Equal("<html><body><p><b>Dear</b> {%USER.NAME%}</p></body></html>", host.Provider.SavedContent);
                 Assert.False(host.Provider.SavedUnlock);
-                Assert.False(host.Field<bool>("em"));
+                Assert.False(host.Field<bool>("documentChanged"));
             }
         }
 
@@ -244,7 +244,7 @@ namespace Tests.Editor
             using (EditorHost host = new EditorHost("<html><body><IMG iwstype=\"it_begin\" src=\"It_begin.gif\" Type=\"TOC\"></body></html>"))
             {
                 host.Select("iwstype", 0, 0);
-                IWSIterator iterator = Assert.IsType<IWSIterator>(host.Field<PropertyGrid>("ml").SelectedObject);
+                IWSIterator iterator = Assert.IsType<IWSIterator>(host.Field<PropertyGrid>("propertyGrid").SelectedObject);
                 iterator.Name = "news";
                 Assert.Equal("news", iterator.Name);
                 Assert.Contains("Name=\"news\"", host.Html);
