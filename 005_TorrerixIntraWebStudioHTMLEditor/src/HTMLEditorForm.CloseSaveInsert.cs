@@ -23,7 +23,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       {
 	    if (Provider.ShouldShowSummaryPage())
 	    {
-	      if ((Provider.GetTitle() != txtTitle.Text) || (Provider.GetSummary() != nj.Text))
+	      if ((Provider.GetTitle() != txtTitle.Text) || (Provider.GetSummary() != txtSummary.Text))
 	        documentChanged = true;
 	    }
 
@@ -52,7 +52,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
               	RH = cleanWordSpecificTags(htmlEditor.GetRawHtml());
               
 			  if (Provider.ShouldShowSummaryPage())
-			    Provider.Save(RH, txtTitle.Text, nj.Text, true);
+			    Provider.Save(RH, txtTitle.Text, txtSummary.Text, true);
 			  else
 			    Provider.Save(RH, null, null, true);
 
@@ -216,7 +216,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private void TableFormatter_CellSelectionChanged(object sender, TableCellSelectionEventArgs e)
 		{
       propertyGrid.SelectedObjects = (object[])e.TableCellCollection;
-      mn.Text = e.CellCount.ToString() + " cell(s) selected";
+      lblElement.Text = e.CellCount.ToString() + " cell(s) selected";
       selectedFramesCount = e.CellCount;
       PropertyGridChanged = true;
     }
@@ -251,9 +251,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void cbElement_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      if (bab0239a8d11abdc.Enabled && (bab0239a8d11abdc.SelectedIndex < a6c70ae95ecb828c.Count))
+      if (cbElements.Enabled && (cbElements.SelectedIndex < a6c70ae95ecb828c.Count))
       {
-        IElement E = a6c70ae95ecb828c[bab0239a8d11abdc.SelectedIndex] as IElement;
+        IElement E = a6c70ae95ecb828c[cbElements.SelectedIndex] as IElement;
         if (E != null) 
         {
           try 
@@ -262,7 +262,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
           } 
           catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException){};
           SetPropertyGrid(E);
-          mn.Text = E.TagName;
+          lblElement.Text = E.TagName;
         }
       }
     }
@@ -270,9 +270,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void cbInspector_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      if (mm.Enabled && (mm.SelectedIndex < el.Count))
+      if (cbInspector.Enabled && (cbInspector.SelectedIndex < el.Count))
       {
-        IElement E = el[mm.SelectedIndex] as IElement;
+        IElement E = el[cbInspector.SelectedIndex] as IElement;
         if (E != null) 
         {
           try 
@@ -281,7 +281,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
           } 
           catch (Comzept.Genesis.NetRix.WebEditing.Exceptions.SelectionNotPossibleException){};
           SetPropertyGrid(E);
-          mn.Text = E.TagName;
+          lblElement.Text = E.TagName;
         }
       }
     }

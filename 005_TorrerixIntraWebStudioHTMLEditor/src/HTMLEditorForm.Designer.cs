@@ -59,13 +59,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.Label lblTitle;
 		private System.Windows.Forms.TextBox txtTitle;
 		private System.Windows.Forms.Label lblSummary;
-		private System.Windows.Forms.RichTextBox nj;
+		private System.Windows.Forms.RichTextBox txtSummary;
 
-		private System.Windows.Forms.Panel a23d6fe933f5d44b;
+		private System.Windows.Forms.Panel pnlElement;
 		private System.Windows.Forms.Splitter da48d3b53fb4f3e0;
-		private System.Windows.Forms.Label mn;
-		private System.Windows.Forms.ComboBox bab0239a8d11abdc;
-		private System.Windows.Forms.ComboBox mm;
+		private System.Windows.Forms.Label lblElement;
+		private System.Windows.Forms.ComboBox cbElements;
+		private System.Windows.Forms.ComboBox cbInspector;
 		private System.Windows.Forms.Panel pnlInspector;
 		private System.Windows.Forms.Splitter splInspector;
 		private System.Windows.Forms.PropertyGrid propertyGrid;
@@ -208,7 +208,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (Provider.ShouldShowSummaryPage())
 			{
 				txtTitle.Text = Provider.GetTitle();
-				nj.Text = Provider.GetSummary();
+				txtSummary.Text = Provider.GetSummary();
 			}
 			else
 				tabControl.TabPages.Remove(tabSummary);
@@ -416,42 +416,42 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.lblSummary = new System.Windows.Forms.Label();
 			this.lblSummary.SetBounds(8, 40, 64, 16);
 			this.lblSummary.Text = "Summary:";
-			this.nj = new System.Windows.Forms.RichTextBox();
-			this.nj.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
-			this.nj.SetBounds(80, 36, 400, 200);
-			this.nj.Name = "txtSummary";
-			this.tabSummary.Controls.AddRange(new Control[] { this.lblTitle, this.txtTitle, this.lblSummary, this.nj });
+			this.txtSummary = new System.Windows.Forms.RichTextBox();
+			this.txtSummary.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
+			this.txtSummary.SetBounds(80, 36, 400, 200);
+			this.txtSummary.Name = "txtSummary";
+			this.tabSummary.Controls.AddRange(new Control[] { this.lblTitle, this.txtTitle, this.lblSummary, this.txtSummary });
 			this.tabControl.Controls.AddRange(new Control[] { this.tabDesign, this.tabSource, this.tabSummary });
 			this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tabControl.Name = "ey";
 			this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectionChanged);
 
 			// 
-			// a23d6fe933f5d44b: element bar (the element, its parents, its children)
+			// pnlElement: element bar (the element, its parents, its children)
 			// 
-			this.a23d6fe933f5d44b = new System.Windows.Forms.Panel();
+			this.pnlElement = new System.Windows.Forms.Panel();
 			this.da48d3b53fb4f3e0 = new System.Windows.Forms.Splitter();
-			this.mn = new System.Windows.Forms.Label();
-			this.bab0239a8d11abdc = new System.Windows.Forms.ComboBox();
-			this.mm = new System.Windows.Forms.ComboBox();
-			this.mn.Dock = System.Windows.Forms.DockStyle.Left;
-			this.mn.Width = 200;
-			this.mn.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.mn.Name = "lblElement";
-			this.bab0239a8d11abdc.Dock = System.Windows.Forms.DockStyle.Left;
-			this.bab0239a8d11abdc.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.bab0239a8d11abdc.Width = 160;
-			this.bab0239a8d11abdc.Name = "cbElements";
-			this.bab0239a8d11abdc.SelectedIndexChanged += new System.EventHandler(this.cbElement_SelectedIndexChanged);
-			this.mm.Dock = System.Windows.Forms.DockStyle.Left;
-			this.mm.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.mm.Width = 160;
-			this.mm.Name = "cbInspector";
-			this.mm.SelectedIndexChanged += new System.EventHandler(this.cbInspector_SelectedIndexChanged);
-			this.a23d6fe933f5d44b.Controls.AddRange(new Control[] { this.mm, this.bab0239a8d11abdc, this.mn });
-			this.a23d6fe933f5d44b.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.a23d6fe933f5d44b.Height = 24;
-			this.a23d6fe933f5d44b.Name = "pnlElement";
+			this.lblElement = new System.Windows.Forms.Label();
+			this.cbElements = new System.Windows.Forms.ComboBox();
+			this.cbInspector = new System.Windows.Forms.ComboBox();
+			this.lblElement.Dock = System.Windows.Forms.DockStyle.Left;
+			this.lblElement.Width = 200;
+			this.lblElement.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblElement.Name = "lblElement";
+			this.cbElements.Dock = System.Windows.Forms.DockStyle.Left;
+			this.cbElements.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.cbElements.Width = 160;
+			this.cbElements.Name = "cbElements";
+			this.cbElements.SelectedIndexChanged += new System.EventHandler(this.cbElement_SelectedIndexChanged);
+			this.cbInspector.Dock = System.Windows.Forms.DockStyle.Left;
+			this.cbInspector.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.cbInspector.Width = 160;
+			this.cbInspector.Name = "cbInspector";
+			this.cbInspector.SelectedIndexChanged += new System.EventHandler(this.cbInspector_SelectedIndexChanged);
+			this.pnlElement.Controls.AddRange(new Control[] { this.cbInspector, this.cbElements, this.lblElement });
+			this.pnlElement.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.pnlElement.Height = 24;
+			this.pnlElement.Name = "pnlElement";
 			this.da48d3b53fb4f3e0.Dock = System.Windows.Forms.DockStyle.Bottom;
 
 			// 
@@ -828,7 +828,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.Controls.Add(this.splInspector);
 			this.Controls.Add(this.pnlInspector);
 			this.Controls.Add(this.da48d3b53fb4f3e0);
-			this.Controls.Add(this.a23d6fe933f5d44b);
+			this.Controls.Add(this.pnlElement);
 			this.Controls.Add(this.pnlFormat);
 			this.Controls.Add(this.hb);
 			this.Controls.Add(this.fe783acbca2dade6);

@@ -17,10 +17,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       {
         object[] selElements = new object[e.SelectedElements.Count];
         e.SelectedElements.CopyTo(selElements);
-        mn.Text = selElements.Length + " selected";
+        lblElement.Text = selElements.Length + " selected";
         foreach (IElement selElement in e.SelectedElements)
         {
-          mn.Text += "&lt;" + selElement.TagName + "&gt;";
+          lblElement.Text += "&lt;" + selElement.TagName + "&gt;";
         }
       }
 
@@ -77,11 +77,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
         lp = elem;
         if (isVarVariable(elem))
         {
-          mn.Text = "IWS Iterator";
+          lblElement.Text = "IWS Iterator";
         }
         else
         {
-          mn.Text = elem.TagName;
+          lblElement.Text = elem.TagName;
         }
         SetPropertyGrid(elem);
         ho.Pushed = false;

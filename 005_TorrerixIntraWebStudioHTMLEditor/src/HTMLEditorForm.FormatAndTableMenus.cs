@@ -282,7 +282,7 @@ public partial class HTMLEditorForm : FormTemplateMain {
     private void LinkClicked(object sender,
         LinkLabelLinkClickedEventArgs e) {
         IElement element = (IElement)e.Link.LinkData;
-        mn.Text = element.TagName;
+        lblElement.Text = element.TagName;
         SetPropertyGrid(element);
     }
 

@@ -245,7 +245,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 					}
 					if (Provider.ShouldShowSummaryPage())
 					{
-						Provider.Save(rawHtml, txtTitle.Text, nj.Text, false);
+						Provider.Save(rawHtml, txtTitle.Text, txtSummary.Text, false);
 					}
 					else
 					{

@@ -132,35 +132,35 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				else
 					propertyGrid.SelectedObject = element;
 
-				bab0239a8d11abdc.Items.Clear();
-				mm.Items.Clear();
+				cbElements.Items.Clear();
+				cbInspector.Items.Clear();
 
 				a6c70ae95ecb828c = htmlEditor.Selection.GetParentHierarchy(element);
 				el = htmlEditor.Selection.GetChildHierarchy(element);
-				bab0239a8d11abdc.BeginUpdate();
-				mm.BeginUpdate();
-				bab0239a8d11abdc.Enabled = false;
-				mm.Enabled = false;
+				cbElements.BeginUpdate();
+				cbInspector.BeginUpdate();
+				cbElements.Enabled = false;
+				cbInspector.Enabled = false;
 
 				if (a6c70ae95ecb828c != null && a6c70ae95ecb828c.Count > 0)
 				{
 					foreach (IElement item in a6c70ae95ecb828c)
 					{
 						if (!IsMember(item))
-							bab0239a8d11abdc.Items.Add(item.TagName);
+							cbElements.Items.Add(item.TagName);
 					}
-					if (bab0239a8d11abdc.Items.Count > 0)
-						bab0239a8d11abdc.SelectedIndex = 0;
+					if (cbElements.Items.Count > 0)
+						cbElements.SelectedIndex = 0;
 				}
 				if (el != null && el.Count > 0 )
 				{
 					foreach (IElement item in el)
 					{
 						if (item != null && !IsMember(item))
-							mm.Items.Add(item.TagName);
+							cbInspector.Items.Add(item.TagName);
 					}
-					if (mm.Items.Count > 0)
-						mm.SelectedIndex = 0;
+					if (cbInspector.Items.Count > 0)
+						cbInspector.SelectedIndex = 0;
 				}
 			}
 			catch 
@@ -168,12 +168,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 			finally
 			{
-				bab0239a8d11abdc.Enabled = true;
-				mm.Enabled = true;
-				bab0239a8d11abdc.EndUpdate();
-				mm.EndUpdate();
-				mm.Invalidate();
-				bab0239a8d11abdc.Invalidate();
+				cbElements.Enabled = true;
+				cbInspector.Enabled = true;
+				cbElements.EndUpdate();
+				cbInspector.EndUpdate();
+				cbInspector.Invalidate();
+				cbElements.Invalidate();
 			}
 		}
 

@@ -236,7 +236,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		/// <summary>View html in a RichText Field and update it automatically</summary>
 		private void tbrShowHTML_Click( object sender, EventArgs e )
 		{ 
-			this.da48d3b53fb4f3e0.Visible = this.a23d6fe933f5d44b.Visible = ni.Checked;
+			this.da48d3b53fb4f3e0.Visible = this.pnlElement.Visible = ni.Checked;
 		}
 
 		#endregion
@@ -332,9 +332,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 			od = true;
 			try{
-				int cstart = this.nj.SelectionStart;
+				int cstart = this.txtSummary.SelectionStart;
 
-				string s = this.nj.Text;
+				string s = this.txtSummary.Text;
 
 				string result = "";
 				bool inWord = false;
@@ -375,8 +375,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 				string header = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fswiss\\fprq2\\fcharset0 Microsoft Sans Serif;}{\\f1\\fswiss\\fcharset0 Arial;}}\r\n{\\colortbl ;\\red255\\green0\\blue0;}\r\n{\\*\\generator Msftedit 5.41.15.1507;}\\viewkind4\\uc1\\pard\\f0\\fs20";
 
-				this.nj.Rtf = header + result + "\\f1\\par\r\n}\r\n\0";
-				this.nj.SelectionStart = cstart;
+				this.txtSummary.Rtf = header + result + "\\f1\\par\r\n}\r\n\0";
+				this.txtSummary.SelectionStart = cstart;
 			}finally{
 				od = false;
 			}

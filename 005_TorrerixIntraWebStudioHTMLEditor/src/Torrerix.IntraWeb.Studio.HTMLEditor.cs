@@ -53,13 +53,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				bcc51da30bb364de.Visible = false;
 				propertyGrid.Enabled = false;
 				propertyGrid.SelectedObject = null;
-				mm.Items.Clear();
-				mm.Text = "";
-				mm.Enabled = false;
-				bab0239a8d11abdc.Items.Clear();
-				bab0239a8d11abdc.Text = "";
-				bab0239a8d11abdc.Enabled = false;
-				mn.Text = "";
+				cbInspector.Items.Clear();
+				cbInspector.Text = "";
+				cbInspector.Enabled = false;
+				cbElements.Items.Clear();
+				cbElements.Text = "";
+				cbElements.Enabled = false;
+				lblElement.Text = "";
 				hb.Visible = false;
 				fe783acbca2dade6.Visible = false;
 				hd.Visible = false;
@@ -83,13 +83,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				bcc51da30bb364de.Visible = false;
 				propertyGrid.Enabled = false;
 				propertyGrid.SelectedObject = null;
-				mm.Items.Clear();
-				mm.Text = "";
-				mm.Enabled = false;
-				bab0239a8d11abdc.Items.Clear();
-				bab0239a8d11abdc.Text = "";
-				bab0239a8d11abdc.Enabled = false;
-				mn.Text = "";
+				cbInspector.Items.Clear();
+				cbInspector.Text = "";
+				cbInspector.Enabled = false;
+				cbElements.Items.Clear();
+				cbElements.Text = "";
+				cbElements.Enabled = false;
+				lblElement.Text = "";
 				hb.Visible = false;
 				fe783acbca2dade6.Visible = false;
 				hd.Visible = false;
@@ -114,8 +114,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				a0385a04cc6dd913.Visible = true;
 				bcc51da30bb364de.Visible = true;
 				propertyGrid.Enabled = true;
-				mm.Enabled = true;
-				bab0239a8d11abdc.Enabled = true;
+				cbInspector.Enabled = true;
+				cbElements.Enabled = true;
 				hb.Visible = true;
 				fe783acbca2dade6.Visible = true;
 				hd.Visible = true;
@@ -240,7 +240,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 				
 			SetPropertyGrid(scriptElement);
-			mn.Text = scriptElement.TagName;
+			lblElement.Text = scriptElement.TagName;
 
 			EditTag dialog = new EditTag();
 			string tempContent = scriptElement.ScriptContent;
