@@ -71,9 +71,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.PropertyGrid propertyGrid;
 
 		private System.Windows.Forms.Panel pnlFormat;
-		private System.Windows.Forms.ComboBox a12a92ed19517b1a;
-		private System.Windows.Forms.ComboBox nu;
-		private System.Windows.Forms.ComboBox nv;
+		private System.Windows.Forms.ComboBox cboFormat;
+		private System.Windows.Forms.ComboBox cboFontName;
+		private System.Windows.Forms.ComboBox cboFontSize;
 
 		private System.Windows.Forms.StatusBar ft;
 		private System.Windows.Forms.StatusBarPanel fu;
@@ -473,23 +473,23 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			// pnlFormat: block format, font name and font size
 			// 
 			this.pnlFormat = new System.Windows.Forms.Panel();
-			this.a12a92ed19517b1a = new System.Windows.Forms.ComboBox();
-			this.nu = new System.Windows.Forms.ComboBox();
-			this.nv = new System.Windows.Forms.ComboBox();
-			this.a12a92ed19517b1a.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.a12a92ed19517b1a.SetBounds(4, 2, 120, 21);
+			this.cboFormat = new System.Windows.Forms.ComboBox();
+			this.cboFontName = new System.Windows.Forms.ComboBox();
+			this.cboFontSize = new System.Windows.Forms.ComboBox();
+			this.cboFormat.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.cboFormat.SetBounds(4, 2, 120, 21);
 			foreach (HtmlFormat format in Enum.GetValues(typeof(HtmlFormat)))
-				this.a12a92ed19517b1a.Items.Add(format);
-			this.a12a92ed19517b1a.SelectedIndexChanged += new System.EventHandler(this.cboStyle_SelectedIndexChanged);
-			this.nu.SetBounds(128, 2, 160, 21);
-			this.nu.Items.AddRange(new object[] { "Arial", "Courier New", "Georgia", "Tahoma", "Times New Roman", "Verdana" });
-			this.nu.SelectedIndexChanged += new System.EventHandler(this.cboName_SelectedIndexChanged);
-			this.nu.KeyPress += new KeyPressEventHandler(this.cboName_KeyPress);
-			this.nv.SetBounds(292, 2, 90, 21);
-			this.nv.Items.AddRange(new object[] { "xx-small", "x-small", "small", "medium", "large", "x-large", "xx-large" });
-			this.nv.SelectedIndexChanged += new System.EventHandler(this.cboSize_SelectedIndexChanged);
-			this.nv.KeyPress += new KeyPressEventHandler(this.cboSize_KeyPress);
-			this.pnlFormat.Controls.AddRange(new Control[] { this.a12a92ed19517b1a, this.nu, this.nv });
+				this.cboFormat.Items.Add(format);
+			this.cboFormat.SelectedIndexChanged += new System.EventHandler(this.cboStyle_SelectedIndexChanged);
+			this.cboFontName.SetBounds(128, 2, 160, 21);
+			this.cboFontName.Items.AddRange(new object[] { "Arial", "Courier New", "Georgia", "Tahoma", "Times New Roman", "Verdana" });
+			this.cboFontName.SelectedIndexChanged += new System.EventHandler(this.cboName_SelectedIndexChanged);
+			this.cboFontName.KeyPress += new KeyPressEventHandler(this.cboName_KeyPress);
+			this.cboFontSize.SetBounds(292, 2, 90, 21);
+			this.cboFontSize.Items.AddRange(new object[] { "xx-small", "x-small", "small", "medium", "large", "x-large", "xx-large" });
+			this.cboFontSize.SelectedIndexChanged += new System.EventHandler(this.cboSize_SelectedIndexChanged);
+			this.cboFontSize.KeyPress += new KeyPressEventHandler(this.cboSize_KeyPress);
+			this.pnlFormat.Controls.AddRange(new Control[] { this.cboFormat, this.cboFontName, this.cboFontSize });
 			this.pnlFormat.Dock = System.Windows.Forms.DockStyle.Top;
 			this.pnlFormat.Height = 26;
 

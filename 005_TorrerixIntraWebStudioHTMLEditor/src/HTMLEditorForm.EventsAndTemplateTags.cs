@@ -30,8 +30,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
     private void UpdateStyleSheetComboboxes()
     {
-      a12a92ed19517b1a.SelectedItem = htmlEditor.TextFormatting.GetHtmlFormat();
-      nu.Text = htmlEditor.TextFormatting.FontName;
+      cboFormat.SelectedItem = htmlEditor.TextFormatting.GetHtmlFormat();
+      cboFontName.Text = htmlEditor.TextFormatting.FontName;
 
       FontUnit size = htmlEditor.TextFormatting.FontSize;
       int index = -1;
@@ -64,7 +64,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
           break;
       }
 
-      nv.SelectedIndex = index;
+      cboFontSize.SelectedIndex = index;
     }
 
     private void OnHtmlElementChangedHandler(object sender, HtmlElementChangedEventArgs e)

@@ -269,22 +269,22 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		#endregion
 
 		private void cboStyle_SelectedIndexChanged( object sender, EventArgs e) {
-			if (this.a12a92ed19517b1a.SelectedIndex > -1) {
-				htmlEditor.TextFormatting.SetHtmlFormat( (HtmlFormat)a12a92ed19517b1a.SelectedItem );
+			if (this.cboFormat.SelectedIndex > -1) {
+				htmlEditor.TextFormatting.SetHtmlFormat( (HtmlFormat)cboFormat.SelectedItem );
 			}
 		}
 		private void cboSize_KeyPress( object sender, KeyPressEventArgs e)
 		{
 			if(e.KeyChar == '\r')
 			{
-				this.nv.SelectedIndex = nv.Items.IndexOf( (System.Object)this.nv.Text );
+				this.cboFontSize.SelectedIndex = cboFontSize.Items.IndexOf( (System.Object)this.cboFontSize.Text );
 			}
 		}
 		private void cboSize_SelectedIndexChanged( object sender, EventArgs e)
 		{
-			if(this.nv.SelectedIndex > -1){
+			if(this.cboFontSize.SelectedIndex > -1){
 				FontUnit fu;
-				switch( this.nv.SelectedIndex ){
+				switch( this.cboFontSize.SelectedIndex ){
 					case 0:
 						fu = FontUnit.XXSmall;
 						break;
@@ -315,13 +315,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		}
 		private void cboName_SelectedIndexChanged( object sender, EventArgs e)
 		{
-			htmlEditor.TextFormatting.FontName = this.nu.Text;
+			htmlEditor.TextFormatting.FontName = this.cboFontName.Text;
 			UpdateStyleSheetComboboxes();
 		}
 		private void cboName_KeyPress( object sender, KeyPressEventArgs e)
 		{
 			if( e.KeyChar == '\r'){
-				htmlEditor.TextFormatting.FontName = this.nu.Text;
+				htmlEditor.TextFormatting.FontName = this.cboFontName.Text;
 				UpdateStyleSheetComboboxes();
 			}
 		}

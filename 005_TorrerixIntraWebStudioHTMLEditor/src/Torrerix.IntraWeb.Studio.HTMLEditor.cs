@@ -98,9 +98,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				fs.Visible = false;
 				kd.Visible = false;
 				c93b6a3e65da537f.Visible = false;
-				a12a92ed19517b1a.Visible = false;
-				nu.Visible = false;
-				nv.Visible = false;
+				cboFormat.Visible = false;
+				cboFontName.Visible = false;
+				cboFontSize.Visible = false;
 			}
 			if (0 == tabControl.SelectedIndex) 
 			{
@@ -124,9 +124,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				fs.Visible = true;
 				kd.Visible = true;
 				c93b6a3e65da537f.Visible = true;
-				a12a92ed19517b1a.Visible = true;
-				nu.Visible = true;
-				nv.Visible = true;
+				cboFormat.Visible = true;
+				cboFontName.Visible = true;
+				cboFontSize.Visible = true;
 			}
 		}
 
