@@ -75,9 +75,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.ComboBox cboFontName;
 		private System.Windows.Forms.ComboBox cboFontSize;
 
-		private System.Windows.Forms.StatusBar ft;
+		private System.Windows.Forms.StatusBar statusBar;
 		private System.Windows.Forms.StatusBarPanel fu;
-		private System.Windows.Forms.StatusBarPanel e9ba5b8b9b0b75a4;
+		private System.Windows.Forms.StatusBarPanel sbpTag;
 		private System.Windows.Forms.StatusBarPanel im;
 
 		private System.Windows.Forms.ToolBar tbrMain;
@@ -579,22 +579,22 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			Button(this.c31e743f13375d55, new ToolBarButton(), "Bookmark", "Bookmark", false);
 
 			// 
-			// ft: status bar
+			// statusBar: status bar
 			// 
-			this.ft = new System.Windows.Forms.StatusBar();
+			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.fu = new System.Windows.Forms.StatusBarPanel();
-			this.e9ba5b8b9b0b75a4 = new System.Windows.Forms.StatusBarPanel();
+			this.sbpTag = new System.Windows.Forms.StatusBarPanel();
 			this.im = new System.Windows.Forms.StatusBarPanel();
 			this.fu.Width = 140;
-			this.e9ba5b8b9b0b75a4.Width = 200;
+			this.sbpTag.Width = 200;
 			this.im.AutoSize = StatusBarPanelAutoSize.Spring;
 			// im stays a text panel: sbPanels_DrawItem adds link labels to the status bar while it is
 			// painted, and under Mono that repaints the bar at once, so owner-drawing it never ends.
-			this.ft.Panels.AddRange(new StatusBarPanel[] { this.fu, this.e9ba5b8b9b0b75a4, this.im });
-			this.ft.ShowPanels = true;
-			this.ft.Name = "ft";
-			this.ft.DrawItem += new StatusBarDrawItemEventHandler(this.sbPanels_DrawItem);
-			this.ft.PanelClick += new StatusBarPanelClickEventHandler(this.statusBarPanel3_Click);
+			this.statusBar.Panels.AddRange(new StatusBarPanel[] { this.fu, this.sbpTag, this.im });
+			this.statusBar.ShowPanels = true;
+			this.statusBar.Name = "ft";
+			this.statusBar.DrawItem += new StatusBarDrawItemEventHandler(this.sbPanels_DrawItem);
+			this.statusBar.PanelClick += new StatusBarPanelClickEventHandler(this.statusBarPanel3_Click);
 
 			// 
 			// contextMenu: the editor's context menu (spelling suggestions are put before e0ccf0b9168b123d)
@@ -838,7 +838,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.Controls.Add(this.tbrDocument);
 			this.Controls.Add(this.tbrEdit);
 			this.Controls.Add(this.tbrMain);
-			this.Controls.Add(this.ft);
+			this.Controls.Add(this.statusBar);
 			this.Menu = this.mainMenu;
 			this.Name = "HTMLEditorForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -72,8 +72,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       if (!eo)
       {
         IElement elem = e.CurrentElement;
-        e9ba5b8b9b0b75a4.Text = elem.TagName + Environment.NewLine;
-        ft.Refresh();
+        sbpTag.Text = elem.TagName + Environment.NewLine;
+        statusBar.Refresh();
         lp = elem;
         if (isVarVariable(elem))
         {
@@ -145,7 +145,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       {
         if (e.EventType == MouseEventType.MouseClick)
         {
-          this.e9ba5b8b9b0b75a4.Text = "PathName: " + e.ElementUnderPointer.TagName + "&gt;";
+          this.sbpTag.Text = "PathName: " + e.ElementUnderPointer.TagName + "&gt;";
         }
       }
       else
@@ -168,7 +168,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
         {
           case KeyEventType.KeyPressed:
             {
-              this.e9ba5b8b9b0b75a4.Text = "Current Tag: " + e.ElementUnderPointer.TagName + "&gt;";
+              this.sbpTag.Text = "Current Tag: " + e.ElementUnderPointer.TagName + "&gt;";
               break;
             }
           default:

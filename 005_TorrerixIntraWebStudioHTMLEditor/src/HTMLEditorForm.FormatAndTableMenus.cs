@@ -235,19 +235,19 @@ public partial class HTMLEditorForm : FormTemplateMain {
         if (a6c70ae95ecb828c != null) {
 
             // Get count of panels that come before the info panel
-            int panelCount = ft.Panels.IndexOf(im);
+            int panelCount = statusBar.Panels.IndexOf(im);
 
             // Initialize location for the first label
             int x = 4;
             for (int nPanel = 0; nPanel < panelCount; nPanel++)
-                x += ft.Panels[nPanel].Width;
+                x += statusBar.Panels[nPanel].Width;
 
             Graphics gfx = ea.Graphics;
 
-            Font f = ft.Font;
+            Font f = statusBar.Font;
 
             // We have to recreate the controls each time the node is changed
-            ft.Controls.Clear();
+            statusBar.Controls.Clear();
             // Add the navigation links dynamically
             LinkLabel l = new LinkLabel();
             l.LinkClicked += new LinkLabelLinkClickedEventHandler(LinkClicked);
@@ -275,7 +275,7 @@ public partial class HTMLEditorForm : FormTemplateMain {
             int cY = (int)System.Math.Ceiling(gfx.MeasureString(l.Text, f).Height);
             l.Size = new System.Drawing.Size(cX, cY);
 
-            ft.Controls.Add(l);
+            statusBar.Controls.Add(l);
         }
     }
 
