@@ -109,7 +109,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-				ServerLogic.awl.SetDocumentDefaultLanguage(FPK, ALangID);
+				ServerLogic.Service.SetDocumentDefaultLanguage(FPK, ALangID);
 			}
 			finally
 			{
@@ -130,7 +130,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-				ServerLogic.awl.SetDocumentCSS(FPK, ACSSID);
+				ServerLogic.Service.SetDocumentCSS(FPK, ACSSID);
 			}
 			finally
 			{
@@ -144,7 +144,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			IWSStringDictionary result = new IWSStringDictionary();
 
-			data = ServerLogic.awl.GetReferencedByHttpItems(FPK);
+			data = ServerLogic.Service.GetReferencedByHttpItems(FPK);
 
 			foreach (DataTable table in data.Tables)
 			{
@@ -164,7 +164,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			IWSStringDictionary result = new IWSStringDictionary();
 
-			data = ServerLogic.awl.GetReferencesFromHttpItems(FPK);
+			data = ServerLogic.Service.GetReferencesFromHttpItems(FPK);
 
 			foreach (DataTable table in data.Tables)
 			{
@@ -182,7 +182,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-				ServerLogic.awl.RenameDocument(FPK, AValue);
+				ServerLogic.Service.RenameDocument(FPK, AValue);
 			}
 			finally
 			{
@@ -196,11 +196,11 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				if (ATemplate != null)
 				{
-					ServerLogic.awl.SetTemplate(FPK, ATemplate.FPK);
+					ServerLogic.Service.SetTemplate(FPK, ATemplate.FPK);
 				}
 				else
 				{
-					ServerLogic.awl.SetTemplate(FPK, -1);
+					ServerLogic.Service.SetTemplate(FPK, -1);
 				}
 			}
 			finally
@@ -232,7 +232,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			ServerFolder old = FParent;
 
-			ServerLogic.awl.MoveDocument(FPK, ANewParent.FPK);
+			ServerLogic.Service.MoveDocument(FPK, ANewParent.FPK);
 			FParent = ANewParent;
 
 			this.Touch();
@@ -242,7 +242,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public string GetDescription()
 		{
-			return ServerLogic.awl.GetDocumentDescription(FPK);
+			return ServerLogic.Service.GetDocumentDescription(FPK);
 		}
 
 		public string GetShortDescription()
@@ -252,7 +252,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void SetDescription(string AValue)
 		{
-			ServerLogic.awl.SetDocumentDescription(FPK, AValue);
+			ServerLogic.Service.SetDocumentDescription(FPK, AValue);
 			Touch();
 		}
 
@@ -269,13 +269,13 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void SetIncludeInRSSFeed(bool AInclude)
 		{
-			ServerLogic.awl.SetDocumentIncludeInRSSFeed(FPK, AInclude);
+			ServerLogic.Service.SetDocumentIncludeInRSSFeed(FPK, AInclude);
 			Touch();
 		}
 
 		public ServerDocItem AddDocItem(int ALangID)
 		{
-			DocItemInfo di = ServerLogic.awl.AddDocumentItem(this.FPK, FProject.FPK, ALangID);
+			DocItemInfo di = ServerLogic.Service.AddDocumentItem(this.FPK, FProject.FPK, ALangID);
 			ServerDocItem res = ServerLogic.GetServerDocItem(this, di.ID);
 			if (ALangID != this.FProject.GetDefaultLang())
 				res.MarkOutSync();
@@ -291,7 +291,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void MarkForDeployment()
 		{
-			ServerLogic.awl.MarkDocumentForDeployment(FPK);
+			ServerLogic.Service.MarkDocumentForDeployment(FPK);
 			Touch();
 		}
 
@@ -300,7 +300,7 @@ namespace Torrerix.IntraWeb.Studio
 			// we dont want to delete the main doc item
 			if (ADocItem.FPK != this.GetDefaultDocItem().FPK)
 			{
-				ServerLogic.awl.DeleteDocumentItem(ADocItem.FPK);
+				ServerLogic.Service.DeleteDocumentItem(ADocItem.FPK);
 				ServerProject.ProjectTreeRemoveDocItem(ADocItem.FPK);
 			}
 		}
@@ -312,7 +312,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void SetDocumentType(DocumentType AType)
 		{
-			ServerLogic.awl.SetDocumentType(FPK, AType);
+			ServerLogic.Service.SetDocumentType(FPK, AType);
 			Touch();
 		}
 
@@ -345,7 +345,7 @@ namespace Torrerix.IntraWeb.Studio
 			DataSet data;
 			IWSStringDictionary result = new IWSStringDictionary();
 
-			data = ServerLogic.awl.GetVariablesBuildin();
+			data = ServerLogic.Service.GetVariablesBuildin();
 
 			foreach (DataTable table in data.Tables)
 			{
@@ -364,7 +364,7 @@ namespace Torrerix.IntraWeb.Studio
 			DataSet data;
 			IWSStringDictionary result = new IWSStringDictionary();
 
-			data = ServerLogic.awl.GetVariables(FPK);
+			data = ServerLogic.Service.GetVariables(FPK);
 
 			foreach (DataTable table in data.Tables)
 			{
@@ -396,7 +396,7 @@ namespace Torrerix.IntraWeb.Studio
 		
 		public void SetIsHidden(bool AHidden)
 		{
-			ServerLogic.awl.SetDocumentIsHidden(FPK, AHidden);
+			ServerLogic.Service.SetDocumentIsHidden(FPK, AHidden);
 			Touch();
 		}
 

@@ -78,7 +78,7 @@ namespace Torrerix.IntraWeb.Studio
       if (FProject == null)
       {
         if (FParent == null)
-          FProject = ServerLogic.GetServerProject(ServerLogic.awl.GetProjectFromFolderID(AFolderID));
+          FProject = ServerLogic.GetServerProject(ServerLogic.Service.GetProjectFromFolderID(AFolderID));
         else
           FProject = FParent.FProject;
       }
@@ -88,7 +88,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-        ServerLogic.awl.SetDefaultLanguageID(FPK, ALangID);
+        ServerLogic.Service.SetDefaultLanguageID(FPK, ALangID);
 			}
 			finally
 			{
@@ -98,7 +98,7 @@ namespace Torrerix.IntraWeb.Studio
 
     public void MarkAllForDeployment()
     {
-      ServerLogic.awl.MarkAllForDeploymentByFolderID(FPK);
+      ServerLogic.Service.MarkAllForDeploymentByFolderID(FPK);
     }
 
 		public string GetIWSIdentifier()
@@ -118,7 +118,7 @@ namespace Torrerix.IntraWeb.Studio
 				LDocs.RemoveDocumentRow(LDocRow);
 			}
 
-			ServerProject.FProjectTree.Merge(ServerLogic.awl.GetProjectTreeDataTablesForFolder(FPK, -1));
+			ServerProject.FProjectTree.Merge(ServerLogic.Service.GetProjectTreeDataTablesForFolder(FPK, -1));
 		}
 
 		// Marks the folder's documents for a reload (ServerProject.RefreshDocs)
@@ -130,21 +130,21 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void CopyDocuments(int[] ADocuments, int ADestFolder)
 		{
-                    ServerLogic.awl.CopyDocsTo(ADocuments, ADestFolder);
+                    ServerLogic.Service.CopyDocsTo(ADocuments, ADestFolder);
                     ServerFolder f = ServerLogic.GetServerFolder(ADestFolder);
                     f.Reload();
 		}
 
     public void MoveDocuments(int[] ADocuments, int ADestFolder)
 		{
-      ServerLogic.awl.MoveDocsTo(ADocuments, ADestFolder);
+      ServerLogic.Service.MoveDocsTo(ADocuments, ADestFolder);
 			foreach (int FDoc in ADocuments)
 				ServerProject.GetProjectTreeDocumentRow(FDoc).FolderID = ADestFolder;
 		}
 
 		public void Relink()
 		{
-      ServerLogic.awl.RelinkDocsInFolder(Project.FPK, FPK);
+      ServerLogic.Service.RelinkDocsInFolder(Project.FPK, FPK);
 		}
 
 		public int GetDefaultLanguage()
@@ -154,7 +154,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void DeleteDocs(int[] ADocuments)
 		{
-      ServerLogic.awl.DeleteDocs(ADocuments);
+      ServerLogic.Service.DeleteDocs(ADocuments);
 			foreach (int LDelDocPath in ADocuments)
 				ServerProject.ProjectTreeRemoveDocument(LDelDocPath);
 		}
@@ -166,7 +166,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void SetExcludeFromIterators(bool AValue)
 		{
-      ServerLogic.awl.SetExcludeFromIterators(FPK, AValue);
+      ServerLogic.Service.SetExcludeFromIterators(FPK, AValue);
 			ITCR_Bug_Hunting__Wrong_Arguments();
 		}
 
@@ -320,7 +320,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-				ServerLogic.awl.SetFolderTitle(FPK, ATitle);
+				ServerLogic.Service.SetFolderTitle(FPK, ATitle);
 			}
 			finally
 			{
@@ -342,7 +342,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-				ServerLogic.awl.SetFolderDefaultTemplate(FPK, ADefaultTemplateID);
+				ServerLogic.Service.SetFolderDefaultTemplate(FPK, ADefaultTemplateID);
 			}
 			finally
 			{
@@ -370,13 +370,13 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void DeleteDoc(ServerDoc AFile)
 		{
-      ServerLogic.awl.DeleteDocument(AFile.FPK);
+      ServerLogic.Service.DeleteDocument(AFile.FPK);
 			ServerProject.ProjectTreeRemoveDocument(AFile.FPK);
 		}
 
 		public void DeleteFolder(ServerFolder AFolder)
 		{
-			ServerLogic.awl.DeleteFolder(AFolder.FPK);
+			ServerLogic.Service.DeleteFolder(AFolder.FPK);
 
 			ServerProject.ProjectTreeRemoveFolder(AFolder.FPK);
 		}
@@ -384,7 +384,7 @@ namespace Torrerix.IntraWeb.Studio
 		/// <returns>Returns a folder or null for failure</returns>
 		public ServerFolder CreateFolder(string AName)
 		{
-			FolderInfo LFolder = ServerLogic.awl.CreateFolder(FPK, AName);
+			FolderInfo LFolder = ServerLogic.Service.CreateFolder(FPK, AName);
 			ProjectTreeDS.FolderDataTable LTable = ServerProject.FProjectTree.Folder;
 
 			LTable.AddFolderRow(LFolder.ID, LFolder.Name, LFolder.ParentFolderID, LFolder.DefaultTemplate, 
@@ -396,12 +396,12 @@ namespace Torrerix.IntraWeb.Studio
 
 		public ServerFolder CreateFolder(string AName, int AIndex)
 		{
-			FolderInfo LFolder = ServerLogic.awl.CreateFolderAt(FPK, AName, AIndex);
+			FolderInfo LFolder = ServerLogic.Service.CreateFolderAt(FPK, AName, AIndex);
 			ProjectTreeDS.FolderDataTable LTable = ServerProject.FProjectTree.Folder;
 			LTable.AddFolderRow(LFolder.ID, LFolder.Name, LFolder.ParentFolderID, LFolder.DefaultTemplate, LFolder.Title, false, 0, "", LFolder.Index, LFolder.OrderSubfoldersByName, LFolder.OrderFilesByName, LFolder.ExcludeFromIterators, LFolder.DefaultLanguage);
 			if (AIndex != -1)
 			{
-				ServerProject.FProjectTree.Merge(ServerLogic.awl.GetFoldersPositionedAfter(FPK), false);
+				ServerProject.FProjectTree.Merge(ServerLogic.Service.GetFoldersPositionedAfter(FPK), false);
 			}
 
 			return ServerLogic.GetServerFolder(LFolder.ID);
@@ -462,7 +462,7 @@ namespace Torrerix.IntraWeb.Studio
 		/// <returns>Returns a document or null for failure</returns>
 		public ServerDoc CreateDoc(string AName, DocumentType ADocumentType, int APosition)
 		{
-			DocInfo LDoc = ServerLogic.awl.CreateDoc(FPK, FProject.FPK, AName, ADocumentType, APosition);
+			DocInfo LDoc = ServerLogic.Service.CreateDoc(FPK, FProject.FPK, AName, ADocumentType, APosition);
 
 			ProjectTreeDS.DocumentDataTable LTable = ServerProject.FProjectTree.Document;
 
@@ -478,7 +478,7 @@ namespace Torrerix.IntraWeb.Studio
 		/// <returns>Returns a document or null for failure</returns>
 		public ServerDoc CreateDoc(string AName, DocumentType ADocumentType, string ATitle, int APosition)
 		{
-			DocInfo LDoc = ServerLogic.awl.CreateDocWithTitle(FPK, FProject.FPK, AName, ADocumentType, ATitle, APosition);
+			DocInfo LDoc = ServerLogic.Service.CreateDocWithTitle(FPK, FProject.FPK, AName, ADocumentType, ATitle, APosition);
 
 			ProjectTreeDS.DocumentDataTable LTable = ServerProject.FProjectTree.Document;
 			LTable.AddDocumentRow(LDoc.ID, LDoc.ParentFolderID, LDoc.Name, LDoc.UniqueRef,
@@ -491,7 +491,7 @@ namespace Torrerix.IntraWeb.Studio
 		/// <returns>Returns a document or null for failure</returns>
 		public ServerDoc CreateDoc(string AName, DocumentType ADocumentType)
 		{
-      DocInfo LDoc = ServerLogic.awl.CreateNewDoc(FPK, FProject.FPK, AName, ADocumentType);
+      DocInfo LDoc = ServerLogic.Service.CreateNewDoc(FPK, FProject.FPK, AName, ADocumentType);
 
 			ProjectTreeDS.DocumentDataTable LTable = ServerProject.FProjectTree.Document;
 			LTable.AddDocumentRow(LDoc.ID, LDoc.ParentFolderID, LDoc.Name, LDoc.UniqueRef,
@@ -585,7 +585,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			try
 			{
-        ServerLogic.awl.MoveFolderTo(FPK, ANewParent);
+        ServerLogic.Service.MoveFolderTo(FPK, ANewParent);
 
 				FParent = LNewParent;
 			}
@@ -607,7 +607,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-        ServerLogic.awl.RenameFolder(FPK, ANewName);
+        ServerLogic.Service.RenameFolder(FPK, ANewName);
 			}
 			finally
 			{
@@ -624,7 +624,7 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			try
 			{
-				ServerLogic.awl.SetIsHiddenFlag(FPK, AHidden);
+				ServerLogic.Service.SetIsHiddenFlag(FPK, AHidden);
 			}
 			finally
 			{
@@ -647,19 +647,19 @@ namespace Torrerix.IntraWeb.Studio
 
 		public void SetRSS(bool ARSSDeploy, string ADescription, int ADocsToDeploy)
 		{
-      ServerLogic.awl.SetRSSFlag(FPK, ARSSDeploy, ADescription, ADocsToDeploy);
+      ServerLogic.Service.SetRSSFlag(FPK, ARSSDeploy, ADescription, ADocsToDeploy);
 			
 			ITCR_Bug_Hunting__Wrong_Arguments();
 		}
 
 		public void SetDocumentOrder(int [] DocumentIDs)
 		{
-			ServerLogic.awl.SetDocOrdering(FPK, DocumentIDs);
+			ServerLogic.Service.SetDocOrdering(FPK, DocumentIDs);
 		}
 
 		public void SetFolderOrder(int [] FolderIDs)
 		{
-      ServerLogic.awl.SetFolderOrdering(FPK, FolderIDs);
+      ServerLogic.Service.SetFolderOrdering(FPK, FolderIDs);
 
 			//update project tree
 			for (int i = 0; i < FolderIDs.Length; i++)
@@ -671,13 +671,13 @@ namespace Torrerix.IntraWeb.Studio
 
     public void SetFilesOrderAlphabetical(bool AAlpha)
 		{
-      ServerLogic.awl.SetDocsOrderInFolderAlphabetical(FPK, AAlpha);
+      ServerLogic.Service.SetDocsOrderInFolderAlphabetical(FPK, AAlpha);
       ITCR_Bug_Hunting__Wrong_Arguments();
 		}
 
     public void SetFolderOrderAlphabetical(bool AAlpha)
     {
-      ServerLogic.awl.SetFoldersOrderInFolderAlphabetical(FPK, AAlpha);
+      ServerLogic.Service.SetFoldersOrderInFolderAlphabetical(FPK, AAlpha);
       ITCR_Bug_Hunting__Wrong_Arguments();
     }
 

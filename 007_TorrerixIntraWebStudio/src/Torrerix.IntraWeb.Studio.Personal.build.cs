@@ -26,9 +26,8 @@ namespace Torrerix.IntraWeb.Studio
         internal static Torrerix.IntraWeb.Studio.WebService.IntraStudioWebService FService;
         // The back end is one in-process object; the client reaches it under these names too.
         internal static Torrerix.IntraWeb.Studio.WebService.IntraStudioWebService Service { get { return FService; } }
-        internal static Torrerix.IntraWeb.Studio.WebService.IntraStudioWebService awl { get { return FService; } }
         internal static WebServiceSoapClient ServerStruct { get { return FService; } }
-        internal static UserInfo d9c5d27bfc7746b4 { get { return FUser; } }
+        internal static UserInfo CurrentUser { get { return FUser; } }
         private static ServerLogic FThis;
 
         public static ServerDocItem GetServerDocItem(ProjectTreeDS.DocumentItemRow ARow)

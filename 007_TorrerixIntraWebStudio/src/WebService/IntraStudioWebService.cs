@@ -12,7 +12,7 @@ using Torrerix.IntraWeb.Studio.DBCheck;
 namespace Torrerix.IntraWeb.Studio.WebService
 {
 	// The Studio's back end, run in-process: the one object the client reaches as
-	// ServerLogic.FService, Service, awl and ServerStruct. Each member carries a name the client
+	// ServerLogic.FService, Service and ServerStruct. Each member carries a name the client
 	// calls and hands on to the piece of the back end that does the work.
 	internal class IntraStudioWebService : WDMPersonal, WebServiceSoapClient
 	{
