@@ -268,11 +268,11 @@ namespace Torrerix.IntraWeb.Studio
 			ProgressForm.ShowStatus(AMessage, this);
 			try
 			{
-				int actionId = ServerLogic.Service.be47f9d159180646(AAction, AFolder);
+				int actionId = ServerLogic.Service.StartMaintenanceAction(AAction, AFolder);
 
 				if (actionId != -1)
 				{
-					while (ServerLogic.Service.a2c4ed8fe686808d(actionId) != 1)
+					while (ServerLogic.Service.GetActionStatus(actionId) != 1)
 					{
 						for (int i = 0; i < 25; i++)
 						{
@@ -295,7 +295,7 @@ namespace Torrerix.IntraWeb.Studio
 			ProgressForm.ShowStatus(E.Message, this);
 			try
 			{
-				while (ServerLogic.Service.a2c4ed8fe686808d(-1) != 1)
+				while (ServerLogic.Service.GetActionStatus(-1) != 1)
 				{
 					for (int i = 0; i < 25; i++)
 					{
@@ -317,11 +317,11 @@ namespace Torrerix.IntraWeb.Studio
 			ProgressForm.ShowStatus(AMessage, this);
 			try
 			{
-				int actionId = ServerLogic.Service.be47f9d159180646(AAction, GetProject().FPK);
+				int actionId = ServerLogic.Service.StartMaintenanceAction(AAction, GetProject().FPK);
 
 				if (actionId != -1)
 				{
-					while (ServerLogic.Service.a2c4ed8fe686808d(actionId) != 1)
+					while (ServerLogic.Service.GetActionStatus(actionId) != 1)
 					{
 						for (int i = 0; i < 25; i++)
 						{

@@ -61,7 +61,7 @@ namespace Torrerix.IntraWeb.Studio
             // Every flagged document is fetched in one call. The local rows were removed above, so
             // the merge adds fresh rows and leaves no stale copies beside them. With an empty
             // table, an empty ID array is still sent.
-            ProjectTreeDS AddDS = ServerLogic.Service.ns(((int[])(IDs.ToArray(typeof(int)))), -1);
+            ProjectTreeDS AddDS = ServerLogic.Service.GetDocumentTreeFromIDs(((int[])(IDs.ToArray(typeof(int)))), -1);
             
             FProjectTree.Merge(AddDS);
             // Cleared only after the merge. If the fetch throws, the entries stay flagged and the
@@ -83,7 +83,7 @@ namespace Torrerix.IntraWeb.Studio
                 }
                 else
                 {
-                    FolderInfo ServerFolder = ServerLogic.Service.__nd1d372da3aba34e9c9625f2f(AFolderID);
+                    FolderInfo ServerFolder = ServerLogic.Service.GetFolderInfo(AFolderID);
                     FProjectTree.Folder.AddFolderRow(ServerFolder.ID, ServerFolder.Name, ServerFolder.ParentFolderID, ServerFolder.DefaultTemplate, ServerFolder.Title, ServerFolder.DeployAsRSS, ServerFolder.RSSNumberOfDocs, ServerFolder.RSSDescription, ServerFolder.Index, ServerFolder.OrderSubfoldersByName, ServerFolder.OrderFilesByName, ServerFolder.ExcludeFromIterators, ServerFolder.DefaultLanguage);
                     
                     // Selected again so the caller receives the row held in the cache, not a value
@@ -123,7 +123,7 @@ namespace Torrerix.IntraWeb.Studio
                     }
                     else
                     {
-                        DocInfo DocI = ServerLogic.Service.__na7517b8dd285e22489c6f007(ADocumentID);
+                        DocInfo DocI = ServerLogic.Service.GetDocumentInfo(ADocumentID);
                         if((DocI != null))
                         {
                             
@@ -195,7 +195,7 @@ namespace Torrerix.IntraWeb.Studio
                 else
                 {
                     // Used only on a cache miss. Returns null when the service has no such item.
-                    ProjectTreeDS WDS2 = ServerLogic.Service.nu(ADocumentItemID);
+                    ProjectTreeDS WDS2 = ServerLogic.Service.GetDocumentItemTree(ADocumentItemID);
                     rows2 = (WDS2.DocumentItem.Select());
                     rows = ((ProjectTreeDS.DocumentItemRow[])(rows2));
                     if((rows.Length > 0))
@@ -272,13 +272,13 @@ namespace Torrerix.IntraWeb.Studio
             {
                 if((FProjectInfo == null))
                 {
-                    this.FProjectInfo = ServerLogic.Service.__n9e0b0350f3df16636b2ce8fe(FPK);
+                    this.FProjectInfo = ServerLogic.Service.LoadProjectInfo(FPK);
                 }
                 
                 return this.FProjectInfo;
             }
             
-            return ServerLogic.Service.__n9e0b0350f3df16636b2ce8fe(this.FPK);
+            return ServerLogic.Service.LoadProjectInfo(this.FPK);
         }
         
         /// <summary>
@@ -299,11 +299,11 @@ namespace Torrerix.IntraWeb.Studio
         {
             if((ServerLogic.DeployId == -1))
             {
-                FProjectTree.Merge(ServerLogic.Service.np(this.FPK));
+                FProjectTree.Merge(ServerLogic.Service.GetProjectTree(this.FPK));
             }
             else
             {
-                FProjectTree.Merge(ServerLogic.Service.nq(this.FPK, ServerLogic.DeployId));
+                FProjectTree.Merge(ServerLogic.Service.GetProjectTreeWithDeploy(this.FPK, ServerLogic.DeployId));
             }
             
             {
@@ -421,7 +421,7 @@ namespace Torrerix.IntraWeb.Studio
         
         public string GetDescription()
         {
-            return ServerLogic.Service.f90682bd715774a3(this.FPK);
+            return ServerLogic.Service.GetProjectDescription(this.FPK);
         }
         
         public bool GetIsMultiLanguage()
@@ -452,7 +452,7 @@ namespace Torrerix.IntraWeb.Studio
         {
             IWSStringDictionary Result = new IWSStringDictionary();
             {
-                System.Data.DataSet langList = ServerLogic.Service.iv(this.FPK);
+                System.Data.DataSet langList = ServerLogic.Service.GetProjectLanguageList(this.FPK);
                 foreach(System.Data.DataTable dt in langList.Tables)
                 {
                     foreach(System.Data.DataRow dr in dt.Rows)
@@ -469,19 +469,19 @@ namespace Torrerix.IntraWeb.Studio
         {
             
             {
-                ProjectLanguageInfo projectLang = ServerLogic.Service.jf(ALangID);
+                ProjectLanguageInfo projectLang = ServerLogic.Service.GetProjectLanguage(ALangID);
                 return projectLang.EnglishName;
             }
         }
         
         public void AddLanguage(int ALangID)
         {
-            ServerLogic.Service.be07badc91b905e9(this.FPK, ALangID);
+            ServerLogic.Service.AddProjectLanguage(this.FPK, ALangID);
         }
         
         public void RemoveLanguage(int ALangID)
         {
-            ServerLogic.Service.f482eb4db1593076(this.FPK, ALangID);
+            ServerLogic.Service.RemoveProjectLanguage(this.FPK, ALangID);
         }
         
         /// <summary>
@@ -493,7 +493,7 @@ namespace Torrerix.IntraWeb.Studio
             
             try
             {
-                ServerLogic.Service.fdcc52d36a008758(this.FPK, AValue);
+                ServerLogic.Service.SetProjectName(this.FPK, AValue);
             }
             finally
             {
@@ -506,7 +506,7 @@ namespace Torrerix.IntraWeb.Studio
             
             try
             {
-                ServerLogic.Service.ma(this.FPK, AValue);
+                ServerLogic.Service.SetProjectShortName(this.FPK, AValue);
             }
             finally
             {
@@ -516,7 +516,7 @@ namespace Torrerix.IntraWeb.Studio
         
         public void ReplaceTemplate(int AOldTemplateID, int ANewTemplateID, bool AIncludeFolders)
         {
-            ServerLogic.Service.ly(this.FPK, AOldTemplateID, ANewTemplateID, AIncludeFolders);
+            ServerLogic.Service.ReplaceDefaultTemplate(this.FPK, AOldTemplateID, ANewTemplateID, AIncludeFolders);
         }
         
         public void ApplySkin(ServerFolder AFolder)
@@ -524,7 +524,7 @@ namespace Torrerix.IntraWeb.Studio
             
             try
             {
-                ServerLogic.Service.a4b3a4a8154cc1c7(this.FPK, AFolder.FPK);
+                ServerLogic.Service.SetCurrentSkin(this.FPK, AFolder.FPK);
             }
             finally
             {
@@ -537,7 +537,7 @@ namespace Torrerix.IntraWeb.Studio
             
             try
             {
-                ServerLogic.Service.f57cf84fd7d4b50e(this.FPK, AValue);
+                ServerLogic.Service.SetProjectDescription(this.FPK, AValue);
             }
             finally
             {
@@ -557,7 +557,7 @@ namespace Torrerix.IntraWeb.Studio
         
         public DeployInfo GetDeploy(int ADeployID)
         {
-            return ServerLogic.Service.je(ADeployID);
+            return ServerLogic.Service.LoadDeployInfo(ADeployID);
         }
         
         /// <summary>
@@ -620,16 +620,16 @@ namespace Torrerix.IntraWeb.Studio
         /// </summary>
         public void SaveDeploy(DeployInfo ADeploy)
         {
-            ServerLogic.Service.f27a4d0c44ce53bb(ADeploy);
+            ServerLogic.Service.SaveDeployInfo(ADeploy);
             
             FProjectTree.Clear();
             if((ServerLogic.DeployId == -1))
             {
-                FProjectTree.Merge(ServerLogic.Service.np(this.FPK));
+                FProjectTree.Merge(ServerLogic.Service.GetProjectTree(this.FPK));
             }
             else
             {
-                FProjectTree.Merge(ServerLogic.Service.nq(this.FPK, ServerLogic.DeployId));
+                FProjectTree.Merge(ServerLogic.Service.GetProjectTreeWithDeploy(this.FPK, ServerLogic.DeployId));
             }
         }
         
@@ -647,7 +647,7 @@ namespace Torrerix.IntraWeb.Studio
         /// </summary>
         public int StartDeploy(int ADeployID, FileTypesToDeploy ATypesToDeploy)
         {
-            return ServerLogic.Service.ni(this.FPK, ADeployID, ATypesToDeploy);
+            return ServerLogic.Service.StartDeployment(this.FPK, ADeployID, ATypesToDeploy);
         }
     }
 }

@@ -80,13 +80,13 @@ namespace Tests.BackEnd
 		public void Projects_ListInfoAndProperties()
 		{
 			Assert.Contains(9001, Ids(S.GetProjectsList(3)));
-			S.fdcc52d36a008758(9001, "Site 2");
-			S.ma(9001, "site2");
-			S.f57cf84fd7d4b50e(9001, "About the site");
+			S.SetProjectName(9001, "Site 2");
+			S.SetProjectShortName(9001, "site2");
+			S.SetProjectDescription(9001, "About the site");
 			ProjectInfo p = S.GetProjectInfo(9001);
 			Assert.Equal(new object[] { "Site 2", "site2", 9001, 1 }, new object[] { p.Name, p.ShortName, p.RootFolderID, p.DefaultLanguage });
-			Assert.Equal("About the site", S.f90682bd715774a3(9001));
-			S.fdcc52d36a008758(9001, "Site");
+			Assert.Equal("About the site", S.GetProjectDescription(9001));
+			S.SetProjectName(9001, "Site");
 		}
 
 		[Fact]
@@ -99,16 +99,16 @@ namespace Tests.BackEnd
 			S.SetRSSFlag(9002, true, "All the news", 7);
 			S.SetExcludeFromIterators(9002, true);
 			S.SetDocsOrderInFolderAlphabetical(9002, true);
-			FolderInfo f = S.__nd1d372da3aba34e9c9625f2f(9002);
+			FolderInfo f = S.GetFolderInfo(9002);
 			Assert.Equal(new object[] { "News", true, template.ID, true, "All the news", 7, true, true },
 				new object[] { f.Title, f.IsHidden, f.DefaultTemplate, f.DeployAsRSS, f.RSSDescription, f.RSSNumberOfDocs, f.ExcludeFromIterators, f.OrderFilesByName });
 			S.SetFolderDefaultTemplate(9002, -1);
 			S.SetDocsOrderInFolderAlphabetical(9002, false);
-			Assert.Equal(-1, S.__nd1d372da3aba34e9c9625f2f(9002).DefaultTemplate);
+			Assert.Equal(-1, S.GetFolderInfo(9002).DefaultTemplate);
 
 			R.Sql("INSERT INTO FOLDER (FOLDER_ID, PARENTFOLDER, NAME, ORDERSUBFOLDERSBYNAME, ORDERFILESBYNAME, INDEXVALUE, PROJECT, DEFAULTLANGUAGE) VALUES (9003, 9001, 'about', 'F', 'F', 2, 9001, 1)");
 			S.SetFolderOrdering(9001, new[] { 9003, 9002 });
-			Assert.Equal(new[] { 1, 2 }, new[] { S.__nd1d372da3aba34e9c9625f2f(9003).Index, S.__nd1d372da3aba34e9c9625f2f(9002).Index });
+			Assert.Equal(new[] { 1, 2 }, new[] { S.GetFolderInfo(9003).Index, S.GetFolderInfo(9002).Index });
 		}
 
 		[Fact]
@@ -119,14 +119,14 @@ namespace Tests.BackEnd
 			Assert.True(doc.Index > 0);
 
 			S.RenameDocument(doc.ID, "home");
-			Assert.Equal("home", S.__na7517b8dd285e22489c6f007(doc.ID).Name);
+			Assert.Equal("home", S.GetDocumentInfo(doc.ID).Name);
 
 			S.CopyDocsTo(new[] { doc.ID }, 9001);
-			DocInfo copy = S.__na7517b8dd285e22489c6f007(S.GetDocument(9001, "Copy of home", true).ID);
+			DocInfo copy = S.GetDocumentInfo(S.GetDocument(9001, "Copy of home", true).ID);
 			Assert.Equal("The page", S.GetDocItem(copy.DefaultDocItemID).Title);
 
 			S.SetDocumentType(copy.ID, DocumentType.ManagedDoc);
-			Assert.Equal(DocumentType.ManagedDoc, S.__na7517b8dd285e22489c6f007(copy.ID).DocumentType);
+			Assert.Equal(DocumentType.ManagedDoc, S.GetDocumentInfo(copy.ID).DocumentType);
 
 			S.DeleteDocument(copy.ID);
 			Assert.Null(S.GetDocument(9001, "Copy of home", true));
@@ -146,7 +146,7 @@ namespace Tests.BackEnd
 			S.SetDocumentIncludeInRSSFeed(doc.ID, false);
 			S.SetDocumentIsHidden(doc.ID, true);
 			S.SetDocumentDescription(doc.ID, "An article");
-			DocInfo d = S.__na7517b8dd285e22489c6f007(doc.ID);
+			DocInfo d = S.GetDocumentInfo(doc.ID);
 			Assert.Equal(new object[] { template.ID, css.ID, false, true, "An article" },
 				new object[] { d.Template, d.CSS, d.IncludeInRSSFeed, d.IsHidden, S.GetDocumentDescription(doc.ID) });
 		}
@@ -188,12 +188,12 @@ namespace Tests.BackEnd
 			Assert.Equal(new object[] { "Danish", "Dansk", "DA" }, new object[] { S.GetLanguage(danish.ID).EnglishName, S.GetLanguage(danish.ID).NationalName, S.GetLanguage(danish.ID).ISOCode });
 			Assert.Contains(danish.ID, Ids(S.GetLanguageList()));
 
-			S.be07badc91b905e9(9001, danish.ID);
-			Assert.Contains(danish.ID, Ids(S.iv(9001)));
+			S.AddProjectLanguage(9001, danish.ID);
+			Assert.Contains(danish.ID, Ids(S.GetProjectLanguageList(9001)));
 			Assert.True(S.GetProjectInfo(9001).IsMultiLanguage);
-			Assert.Equal("Danish", S.jf(danish.ID).EnglishName);
-			S.f482eb4db1593076(9001, danish.ID);
-			Assert.DoesNotContain(danish.ID, Ids(S.iv(9001)));
+			Assert.Equal("Danish", S.GetProjectLanguage(danish.ID).EnglishName);
+			S.RemoveProjectLanguage(9001, danish.ID);
+			Assert.DoesNotContain(danish.ID, Ids(S.GetProjectLanguageList(9001)));
 		}
 
 		[Fact]
@@ -219,11 +219,11 @@ namespace Tests.BackEnd
 			S.SetContent(doc.DefaultDocItemID, Encoding.UTF8.GetBytes("<p>A Needle here</p>"), OutputType.Raw);
 			Assert.Equal(new[] { doc.ID }, S.SearchDocuments(9001, "CONTENT", "needle"));
 
-			Torrerix.IntraWeb.Studio.DB.Logic.ProjectTreeDS tree = S.np(9001);
+			Torrerix.IntraWeb.Studio.DB.Logic.ProjectTreeDS tree = S.GetProjectTree(9001);
 			Assert.Contains(doc.ID, tree.Document.Rows.Cast<DataRow>().Select(r => (int)r["DocumentID"]));
 			Assert.Contains(9002, tree.Folder.Rows.Cast<DataRow>().Select(r => (int)r["FolderID"]));
-			Assert.Equal(doc.ID, (int)S.ns(new[] { doc.ID }, -1).Document.Rows[0]["DocumentID"]);
-			Assert.Equal(doc.ID, (int)S.nu(doc.DefaultDocItemID).DocumentItem.Rows[0]["DocumentID"]);
+			Assert.Equal(doc.ID, (int)S.GetDocumentTreeFromIDs(new[] { doc.ID }, -1).Document.Rows[0]["DocumentID"]);
+			Assert.Equal(doc.ID, (int)S.GetDocumentItemTree(doc.DefaultDocItemID).DocumentItem.Rows[0]["DocumentID"]);
 		}
 	}
 }

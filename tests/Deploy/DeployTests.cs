@@ -158,8 +158,8 @@ namespace Tests.Deploy
 			DocInfo doc = S.CreateNewDoc(9002, 9001, "marked", DocumentType.HTML);
 			R.Sql("INSERT INTO DEPLOYEDDOC (DEPLOYEDDOC_ID, DOC_ID, DEPLOY_ID) VALUES (9104, " + doc.ID + ", 1)");
 
-			int action = S.be47f9d159180646(3, 9002);
-			while (S.a2c4ed8fe686808d(action) != 1)
+			int action = S.StartMaintenanceAction(3, 9002);
+			while (S.GetActionStatus(action) != 1)
 				Thread.Sleep(50);
 			Assert.Equal(0, Convert.ToInt32(R.Sql("SELECT COUNT(*) FROM DEPLOYEDDOC WHERE DOC_ID = " + doc.ID)));
 		}
@@ -174,12 +174,12 @@ namespace Tests.Deploy
 
 			foreach (int kind in new[] { 0, 1, 2 })
 			{
-				int action = S.be47f9d159180646(kind, 9001);
-				for (int i = 0; i < 300 && S.a2c4ed8fe686808d(action) != 1; i++)
+				int action = S.StartMaintenanceAction(kind, 9001);
+				for (int i = 0; i < 300 && S.GetActionStatus(action) != 1; i++)
 					Thread.Sleep(50);
-				Assert.Equal(1, S.a2c4ed8fe686808d(action));
+				Assert.Equal(1, S.GetActionStatus(action));
 			}
-			Assert.Equal(1, S.a2c4ed8fe686808d(-1));
+			Assert.Equal(1, S.GetActionStatus(-1));
 			Assert.Contains(target.ID, S.GetDependencies(source.DefaultDocItemID).Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 		}
 

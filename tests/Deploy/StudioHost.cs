@@ -59,7 +59,7 @@ namespace Tests.Deploy
 		{
 			ServerLogic.ClearCaches();
 			ServerProject project = new ServerProject(ServerLogic.FService.GetProjectInfo(9001));
-			ServerProject.FProjectTree.Merge(ServerLogic.FService.np(9001));
+			ServerProject.FProjectTree.Merge(ServerLogic.FService.GetProjectTree(9001));
 			Cache("FProjectCache")[9001] = project;
 			Cache("FFolderCache")[9001] = new ServerFolder(project, null, 9001);
 			project.LoadTree();

@@ -34,7 +34,7 @@ namespace Tests.Deploy
 		DocInfo Doc(int folder, string name)
 		{
 			DocInfo doc = S.GetDocument(folder, name, true);
-			return doc == null ? null : S.__na7517b8dd285e22489c6f007(doc.ID);
+			return doc == null ? null : S.GetDocumentInfo(doc.ID);
 		}
 
 		static string NewDir()
@@ -158,7 +158,7 @@ namespace Tests.Deploy
 			// Check and fix run to their end; what they mend falls short (GetFolderProjectID's SQL is hidden).
 			Studio.Click("OnCheckConsistencyClick");
 			Studio.Click("OnFixRepositoryClick");
-			Assert.Equal(1, S.a2c4ed8fe686808d(-1));
+			Assert.Equal(1, S.GetActionStatus(-1));
 
 			R.Sql("UPDATE SYSTEMINFO SET BUILDVERSION = 'older'");
 			Studio.Click("btnServerRestart_Click");

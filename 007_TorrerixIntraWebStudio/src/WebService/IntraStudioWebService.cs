@@ -141,62 +141,62 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return acb80c9d31963ba9(AName);
 		}
 
-		internal ProjectInfo __n9e0b0350f3df16636b2ce8fe(int AProjectID)
+		internal ProjectInfo LoadProjectInfo(int AProjectID)
 		{
 			return GetProjectInfo(AProjectID);
 		}
 
-		internal ProjectTreeDS np(int AProjectID)
+		internal ProjectTreeDS GetProjectTree(int AProjectID)
 		{
 			return GetTree(AProjectID);
 		}
 
-		internal ProjectTreeDS nq(int AProjectID, int ADeployID)
+		internal ProjectTreeDS GetProjectTreeWithDeploy(int AProjectID, int ADeployID)
 		{
 			return GetTreeWithDeploy(AProjectID, ADeployID);
 		}
 
-		internal ProjectTreeDS ns(int[] ADocIDs, int AProjectID)
+		internal ProjectTreeDS GetDocumentTreeFromIDs(int[] ADocIDs, int AProjectID)
 		{
 			return GetDocumentsFromIDs(ADocIDs, AProjectID);
 		}
 
-		internal ProjectTreeDS nu(int ADocItemID)
+		internal ProjectTreeDS GetDocumentItemTree(int ADocItemID)
 		{
 			return GetDocumentItem(ADocItemID);
 		}
 
 		// Project name, short name, description.
-		internal void fdcc52d36a008758(int AProjectID, string AName)
+		internal void SetProjectName(int AProjectID, string AName)
 		{
 			Execute("UPDATE PROJECT SET NAME = @ANAME WHERE PROJECT_ID = @AID", "@ANAME", AName, "@AID", AProjectID);
 			InvalidateCache();
 		}
 
-		internal void ma(int AProjectID, string AShortName)
+		internal void SetProjectShortName(int AProjectID, string AShortName)
 		{
 			Execute("UPDATE PROJECT SET SHORTNAME = @ANAME WHERE PROJECT_ID = @AID", "@ANAME", AShortName, "@AID", AProjectID);
 			InvalidateCache();
 		}
 
-		internal string f90682bd715774a3(int AProjectID)
+		internal string GetProjectDescription(int AProjectID)
 		{
 			object LValue = ExecuteScalar("SELECT DESCRIPTION FROM PROJECT WHERE PROJECT_ID = @AID", "@AID", AProjectID);
 			return LValue == null || LValue == DBNull.Value ? "" : LValue.ToString();
 		}
 
-		internal void f57cf84fd7d4b50e(int AProjectID, string ADescription)
+		internal void SetProjectDescription(int AProjectID, string ADescription)
 		{
 			Execute("UPDATE PROJECT SET DESCRIPTION = @ADESCRIPTION WHERE PROJECT_ID = @AID", "@ADESCRIPTION", ADescription, "@AID", AProjectID);
 		}
 
-		internal void ly(int AProjectID, int AOldTemplateID, int ANewTemplateID, bool AIncludeFolders)
+		internal void ReplaceDefaultTemplate(int AProjectID, int AOldTemplateID, int ANewTemplateID, bool AIncludeFolders)
 		{
 			SetDefaultTemplate(AProjectID, AOldTemplateID, ANewTemplateID, AIncludeFolders);
 			InvalidateCache();
 		}
 
-		internal void a4b3a4a8154cc1c7(int AProjectID, int ASkinFolderID)
+		internal void SetCurrentSkin(int AProjectID, int ASkinFolderID)
 		{
 			SetProjectCurrentSkin(AProjectID, ASkinFolderID);
 			InvalidateCache();
@@ -237,12 +237,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		}
 
 		// The languages of a project (ID, ISO code).
-		internal DataSet iv(int AProjectID)
+		internal DataSet GetProjectLanguageList(int AProjectID)
 		{
 			return GetLanguages(AProjectID);
 		}
 
-		internal ProjectLanguageInfo jf(int ALanguageID)
+		internal ProjectLanguageInfo GetProjectLanguage(int ALanguageID)
 		{
 			LanguageInfo LLanguage = GetLanguageInfo(ALanguageID);
 			if (LLanguage == null)
@@ -256,7 +256,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		}
 
 		// A project language is added (licence limit first) or removed.
-		internal void be07badc91b905e9(int AProjectID, int ALanguageID)
+		internal void AddProjectLanguage(int AProjectID, int ALanguageID)
 		{
 			CheckLanguageLimit(AProjectID);
 			if (System.Convert.ToInt32(ExecuteScalar("SELECT COUNT(*) FROM PROJECTHASLANG WHERE PROJECT_ID = @APROJECT AND LANGUAGE_ID = @ALANGUAGE", "@APROJECT", AProjectID, "@ALANGUAGE", ALanguageID)) > 0)
@@ -269,7 +269,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			InvalidateCache();
 		}
 
-		internal void f482eb4db1593076(int AProjectID, int ALanguageID)
+		internal void RemoveProjectLanguage(int AProjectID, int ALanguageID)
 		{
 			Execute("DELETE FROM PROJECTHASLANG WHERE PROJECT_ID = @APROJECT AND LANGUAGE_ID = @ALANGUAGE", "@APROJECT", AProjectID, "@ALANGUAGE", ALanguageID);
 			InvalidateCache();
@@ -293,7 +293,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		#region Folders
 
-		internal FolderInfo __nd1d372da3aba34e9c9625f2f(int AFolderID)
+		internal FolderInfo GetFolderInfo(int AFolderID)
 		{
 			return GetFolder(AFolderID);
 		}
@@ -425,7 +425,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		#region Documents
 
-		internal DocInfo __na7517b8dd285e22489c6f007(int ADocID)
+		internal DocInfo GetDocumentInfo(int ADocID)
 		{
 			return GetDocumentWithDefaultItem(ADocID);
 		}
@@ -631,17 +631,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		#region Deployment, test deployment, async actions
 
-		internal DeployInfo je(int ADeployID)
+		internal DeployInfo LoadDeployInfo(int ADeployID)
 		{
 			return GetDeployInfo(ADeployID);
 		}
 
-		internal void f27a4d0c44ce53bb(DeployInfo ADeploy)
+		internal void SaveDeployInfo(DeployInfo ADeploy)
 		{
 			DbSaveDeploy(ADeploy);
 		}
 
-		internal int ni(int AProjectID, int ADeployID, FileTypesToDeploy ATypes)
+		internal int StartDeployment(int AProjectID, int ADeployID, FileTypesToDeploy ATypes)
 		{
 			return StartDeploy(AProjectID, ADeployID, ATypes);
 		}
@@ -725,7 +725,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		// Starts a maintenance action on a thread and returns its number for polling:
 		// 0 relink a project, 1 check the repository, 2 repair it, 3 mark a folder for deployment.
-		internal int be47f9d159180646(int AAction, int AID)
+		internal int StartMaintenanceAction(int AAction, int AID)
 		{
 			AsyncActionStatus LStatus = new AsyncActionStatus();
 			LStatus.Project = AID;
@@ -766,7 +766,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			return LStatus.GetHashCode();
 		}
 
-		internal int a2c4ed8fe686808d(int AActionID)
+		internal int GetActionStatus(int AActionID)
 		{
 			return GetThreadStatus(AActionID);
 		}
