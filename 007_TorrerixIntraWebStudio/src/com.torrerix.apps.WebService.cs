@@ -147,74 +147,74 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
-                FBackEnd.he.CurrentLanguageISO = "";
-                if (FBackEnd.he.DeployEngine is DeployEngineHTML)
+                FBackEnd.currentDeploy.CurrentLanguageISO = "";
+                if (FBackEnd.currentDeploy.DeployEngine is DeployEngineHTML)
                 {
                     #region Deploy and NextPage the page
-                    FBackEnd.he.Page = 0;
-                    FBackEnd.he.PageCount = 1;
-                    while (FBackEnd.he.Page < FBackEnd.he.PageCount)
+                    FBackEnd.currentDeploy.Page = 0;
+                    FBackEnd.currentDeploy.PageCount = 1;
+                    while (FBackEnd.currentDeploy.Page < FBackEnd.currentDeploy.PageCount)
                     {
                         String lUrlSep = "";
-                        if (FBackEnd.he.Page > 0)
+                        if (FBackEnd.currentDeploy.Page > 0)
                         {
-                            lUrlSep = "$" + (FBackEnd.he.Page + 1).ToString();
+                            lUrlSep = "$" + (FBackEnd.currentDeploy.Page + 1).ToString();
                         }
 
-                        String URLInsideDeployment = APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy).Replace(Consts.Symbol_Var,
+                        String URLInsideDeployment = APath + FBackEnd.JintMapping(this, FBackEnd.currentDeploy.Deploy.OutputType, OutputType.Deploy).Replace(Consts.Symbol_Var,
                                 lUrlSep + Consts.Symbol_Var);
 
                         ADeployLocation.Put(URLInsideDeployment, new MemoryStream(
                             FBackEnd.GetData(DefaultDocItemID,
-                            ProjectID, OutputType.Deploy, FBackEnd.he.Project.DefaultLanguage,
-                            FBackEnd.he.Deploy.OutputType), true));
-                        FBackEnd.he.Page += 1;
+                            ProjectID, OutputType.Deploy, FBackEnd.currentDeploy.Project.DefaultLanguage,
+                            FBackEnd.currentDeploy.Deploy.OutputType), true));
+                        FBackEnd.currentDeploy.Page += 1;
                     }
                     #endregion
                 }
                 else
                 {
-                    FBackEnd.he.Page = 0;
-                    FBackEnd.he.PageCount = 1;
-                    FBackEnd.he.DeployEngine.AddDocumentPath(APath, this.ID);
+                    FBackEnd.currentDeploy.Page = 0;
+                    FBackEnd.currentDeploy.PageCount = 1;
+                    FBackEnd.currentDeploy.DeployEngine.AddDocumentPath(APath, this.ID);
                 }
 
-                foreach (DictionaryEntry lEntry in FBackEnd.he.DeployEngine.ForDeploy)
+                foreach (DictionaryEntry lEntry in FBackEnd.currentDeploy.DeployEngine.ForDeploy)
                 {
                     #region Deploy and NextPage the DocHtml
-                    FBackEnd.he.CurrentLanguageISO = lEntry.Value.ToString().ToLower();
+                    FBackEnd.currentDeploy.CurrentLanguageISO = lEntry.Value.ToString().ToLower();
                     int lLanguage = int.Parse(lEntry.Key.ToString());
 
-                    FBackEnd.he.Page = 0;
-                    FBackEnd.he.PageCount = 1;
-                    while (FBackEnd.he.Page < FBackEnd.he.PageCount)
+                    FBackEnd.currentDeploy.Page = 0;
+                    FBackEnd.currentDeploy.PageCount = 1;
+                    while (FBackEnd.currentDeploy.Page < FBackEnd.currentDeploy.PageCount)
                     {
                         String lPage = "";
-                        if (FBackEnd.he.Page > 0)
+                        if (FBackEnd.currentDeploy.Page > 0)
                         {
-                            lPage = "$" + (FBackEnd.he.Page + 1).ToString();
+                            lPage = "$" + (FBackEnd.currentDeploy.Page + 1).ToString();
                         }
-                        FBackEnd.he.DeployEngine.AddDocument(
+                        FBackEnd.currentDeploy.DeployEngine.AddDocument(
                             APath,
                             Name + lPage,
                             this.ID,
                             lLanguage,
-                            FBackEnd.he.CurrentLanguageISO);
-                        String lFullUrl = APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy).Replace(Consts.Symbol_Var,
-                            lPage + "." + FBackEnd.he.CurrentLanguageISO + Consts.Symbol_Var);
+                            FBackEnd.currentDeploy.CurrentLanguageISO);
+                        String lFullUrl = APath + FBackEnd.JintMapping(this, FBackEnd.currentDeploy.Deploy.OutputType, OutputType.Deploy).Replace(Consts.Symbol_Var,
+                            lPage + "." + FBackEnd.currentDeploy.CurrentLanguageISO + Consts.Symbol_Var);
                         int lDocItemID = FBackEnd.GetDocItemForLanguage(
                             this.ID,
                             lLanguage,
-                            FBackEnd.he.Project.DefaultLanguage).ID;
+                            FBackEnd.currentDeploy.Project.DefaultLanguage).ID;
                         ADeployLocation.Put(lFullUrl, new MemoryStream(
                             FBackEnd.GetData(lDocItemID,
                             ProjectID, OutputType.Deploy, lLanguage,
-                                FBackEnd.he.Deploy.OutputType), true));
-                        FBackEnd.he.Page += 1;
+                                FBackEnd.currentDeploy.Deploy.OutputType), true));
+                        FBackEnd.currentDeploy.Page += 1;
                     }
                     #endregion
                 }
-                FBackEnd.he.CurrentLanguageISO = "";
+                FBackEnd.currentDeploy.CurrentLanguageISO = "";
             }
         }; // DocHTML
 
@@ -230,10 +230,10 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
-                ADeployLocation.Put(APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy),
+                ADeployLocation.Put(APath + FBackEnd.JintMapping(this, FBackEnd.currentDeploy.Deploy.OutputType, OutputType.Deploy),
                     new MemoryStream(FBackEnd.GetData(DefaultDocItemID,
-                    ProjectID, OutputType.Deploy, FBackEnd.he.Project.DefaultLanguage,
-                    FBackEnd.he.Deploy.OutputType), true));
+                    ProjectID, OutputType.Deploy, FBackEnd.currentDeploy.Project.DefaultLanguage,
+                    FBackEnd.currentDeploy.Deploy.OutputType), true));
             }
         }; // DocManaged
 
@@ -249,11 +249,11 @@ namespace Torrerix.IntraWeb.Studio
 
             public override void Deploy(DeployBase ADeployLocation, String APath)
             {
-                ADeployLocation.Put(APath + FBackEnd.JintMapping(this, FBackEnd.he.Deploy.OutputType, OutputType.Deploy),
+                ADeployLocation.Put(APath + FBackEnd.JintMapping(this, FBackEnd.currentDeploy.Deploy.OutputType, OutputType.Deploy),
                     new MemoryStream(FBackEnd.GetData(DefaultDocItemID,
                     ProjectID, OutputType.Deploy,
-                    FBackEnd.he.Project.DefaultLanguage,
-                    FBackEnd.he.Deploy.OutputType), true));
+                    FBackEnd.currentDeploy.Project.DefaultLanguage,
+                    FBackEnd.currentDeploy.Deploy.OutputType), true));
             }
         }; // DocOther
 

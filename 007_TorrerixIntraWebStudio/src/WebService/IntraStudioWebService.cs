@@ -94,7 +94,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		public void RestartServer()
 		{
 			InvalidateCache();
-			d193f57cef3a72f4 = false;
+			databaseChecked = false;
 			CloseConnection(OpenConnection());
 		}
 

@@ -412,11 +412,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (folder == null) 
 				{
-					if (he.DeployedErrors != null) 
+					if (currentDeploy.DeployedErrors != null) 
 					{
-						lock (he.DeployedErrors.SyncRoot) 
+						lock (currentDeploy.DeployedErrors.SyncRoot) 
 						{
-							he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: No such folder: FOLDER." + folderID.ToString());
+							currentDeploy.DeployedErrors.Add(currentDeploy.DeployStatus.CurrentFolder + currentDeploy.DeployStatus.CurrentFile + ": Warning: No such folder: FOLDER." + folderID.ToString());
 						}
 					}
 					return "";
@@ -466,15 +466,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					
 					case "PATH":
 					{
-						return GetDocPath(folder.ID, he.CurrentDoc.ParentFolderID); 
+						return GetDocPath(folder.ID, currentDeploy.CurrentDoc.ParentFolderID); 
 					}
 				}
 				
-				if (he.DeployedErrors != null) 
+				if (currentDeploy.DeployedErrors != null) 
 				{
-					lock (he.DeployedErrors.SyncRoot) 
+					lock (currentDeploy.DeployedErrors.SyncRoot) 
 					{
-						he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
+						currentDeploy.DeployedErrors.Add(currentDeploy.DeployStatus.CurrentFolder + currentDeploy.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
 					}
 				}
 				return ""; 
@@ -488,11 +488,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (doc == null) 
 				{
-					if (he.DeployedErrors != null) 
+					if (currentDeploy.DeployedErrors != null) 
 					{
-						lock (he.DeployedErrors.SyncRoot) 
+						lock (currentDeploy.DeployedErrors.SyncRoot) 
 						{
-							he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: No such document: DOC." + docID.ToString());
+							currentDeploy.DeployedErrors.Add(currentDeploy.DeployStatus.CurrentFolder + currentDeploy.DeployStatus.CurrentFile + ": Warning: No such document: DOC." + docID.ToString());
 						}
 					}
 					return "";
@@ -541,7 +541,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					
 					case "PATH":
 					{
-						return GetDocPathString(doc.ID, he.CurrentDoc.ParentFolderID, he.Deploy.OutputType, OutputType.Deploy); 
+						return GetDocPathString(doc.ID, currentDeploy.CurrentDoc.ParentFolderID, currentDeploy.Deploy.OutputType, OutputType.Deploy); 
 					}
 					
 					case "CONTENT":
@@ -604,11 +604,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					}
 				}
 				
-				if (he.DeployedErrors != null) 
+				if (currentDeploy.DeployedErrors != null) 
 				{
-					lock (he.DeployedErrors.SyncRoot) 
+					lock (currentDeploy.DeployedErrors.SyncRoot) 
 					{
-						he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
+						currentDeploy.DeployedErrors.Add(currentDeploy.DeployStatus.CurrentFolder + currentDeploy.DeployStatus.CurrentFile + ": Warning: Undefined property: " + name.ToUpper());
 					}
 				}
 				return "";

@@ -432,10 +432,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			get
 			{
-				if (he == null)
+				if (currentDeploy == null)
 					throw new Exception("DeployContext not assigned");
 			
-				return he;
+				return currentDeploy;
 			}
 		}
               
@@ -477,7 +477,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			if(GetDeployInfo(DeploymentID).ProjectID != ProjectID)
 				throw new Exception("You can't deploy this project to that deployment location.");
 
-			he = new DeployStatusInternal(this,ProjectID,DeploymentID);
+			currentDeploy = new DeployStatusInternal(this,ProjectID,DeploymentID);
 
 			Context.TypesToDeploy = FileTypesToDeploy;
 
@@ -488,23 +488,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			switch (Context.Deploy.OutputType)
 			{
 				case DeployOutputType.DynamicDotNetIWP:
-					Context.DeployEngine = new DeployEngineIWP(this,ProjectID,DeploymentID,he);
+					Context.DeployEngine = new DeployEngineIWP(this,ProjectID,DeploymentID,currentDeploy);
 					break;
                   
 				case DeployOutputType.DynamicASP:
-					Context.DeployEngine = new DeployEngineASP(this,ProjectID,DeploymentID,he);
+					Context.DeployEngine = new DeployEngineASP(this,ProjectID,DeploymentID,currentDeploy);
 					break;
                   
 				case DeployOutputType.DynamicPHP:
-					Context.DeployEngine = new DeployEnginePHP(this,ProjectID,DeploymentID,he);
+					Context.DeployEngine = new DeployEnginePHP(this,ProjectID,DeploymentID,currentDeploy);
 					break;
 
 				case DeployOutputType.DynamicDotNetASPX:
-					Context.DeployEngine = new DeployEngineASPX(this,ProjectID,DeploymentID,he);
+					Context.DeployEngine = new DeployEngineASPX(this,ProjectID,DeploymentID,currentDeploy);
 					break;
 
 				case DeployOutputType.Static:
-					Context.DeployEngine = new DeployEngineHTML(this,ProjectID,DeploymentID,he);
+					Context.DeployEngine = new DeployEngineHTML(this,ProjectID,DeploymentID,currentDeploy);
 					break;
 
 				default:
@@ -513,9 +513,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 
 			Context.DeployEngine.Start();
 			
-			fb63c227027a5801.Add(he);
+			startedDeploys.Add(currentDeploy);
 			
-			return he.GetHashCode();
+			return currentDeploy.GetHashCode();
 		}
 
 		internal TestDeployStatus StartTestMode(
@@ -545,11 +545,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			DeployStatusInternal ctx = null;
 			
-			for(int i = 0; i < fb63c227027a5801.Count; i++)
+			for(int i = 0; i < startedDeploys.Count; i++)
 			{
-				if( ((DeployStatusInternal)fb63c227027a5801[i]).GetHashCode() == AID )
+				if( ((DeployStatusInternal)startedDeploys[i]).GetHashCode() == AID )
 				{
-					ctx = (DeployStatusInternal)fb63c227027a5801[i];
+					ctx = (DeployStatusInternal)startedDeploys[i];
 					break;
 				}
 			}

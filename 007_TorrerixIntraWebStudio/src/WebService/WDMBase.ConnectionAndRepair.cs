@@ -21,9 +21,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 throw new DBConnectionException(e.Message);
             }
 
-            if (!d193f57cef3a72f4)
+            if (!databaseChecked)
             {
-                d193f57cef3a72f4 = true;
+                databaseChecked = true;
 
                 // Verifica versão do BD
                 int DBVersion;
@@ -182,7 +182,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     }
                     catch
                     {
-                        d193f57cef3a72f4 = false;
+                        databaseChecked = false;
 
                         throw;
                     }
@@ -496,7 +496,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal string GetStatusText()
         {
-            return this.ha;
+            return this.statusText;
         }
 
         internal void SetDBVersion(int version)

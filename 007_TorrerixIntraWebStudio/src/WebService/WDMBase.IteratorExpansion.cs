@@ -58,11 +58,11 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			}
 			else if(pageSize > 0)
 			{
-				he.PageCount = docs.List.Rows.Count / pageSize;
-				if(he.PageCount * pageSize < docs.List.Rows.Count)
-					he.PageCount++;
+				currentDeploy.PageCount = docs.List.Rows.Count / pageSize;
+				if(currentDeploy.PageCount * pageSize < docs.List.Rows.Count)
+					currentDeploy.PageCount++;
 
-				docs = LimitIds(docs, pageSize * he.Page, pageSize);
+				docs = LimitIds(docs, pageSize * currentDeploy.Page, pageSize);
 			}
 
 			foreach(IdNameDS.ListRow docRow in docs.List)
@@ -126,11 +126,11 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			}
 			else if(pageSize > 0)
 			{
-				he.PageCount = folders.List.Rows.Count / pageSize;
-				if(he.PageCount * pageSize < folders.List.Rows.Count)
-					he.PageCount++;
+				currentDeploy.PageCount = folders.List.Rows.Count / pageSize;
+				if(currentDeploy.PageCount * pageSize < folders.List.Rows.Count)
+					currentDeploy.PageCount++;
 
-				folders = LimitIds(folders, pageSize * he.Page, pageSize);
+				folders = LimitIds(folders, pageSize * currentDeploy.Page, pageSize);
 			}
 
 			foreach(IdNameDS.ListRow folderRow in folders.List)

@@ -13,11 +13,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 return result;
             }
 
-            if (he.DeployedErrors != null)
+            if (currentDeploy.DeployedErrors != null)
             {
-                lock (he.DeployedErrors.SyncRoot)
+                lock (currentDeploy.DeployedErrors.SyncRoot)
                 {
-                    he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined property: " + propertyName.ToUpper());
+                    currentDeploy.DeployedErrors.Add(currentDeploy.DeployStatus.CurrentFolder + currentDeploy.DeployStatus.CurrentFile + ": Warning: Undefined property: " + propertyName.ToUpper());
                 }
             }
 

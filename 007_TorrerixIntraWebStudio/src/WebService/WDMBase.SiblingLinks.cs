@@ -158,13 +158,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
         internal string ReplaceDefinitionLinks(int docId, string text)
         {
             text = TranslateIsland(text);
-            text = e97a1e91b3c05852(docId, "FIRST", text, 0);
-            text = e97a1e91b3c05852(docId, "LAST", text, 1);
-            text = e97a1e91b3c05852(docId, "UP", text, 2);
-            text = e97a1e91b3c05852(docId, "ROOT", text, 3);
-            text = e97a1e91b3c05852(docId, "PREVIOUS", text, 4);
-            text = e97a1e91b3c05852(docId, "NEXT", text, 5);
-            text = e97a1e91b3c05852(docId, "CURRENT", text, 6);
+            text = ReplaceUrlTag(docId, "FIRST", text, 0);
+            text = ReplaceUrlTag(docId, "LAST", text, 1);
+            text = ReplaceUrlTag(docId, "UP", text, 2);
+            text = ReplaceUrlTag(docId, "ROOT", text, 3);
+            text = ReplaceUrlTag(docId, "PREVIOUS", text, 4);
+            text = ReplaceUrlTag(docId, "NEXT", text, 5);
+            text = ReplaceUrlTag(docId, "CURRENT", text, 6);
 
             return text;
         }

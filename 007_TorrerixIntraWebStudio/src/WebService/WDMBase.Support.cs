@@ -10,14 +10,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	internal partial class WDMBase
 	{
 		// The running deployment (DeployStatusInternal), the ones started, and the async actions.
-		internal DeployStatusInternal he;
-		internal ArrayList fb63c227027a5801 = new ArrayList();
+		internal DeployStatusInternal currentDeploy;
+		internal ArrayList startedDeploys = new ArrayList();
 		internal static ArrayList threadList = ArrayList.Synchronized(new ArrayList());
 		internal bool running;
 
 		// The repository was checked (version, build) in this process.
-		internal bool d193f57cef3a72f4;
-		private string ha = "";
+		internal bool databaseChecked;
+		private string statusText = "";
 
 		// The user logged in through GetLoginInfo.
 		internal UserInfo m_user;
@@ -366,7 +366,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			LText = LText.Replace("</head>", BuildCSSLinks(LDoc, AOutputType, ADeployOutputType) + BuildRSSLinks(LDoc) + "</head>");
 			LText = VolatileTranslate(LDoc, AProjectID, LText, ADeployOutputType, GetLanguageInfo(LLanguage));
 			LText = ProcessTemplateIterators(LDoc.ID, LText, AProjectID, ADeployOutputType);
-			LText = mu(LDoc.ID, LText, LLanguage, ADeployOutputType);
+			LText = ExpandVariables(LDoc.ID, LText, LLanguage, ADeployOutputType);
 			LText = ReplaceDefinitionLinks(LDoc.ID, LText);
 			LText = TranslateLinks(LDoc, LText, ADeployOutputType);
 			return StringToByteArray(FinishContent(LText));
@@ -404,10 +404,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			DocInfo LTarget = GetDocumentWithDefaultItem(ADocID);
 			if (LTarget == null)
 				return ATag;
-			string LLanguage = he.CurrentLanguageISO;
-			bool LVariant = he.DeployEngine is DeployEngineHTML && LTarget.DocumentType == DocumentType.Page && !string.IsNullOrEmpty(LLanguage);
+			string LLanguage = currentDeploy.CurrentLanguageISO;
+			bool LVariant = currentDeploy.DeployEngine is DeployEngineHTML && LTarget.DocumentType == DocumentType.Page && !string.IsNullOrEmpty(LLanguage);
 			if (!LVariant)
-				he.CurrentLanguageISO = "";
+				currentDeploy.CurrentLanguageISO = "";
 			try
 			{
 				string LPath = GetDocPathString(ADocID, AFolderID, ADeployOutputType, OutputType.Deploy);
@@ -418,7 +418,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 			finally
 			{
-				he.CurrentLanguageISO = LLanguage;
+				currentDeploy.CurrentLanguageISO = LLanguage;
 			}
 		}
 
@@ -457,7 +457,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		// Each {%NAME%} tag of the text gets the value the variable resolver gives it; links and
 		// iterators are left to their own steps.
-		internal string mu(int ADocID, string AText, int ALanguageID, DeployOutputType AOutputType)
+		internal string ExpandVariables(int ADocID, string AText, int ALanguageID, DeployOutputType AOutputType)
 		{
 			DocInfo LDoc = GetDocumentWithDefaultItem(ADocID);
 			LanguageInfo LLanguage = GetLanguageInfo(ALanguageID);
@@ -471,7 +471,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				string LName = AText.Substring(LPos + 2, LEnd - LPos - 2);
 				string LValue = null;
 				if (!LName.StartsWith("URL.") && !LName.StartsWith("ITERATOR") && !LName.StartsWith("/ITERATOR"))
-					LValue = f2dbeb152fcf2ae9(LDoc, LName, LLanguage, LFallback, AOutputType);
+					LValue = GetVariableValue(LDoc, LName, LLanguage, LFallback, AOutputType);
 				if (LValue == null || LValue == "{%" + LName + "%}")
 				{
 					LPos = AText.IndexOf("{%", LEnd + 2);
@@ -484,7 +484,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		}
 
 		// {%URL.<AName>%} becomes the link of the document that stands in that place to ADocID.
-		internal string e97a1e91b3c05852(int ADocID, string AName, string AText, int AKind)
+		internal string ReplaceUrlTag(int ADocID, string AName, string AText, int AKind)
 		{
 			if (AText.IndexOf("{%URL." + AName + "%}") < 0)
 				return AText;

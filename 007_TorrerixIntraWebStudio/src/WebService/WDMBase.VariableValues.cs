@@ -4,7 +4,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 {
 	internal partial class WDMBase
 	{
-		internal string f2dbeb152fcf2ae9(DocInfo doc, string variableName, LanguageInfo language, int fallbackLanguageId, DeployOutputType outputType)
+		internal string GetVariableValue(DocInfo doc, string variableName, LanguageInfo language, int fallbackLanguageId, DeployOutputType outputType)
 		{
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 2019912112)))
 			{
@@ -13,7 +13,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				int itemID = GetDocItemForLanguage(doc.ID, language.ID, fallbackLanguageId).ID;
 				string text = FinishContent(ExtractSection(TranslateIsland(ByteArrayToString(GetDocumentPriorData(itemID))), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 524643606))));
-				text = mu(doc.ID, text, language.ID, outputType);
+				text = ExpandVariables(doc.ID, text, language.ID, outputType);
 				text = ReplaceDefinitionLinks(doc.ID, text);
 				return text;
 			}
@@ -90,7 +90,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						}
 					}
 
-					result = mu(doc.ID, result, language.ID, outputType);
+					result = ExpandVariables(doc.ID, result, language.ID, outputType);
 					result = ReplaceDefinitionLinks(doc.ID, result);
 					return result;
 				}
@@ -125,7 +125,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						}
 					}
 
-					result = mu(doc.ID, result, language.ID, outputType);
+					result = ExpandVariables(doc.ID, result, language.ID, outputType);
 					result = ReplaceDefinitionLinks(doc.ID, result);
 					return result;
 				}
@@ -200,7 +200,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 						targetItem = GetDocItemByLanguage(targetDoc.ID, GetProjectInfo(projectID).DefaultLanguage);
 
 					if (targetItem != null)
-						return ReplaceDefinitionLinks(doc.ID, mu(doc.ID, FinishContent(ExtractSection(ByteArrayToString(GetDocumentPriorData(targetItem.ID)), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 544215491)))), targetItem.Language, outputType));
+						return ReplaceDefinitionLinks(doc.ID, ExpandVariables(doc.ID, FinishContent(ExtractSection(ByteArrayToString(GetDocumentPriorData(targetItem.ID)), string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 544215491)))), targetItem.Language, outputType));
 				}
 			}
 
@@ -236,8 +236,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 131423867)))
 			{
-				string savedLanguageISO = he.CurrentLanguageISO;
-				he.CurrentLanguageISO = "";
+				string savedLanguageISO = currentDeploy.CurrentLanguageISO;
+				currentDeploy.CurrentLanguageISO = "";
 				string auxValue;
 				try
 				{
@@ -245,15 +245,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				}
 				finally
 				{
-					he.CurrentLanguageISO = savedLanguageISO;
+					currentDeploy.CurrentLanguageISO = savedLanguageISO;
 				}
 				return auxValue;
 			}
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 589097000)))
 			{
-				string savedLanguageISO = he.CurrentLanguageISO;
-				he.CurrentLanguageISO = "";
+				string savedLanguageISO = currentDeploy.CurrentLanguageISO;
+				currentDeploy.CurrentLanguageISO = "";
 				string auxValue;
 				try
 				{
@@ -261,15 +261,15 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				}
 				finally
 				{
-					he.CurrentLanguageISO = savedLanguageISO;
+					currentDeploy.CurrentLanguageISO = savedLanguageISO;
 				}
 				return auxValue;
 			}
 
 			if (variableName == string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494121715)))
 			{
-				string savedLanguageISO = he.CurrentLanguageISO;
-				he.CurrentLanguageISO = "";
+				string savedLanguageISO = currentDeploy.CurrentLanguageISO;
+				currentDeploy.CurrentLanguageISO = "";
 				string auxValue;
 				try
 				{
@@ -277,7 +277,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				}
 				finally
 				{
-					he.CurrentLanguageISO = savedLanguageISO;
+					currentDeploy.CurrentLanguageISO = savedLanguageISO;
 				}
 				return auxValue;
 			}
@@ -290,11 +290,11 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				return string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 865892701)) + variableName + string.Intern(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 423839081));
 			}
 
-			if (he.DeployedErrors != null)
+			if (currentDeploy.DeployedErrors != null)
 			{
-				lock (he.DeployedErrors.SyncRoot)
+				lock (currentDeploy.DeployedErrors.SyncRoot)
 				{
-					he.DeployedErrors.Add(he.DeployStatus.CurrentFolder + he.DeployStatus.CurrentFile + ": Warning: Undefined variable: " + variableName);
+					currentDeploy.DeployedErrors.Add(currentDeploy.DeployStatus.CurrentFolder + currentDeploy.DeployStatus.CurrentFile + ": Warning: Undefined variable: " + variableName);
 				}
 			}
 

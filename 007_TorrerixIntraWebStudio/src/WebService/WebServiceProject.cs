@@ -42,16 +42,16 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					extesion = "";
 					break;
 				case DeployOutputType.DynamicASP:
-					extesion = he.Deploy.Extension;
+					extesion = currentDeploy.Deploy.Extension;
 					break;
 				case DeployOutputType.DynamicPHP:
-					extesion = he.Deploy.Extension;
+					extesion = currentDeploy.Deploy.Extension;
 					break;
 				case DeployOutputType.DynamicDotNetIWP:
-					extesion = he.Deploy.Extension;
+					extesion = currentDeploy.Deploy.Extension;
 					break;
 				case DeployOutputType.DynamicDotNetASPX:
-					extesion = he.Deploy.Extension;
+					extesion = currentDeploy.Deploy.Extension;
 					break;
 			}
 			
@@ -60,7 +60,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				if (extesion == "")
 					if (doc.Name.IndexOf("_GO_") == -1)
-						extesion = he.Deploy.Extension;
+						extesion = currentDeploy.Deploy.Extension;
 
 				string pag = "";
 				if (doc.PageLink > 0)
@@ -68,10 +68,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 				string ret = doc.Name + pag + extesion;
 
-				if ((he.CurrentLanguageISO != null) && (he.CurrentLanguageISO != ""))
+				if ((currentDeploy.CurrentLanguageISO != null) && (currentDeploy.CurrentLanguageISO != ""))
 				{
 					string url = ret;
-					url = url.Replace("_", "_" + he.CurrentLanguageISO + "_");
+					url = url.Replace("_", "_" + currentDeploy.CurrentLanguageISO + "_");
 
 					return url;
 				}
@@ -96,10 +96,10 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				if (name.IndexOf("_GO_") != -1)
 					return name;
 
-				if (he.Deploy.OutputType != DeployOutputType.Static)
+				if (currentDeploy.Deploy.OutputType != DeployOutputType.Static)
 					return name + ".html";
 
-				return name + he.Deploy.Extension;
+				return name + currentDeploy.Deploy.Extension;
 			}
 			else if (documentType == DocumentType.IWForm)
 			{

@@ -76,7 +76,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			{
 				for (int i = 0; i < theVARs.Count; i++)
 				{
-					AHTML = AHTML.Replace("{%VAR." + (string)theVARs[i] + "%}", f2dbeb152fcf2ae9(ADoc, (string)theVARs[i], ALanguageInfo, lngLCID, AOutputType));
+					AHTML = AHTML.Replace("{%VAR." + (string)theVARs[i] + "%}", GetVariableValue(ADoc, (string)theVARs[i], ALanguageInfo, lngLCID, AOutputType));
 				}
 				theVARs = GetVARsEmbeded(AHTML);
 				iCount++;
