@@ -439,7 +439,7 @@ namespace Torrerix.IntraWeb.Studio
             
             {
                 // Admin rights come either from this project or from repository-wide rights.
-                bool Result = ServerLogic.Service.im(this.FPK, ServerLogic.CurrentUser.ID);
+                bool Result = ServerLogic.Service.IsProjectAdmin(this.FPK, ServerLogic.CurrentUser.ID);
                 return (Result || ServerLogic.CurrentUser.IsRepositoryAdmin);
             }
         }

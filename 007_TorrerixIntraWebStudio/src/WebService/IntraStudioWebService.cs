@@ -133,12 +133,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal bool ProjectExists(string AName)
 		{
-			return it(AName);
+			return ProjectNameExists(AName);
 		}
 
 		internal bool ShortProjectExists(string AName)
 		{
-			return acb80c9d31963ba9(AName);
+			return ShortNameExists(AName);
 		}
 
 		internal ProjectInfo LoadProjectInfo(int AProjectID)
@@ -575,13 +575,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void MarkAsInSync(int ADocItemID)
 		{
-			iq(ADocItemID, GetCurrentUserID(), false);
+			SetSyncState(ADocItemID, GetCurrentUserID(), false);
 			InvalidateCache();
 		}
 
 		internal void MarkAsOutSync(int ADocItemID)
 		{
-			iq(ADocItemID, GetCurrentUserID(), true);
+			SetSyncState(ADocItemID, GetCurrentUserID(), true);
 			InvalidateCache();
 		}
 

@@ -19,7 +19,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       {
         int j = text.IndexOf("%}", i);
         string path = text.Substring(i + 2, j - i - 2);
-        string a = il(doc, path, flag);
+        string a = ExpandFieldReference(doc, path, flag);
         text = text.Replace("{%" + path + "%}", a);
         i = text.IndexOf("{%DOC.", i + 1);
       }
@@ -30,7 +30,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         int j = text.IndexOf("%}", i);
         string f = text.Substring(i + 2, j - i - 2);
 
-        string aa = il(doc, f, flag);
+        string aa = ExpandFieldReference(doc, f, flag);
         text = text.Replace("{%" + f + "%}", aa);
         i = text.IndexOf("{%FOLDER.", i + 1);
       }

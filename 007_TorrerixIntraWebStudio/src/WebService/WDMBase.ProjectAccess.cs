@@ -2,7 +2,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 {
     internal partial class WDMBase
     {
-        internal string a00bf293a3f0c773(int projectId, int docId, string propertyName)
+        internal string GetProjectProperty(int projectId, int docId, string propertyName)
         {
             DocInfo doc = GetDocumentWithDefaultItem(docId);
 
@@ -24,7 +24,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             return "";
         }
 
-        internal string il(DocInfo doc, string text, bool reportErrors)
+        internal string ExpandFieldReference(DocInfo doc, string text, bool reportErrors)
         {
             string kind = SplitFirst(ref text, com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 32809647));
 
@@ -74,13 +74,13 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 case "FOLDER":
                     return GetFolderField(id, text);
                 case "PROJECT":
-                    return a00bf293a3f0c773(id, doc.ID, text);
+                    return GetProjectProperty(id, doc.ID, text);
                 default:
                     return "";
             }
         }
 
-        internal bool im(int itemId, int ownerId)
+        internal bool IsProjectAdmin(int projectId, int userId)
         {
             FirebirdSql.Data.FirebirdClient.FbConnection connection = OpenConnection();
             try
@@ -92,8 +92,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, connection, transaction);
                     command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 756574020), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
                     command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 814998907), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
-                    command.Parameters[0].Value = ownerId;
-                    command.Parameters[1].Value = itemId;
+                    command.Parameters[0].Value = userId;
+                    command.Parameters[1].Value = projectId;
                     FirebirdSql.Data.FirebirdClient.FbDataReader reader = command.ExecuteReader();
                     bool result = false;
 
@@ -232,7 +232,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
         }
 
-        internal void iq(int itemId, int ownerId, bool alternate)
+        internal void SetSyncState(int docItemId, int userId, bool outOfSync)
         {
             string value = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 527178627);
 
@@ -253,14 +253,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
                     command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1521337633), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
                     command.Parameters.Add(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1453733403), FirebirdSql.Data.FirebirdClient.FbDbType.Integer);
 
-                    if (alternate)
+                    if (outOfSync)
                     {
                         value = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1833232599);
                     }
 
                     command.Parameters[0].Value = value;
-                    command.Parameters[1].Value = ownerId;
-                    command.Parameters[2].Value = itemId;
+                    command.Parameters[1].Value = userId;
+                    command.Parameters[2].Value = docItemId;
                     command.ExecuteNonQuery();
                     command.Dispose();
                     transaction.Commit();
@@ -321,7 +321,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             return ExecuteQueryIdNameList(com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 494408288) + id.ToString() + com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1002723799));
         }
 
-        internal bool it(string name)
+        internal bool ProjectNameExists(string name)
         {
             name = name.Trim().ToUpper();
 
@@ -338,7 +338,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             return false;
         }
 
-        internal bool acb80c9d31963ba9(string name)
+        internal bool ShortNameExists(string name)
         {
             name = name.Trim().ToUpper();
 

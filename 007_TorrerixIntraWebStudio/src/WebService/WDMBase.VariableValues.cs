@@ -19,7 +19,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			}
 
 			if (variableName.StartsWith("DOC.") || variableName.StartsWith("FOLDER."))
-				return il(doc, variableName, false);
+				return ExpandFieldReference(doc, variableName, false);
 
 			if (variableName == "SUMMARY")
 				return GetDocItemForLanguage(doc.ID, language.ID, fallbackLanguageId).ShortDescription;
