@@ -639,7 +639,7 @@ namespace Torrerix.IntraWeb.Studio
         /// </summary>
         public void RemoveDeploy(DeployInfo ADeploy)
         {
-            ServerLogic.Service.kx(ADeploy.ID);
+            ServerLogic.Service.DeleteDeploy(ADeploy.ID);
         }
         
         /// <summary>

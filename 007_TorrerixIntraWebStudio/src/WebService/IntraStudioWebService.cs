@@ -315,17 +315,17 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
 		internal void RenameFolder(int AFolderID, string AName)
 		{
-			kw(AFolderID, AName);
+			DbRenameFolder(AFolderID, AName);
 		}
 
 		internal void MoveFolderTo(int AFolderID, int AParentID)
 		{
-			bf65e88b3e4f64f7(AFolderID, AParentID);
+			DbMoveFolder(AFolderID, AParentID);
 		}
 
 		internal void DeleteFolder(int AFolderID)
 		{
-			ku(AFolderID);
+			DbDeleteFolder(AFolderID);
 			InvalidateCache();
 		}
 

@@ -225,7 +225,7 @@ namespace Torrerix.IntraWeb.Studio.WebService {
 					f2.Rollback ();
 					throw;
 				}
-				this.ku( info.RootFolderID );
+				this.DbDeleteFolder( info.RootFolderID );
 			} finally {
 				CloseConnection ( c1 );
 			}

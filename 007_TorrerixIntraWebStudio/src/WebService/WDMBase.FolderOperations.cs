@@ -6,14 +6,14 @@ namespace Torrerix.IntraWeb.Studio.WebService
     using Torrerix.IntraWeb.Studio.com.torrerix.apps;
     internal partial class WDMBase
     {
-        internal int kt(int folderId)
+        internal int CountDocumentsInTree(int folderId)
         {
             int count = 0;
             foreach (DataTable table in this.GetSubfolders(folderId).Tables)
             {
                 foreach (DataRow row in table.Rows)
                 {
-                    count += this.kt(int.Parse(row[0].ToString()));
+                    count += this.CountDocumentsInTree(int.Parse(row[0].ToString()));
                 }
             }
             foreach (DataTable table in this.GetFolderDocs(folderId).Tables)
@@ -22,7 +22,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             }
             return count;
         }
-        internal void b2cd63c4a5caa1e9(int folderId, FbTransaction transaction)
+        internal void DeleteFolderTree(int folderId, FbTransaction transaction)
         {
             FolderInfo folder = this.GetFolder(folderId);
             foreach (DataTable table in this.GetFolderDocs(folderId).Tables)
@@ -36,7 +36,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
             {
                 foreach (DataRow row in table.Rows)
                 {
-                    this.b2cd63c4a5caa1e9(int.Parse(row[0].ToString()), transaction);
+                    this.DeleteFolderTree(int.Parse(row[0].ToString()), transaction);
                 }
             }
             string deleteSql = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 149436336));
@@ -57,7 +57,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 command.Dispose();
             }
         }
-        internal void ku(int folderId)
+        internal void DbDeleteFolder(int folderId)
         {
             this.ValidateFolderLocks(folderId);
             FbConnection connection = this.OpenConnection();
@@ -66,7 +66,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
-                    this.b2cd63c4a5caa1e9(folderId, transaction);
+                    this.DeleteFolderTree(folderId, transaction);
                     transaction.Commit();
                 }
                 catch
@@ -99,7 +99,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 folderId
             }));
         }
-        internal void bf65e88b3e4f64f7(int folderId, int targetFolderId)
+        internal void DbMoveFolder(int folderId, int targetFolderId)
         {
             this.ValidateFolderLocks(folderId);
             if (folderId == targetFolderId)
@@ -166,7 +166,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 this.CloseConnection(connection);
             }
         }
-        internal void kw(int folderId, string newName)
+        internal void DbRenameFolder(int folderId, string newName)
         {
             FolderInfo folder = this.GetFolder(folderId);
             this.ValidateFolderLocks(folderId);
@@ -200,7 +200,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 this.CloseConnection(connection);
             }
         }
-        internal void kx(int folderId)
+        internal void DeleteDeploy(int deployId)
         {
             FbConnection connection = this.OpenConnection();
             try
@@ -208,7 +208,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 FbTransaction transaction = connection.BeginTransaction();
                 try
                 {
-                    string sql = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1494801020)) + folderId.ToString();
+                    string sql = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f(", base=17", 1494801020)) + deployId.ToString();
                     FbCommand command = new FbCommand(sql, connection, transaction);
                     command.ExecuteNonQuery();
                     command.Dispose();
