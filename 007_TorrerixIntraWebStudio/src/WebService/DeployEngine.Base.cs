@@ -9,23 +9,23 @@ namespace Torrerix.IntraWeb.Studio.WebService
 	{
 		internal DeployEngine(WDMBase ABackEnd, int AProjectID, int ADeployID, DeployStatusInternal ADeployContext)
 		{
-			cs = ABackEnd;
+			backEnd = ABackEnd;
 			deployStatus = ADeployContext;
 			project = ADeployContext.Project;
 			deploy = ADeployContext.Deploy;
-			language = cs.GetLanguageInfo(project.DefaultLanguage);
+			language = backEnd.GetLanguageInfo(project.DefaultLanguage);
 			// The tree is loaded for this location: a document it has already received is not due.
 			if (ADeployContext.TypesToDeploy == FileTypesToDeploy.OnlyModified)
 				baseFilter = " AND ShouldBeDeployed = true";
 			if (deploy is DeployLocalInfo)
-				d = new DeployLocal(((DeployLocalInfo)deploy).Location);
+				deployer = new DeployLocal(((DeployLocalInfo)deploy).Location);
 			else if (deploy is DeployFTPInfo)
-				d = new DeployFTP((DeployFTPInfo)deploy, cs.DbGetDeployPassword(deploy.ID));
+				deployer = new DeployFTP((DeployFTPInfo)deploy, backEnd.DbGetDeployPassword(deploy.ID));
 		}
 
-		internal WDMBase BackEnd { get { return cs; } }
+		internal WDMBase BackEnd { get { return backEnd; } }
 
-		internal DeployBase FTP { get { return d; } }
+		internal DeployBase FTP { get { return deployer; } }
 
 		internal DeployStatusInternal DeployContext { get { return deployStatus; } }
 

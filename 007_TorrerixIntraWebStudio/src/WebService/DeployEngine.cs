@@ -12,33 +12,33 @@ public abstract partial class DeployEngine
     internal bool isCreateLog = false;
     internal AsyncActionStatus actionStatus;
         internal DeployStatusInternal deployStatus;
-        internal ProjectTree pt;
+        internal ProjectTree projectTree;
         internal ProjectInfo project;
         internal DeployInfo deploy;
-        internal WDMBase cs;
-        internal DeployBase d;
+        internal WDMBase backEnd;
+        internal DeployBase deployer;
         internal LanguageInfo language;
         internal StringDictionary languages;
         internal string baseFilter;
 
     internal virtual void SetupConnection()
     {
-      pt = new ProjectTree();
+      projectTree = new ProjectTree();
       using (DBConnection c = new DBConnection())
       {
-        pt.Load(c, project.ID, deploy.ID);
+        projectTree.Load(c, project.ID, deploy.ID);
       }
 
       // list of languages
       languages = new StringDictionary();
-      IdNameDS.ListDataTable langs = cs.GetLanguages(project.ID).List;
+      IdNameDS.ListDataTable langs = backEnd.GetLanguages(project.ID).List;
       foreach (IdNameDS.ListRow row in langs)
       {
         languages.Add(row.ID.ToString(), row.Name);
       }
 
       // Compute deploy progrees
-      deployStatus.DeployStatus.ProgressMax = pt.Document.Select("DocumentType <> 4 AND DocumentType <> 5 AND DocumentType <> 7" + baseFilter).Length;
+      deployStatus.DeployStatus.ProgressMax = projectTree.Document.Select("DocumentType <> 4 AND DocumentType <> 5 AND DocumentType <> 7" + baseFilter).Length;
       deployStatus.DeployStatus.Progress = 0;
     }
 
@@ -81,9 +81,9 @@ public abstract partial class DeployEngine
         currPath += "";
 
       deployStatus.DeployStatus.CurrentFolder = currPath;
-      d.MakeDir(currPath);
+      deployer.MakeDir(currPath);
 
-      ProjectTreeDS.DocumentRow[] rows = (ProjectTreeDS.DocumentRow[])pt.Document.Select("FolderID = " + parent + " AND DocumentType <> 4 AND DocumentType <> 5 AND DocumentType <> 7" + baseFilter, "NAME");
+      ProjectTreeDS.DocumentRow[] rows = (ProjectTreeDS.DocumentRow[])projectTree.Document.Select("FolderID = " + parent + " AND DocumentType <> 4 AND DocumentType <> 5 AND DocumentType <> 7" + baseFilter, "NAME");
 
       foreach (ProjectTreeDS.DocumentRow row in rows)
       {
@@ -114,7 +114,7 @@ public abstract partial class DeployEngine
 
       }
 
-      ProjectTreeDS.FolderDataTable table = pt.Folder;
+      ProjectTreeDS.FolderDataTable table = projectTree.Folder;
 
       string filter = "ParentFolderID = " + parent;
       foreach (ProjectTreeDS.FolderRow row in table.Select(filter, "NAME"))
@@ -124,11 +124,11 @@ public abstract partial class DeployEngine
         if (ShouldCancel()) break;
       }
 
-      FolderInfo folder = cs.GetFolder(parent);
+      FolderInfo folder = backEnd.GetFolder(parent);
       if (folder != null && folder.DeployAsRSS)
       {
         deployStatus.DeployStatus.CurrentFile = "rss.xml";
-        d.Put(currPath + "rss.xml", cs.DeployRoomRSS(folder));
+        deployer.Put(currPath + "rss.xml", backEnd.DeployRoomRSS(folder));
 
         // atomic
         object sync2;
@@ -143,7 +143,7 @@ public abstract partial class DeployEngine
 
     internal virtual void deployDoc(int docId,string currPath)
     {
-      DocBase doc = (DocBase)cs.GetDocumentWithDefaultItem(docId);
+      DocBase doc = (DocBase)backEnd.GetDocumentWithDefaultItem(docId);
 
       if (doc.DocumentType == DocumentType.Template || doc.DocumentType == DocumentType.Query || doc.DocumentType == DocumentType.TextVariable)
         return;
@@ -151,7 +151,7 @@ public abstract partial class DeployEngine
       deployStatus.CurrentDoc = doc;
       try
       {
-        doc.Deploy(d, currPath);
+        doc.Deploy(deployer, currPath);
 
         checkDependencies(docId);
       } 
@@ -163,7 +163,7 @@ public abstract partial class DeployEngine
     
     internal virtual void checkDependencies(int docId)
     {
-      cs.CheckDependencies(docId, deployStatus.Deploy.ID);
+      backEnd.CheckDependencies(docId, deployStatus.Deploy.ID);
     }
 
     internal virtual void onStart()
@@ -184,13 +184,13 @@ public abstract partial class DeployEngine
         {
             SetupConnection();
             
-            cs.Connect(project.ID);
+            backEnd.Connect(project.ID);
             
             deployStatus.DeployStatus.CurrentStage = DeployStages.Connecting;
             deployStatus.DeployStatus.Result = DeployResult.InProgess;
             long t0 = DateTime.Now.Ticks;
 
-            d.BeginDeploy();
+            deployer.BeginDeploy();
             try
             {
               deployStatus.DeployStatus.CurrentStage=DeployStages.Deploying;
@@ -201,7 +201,7 @@ public abstract partial class DeployEngine
             finally
             {
               deployStatus.DeployStatus.CurrentStage=DeployStages.Disconnecting;
-              d.EndDeploy();
+              deployer.EndDeploy();
             }
             
             deployStatus.DeployStatus.CurrentStage = DeployStages.Finishing;
