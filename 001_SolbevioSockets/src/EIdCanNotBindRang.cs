@@ -42,19 +42,19 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdCanNotBindRang).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdCanNotBindRang(AMsg);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdCanNotBindRang();
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object Result = new EIdCanNotBindRang(message, innerException);
 				return Result;

@@ -49,15 +49,15 @@ namespace Solbevio.Sockets{
 			/// Each overload matches one constructor, so creating through the class reference
 			/// behaves like a direct call.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg){
+			public override object Create(string AMsg){
 				object result=(new EIdDirectSMTPCannotAssingHost(AMsg));
 				return result;
 			}
-			public override object __n44d8890f883820620ec58307(){
+			public override object Create(){
 				object result=(new EIdDirectSMTPCannotAssingHost());
 				return result;
 			}
-			public override object __n44d8890f883820620ec58307(string message, System.Exception innerException){
+			public override object Create(string message, System.Exception innerException){
 				object result=(new EIdDirectSMTPCannotAssingHost(message, innerException));
 				return result;
 			}

@@ -32,13 +32,13 @@ namespace Solbevio.Sockets {
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdException).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg) {
+            public override object Create(string AMsg) {
                 object result = default(object);
                 result = new EIdException(AMsg);
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307() {
+            public override object Create() {
                 object result = default(object);
                 result = new EIdException();
                 return result;
@@ -47,7 +47,7 @@ namespace Solbevio.Sockets {
             /// <summary>
             /// Keeps the inner error, so the original exception stays reachable from the new one.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException) {
+            public override object Create(string message, System.Exception innerException) {
                 object result = default(object);
                 result = new EIdException(message, innerException);
                 return result;

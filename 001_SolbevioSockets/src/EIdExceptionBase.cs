@@ -30,9 +30,9 @@ namespace Solbevio.Sockets
 				asx = new EIdExceptionBase.bg();
 				RuntimeHelpers.RunClassConstructor(typeof(EIdExceptionBase).TypeHandle);
 			}
-			public virtual object __n44d8890f883820620ec58307(string AMsg) { return new EIdExceptionBase(AMsg); }
-			public virtual object __n44d8890f883820620ec58307() { return new EIdExceptionBase(); }
-			public virtual object __n44d8890f883820620ec58307(string message, Exception innerException) { return new EIdExceptionBase(message, innerException); }
+			public virtual object Create(string AMsg) { return new EIdExceptionBase(AMsg); }
+			public virtual object Create() { return new EIdExceptionBase(); }
+			public virtual object Create(string message, Exception innerException) { return new EIdExceptionBase(message, innerException); }
 		}
 	}
 }

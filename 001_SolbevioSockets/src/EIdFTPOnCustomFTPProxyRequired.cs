@@ -37,21 +37,21 @@ namespace Solbevio.Sockets
             /// Returns a new EIdFTPOnCustomFTPProxyRequired built with the same arguments, passed
             /// back as Object.
             /// </summary>
-            public override System.Object __n44d8890f883820620ec58307(__n4 AMsg)
+            public override System.Object Create(__n4 AMsg)
             {
                 System.Object T = new EIdFTPOnCustomFTPProxyRequired(AMsg);
         		return T;
         	}
 
 
-            public override System.Object __n44d8890f883820620ec58307()
+            public override System.Object Create()
             {
                 System.Object T = new EIdFTPOnCustomFTPProxyRequired();
         		return T;
         	}
 
 
-            public override System.Object __n44d8890f883820620ec58307(__n4 message, __n14 innerException)
+            public override System.Object Create(__n4 message, __n14 innerException)
             {
                 System.Object T = new EIdFTPOnCustomFTPProxyRequired(message, innerException);
         		return T;

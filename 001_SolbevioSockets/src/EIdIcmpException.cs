@@ -52,17 +52,17 @@ namespace Solbevio.Sockets {
 			/// Each overload calls the matching EIdIcmpException constructor, so code holding only
 			/// a tk can create instances without naming the type.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg) {
+			public override object Create(string AMsg) {
 				object result = new EIdIcmpException(AMsg);
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307() {
+			public override object Create() {
 				object result = new EIdIcmpException();
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) {
+			public override object Create(string message, Exception innerException) {
 				object result = new EIdIcmpException(message, innerException);
 				return result;
 			}

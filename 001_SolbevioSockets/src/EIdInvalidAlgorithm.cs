@@ -51,19 +51,19 @@ namespace Solbevio.Sockets
 			/// Each override creates an EIdInvalidAlgorithm through the constructor with the
 			/// matching parameters.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = new global::Solbevio.Sockets.EIdInvalidAlgorithm(AMsg);
 				return result;
 			}
 
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = new global::Solbevio.Sockets.EIdInvalidAlgorithm();
 				return result;
 			}
 
-			public override object __n44d8890f883820620ec58307(string message, global::System.Exception innerException)
+			public override object Create(string message, global::System.Exception innerException)
 			{
 				object result = new global::Solbevio.Sockets.EIdInvalidAlgorithm(message, innerException);
 				return result;

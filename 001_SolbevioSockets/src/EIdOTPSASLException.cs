@@ -46,19 +46,19 @@ namespace Solbevio.Sockets
 			/// One overload per constructor; each returns a new instance
 			/// typed as object.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdOTPSASLException(AMsg);
 				return Result;
 			}
 
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdOTPSASLException();
 				return Result;
 			}
 
-			public override object __n44d8890f883820620ec58307(string message, global::System.Exception innerException)
+			public override object Create(string message, global::System.Exception innerException)
 			{
 				object Result = new EIdOTPSASLException(message, innerException);
 				return Result;

@@ -46,19 +46,19 @@ namespace Solbevio.Sockets
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdOTPSASLUnknownOTPMethodException).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdOTPSASLUnknownOTPMethodException(AMsg);
 				return Result;
 			}
 
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdOTPSASLUnknownOTPMethodException();
 				return Result;
 			}
 
-			public override object __n44d8890f883820620ec58307(string message, global::System.Exception innerException)
+			public override object Create(string message, global::System.Exception innerException)
 			{
 				object Result = new EIdOTPSASLUnknownOTPMethodException(message, innerException);
 				return Result;

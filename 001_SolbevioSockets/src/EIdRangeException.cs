@@ -61,19 +61,19 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Each overload mirrors one public constructor and returns a new EIdRangeException.
 			/// </summary>
-			override public object __n44d8890f883820620ec58307(string AMsg)
+			override public object Create(string AMsg)
 			{
 				object result = new EIdRangeException(AMsg);
 				return result;
 			}
 
-			override public object __n44d8890f883820620ec58307()
+			override public object Create()
 			{
 				object result = new EIdRangeException();
 				return result;
 			}
 
-			override public object __n44d8890f883820620ec58307(string message, Exception innerException)
+			override public object Create(string message, Exception innerException)
 			{
 				object result = new EIdRangeException(message, innerException);
 				return result;

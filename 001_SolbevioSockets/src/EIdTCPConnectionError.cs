@@ -36,9 +36,9 @@ namespace Solbevio.Sockets
             public static new MetaClass Instance;
             public MetaClass() { FInstanceTypeHandle = typeof(EIdTCPConnectionError).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdTCPConnectionError.MetaClass(); System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdTCPConnectionError).TypeHandle); }
-            public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdTCPConnectionError(AMsg); }
-            public override object __n44d8890f883820620ec58307() { return new EIdTCPConnectionError(); }
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException) { return new EIdTCPConnectionError(message, innerException); }
+            public override object Create(string AMsg) { return new EIdTCPConnectionError(AMsg); }
+            public override object Create() { return new EIdTCPConnectionError(); }
+            public override object Create(string message, System.Exception innerException) { return new EIdTCPConnectionError(message, innerException); }
         }
     }
     #endregion

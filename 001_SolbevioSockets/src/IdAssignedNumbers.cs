@@ -40,17 +40,17 @@ public class EIdNumberInvalid : EIdException {
 		/// These overloads create this exception type from the meta instance alone, one for each of
 		/// the three constructors.
 		/// </summary>
-		public override object __n44d8890f883820620ec58307(string AMsg) {
+		public override object Create(string AMsg) {
 			object c = new EIdNumberInvalid(AMsg);
 			return c;
 		}
 		
-		public override object __n44d8890f883820620ec58307() {
+		public override object Create() {
 			object c = new EIdNumberInvalid();
 			return c;
 		}
 		
-		public override object __n44d8890f883820620ec58307(string message, global::System.Exception innerException) {
+		public override object Create(string message, global::System.Exception innerException) {
 			object c = new EIdNumberInvalid(message, innerException);
 			return c;
 		}
@@ -102,17 +102,17 @@ public class EIdDisconnectedProbablyIdledOut : EIdException {
 				typeof(EIdDisconnectedProbablyIdledOut).TypeHandle);
 		}
 		
-		public override object __n44d8890f883820620ec58307(string AMsg) {
+		public override object Create(string AMsg) {
 			object c = new EIdDisconnectedProbablyIdledOut(AMsg);
 			return c;
 		}
 		
-		public override object __n44d8890f883820620ec58307() {
+		public override object Create() {
 			object c = new EIdDisconnectedProbablyIdledOut();
 			return c;
 		}
 		
-		public override object __n44d8890f883820620ec58307(string message, global::System.Exception innerException) {
+		public override object Create(string message, global::System.Exception innerException) {
 			object c = new EIdDisconnectedProbablyIdledOut(message, innerException);
 			return c;
 		}

@@ -76,21 +76,21 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Returned as object, so callers cast to the exception type they need.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result;
 				result = new EIdHTTPErrorParsingCommand(AMsg);
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result;
 				result = new EIdHTTPErrorParsingCommand();
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(String message, Exception innerException)
+			public override object Create(String message, Exception innerException)
 			{
 				object result;
 				result = new EIdHTTPErrorParsingCommand(message, innerException);
@@ -158,21 +158,21 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdHTTPUnsupportedAuthorisationScheme).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result;
 				result = new EIdHTTPUnsupportedAuthorisationScheme(AMsg);
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result;
 				result = new EIdHTTPUnsupportedAuthorisationScheme();
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(String message, Exception innerException)
+			public override object Create(String message, Exception innerException)
 			{
 				object result;
 				result = new EIdHTTPUnsupportedAuthorisationScheme(message, innerException);
@@ -239,21 +239,21 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdHTTPCannotSwitchSessionStateWhenActive).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result;
 				result = new EIdHTTPCannotSwitchSessionStateWhenActive(AMsg);
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result;
 				result = new EIdHTTPCannotSwitchSessionStateWhenActive();
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(String message, Exception innerException)
+			public override object Create(String message, Exception innerException)
 			{
 				object result;
 				result = new EIdHTTPCannotSwitchSessionStateWhenActive(message, innerException);

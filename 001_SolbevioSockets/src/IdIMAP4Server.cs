@@ -33,17 +33,17 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// The factory overloads return object, so callers must cast the result.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = new Solbevio.Sockets.EIdIMAP4ServerException(AMsg);
 				return result;
 			}
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = new Solbevio.Sockets.EIdIMAP4ServerException();
 				return result;
 			}
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = new Solbevio.Sockets.EIdIMAP4ServerException(message, innerException);
 				return result;
@@ -82,17 +82,17 @@ namespace Solbevio.Sockets
 				Solbevio.Sockets.EIdIMAP4ImplicitTLSRequiresSSL.ImplicitTLSRequiresSSLClass.ImplicitTLSRequiresSSLClassInstance = new Solbevio.Sockets.EIdIMAP4ImplicitTLSRequiresSSL.ImplicitTLSRequiresSSLClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Solbevio.Sockets.EIdIMAP4ImplicitTLSRequiresSSL).TypeHandle);
 			}
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = new Solbevio.Sockets.EIdIMAP4ImplicitTLSRequiresSSL(AMsg);
 				return result;
 			}
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = new Solbevio.Sockets.EIdIMAP4ImplicitTLSRequiresSSL();
 				return result;
 			}
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = new Solbevio.Sockets.EIdIMAP4ImplicitTLSRequiresSSL(message, innerException);
 				return result;

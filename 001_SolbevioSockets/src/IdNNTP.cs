@@ -36,25 +36,25 @@ namespace Solbevio.Sockets
 			/// Extra overload that builds the error from a numeric reply code and text. When
 			/// AReplyData is left out it defaults to the zero value of TIdReplyData.
 			/// </summary>
-			public override object __nc50cd31e4c3bc72543aaac65([In] int AErrorCode, [In] string AReplyMessage, [DefaultParameterValue((TIdReplyData)0)] [In] TIdReplyData AReplyData)
+			public override object CreateError([In] int AErrorCode, [In] string AReplyMessage, [DefaultParameterValue((TIdReplyData)0)] [In] TIdReplyData AReplyData)
 			{
 				object Result = new EIdNNTPConnectionRefused(AErrorCode, AReplyMessage, AReplyData);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdNNTPConnectionRefused(AMsg);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdNNTPConnectionRefused();
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object Result = new EIdNNTPConnectionRefused(message, innerException);
 				return Result;
@@ -88,19 +88,19 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdNNTPStringListNotInitialized).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdNNTPStringListNotInitialized(AMsg);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdNNTPStringListNotInitialized();
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object Result = new EIdNNTPStringListNotInitialized(message, innerException);
 				return Result;
@@ -132,19 +132,19 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdNNTPException).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdNNTPException(AMsg);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdNNTPException();
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object Result = new EIdNNTPException(message, innerException);
 				return Result;

@@ -36,19 +36,19 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdPOP3ServerException).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdPOP3ServerException(AMsg);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdPOP3ServerException();
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object Result = new EIdPOP3ServerException(message, innerException);
 				return Result;
@@ -81,19 +81,19 @@ namespace Solbevio.Sockets
 				RuntimeHelpers.RunClassConstructor(typeof(EIdPOP3ImplicitTLSRequiresSSL).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object Result = new EIdPOP3ImplicitTLSRequiresSSL(AMsg);
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object Result = new EIdPOP3ImplicitTLSRequiresSSL();
 				return Result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object Result = new EIdPOP3ImplicitTLSRequiresSSL(message, innerException);
 				return Result;

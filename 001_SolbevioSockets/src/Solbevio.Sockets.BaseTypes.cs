@@ -22,9 +22,9 @@ namespace Solbevio.Sockets
 			public static zf bqo;
 			public zf() { FInstanceTypeHandle = typeof(EIdFTPException).TypeHandle; FClassParent = EIdException.bf.asw; }
 			static zf() { bqo = new EIdFTPException.zf(); RuntimeHelpers.RunClassConstructor(typeof(EIdFTPException).TypeHandle); }
-			public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdFTPException(AMsg); }
-			public override object __n44d8890f883820620ec58307() { return new EIdFTPException(); }
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) { return new EIdFTPException(message, innerException); }
+			public override object Create(string AMsg) { return new EIdFTPException(AMsg); }
+			public override object Create() { return new EIdFTPException(); }
+			public override object Create(string message, Exception innerException) { return new EIdFTPException(message, innerException); }
 		}
 	}
 
@@ -40,9 +40,9 @@ namespace Solbevio.Sockets
 			public static adr cec;
 			public adr() { FInstanceTypeHandle = typeof(EIdHTTPServerError).TypeHandle; FClassParent = EIdException.bf.asw; }
 			static adr() { cec = new EIdHTTPServerError.adr(); RuntimeHelpers.RunClassConstructor(typeof(EIdHTTPServerError).TypeHandle); }
-			public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdHTTPServerError(AMsg); }
-			public override object __n44d8890f883820620ec58307() { return new EIdHTTPServerError(); }
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) { return new EIdHTTPServerError(message, innerException); }
+			public override object Create(string AMsg) { return new EIdHTTPServerError(AMsg); }
+			public override object Create() { return new EIdHTTPServerError(); }
+			public override object Create(string message, Exception innerException) { return new EIdHTTPServerError(message, innerException); }
 		}
 	}
 
@@ -58,9 +58,9 @@ namespace Solbevio.Sockets
 			public static gt ayi;
 			public gt() { FInstanceTypeHandle = typeof(EIdSocketHandleError).TypeHandle; FClassParent = EIdException.bf.asw; }
 			static gt() { ayi = new EIdSocketHandleError.gt(); RuntimeHelpers.RunClassConstructor(typeof(EIdSocketHandleError).TypeHandle); }
-			public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdSocketHandleError(AMsg); }
-			public override object __n44d8890f883820620ec58307() { return new EIdSocketHandleError(); }
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) { return new EIdSocketHandleError(message, innerException); }
+			public override object Create(string AMsg) { return new EIdSocketHandleError(AMsg); }
+			public override object Create() { return new EIdSocketHandleError(); }
+			public override object Create(string message, Exception innerException) { return new EIdSocketHandleError(message, innerException); }
 		}
 	}
 
@@ -76,9 +76,9 @@ namespace Solbevio.Sockets
 			public static new MetaClass Instance;
 			public MetaClass() { FInstanceTypeHandle = typeof(EIdMessageException).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
 			static MetaClass() { Instance = new EIdMessageException.MetaClass(); RuntimeHelpers.RunClassConstructor(typeof(EIdMessageException).TypeHandle); }
-			public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdMessageException(AMsg); }
-			public override object __n44d8890f883820620ec58307() { return new EIdMessageException(); }
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) { return new EIdMessageException(message, innerException); }
+			public override object Create(string AMsg) { return new EIdMessageException(AMsg); }
+			public override object Create() { return new EIdMessageException(); }
+			public override object Create(string message, Exception innerException) { return new EIdMessageException(message, innerException); }
 		}
 	}
 
@@ -94,9 +94,9 @@ namespace Solbevio.Sockets
 			public static new MetaClass Instance;
 			public MetaClass() { FInstanceTypeHandle = typeof(EIdTLSClientException).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
 			static MetaClass() { Instance = new EIdTLSClientException.MetaClass(); RuntimeHelpers.RunClassConstructor(typeof(EIdTLSClientException).TypeHandle); }
-			public override object __n44d8890f883820620ec58307(string AMsg) { return new EIdTLSClientException(AMsg); }
-			public override object __n44d8890f883820620ec58307() { return new EIdTLSClientException(); }
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) { return new EIdTLSClientException(message, innerException); }
+			public override object Create(string AMsg) { return new EIdTLSClientException(AMsg); }
+			public override object Create() { return new EIdTLSClientException(); }
+			public override object Create(string message, Exception innerException) { return new EIdTLSClientException(message, innerException); }
 		}
 	}
 
@@ -109,7 +109,7 @@ namespace Solbevio.Sockets
 			public static jf bar;
 			public jf() { FInstanceTypeHandle = typeof(ThreadSafe).TypeHandle; }
 			static jf() { bar = new ThreadSafe.jf(); RuntimeHelpers.RunClassConstructor(typeof(ThreadSafe).TypeHandle); }
-			public virtual object __n44d8890f883820620ec58307() { return new ThreadSafe(); }
+			public virtual object Create() { return new ThreadSafe(); }
 		}
 		[ComVisible(false)][CLSCompliant(false)]
 		public class MetaClass : jf { public static jf Instance => bar; }
@@ -124,7 +124,7 @@ namespace Solbevio.Sockets
 			public static rf bip;
 			public rf() { FInstanceTypeHandle = typeof(Hash).TypeHandle; }
 			static rf() { bip = new Hash.rf(); RuntimeHelpers.RunClassConstructor(typeof(Hash).TypeHandle); }
-			public virtual object __n44d8890f883820620ec58307() { return new Hash(); }
+			public virtual object Create() { return new Hash(); }
 		}
 	}
 
@@ -136,7 +136,7 @@ namespace Solbevio.Sockets
 			public static vn bmw;
 			public vn() { FInstanceTypeHandle = typeof(Hash32).TypeHandle; FClassParent = Hash.rf.bip; }
 			static vn() { bmw = new Hash32.vn(); RuntimeHelpers.RunClassConstructor(typeof(Hash32).TypeHandle); }
-			public override object __n44d8890f883820620ec58307() { return new Hash32(); }
+			public override object Create() { return new Hash32(); }
 		}
 	}
 
@@ -148,7 +148,7 @@ namespace Solbevio.Sockets
 			public static MetaClass Instance;
 			public MetaClass() { FInstanceTypeHandle = typeof(HashMessageDigest).TypeHandle; FClassParent = Hash.rf.bip; }
 			static MetaClass() { Instance = new HashMessageDigest.MetaClass(); RuntimeHelpers.RunClassConstructor(typeof(HashMessageDigest).TypeHandle); }
-			public override object __n44d8890f883820620ec58307() { return new HashMessageDigest(); }
+			public override object Create() { return new HashMessageDigest(); }
 		}
 	}
 
@@ -161,7 +161,7 @@ namespace Solbevio.Sockets
 			public static bp atg;
 			public bp() { FInstanceTypeHandle = typeof(SolbevioStringList).TypeHandle; }
 			static bp() { atg = new SolbevioStringList.bp(); RuntimeHelpers.RunClassConstructor(typeof(SolbevioStringList).TypeHandle); }
-			public virtual object __n44d8890f883820620ec58307() { return new SolbevioStringList(); }
+			public virtual object Create() { return new SolbevioStringList(); }
 		}
 	}
 
@@ -176,7 +176,7 @@ namespace Solbevio.Sockets
 			public static bt atk;
 			public bt() { FInstanceTypeHandle = typeof(FTPListItem).TypeHandle; FClassParent = TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c; }
 			static bt() { atk = new FTPListItem.bt(); RuntimeHelpers.RunClassConstructor(typeof(FTPListItem).TypeHandle); }
-			public override object __n44d8890f883820620ec58307(TCollection ACollection) { return new FTPListItem(ACollection); }
+			public override object Create(TCollection ACollection) { return new FTPListItem(ACollection); }
 		}
 	}
 
@@ -204,8 +204,8 @@ namespace Solbevio.Sockets
 			static hp() { aze = new Reply.hp(); RuntimeHelpers.RunClassConstructor(typeof(Reply).TypeHandle); }
 			/// <summary>A plain reply has no continuation lines: every line ends it.</summary>
 			public virtual bool IsEndMarker([In] string ALine) { return true; }
-			public override object __n44d8890f883820620ec58307(TCollection ACollection) { return new Reply(ACollection); }
-			public virtual object __n44d8890f883820620ec58307(TCollection ACollection, Replies AReplyTexts) { return new Reply(ACollection, AReplyTexts); }
+			public override object Create(TCollection ACollection) { return new Reply(ACollection); }
+			public virtual object Create(TCollection ACollection, Replies AReplyTexts) { return new Reply(ACollection, AReplyTexts); }
 		}
 	}
 

@@ -44,7 +44,7 @@ namespace Solbevio.Sockets
 			/// Builds the exception from a message only. The result is typed as object, so callers
 			/// must cast it.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				// The finally block copies whatever was stored in instance. If the constructor
 				// throws, instance is still null when copied, and the exception keeps propagating.
@@ -65,7 +65,7 @@ namespace Solbevio.Sockets
 			/// Builds the exception with no message. This is the overload used when nothing else is
 			/// known.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -84,7 +84,7 @@ namespace Solbevio.Sockets
 			/// Builds the exception and keeps innerException as its cause, so the original failure
 			/// stays reachable.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

@@ -44,7 +44,7 @@ namespace Solbevio.Sockets
 			/// Message-only factory. The finally block returns null if the constructor fails before
 			/// assignment.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -62,7 +62,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory for the parameterless constructor.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -81,7 +81,7 @@ namespace Solbevio.Sockets
 			/// Factory that keeps innerException, so the underlying bind failure stays attached to
 			/// the new exception.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

@@ -40,7 +40,7 @@ namespace Solbevio.Sockets
 			/// Extra factory taking an error code, a reply message and an offset. AInstanceOffset
 			/// defaults to 0 when omitted.
 			/// </summary>
-			public virtual object __nc50cd31e4c3bc72543aaac65([In] int AErrorCode, [In] string AReplyMessage, [In] [DefaultParameterValue((aeb)0)] aeb AInstanceOffset)
+			public virtual object CreateError([In] int AErrorCode, [In] string AReplyMessage, [In] [DefaultParameterValue((aeb)0)] aeb AInstanceOffset)
 			{
 				// The finally block returns null if the constructor throws, and the exception
 				// still propagates.
@@ -60,7 +60,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Message-only factory, used when no error code is available.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -78,7 +78,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Parameterless factory.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -96,7 +96,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory that keeps innerException.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

@@ -28,7 +28,7 @@ namespace Solbevio.Sockets
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdSASLException).TypeHandle);
       }
 
-      public override Object __n44d8890f883820620ec58307(String AMsg)
+      public override Object Create(String AMsg)
       {
         Object c;
         // Every overload builds EIdSASLException itself. EIdSASLMechNeeded.xd overrides all three
@@ -37,14 +37,14 @@ namespace Solbevio.Sockets
         return c;
       }
 
-      public override Object __n44d8890f883820620ec58307()
+      public override Object Create()
       {
         Object c;
         c = new EIdSASLException();
         return c;
       }
 
-      public override Object __n44d8890f883820620ec58307(String message, System.Exception innerException)
+      public override Object Create(String message, System.Exception innerException)
       {
         Object c;
         c = new EIdSASLException(message, innerException);

@@ -40,7 +40,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Message-only factory.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -58,7 +58,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Parameterless factory.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -76,7 +76,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory that keeps innerException.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

@@ -42,7 +42,7 @@ namespace Solbevio.Sockets
 			/// Message-only factory. It returns null if construction fails, while the exception
 			/// still propagates.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -60,7 +60,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Parameterless factory.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -78,7 +78,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory that keeps innerException.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

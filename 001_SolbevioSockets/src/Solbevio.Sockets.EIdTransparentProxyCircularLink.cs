@@ -43,7 +43,7 @@ namespace Solbevio.Sockets
 			/// Message-only factory. A failed construction leaves the returned object null while
 			/// the exception propagates.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -61,7 +61,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Parameterless factory, for use when no message text is available.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -80,7 +80,7 @@ namespace Solbevio.Sockets
 			/// Factory that preserves innerException so the first failure in the proxy chain is not
 			/// lost.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

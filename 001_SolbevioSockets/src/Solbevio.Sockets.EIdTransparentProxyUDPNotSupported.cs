@@ -43,7 +43,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Message-only factory. The result is typed as object and must be cast by the caller.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -61,7 +61,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Parameterless factory.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -79,7 +79,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory that keeps innerException attached as the cause.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

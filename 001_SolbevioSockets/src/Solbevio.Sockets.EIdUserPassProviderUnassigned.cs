@@ -58,21 +58,21 @@ namespace Solbevio.Sockets
 			/// Each overload mirrors one public constructor, so creation by type accepts the same
 			/// arguments.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result;
 				result = new EIdUserPassProviderUnassigned(AMsg);
 				return result;
 			}
 
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result;
 				result = new EIdUserPassProviderUnassigned();
 				return result;
 			}
 
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException)
+			public override object Create(string message, Exception innerException)
 			{
 				object result;
 				result = new EIdUserPassProviderUnassigned(message, innerException);

@@ -39,7 +39,7 @@ namespace Solbevio.Sockets
 			/// Declared virtual rather than override, since there is no inherited factory to
 			/// override. It offers parameterless construction only.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

@@ -44,17 +44,17 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Each overload mirrors one public constructor, with the same argument list.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object NewInstance = new EIdDnsResolverError(AMsg);
 				return NewInstance;
 			}
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object NewInstance = new EIdDnsResolverError();
 				return NewInstance;
 			}
-			public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+			public override object Create(string message, System.Exception innerException)
 			{
 				object NewInstance = new EIdDnsResolverError(message, innerException);
 				return NewInstance;

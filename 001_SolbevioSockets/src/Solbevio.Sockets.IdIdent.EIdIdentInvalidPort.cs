@@ -32,7 +32,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes only a message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object Result;
                 Result = new EIdIdentInvalidPort(AMsg);
@@ -42,7 +42,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes no message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result;
                 Result = new EIdIdentInvalidPort();
@@ -52,7 +52,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that wraps the causing exception.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object Result;
                 Result = new EIdIdentInvalidPort(message, innerException);

@@ -35,7 +35,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes only a message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object Result;
                 Result = new EIdIdentReply(AMsg);
@@ -45,7 +45,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes no message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result;
                 Result = new EIdIdentReply();
@@ -55,7 +55,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that keeps the inner exception.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object Result;
                 Result = new EIdIdentReply(message, innerException);

@@ -37,7 +37,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Creates the exception with only a message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object Result;
                 Result = new EIdNNTPNoOnNewsgroupList(AMsg);
@@ -47,7 +47,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Creates the exception with no message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result;
                 Result = new EIdNNTPNoOnNewsgroupList();
@@ -57,7 +57,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Creates the exception with a message and the exception that caused it.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object Result;
                 Result = new EIdNNTPNoOnNewsgroupList(message, innerException);

@@ -34,7 +34,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes only a message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object Result;
                 Result = new EIdNNTPNoOnXHDREntry(AMsg);
@@ -44,7 +44,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes no message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result;
                 Result = new EIdNNTPNoOnXHDREntry();
@@ -54,7 +54,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that keeps the inner exception.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object Result;
                 Result = new EIdNNTPNoOnXHDREntry(message, innerException);

@@ -36,7 +36,7 @@ namespace Solbevio.Sockets
             /// Virtual, not an override, so this overload is new at this level; when the command
             /// type is left out, its default value is passed to the constructor.
             /// </summary>
-            public virtual object __nc50cd31e4c3bc72543aaac65(string AReplyMessage, aej ACommandType = default(aej))
+            public virtual object CreateError(string AReplyMessage, aej ACommandType = default(aej))
             {
                 object Result;
                 Result = new EIdReplyIMAP4Error(AReplyMessage, ACommandType);
@@ -46,7 +46,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes only a message and sets no command type.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object Result;
                 Result = new EIdReplyIMAP4Error(AMsg);
@@ -56,7 +56,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that takes no message.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object Result;
                 Result = new EIdReplyIMAP4Error();
@@ -66,7 +66,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Factory overload that keeps the inner exception.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object Result;
                 Result = new EIdReplyIMAP4Error(message, innerException);

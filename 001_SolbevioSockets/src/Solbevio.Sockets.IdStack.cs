@@ -34,11 +34,11 @@ namespace Solbevio.Sockets
 
       }
 
-      public override object __n44d8890f883820620ec58307() { return new EIdSocketError(); }
+      public override object Create() { return new EIdSocketError(); }
 
-      public override object __n44d8890f883820620ec58307( String AMsg ) { return new EIdSocketError( AMsg ); }
+      public override object Create( String AMsg ) { return new EIdSocketError( AMsg ); }
 
-      public override object __n44d8890f883820620ec58307( string message, Exception innerException ) { return new EIdSocketError( message, innerException ); }
+      public override object Create( string message, Exception innerException ) { return new EIdSocketError( message, innerException ); }
 
       public virtual object CreateError( [ In ] int AErr, [ In ] string AMsg, [ In ][ DefaultParameterValue( default( TIdRaiseMode ) ) ] TIdRaiseMode ADoRaise ) { return new EIdSocketError( AErr, AMsg, ADoRaise ); }
 

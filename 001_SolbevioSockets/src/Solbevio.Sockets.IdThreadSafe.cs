@@ -19,7 +19,7 @@ public class ThreadSafeBoolean : ThreadSafe {
 	        // used to create instances.
 	        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ThreadSafeBoolean).TypeHandle);
 	    }
-	    public override object __n44d8890f883820620ec58307() {
+	    public override object Create() {
 	        // Each call returns a new, separate flag.
 	        object c = new ThreadSafeBoolean();
 	return c;

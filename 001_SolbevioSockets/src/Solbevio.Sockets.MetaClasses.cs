@@ -29,7 +29,7 @@ namespace Solbevio.Sockets
             /// Returns object rather than EIdHttpProxyError so it can override the base signature.
             /// Callers cast the result or throw it as it is.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdHttpProxyError(AMsg);
                 return c;
@@ -39,7 +39,7 @@ namespace Solbevio.Sockets
             /// Creates the exception with whatever default message its parameterless constructor
             /// supplies.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdHttpProxyError();
                 return c;
@@ -49,7 +49,7 @@ namespace Solbevio.Sockets
             /// Keeps the inner exception, so the original failure stays reachable through
             /// InnerException when library code wraps a lower-level error by class.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdHttpProxyError(message,innerException);
                 return c;
@@ -74,19 +74,19 @@ namespace Solbevio.Sockets
             /// exception type's static constructor.
             /// </summary>
             static MetaClass() { Instance = new EIdUDPServerException.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdUDPServerException).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdUDPServerException(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdUDPServerException();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdUDPServerException(message,innerException);
                 return c;
@@ -112,13 +112,13 @@ namespace Solbevio.Sockets
             /// depends on this static constructor having set the field.
             /// </summary>
             static MetaClass() { Instance = new EIdUDPException.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdUDPException).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdUDPException(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdUDPException();
                 return c;
@@ -128,7 +128,7 @@ namespace Solbevio.Sockets
             /// Here the parameter comment says "message" in lower case while the others say
             /// "Message". The parameter name and behaviour are the same.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdUDPException(message,innerException);
                 return c;
@@ -153,19 +153,19 @@ namespace Solbevio.Sockets
             /// Only builds the exception; deciding when a zero-byte receive counts as an error is
             /// left to the calling code.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdUDPReceiveErrorZeroBytes(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdUDPReceiveErrorZeroBytes();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdUDPReceiveErrorZeroBytes(message,innerException);
                 return c;
@@ -181,19 +181,19 @@ namespace Solbevio.Sockets
         {
             public MetaClass() { FInstanceTypeHandle = typeof(EIdInvalidAlgorithm).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdInvalidAlgorithm.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdInvalidAlgorithm).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdInvalidAlgorithm(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdInvalidAlgorithm();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdInvalidAlgorithm(message,innerException);
                 return c;
@@ -224,7 +224,7 @@ namespace Solbevio.Sockets
             /// factory is overridden. The message overloads, if the base metaclass declares them,
             /// are not overridden here.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new HashMessageDigest2();
                 return c;
@@ -245,19 +245,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdTextInvalidCount).TypeHandle; FClassParent = EIdMessageException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdTextInvalidCount.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdTextInvalidCount).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdTextInvalidCount(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdTextInvalidCount();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdTextInvalidCount(message,innerException);
                 return c;
@@ -278,19 +278,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdTLSClientTLSNegCmdFailed).TypeHandle; FClassParent = EIdTLSClientException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdTLSClientTLSNegCmdFailed.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdTLSClientTLSNegCmdFailed).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdTLSClientTLSNegCmdFailed(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdTLSClientTLSNegCmdFailed();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 // The inner exception carries whatever failure the caller passes in; this method
                 // does not look at it.
@@ -314,19 +314,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdNoExecuteSpecified).TypeHandle; FClassParent = EIdTCPServerError.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdNoExecuteSpecified.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdNoExecuteSpecified).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdNoExecuteSpecified(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdNoExecuteSpecified();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdNoExecuteSpecified(message,innerException);
                 return c;
@@ -347,19 +347,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdTerminateThreadTimeout).TypeHandle; FClassParent = EIdTCPServerError.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdTerminateThreadTimeout.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdTerminateThreadTimeout).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdTerminateThreadTimeout(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdTerminateThreadTimeout();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdTerminateThreadTimeout(message,innerException);
                 return c;
@@ -388,7 +388,7 @@ namespace Solbevio.Sockets
             /// Value holders take no construction arguments through the metaclass. Any starting
             /// value must be set after creation.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new ThreadSafeCardinal();
                 return c;
@@ -413,7 +413,7 @@ namespace Solbevio.Sockets
             /// Returns a new, separate holder on every call. Two calls never share one underlying
             /// value.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new ThreadSafeInt64();
                 return c;
@@ -437,7 +437,7 @@ namespace Solbevio.Sockets
             /// Builds a fresh holder; whatever its own constructor sets is what the caller starts
             /// with.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new ThreadSafeString();
                 return c;
@@ -460,7 +460,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Each call creates a new list holder, so holders made by class never share contents.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new ThreadSafeStringList();
                 return c;
@@ -480,7 +480,7 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(ThreadSafeDateTime).TypeHandle; FClassParent = ThreadSafe.MetaClass.Instance; }
             static MetaClass() { Instance = new ThreadSafeDateTime.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ThreadSafeDateTime).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new ThreadSafeDateTime();
                 return c;
@@ -500,7 +500,7 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(ThreadSafeDouble).TypeHandle; FClassParent = ThreadSafe.MetaClass.Instance; }
             static MetaClass() { Instance = new ThreadSafeDouble.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ThreadSafeDouble).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new ThreadSafeDouble();
                 return c;
@@ -524,19 +524,19 @@ namespace Solbevio.Sockets
             /// Sets the Instance that the two fiber subclasses use as their parent reference.
             /// </summary>
             static MetaClass() { Instance = new EIdFiber.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdFiber).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdFiber(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdFiber();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdFiber(message,innerException);
                 return c;
@@ -557,19 +557,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdFiberFinished).TypeHandle; FClassParent = EIdFiber.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdFiberFinished.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdFiberFinished).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdFiberFinished(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdFiberFinished();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdFiberFinished(message,innerException);
                 return c;
@@ -589,19 +589,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdFibersNotSupported).TypeHandle; FClassParent = EIdFiber.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdFibersNotSupported.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdFibersNotSupported).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdFibersNotSupported(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdFibersNotSupported();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdFibersNotSupported(message,innerException);
                 return c;
@@ -621,19 +621,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdResponseError).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdResponseError.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdResponseError).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdResponseError(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdResponseError();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdResponseError(message,innerException);
                 return c;
@@ -654,19 +654,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdInterceptPropIsNil).TypeHandle; FClassParent = EIdTCPConnectionError.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdInterceptPropIsNil.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdInterceptPropIsNil).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdInterceptPropIsNil(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdInterceptPropIsNil();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdInterceptPropIsNil(message,innerException);
                 return c;
@@ -687,19 +687,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdInterceptPropInvalid).TypeHandle; FClassParent = EIdTCPConnectionError.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdInterceptPropInvalid.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdInterceptPropInvalid).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdInterceptPropInvalid(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdInterceptPropInvalid();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdInterceptPropInvalid(message,innerException);
                 return c;
@@ -719,19 +719,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdInvalidSocket).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdInvalidSocket.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdInvalidSocket).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdInvalidSocket(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdInvalidSocket();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdInvalidSocket(message,innerException);
                 return c;
@@ -753,19 +753,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdThreadMgrError).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdThreadMgrError.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdThreadMgrError).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdThreadMgrError(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdThreadMgrError();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdThreadMgrError(message,innerException);
                 return c;
@@ -786,19 +786,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdThreadClassNotSpecified).TypeHandle; FClassParent = EIdThreadMgrError.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdThreadClassNotSpecified.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdThreadClassNotSpecified).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdThreadClassNotSpecified(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdThreadClassNotSpecified();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdThreadClassNotSpecified(message,innerException);
                 return c;
@@ -817,19 +817,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdIcmpException).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdIcmpException.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdIcmpException).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdIcmpException(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdIcmpException();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdIcmpException(message,innerException);
                 return c;
@@ -849,19 +849,19 @@ namespace Solbevio.Sockets
             /// </summary>
             public MetaClass() { FInstanceTypeHandle = typeof(EIdSetSizeExceeded).TypeHandle; FClassParent = EIdException.MetaClass.Instance; }
             static MetaClass() { Instance = new EIdSetSizeExceeded.MetaClass();System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EIdSetSizeExceeded).TypeHandle); }
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdSetSizeExceeded(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdSetSizeExceeded();
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdSetSizeExceeded(message,innerException);
                 return c;
@@ -893,7 +893,7 @@ namespace Solbevio.Sockets
             /// default(IPVersion), the enum's zero-valued member, and not a version picked from the
             /// current socket.
             /// </summary>
-            public virtual object /* TClass */ __n44d8890f883820620ec58307( [System.Runtime.InteropServices.In] int /* aErr: Integer */ AErr, [System.Runtime.InteropServices.In] string /* const aMsg: String */ AMsg, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(IPVersion))] IPVersion AIPVersion )
+            public virtual object /* TClass */ Create( [System.Runtime.InteropServices.In] int /* aErr: Integer */ AErr, [System.Runtime.InteropServices.In] string /* const aMsg: String */ AMsg, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(IPVersion))] IPVersion AIPVersion )
             {   object l;
                 l = new EIdResolveError(AErr,AMsg,AIPVersion);
                 return l;
@@ -903,13 +903,13 @@ namespace Solbevio.Sockets
             /// the error-code overload. The code and IP version are left to that constructor's
             /// defaults.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const AMsg: String */ AMsg )
+            public override object /* TClass */ Create( string /* const AMsg: String */ AMsg )
             {   object c;
                 c = new EIdResolveError(AMsg);
                 return c;
             }
             
-            public override object /* TClass */ __n44d8890f883820620ec58307()
+            public override object /* TClass */ Create()
             {   object c;
                 c = new EIdResolveError();
                 return c;
@@ -919,7 +919,7 @@ namespace Solbevio.Sockets
             /// Wraps an inner exception without an error code; use the three-argument overload
             /// above when the numeric error must be kept.
             /// </summary>
-            public override object /* TClass */ __n44d8890f883820620ec58307( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
+            public override object /* TClass */ Create( string /* const Message: String */ message, System.Exception /* TObject */ innerException )
             {   object c;
                 c = new EIdResolveError(message,innerException);
                 return c;

@@ -64,7 +64,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory that adds the new reply to ACollection.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(TCollection ACollection)
+			public override object Create(TCollection ACollection)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);
@@ -82,7 +82,7 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Factory that also passes AReplyTexts to the new reply.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(TCollection ACollection, Replies AReplyTexts)
+			public override object Create(TCollection ACollection, Replies AReplyTexts)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

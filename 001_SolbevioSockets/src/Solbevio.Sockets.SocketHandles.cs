@@ -44,7 +44,7 @@ namespace Solbevio.Sockets
 			/// straight to the collection constructor, so this factory adds no check for a null
 			/// owner.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				object result = default(object);
 				System.Object instance = default(System.Object);

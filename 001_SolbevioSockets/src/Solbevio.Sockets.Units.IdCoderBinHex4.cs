@@ -51,7 +51,7 @@ namespace Solbevio.Sockets
 			/// Each overload returns a new EIdMissingColon typed as object, built by the
 			/// constructor with the same parameters.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(string AMsg)
+			public override object Create(string AMsg)
 			{
 				object result = default(object);
 				object TempResult;
@@ -60,7 +60,7 @@ namespace Solbevio.Sockets
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307()
+			public override object Create()
 			{
 				object result = default(object);
 				object TempResult;
@@ -69,7 +69,7 @@ namespace Solbevio.Sockets
 				return result;
 			}
 			
-			public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+			public override object Create(string message, System.Exception innerException)
 			{
 				object result = default(object);
 				object TempResult;

@@ -52,7 +52,7 @@ namespace Solbevio.Sockets
             /// try/finally only copies the result; an exception thrown by the constructor still
             /// propagates to the caller.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(string AnInterfaceName, string AMessage)
+            public virtual object Create(string AnInterfaceName, string AMessage)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -99,7 +99,7 @@ namespace Solbevio.Sockets
             /// Parameterless factory that overrides the collection metaclass's virtual constructor,
             /// so code creating a collection by metaclass gets an FTPListOutput.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -145,7 +145,7 @@ namespace Solbevio.Sockets
             /// Creates an item bound to the owning collection passed in. The item's constructor
             /// decides what a null owner means.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(TCollection AOwner)
+            public override object Create(TCollection AOwner)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -190,7 +190,7 @@ namespace Solbevio.Sockets
             /// Factory that takes a path name and a listing item. APathName is marked [In] and is
             /// passed on unchanged.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307([In()] string APathName, FTPListOutputItem ADirListItem)
+            public virtual object Create([In()] string APathName, FTPListOutputItem ADirListItem)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -236,7 +236,7 @@ namespace Solbevio.Sockets
             /// Overrides the string list's parameterless virtual constructor, so lists created by
             /// type come out as BubbleSortStringList.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -285,7 +285,7 @@ namespace Solbevio.Sockets
             /// inner exception). Code raising errors by metaclass can pick any of them and still
             /// get this exact type.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -300,7 +300,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -315,7 +315,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -361,7 +361,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Message-only factory. The text is passed to the exception unchanged.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -376,7 +376,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -394,7 +394,7 @@ namespace Solbevio.Sockets
             /// <summary>
             /// Keeps the inner exception so the cause travels with the wrapped file-system error.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -437,7 +437,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFileSystemCannotRemoveDir).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -452,7 +452,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -467,7 +467,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -509,7 +509,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFileSystemFileNotFound).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -524,7 +524,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -539,7 +539,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -581,7 +581,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFileSystemNotAFile).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -596,7 +596,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -611,7 +611,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -653,7 +653,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFileSystemNotADir).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -668,7 +668,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -683,7 +683,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -730,7 +730,7 @@ namespace Solbevio.Sockets
             /// Both arguments default to null, so callers may build a reply with no collection and
             /// no reply texts.
             /// </summary>
-            public override object __n44d8890f883820620ec58307([DefaultParameterValue(null)] TCollection ACollection, [DefaultParameterValue(null)] Replies AReplyTexts)
+            public override object Create([DefaultParameterValue(null)] TCollection ACollection, [DefaultParameterValue(null)] Replies AReplyTexts)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -783,7 +783,7 @@ namespace Solbevio.Sockets
             /// Single-argument factory that overrides the reply metaclass's collection-only
             /// constructor.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(TCollection ACollection)
+            public override object Create(TCollection ACollection)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -826,7 +826,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFTPServerNoOnListDirectory).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -841,7 +841,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -856,7 +856,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -899,7 +899,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFTPServerException).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -914,7 +914,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -929,7 +929,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -975,7 +975,7 @@ namespace Solbevio.Sockets
             /// Parameterless factory, so a checksum hasher can be chosen by metaclass and created
             /// without naming its type.
             /// </summary>
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1017,7 +1017,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFTPBoundPortMaxGreater).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1032,7 +1032,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1047,7 +1047,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1089,7 +1089,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFTPCannotBeNegative).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1104,7 +1104,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1119,7 +1119,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1161,7 +1161,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFTPBoundPortMinLess).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1176,7 +1176,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1191,7 +1191,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1234,7 +1234,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(EIdFTPImplicitTLSRequiresSSL).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307(string AMsg)
+            public override object Create(string AMsg)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1249,7 +1249,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1264,7 +1264,7 @@ namespace Solbevio.Sockets
                 return result;
             }
             
-            public override object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public override object Create(string message, System.Exception innerException)
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1307,7 +1307,7 @@ namespace Solbevio.Sockets
                 RuntimeHelpers.RunClassConstructor(typeof(HashCRC16).TypeHandle);
             }
             
-            public override object __n44d8890f883820620ec58307()
+            public override object Create()
             {
                 object result = default(object);
                 object __result = default(object);
@@ -1383,7 +1383,7 @@ namespace Solbevio.Sockets
             /// Creates an account inside the given collection, so collections that build items by
             /// metaclass produce UserAccount items.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(TCollection ACollection)
+            public override object Create(TCollection ACollection)
             {
                 object result = default(object);
                 object __result = default(object);

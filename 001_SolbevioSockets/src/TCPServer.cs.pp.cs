@@ -27,17 +27,17 @@ namespace Solbevio.Sockets
 			/// Each overload wraps one EIdTCPServerError constructor and returns it as Object, so
 			/// callers can create the error without naming its type.
 			/// </summary>
-			public override System.Object __n44d8890f883820620ec58307(System.String AMsg)
+			public override System.Object Create(System.String AMsg)
 			{
 				System.Object result = (System.Object)(new EIdTCPServerError(AMsg));
 				return result;
 			}
-			public override System.Object __n44d8890f883820620ec58307()
+			public override System.Object Create()
 			{
 				System.Object result = (System.Object)(new EIdTCPServerError());
 				return result;
 			}
-			public override System.Object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+			public override System.Object Create(System.String message, System.Exception innerException)
 			{
 				System.Object result = (System.Object)(new EIdTCPServerError(message, innerException));
 				return result;

@@ -33,9 +33,9 @@ namespace Solbevio.Sockets
 			/// <summary>
 			/// Each overload mirrors one constructor; a new constructor needs a matching overload.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307 (string AMsg) { object result = new EInvalidSyslogMessage(AMsg); return result; }
-			public override object __n44d8890f883820620ec58307 () { object result = new EInvalidSyslogMessage(); return result; }
-			public override object __n44d8890f883820620ec58307 (string message, Exception innerException) { object result = new EInvalidSyslogMessage(message, innerException); return result; }
+			public override object Create (string AMsg) { object result = new EInvalidSyslogMessage(AMsg); return result; }
+			public override object Create () { object result = new EInvalidSyslogMessage(); return result; }
+			public override object Create (string message, Exception innerException) { object result = new EInvalidSyslogMessage(message, innerException); return result; }
 		}
 		#endregion
 	}

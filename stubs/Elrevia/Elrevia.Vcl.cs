@@ -19,7 +19,7 @@ namespace Elrevia.Vcl
         {
             public static __n9b6f30f05d18bef4c68d63d9 __nb235c1e93c71e7796b98d39c = new __n9b6f30f05d18bef4c68d63d9();
             public __n9b6f30f05d18bef4c68d63d9() { FInstanceTypeHandle = typeof(TCollection).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307() { return new TCollection(); }
+            public virtual object Create() { return new TCollection(); }
         }
     }
 
@@ -37,7 +37,7 @@ namespace Elrevia.Vcl
         {
             public static __n60825413b35711fca7359582 __nb235c1e93c71e7796b98d39c = new __n60825413b35711fca7359582();
             public __n60825413b35711fca7359582() { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle; }
-            public virtual object __n44d8890f883820620ec58307(TCollection ACollection) { return new TCollectionItem(ACollection); }
+            public virtual object Create(TCollection ACollection) { return new TCollectionItem(ACollection); }
         }
     }
 
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl
                 FInstanceTypeHandle = typeof(TOwnedCollection).TypeHandle;
                 FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
             }
-            public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TOwnedCollection(AOwner); }
+            public virtual object Create(Component AOwner) { return new TOwnedCollection(AOwner); }
         }
     }
 }

@@ -15,24 +15,24 @@ namespace Tests.Sockets
         [Fact]
         public void DerivedMetaClassKeepsItsParentsInstance()
         {
-            var e = (Exception)EIdUDPServerException.MetaClass.Instance.__n44d8890f883820620ec58307("no port");
+            var e = (Exception)EIdUDPServerException.MetaClass.Instance.Create("no port");
             Assert.IsType<EIdUDPServerException>(e);
             Assert.Equal("no port", e.Message);
             var parent = ClassParent(EIdUDPServerException.MetaClass.Instance);
             Assert.Same(EIdUDPException.MetaClass.Instance, parent);
-            Assert.IsType<EIdUDPException>(((EIdException.bf)parent).__n44d8890f883820620ec58307("x"));
+            Assert.IsType<EIdUDPException>(((EIdException.bf)parent).Create("x"));
             Assert.Same(EIdException.bf.asw, ClassParent(parent));
         }
 
         [Fact]
         public void MetaClassReachedUnderAnotherNameIsTheSameOne()
         {
-            var e = (Exception)EIdNNTPNoOnXOVER.te.bkn.__n44d8890f883820620ec58307("no XOVER", new InvalidOperationException());
+            var e = (Exception)EIdNNTPNoOnXOVER.te.bkn.Create("no XOVER", new InvalidOperationException());
             Assert.IsType<EIdNNTPNoOnXOVER>(e);
             Assert.Equal("no XOVER", e.Message);
             Assert.IsType<InvalidOperationException>(e.InnerException);
             Assert.Same(EIdNNTPException.__ClassType.System, ClassParent(EIdNNTPNoOnXOVER.te.bkn));
-            Assert.IsType<EIdNNTPException>(EIdNNTPException.__ClassType.System.__n44d8890f883820620ec58307());
+            Assert.IsType<EIdNNTPException>(EIdNNTPException.__ClassType.System.Create());
         }
     }
 }
