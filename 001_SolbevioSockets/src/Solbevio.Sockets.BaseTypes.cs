@@ -171,10 +171,10 @@ namespace Solbevio.Sockets
 		public FTPListItem(TCollection AOwner) : base(AOwner) { }
 
 		[ComVisible(false)][CLSCompliant(false)]
-		public new class bt : TCollectionItem.__n60825413b35711fca7359582
+		public new class bt : TCollectionItem.MetaClass
 		{
 			public static bt atk;
-			public bt() { FInstanceTypeHandle = typeof(FTPListItem).TypeHandle; FClassParent = TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c; }
+			public bt() { FInstanceTypeHandle = typeof(FTPListItem).TypeHandle; FClassParent = TCollectionItem.MetaClass.Instance; }
 			static bt() { atk = new FTPListItem.bt(); RuntimeHelpers.RunClassConstructor(typeof(FTPListItem).TypeHandle); }
 			public override object Create(TCollection ACollection) { return new FTPListItem(ACollection); }
 		}
@@ -197,10 +197,10 @@ namespace Solbevio.Sockets
 		public Reply(TCollection ACollection, Replies AReplyTexts) : base(ACollection) { FReplyTexts = AReplyTexts; }
 
 		[ComVisible(false)][CLSCompliant(false)]
-		public new class hp : TCollectionItem.__n60825413b35711fca7359582
+		public new class hp : TCollectionItem.MetaClass
 		{
 			public static hp aze;
-			public hp() { FInstanceTypeHandle = typeof(Reply).TypeHandle; FClassParent = TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c; }
+			public hp() { FInstanceTypeHandle = typeof(Reply).TypeHandle; FClassParent = TCollectionItem.MetaClass.Instance; }
 			static hp() { aze = new Reply.hp(); RuntimeHelpers.RunClassConstructor(typeof(Reply).TypeHandle); }
 			/// <summary>A plain reply has no continuation lines: every line ends it.</summary>
 			public virtual bool IsEndMarker([In] string ALine) { return true; }

@@ -14,7 +14,7 @@ namespace Solbevio.Sockets
 	{
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), CLSCompliant(false)]
-		new public class hd : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		new public class hd : Elrevia.Delphi.TClass
 		{
 			public static hd ays;
 			

@@ -48,7 +48,7 @@ namespace Solbevio.Sockets
 				int endFlag = default(int);
 				// A null line is treated as length 0. It therefore fails the length test and
 				// counts as an end marker, and the character helper is never called on it.
-				if ((ALine?.Length ?? 0) >= 4 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(ALine, (4), (1)), " ") != 0)
+				if ((ALine?.Length ?? 0) >= 4 && Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(ALine, (4), (1)), " ") != 0)
 				{
 					endFlag = 0;
 				}

@@ -16,7 +16,7 @@ namespace Solbevio.Sockets
 		public SocketHandles(Component AOwner) : base(AOwner) { }
 		
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		new public class gx : TOwnedCollection.__n8a68af197ef94bce945cea73
+		new public class gx : TOwnedCollection.MetaClass
 		{
 			public static gx aym;
 			
@@ -27,7 +27,7 @@ namespace Solbevio.Sockets
 			public  gx() : base()
 			{
 				FInstanceTypeHandle = typeof(SocketHandles).TypeHandle;
-				FClassParent = TOwnedCollection.__n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TOwnedCollection.MetaClass.Instance;
 			}
 			/// <summary>
 			/// Stores the shared instance before the collection type's static constructor is forced

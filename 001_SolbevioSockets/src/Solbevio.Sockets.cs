@@ -79,7 +79,7 @@ namespace Solbevio.Sockets
         /// </summary>
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public new class xz : TCollection.__n9b6f30f05d18bef4c68d63d9
+        public new class xz : TCollection.MetaClass
         {
             public static xz bpi;
             
@@ -87,7 +87,7 @@ namespace Solbevio.Sockets
                     base()
             {
                 this.FInstanceTypeHandle = typeof(FTPListOutput).TypeHandle;
-                this.FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = TCollection.MetaClass.Instance;
             }
             static xz()
             {
@@ -171,7 +171,7 @@ namespace Solbevio.Sockets
         /// </summary>
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        protected internal new class yb : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        protected internal new class yb : Elrevia.Delphi.TClass
         {
             public static yb bpk;
             
@@ -768,8 +768,8 @@ namespace Solbevio.Sockets
                         // Takes characters 1 to 3 (1-based) as the code and requires character 4
                         // to be exactly a space. For "550 No such file" the code "550" is numeric
                         // and character 4 is ' ', so the result is true.
-                        __result = ((Solbevio.Sockets.Units.IdGlobal.IsNumeric(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(ALine, 1, 3)) 
-                                    && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(ALine, 4, 1), " ") == 0)));
+                        __result = ((Solbevio.Sockets.Units.IdGlobal.IsNumeric(Elrevia.Delphi.Units.System.Copy(ALine, 1, 3)) 
+                                    && (Elrevia.Delphi.Units.System.CompareStr(Elrevia.Delphi.Units.System.Copy(ALine, 4, 1), " ") == 0)));
                     }
                 }
                 finally
@@ -1363,7 +1363,7 @@ namespace Solbevio.Sockets
         /// </summary>
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public new class yx : TCollectionItem.__n60825413b35711fca7359582
+        public new class yx : TCollectionItem.MetaClass
         {
             public static yx bqg;
             
@@ -1371,7 +1371,7 @@ namespace Solbevio.Sockets
                     base()
             {
                 this.FInstanceTypeHandle = typeof(UserAccount).TypeHandle;
-                this.FClassParent = TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = TCollectionItem.MetaClass.Instance;
             }
             static yx()
             {

@@ -26,10 +26,6 @@ namespace Elrevia.Delphi
         protected internal global::System.RuntimeTypeHandle FInstanceTypeHandle;
         protected internal TClass FClassParent;
     }
-
-    /// <summary>TClass under the names the generated code also uses for it.</summary>
-    public class __na21253d601aa31a4612b438b : TClass { }
-    public class b : TClass { }
 }
 
 namespace Elrevia.Delphi.Units
@@ -41,7 +37,7 @@ namespace Elrevia.Delphi.Units
         public static void crk() { }
 
         /// <summary>Copy(S, Index, Count): Count characters from the 1-based Index, clipped to S; "" when out of range.</summary>
-        public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
+        public static string Copy(string S, int Index, int Count)
         {
             if (S == null) return "";
             if (Index < 1) Index = 1;
@@ -50,7 +46,7 @@ namespace Elrevia.Delphi.Units
         }
 
         /// <summary>CompareStr(S1, S2): ordinal, case-sensitive; 0 when equal, below 0 when S1 sorts first.</summary>
-        public static int __n5c13c701d68c16d38d30a747(string S1, string S2)
+        public static int CompareStr(string S1, string S2)
         {
             return global::System.String.CompareOrdinal(S1 ?? "", S2 ?? "");
         }

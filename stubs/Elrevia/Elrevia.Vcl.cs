@@ -15,10 +15,10 @@ namespace Elrevia.Vcl
 
         public TCollection() { }
 
-        public class __n9b6f30f05d18bef4c68d63d9 : TClass
+        public class MetaClass : TClass
         {
-            public static __n9b6f30f05d18bef4c68d63d9 __nb235c1e93c71e7796b98d39c = new __n9b6f30f05d18bef4c68d63d9();
-            public __n9b6f30f05d18bef4c68d63d9() { FInstanceTypeHandle = typeof(TCollection).TypeHandle; }
+            public static MetaClass Instance = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TCollection).TypeHandle; }
             public virtual object Create() { return new TCollection(); }
         }
     }
@@ -33,10 +33,10 @@ namespace Elrevia.Vcl
             ACollection?.FItems.Add(this);
         }
 
-        public class __n60825413b35711fca7359582 : TClass
+        public class MetaClass : TClass
         {
-            public static __n60825413b35711fca7359582 __nb235c1e93c71e7796b98d39c = new __n60825413b35711fca7359582();
-            public __n60825413b35711fca7359582() { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle; }
+            public static MetaClass Instance = new MetaClass();
+            public MetaClass() { FInstanceTypeHandle = typeof(TCollectionItem).TypeHandle; }
             public virtual object Create(TCollection ACollection) { return new TCollectionItem(ACollection); }
         }
     }
@@ -48,13 +48,13 @@ namespace Elrevia.Vcl
 
         public TOwnedCollection(Component AOwner) { FOwner = AOwner; }
 
-        public new class __n8a68af197ef94bce945cea73 : TCollection.__n9b6f30f05d18bef4c68d63d9
+        public new class MetaClass : TCollection.MetaClass
         {
-            public static new __n8a68af197ef94bce945cea73 __nb235c1e93c71e7796b98d39c = new __n8a68af197ef94bce945cea73();
-            public __n8a68af197ef94bce945cea73()
+            public static new MetaClass Instance = new MetaClass();
+            public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TOwnedCollection).TypeHandle;
-                FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCollection.MetaClass.Instance;
             }
             public virtual object Create(Component AOwner) { return new TOwnedCollection(AOwner); }
         }

@@ -30,7 +30,7 @@ namespace Elrevia.Delphi
 		}
 		#region Run-Time Type Information
 		[CLSCompliant(false),global::System.Runtime.InteropServices.ComVisible(false)]
-		public class MetaClass : b
+		public class MetaClass : TClass
 		{
 			public static MetaClass Instance = new MetaClass();
 			public MetaClass() : base() { FInstanceTypeHandle = typeof(TSetElementTypeAttribute).TypeHandle; }
