@@ -34,7 +34,7 @@ namespace Elrevia.Delphi.Units
     public static class System
     {
         /// <summary>Unit start; the unit holds no state to set up.</summary>
-        public static void crk() { }
+        public static void EnsureInitialized() { }
 
         /// <summary>Copy(S, Index, Count): Count characters from the 1-based Index, clipped to S; "" when out of range.</summary>
         public static string Copy(string S, int Index, int Count)

@@ -10,9 +10,9 @@ namespace Solbevio.Sockets.Units
 		static IdObjsBase()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			crk();
+			EnsureInitialized();
 		}
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 	} /* class IdObjsBase */

@@ -55,10 +55,10 @@ namespace Solbevio.Sockets.Units
 			
 			// The empty method adds nothing here. Calls to it from outside serve only to force
 			// this initializer to run.
-			crk();
+			EnsureInitialized();
 		}
 		
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs

@@ -11,9 +11,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPBase).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPClient).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			crk();
+			EnsureInitialized();
 		}
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		/// <summary>

@@ -17,9 +17,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPBase).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdUDPServer).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			crk();
+			EnsureInitialized();
 		}
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs

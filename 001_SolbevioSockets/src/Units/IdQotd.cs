@@ -14,9 +14,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdAssignedNumbers).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdTCPClient).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdObjsFCL).TypeHandle);
-			crk();
+			EnsureInitialized();
 		}
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs

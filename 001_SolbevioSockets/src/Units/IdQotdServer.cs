@@ -19,9 +19,9 @@ namespace Solbevio.Sockets.Units
 
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			
-			crk();
+			EnsureInitialized();
 		}
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs

@@ -22,12 +22,12 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdTCPConnection).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdThread).TypeHandle);
 			
-			crk();
+			EnsureInitialized();
 		}
 		/// <summary>
 		/// Calling this empty method from elsewhere is enough to trigger the static constructor.
 		/// </summary>
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs

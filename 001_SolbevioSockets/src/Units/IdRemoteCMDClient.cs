@@ -34,9 +34,9 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdSocketHandle).TypeHandle);
 			
-			crk();
+			EnsureInitialized();
 		}
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs

@@ -31,14 +31,14 @@ namespace Solbevio.Sockets.Units
 			RuntimeHelpers.RunClassConstructor(typeof(IdSysNet).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(IdIOHandler).TypeHandle);
 			
-			crk();
+			EnsureInitialized();
 		}
 		
 		/// <summary>
 		/// An empty body, yet any outside call still forces the static constructor above to run
 		/// first.
 		/// </summary>
-		public static void crk()
+		public static void EnsureInitialized()
 		{
 		}
 		private static class TypeRefs
