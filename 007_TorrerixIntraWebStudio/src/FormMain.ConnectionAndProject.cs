@@ -92,7 +92,7 @@ namespace Torrerix.IntraWeb.Studio
 			root.Expand();
 
 			foreach (DictionaryEntry language in AProject.GetLanguageList())
-				acb.MenuItems.Add(new MenuItem(language.Value.ToString(), new EventHandler(this.aiz)));
+				acb.MenuItems.Add(new MenuItem(language.Value.ToString(), new EventHandler(this.miAddLanguage_Click)));
 
 			EnableProjectControls();
 			EXTVList.SelectedNode = root;

@@ -151,7 +151,7 @@ namespace Torrerix.IntraWeb.Studio
 			//
 			this.miFile = NewMenuItem("&File", null);
 			this.miFile.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem("&New project...", new EventHandler(this.aiu)),
+				NewMenuItem("&New project...", new EventHandler(this.miNewProject_Click)),
 				NewMenuItem("&Open project...", new EventHandler(this.menuItem31_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem(ref this.aea, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
@@ -164,24 +164,24 @@ namespace Torrerix.IntraWeb.Studio
 			this.miEditMenu = NewMenuItem("&Edit", null);
 			this.miEditMenu.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem(ref this.abs, "&Open", new EventHandler(this.miOpen_Click)),
-				NewMenuItem(ref this.f8fd7d11822a84cd, "&Rename", new EventHandler(this.e6e083129df5db7a)),
+				NewMenuItem(ref this.f8fd7d11822a84cd, "&Rename", new EventHandler(this.miRename_Click)),
 				NewMenuItem(ref this.abu, "&Delete", new EventHandler(this.menuFileDelete_Click)),
 				NewMenuItem(ref this.adr, "Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem(ref this.abt, "Document properties...", new EventHandler(this.menuFileProperties_Click)),
 				NewMenuItem(ref this.abj, "Folder properties...", new EventHandler(this.menuFolderProperties_Click)),
 				NewMenuItem(ref this.a519c83cacc6d80c, "New folder...", new EventHandler(this.NewFolder_Click))});
-			this.miEditMenu.Popup += new EventHandler(this.d7d215435c01b54f);
+			this.miEditMenu.Popup += new EventHandler(this.miEditMenu_Popup);
 			this.miToolbar = NewMenuItem("&Toolbar", null);
 			this.miToolbar.MenuItems.AddRange(new MenuItem[] {
 				this.miToolbarCompact = NewMenuItem("&Compact", new EventHandler(this.menuItem52_Click)),
 				this.miToolbarLarge = NewMenuItem("&Large", new EventHandler(this.menuItem53_Click))});
 			this.miView = NewMenuItem("&View", null);
 			this.miView.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.e70dbe4df413a5c1, "Lar&ge icons", new EventHandler(this.cebc1e60e169c240)),
-				NewMenuItem(ref this.abx, "S&mall icons", new EventHandler(this.air)),
-				NewMenuItem(ref this.abw, "&List", new EventHandler(this.ais)),
-				NewMenuItem(ref this.de6a2cbcbe97c72a, "&Details", new EventHandler(this.ait)),
+				NewMenuItem(ref this.e70dbe4df413a5c1, "Lar&ge icons", new EventHandler(this.miLargeIcons_Click)),
+				NewMenuItem(ref this.abx, "S&mall icons", new EventHandler(this.miSmallIcons_Click)),
+				NewMenuItem(ref this.abw, "&List", new EventHandler(this.miList_Click)),
+				NewMenuItem(ref this.de6a2cbcbe97c72a, "&Details", new EventHandler(this.miDetails_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem(ref this.afl, "Folder &tree", new EventHandler(this.minuFolderSortBy_Popup)),
 				NewMenuItem(ref this.c93b6a3e65da537f, "&Flat list", new EventHandler(this.minuFolderSortBy_Popup)),
@@ -194,9 +194,9 @@ namespace Torrerix.IntraWeb.Studio
 			this.afl.RadioCheck = this.c93b6a3e65da537f.RadioCheck = true;
 			this.miServer = NewMenuItem("&Project", null);
 			this.miServer.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.abd, "&Properties...", new EventHandler(this.aiv)),
+				NewMenuItem(ref this.abd, "&Properties...", new EventHandler(this.miProjectProperties_Click)),
 				NewMenuItem(ref this.abr, "&Languages...", new EventHandler(this.miLanguages_Click)),
-				NewMenuItem(ref this.abq, "Deployment l&ocations...", new EventHandler(this.aiw)),
+				NewMenuItem(ref this.abq, "Deployment l&ocations...", new EventHandler(this.miDeploymentLocations_Click)),
 				NewMenuItem(ref this.adq, "&Deploy", new EventHandler(this.miDeployFast_Click)),
 				NewMenuItem(ref this.abn, "Open &start page", new EventHandler(this.miDeployDefaultFast_Click)),
 				NewMenuItem(ref this.b023ae8577062ee1, "Replace &template...", new EventHandler(this.menuItemReplaceTemplate_Click)),
@@ -206,10 +206,10 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem(ref this.abp, "&Check consistency", new EventHandler(this.OnCheckConsistencyClick)),
 				NewMenuItem(ref this.ee907aa3ffc90838, "&Fix repository", new EventHandler(this.OnFixRepositoryClick)),
 				NewMenuItem(ref this.aej, "&Restart server", new EventHandler(this.btnServerRestart_Click))});
-			this.miServer.Popup += new EventHandler(this.aiy);
+			this.miServer.Popup += new EventHandler(this.miServer_Popup);
 			this.miTools = NewMenuItem("&Tools", null);
 			this.miTools.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem("&Options...", new EventHandler(this.a4b1aa8bafdfc4d7)),
+				NewMenuItem("&Options...", new EventHandler(this.miOptions_Click)),
 				NewMenuItem("&Editors...", new EventHandler(this.miViewEditors_Click)),
 				NewMenuItem(ref this.a31f21609bf08ad2, "&User settings...", new EventHandler(this.command2_Click)),
 				NewMenuItem("-", null),
@@ -251,7 +251,7 @@ namespace Torrerix.IntraWeb.Studio
 			//
 			this.dd32b198f36aca62 = NewMenuItem("&New", null);
 			this.dd32b198f36aca62.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem("&Folder", new EventHandler(this.aio)),
+				NewMenuItem("&Folder", new EventHandler(this.miNewFolder_Click)),
 				NewMenuItem("F&orm", new EventHandler(this.miAddForm_Click)),
 				NewMenuItem("&Variable", new EventHandler(this.miAddVariable_Click)),
 				NewMenuItem("&Text variable", new EventHandler(this.menuItemNewTextVariable_Click)),
@@ -288,11 +288,11 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem(ref this.aee, "U&nlock", new EventHandler(this.btnCancelUpdate_Click)),
 				NewMenuItem(ref this.aef, "&Force unlock", new EventHandler(this.menuReleaseLock_Click)),
 				NewMenuItem(ref this.fe949b1d5215e88e, "Lin&k file", new EventHandler(this.mnuLinkFile_Click)),
-				NewMenuItem(ref this.adl, "Rena&me", new EventHandler(this.e6e083129df5db7a)),
+				NewMenuItem(ref this.adl, "Rena&me", new EventHandler(this.miRename_Click)),
 				NewMenuItem(ref this.b909f15df18863a9, "&Delete", new EventHandler(this.menuFileDelete_Click)),
 				NewMenuItem(ref this.abc, "&Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
 				NewMenuItem(ref this.aav, "&Properties...", new EventHandler(this.menuFileProperties_Click))});
-			this.ctxListItem.Popup += new EventHandler(this.ain);
+			this.ctxListItem.Popup += new EventHandler(this.ctxListItem_Popup);
 			//
 			// ctxDocItems (language items)
 			//
@@ -333,7 +333,7 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem(ref this.afw, "Force unlock folder", null),
 				NewMenuItem(ref this.agb, "Locked folder", null),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.e0ccf0b9168b123d, "Pro&ject properties...", new EventHandler(this.aiv)),
+				NewMenuItem(ref this.e0ccf0b9168b123d, "Pro&ject properties...", new EventHandler(this.miProjectProperties_Click)),
 				NewMenuItem("&Properties...", new EventHandler(this.menuFolderProperties_Click))});
 			this.aa393c5e66c66a74.Popup += new EventHandler(this.menuToggleLock_Popup);
 			//
@@ -413,10 +413,10 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXTVList.AllowDrop = true;
 			this.EXTVList.ImageList = this.acx;
 			this.EXTVList.Name = "EXTVList";
-			this.EXTVList.BeforeExpand += new TreeViewCancelEventHandler(this.aba_BeforeExpand);
+			this.EXTVList.BeforeExpand += new TreeViewCancelEventHandler(this.EXTVList_BeforeExpand);
 			this.EXTVList.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
-			this.EXTVList.MouseUp += new MouseEventHandler(this.aba_MouseUp);
-			this.EXTVList.KeyDown += new KeyEventHandler(this.aiq);
+			this.EXTVList.MouseUp += new MouseEventHandler(this.EXTVList_MouseUp);
+			this.EXTVList.KeyDown += new KeyEventHandler(this.EXTVList_KeyDown);
 			this.EXTVList.BeforeLabelEdit += new NodeLabelEditEventHandler(this.treeProject_BeforeLabelEdit);
 			this.EXTVList.AfterLabelEdit += new NodeLabelEditEventHandler(this.treeView_AfterLabelEdit);
 			this.EXTVList.ItemDrag += new ItemDragEventHandler(this.lvItems_ItemDrag);
@@ -445,9 +445,9 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXLVItems.SmallImageList = this.e23ae664c07b9483;
 			this.EXLVItems.ContextMenu = this.ctxListItem;
 			this.EXLVItems.Name = "EXLVItems";
-			this.EXLVItems.SelectedIndexChanged += new EventHandler(this.c2a1140c2b784e34);
-			this.EXLVItems.ColumnClick += new ColumnClickEventHandler(this.ce11edebbdd0d326);
-			this.EXLVItems.KeyDown += new KeyEventHandler(this.aip);
+			this.EXLVItems.SelectedIndexChanged += new EventHandler(this.EXLVItems_SelectedIndexChanged);
+			this.EXLVItems.ColumnClick += new ColumnClickEventHandler(this.EXLVItems_ColumnClick);
+			this.EXLVItems.KeyDown += new KeyEventHandler(this.EXLVItems_KeyDown);
 			this.EXLVItems.BeforeLabelEdit += new LabelEditEventHandler(this.list_Items_LabelEdit);
 			this.EXLVItems.AfterLabelEdit += new LabelEditEventHandler(this.lvItems_AfterLabelEdit);
 			this.EXLVItems.DoubleClick += new EventHandler(this.miOpen_Click);

@@ -434,7 +434,7 @@ namespace Torrerix.IntraWeb.Studio
 			});
 		}
 
-		private void aba_BeforeExpand(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
+		private void EXTVList_BeforeExpand(object sender, System.Windows.Forms.TreeViewCancelEventArgs e)
 		{
 			FillFolderNode(e.Node);
 		}
@@ -461,7 +461,7 @@ namespace Torrerix.IntraWeb.Studio
 			DeleteFolder();
 		}
 
-		private void aba_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void EXTVList_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (e.Button == System.Windows.Forms.MouseButtons.Right)
 			{

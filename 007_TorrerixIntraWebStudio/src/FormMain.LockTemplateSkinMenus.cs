@@ -246,7 +246,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void input_FileName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13) e6e083129df5db7a(sender, e);
+			if (e.KeyChar == 13) miRename_Click(sender, e);
 		}
 
 		private void input_FileName_TextChanged(object sender, System.EventArgs e)
@@ -577,7 +577,7 @@ namespace Torrerix.IntraWeb.Studio
                 }
                 finally
                 {
-                    aiy(sender, e);
+                    miServer_Popup(sender, e);
                 }
             }
         }
@@ -609,7 +609,7 @@ namespace Torrerix.IntraWeb.Studio
             {
                 Skins skins = new Skins(GetProject());
                 skins.Import(skinFile);
-                aiy(sender, e);
+                miServer_Popup(sender, e);
             }
         }
 
@@ -627,7 +627,7 @@ namespace Torrerix.IntraWeb.Studio
             }
             finally
             {
-                aiy(sender, e);
+                miServer_Popup(sender, e);
             }
         }
 

@@ -11,7 +11,7 @@ namespace Torrerix.IntraWeb.Studio
 {
 	public partial class FormMain : FormTemplateMain
 	{
-		private void ain(object sender, EventArgs e)
+		private void ctxListItem_Popup(object sender, EventArgs e)
 		{
 			ServerDoc serverDoc = this.GetSelectedDoc();
 			if (serverDoc == null)
@@ -117,7 +117,7 @@ namespace Torrerix.IntraWeb.Studio
 			}
 			this.afp.Visible = this.ab38d684a95d2f4b.Visible || this.aek.Visible;
 		}
-		private void aio(object sender, EventArgs e)
+		private void miNewFolder_Click(object sender, EventArgs e)
 		{
 			string text = string.Format(Strings.NewFolder1, string.Empty);
 			if (this.GetSelectedFolder().GetObject(text) != null)
@@ -135,14 +135,14 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXTVList.SelectedNode.Nodes.Add(treeNode);
 			treeNode.BeginEdit();
 		}
-		private void e6e083129df5db7a(object sender, EventArgs e)
+		private void miRename_Click(object sender, EventArgs e)
 		{
 			if (!this.FLayout)
 			{
 				this.EXLVItems.SelectedItems[0].BeginEdit();
 			}
 		}
-		private void aip(object sender, KeyEventArgs e)
+		private void EXLVItems_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Delete)
 			{
@@ -167,7 +167,7 @@ namespace Torrerix.IntraWeb.Studio
 				}
 			}
 		}
-		private void aiq(object sender, KeyEventArgs e)
+		private void EXTVList_KeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Delete)
 			{
@@ -185,23 +185,23 @@ namespace Torrerix.IntraWeb.Studio
 				e.Handled = true;
 			}
 		}
-		private void air(object sender, EventArgs e)
+		private void miSmallIcons_Click(object sender, EventArgs e)
 		{
 			this.SetView(View.SmallIcon);
 		}
-		private void cebc1e60e169c240(object sender, EventArgs e)
+		private void miLargeIcons_Click(object sender, EventArgs e)
 		{
 			this.SetView(View.LargeIcon);
 		}
-		private void ais(object sender, EventArgs e)
+		private void miList_Click(object sender, EventArgs e)
 		{
 			this.SetView(View.List);
 		}
-		private void ait(object sender, EventArgs e)
+		private void miDetails_Click(object sender, EventArgs e)
 		{
 			this.SetView(View.Details);
 		}
-		private void ce11edebbdd0d326(object sender, ColumnClickEventArgs e)
+		private void EXLVItems_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			bool flag = true;
 			ListViewItemSorterDoc sorter = this.EXLVItems.ListViewItemSorter as ListViewItemSorterDoc;
@@ -212,11 +212,11 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(e.Column, flag);
 			this.EXLVItems.Sort();
 		}
-		private void a4b1aa8bafdfc4d7(object sender, EventArgs e)
+		private void miOptions_Click(object sender, EventArgs e)
 		{
 			new ApplicationOptionsForm().ShowDialog(this);
 		}
-		private void aiu(object sender, EventArgs e)
+		private void miNewProject_Click(object sender, EventArgs e)
 		{
 			if (!Singletons.UseWizards)
 			{
@@ -241,15 +241,15 @@ namespace Torrerix.IntraWeb.Studio
 				NewProject.ShowWizard();
 			}
 		}
-		private void aiv(object sender, EventArgs e)
+		private void miProjectProperties_Click(object sender, EventArgs e)
 		{
 			PropertiesForm.Show(this, this.GetProject());
 		}
-		private void aiw(object sender, EventArgs e)
+		private void miDeploymentLocations_Click(object sender, EventArgs e)
 		{
 			DeploymentLocationsForm.Show(this, this.GetProject());
 		}
-		private void d7d215435c01b54f(object sender, EventArgs e)
+		private void miEditMenu_Popup(object sender, EventArgs e)
 		{
 			MenuItem menuItem = this.abs;
 			MenuItem menuItem2 = this.abt;
@@ -263,7 +263,7 @@ namespace Torrerix.IntraWeb.Studio
 				this.f8fd7d11822a84cd.Enabled = false;
 			}
 		}
-		private void aiy(object sender, EventArgs e)
+		private void miServer_Popup(object sender, EventArgs e)
 		{
 			bool flag = this.GetProject() != null;
 			this.abd.Enabled = (this.b023ae8577062ee1.Enabled = (this.abr.Enabled = flag));
@@ -273,7 +273,7 @@ namespace Torrerix.IntraWeb.Studio
 				this.abo.Visible = (this.abp.Visible = (this.ee907aa3ffc90838.Visible = false));
 			}
 		}
-		private void c2a1140c2b784e34(object sender, EventArgs e)
+		private void EXLVItems_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (this.GetSelectedDoc() != null && ServerProject.GetProjectTreeDocumentRow(this.GetSelectedDoc().FPK) != null)
 			{
@@ -284,7 +284,7 @@ namespace Torrerix.IntraWeb.Studio
 			ServerFolder serverFolder = this.GetSelectedFolder();
 			ShowFolderProperties(serverFolder);
 		}
-		private void aiz(object sender, EventArgs e)
+		private void miAddLanguage_Click(object sender, EventArgs e)
 		{
 			MenuItem menuItem = (MenuItem)sender;
 			IWSStringDictionary languageList = this.GetProject().GetLanguageList();

@@ -264,7 +264,7 @@ namespace Torrerix.IntraWeb.Studio
 				if (GetProject().IsProjectAdmin())
 				{
 					ShowWarningDialog("No (default) deployment location has been defined. Please define one first.");
-					aiw(sender, e);
+					miDeploymentLocations_Click(sender, e);
 				}
 				else
 				{

@@ -209,7 +209,7 @@ namespace Torrerix.IntraWeb.Studio
 			switch (this.EXToolBar.Buttons.IndexOf(e.Button))
 			{
 				case 0:
-					aiu(sender, e);
+					miNewProject_Click(sender, e);
 					break;
 				case 1:
 					miRelink_Click(sender, e);
@@ -218,7 +218,7 @@ namespace Torrerix.IntraWeb.Studio
 					command2_Click(sender, e);
 					break;
 				case 3:
-					a4b1aa8bafdfc4d7(sender, e);
+					miOptions_Click(sender, e);
 					break;
 				case 4:
 					toolButtonReserved_Click(sender, e);
@@ -227,10 +227,10 @@ namespace Torrerix.IntraWeb.Studio
 					menuItem31_Click(sender, e);
 					break;
 				case 7:
-					aiw(sender, e);
+					miDeploymentLocations_Click(sender, e);
 					break;
 				case 8:
-					aiv(sender, e);
+					miProjectProperties_Click(sender, e);
 					break;
 				case 9:
 					miLanguages_Click(sender, e);

@@ -29,7 +29,7 @@ namespace Tests.Content
 			try
 			{
 				// Project/Properties...
-				Menu("aiv");
+				Menu("miProjectProperties_Click");
 
 				Assert.Equal("Web site", Value("SELECT NAME FROM PROJECT WHERE PROJECT_ID = 9001"));
 				Assert.Equal("website", Value("SELECT SHORTNAME FROM PROJECT WHERE PROJECT_ID = 9001"));

@@ -119,7 +119,7 @@ namespace Tests.Deploy
 				f.DialogResult = DialogResult.Cancel;
 				return true;
 			});
-			Studio.Click("aiw");
+			Studio.Click("miDeploymentLocations_Click");
 
 			Assert.Contains("Edit me", listed);
 			Assert.Equal(new object[] { dir, true }, new object[] { shownPath, aspx });
@@ -205,7 +205,7 @@ namespace Tests.Deploy
 				StudioHost.Field<Button>(f, "btnOK").PerformClick();
 				return true;
 			});
-			Studio.Click("a4b1aa8bafdfc4d7");
+			Studio.Click("miOptions_Click");
 			Dialogs.Answer<EditorsForm>(f =>
 			{
 				StudioHost.Field<TextBox>(f, "txtType").Text = "Template";
@@ -375,7 +375,7 @@ namespace Tests.Deploy
 					StudioHost.Field<Button>(f, "okButton").PerformClick();
 					return true;
 				});
-				Studio.Click("aiw");
+				Studio.Click("miDeploymentLocations_Click");
 
 				Assert.Equal("The test succeeded.", status);
 				Assert.Equal(new[] { "already-there.html" }, listed);
