@@ -12,7 +12,7 @@ namespace Torrerix.IntraWeb.Studio
 		// Set by StoreStrippedText: the argument the studio was started with
 		private static string be5e1eb5bf5c633b = null;
 		// Nesting count of SetBusy
-		private int d5359cc212495077 = 0;
+		private int FBusyCount = 0;
 
 		/// <summary>
 		/// Connects to the repository of the connection and logs in; a null connection only logs off.

@@ -229,18 +229,18 @@ namespace Torrerix.IntraWeb.Studio
 		public void SetBusy()
 		{
 			Cursor = Cursors.WaitCursor;
-			d5359cc212495077++;
+			FBusyCount++;
 			Application.DoEvents();
 		}
 
 		public void SetIdle()
 		{
-			if ( d5359cc212495077 > 0 )
+			if ( FBusyCount > 0 )
 			{
-				d5359cc212495077 = d5359cc212495077 - 1;
+				FBusyCount = FBusyCount - 1;
 			}
 
-			if ( d5359cc212495077 == 0 )
+			if ( FBusyCount == 0 )
 			{
 				Cursor = Cursors.Default;
 			}
