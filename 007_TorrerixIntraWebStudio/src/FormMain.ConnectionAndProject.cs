@@ -70,7 +70,7 @@ namespace Torrerix.IntraWeb.Studio
 			FServerProject = AProject;
 			EXTVList.Nodes.Clear();
 			EXLVItems.Items.Clear();
-			baff7dfdf186a0dd.Items.Clear();
+			lvDocItems.Items.Clear();
 			ClearItemList();
 			acb.MenuItems.Clear();
 
@@ -108,7 +108,7 @@ namespace Torrerix.IntraWeb.Studio
 			try
 			{
 				EXLVItems.Items.Clear();
-				baff7dfdf186a0dd.Items.Clear();
+				lvDocItems.Items.Clear();
 				if (AFolder == null)
 					return;
 

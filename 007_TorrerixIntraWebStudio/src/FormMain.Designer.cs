@@ -19,21 +19,21 @@ namespace Torrerix.IntraWeb.Studio
 		#region Controls used by the pieces under their own names
 
 		private ItemDataPanel input_ItemData;
-		private Splitter a23d6fe933f5d44b;
-		private StatusBarPanel adh;
+		private Splitter splItemData;
+		private StatusBarPanel sbpInfo;
 		private StatusBarPanel sbpProxy;
-		private ListView baff7dfdf186a0dd;
-		private ListView aex;
-		private TabPage aev;
-		private TabPage afy;
+		private ListView lvDocItems;
+		private ListView lvProperties;
+		private TabPage tpLanguages;
+		private TabPage tpFiles;
 		private TabPage tpProperties;
-		private ComboBox aeq;
-		private ImageList acx;
-		private ImageList aci;
-		private ImageList adb;
-		private ImageList e23ae664c07b9483;
-		private ImageList afm;
-		private ContextMenu aa393c5e66c66a74;
+		private ComboBox cboDeploymentLocations;
+		private ImageList ilTree;
+		private ImageList ilProperties;
+		private ImageList ilItemsLarge;
+		private ImageList ilItemsSmall;
+		private ImageList ilDocItems;
+		private ContextMenu ctxFolderTree;
 		private ContextMenu ctxDocItems;
 
 		// toolbar buttons that need a project
@@ -101,32 +101,32 @@ namespace Torrerix.IntraWeb.Studio
 			this.mainMenu1 = new MainMenu();
 			this.EXToolBar = new ToolBar();
 			this.EXServerList = new ComboBox();
-			this.aeq = new ComboBox();
+			this.cboDeploymentLocations = new ComboBox();
 			this.EXSBMain = new StatusBar();
 			this.sbpProxy = new StatusBarPanel();
-			this.adh = new StatusBarPanel();
+			this.sbpInfo = new StatusBarPanel();
 			this.EXTVList = new Torrerix.Base.TreeView();
 			this.EXbErpItemView = new Torrerix.Base.CollapsibleSplitter();
 			this.EXPnlMain = new Panel();
 			this.EXLVItems = new ListViewEx();
-			this.a23d6fe933f5d44b = new Splitter();
+			this.splItemData = new Splitter();
 			this.input_ItemData = new ItemDataPanel();
 			this.TCMain = new TabControl();
-			this.aev = new TabPage();
+			this.tpLanguages = new TabPage();
 			this.tpProperties = new TabPage();
-			this.afy = new TabPage();
-			this.baff7dfdf186a0dd = new ListView();
-			this.aex = new ListView();
-			this.acx = new ImageList(this.components);
-			this.aci = new ImageList(this.components);
-			this.adb = new ImageList(this.components);
-			this.e23ae664c07b9483 = new ImageList(this.components);
-			this.afm = new ImageList(this.components);
+			this.tpFiles = new TabPage();
+			this.lvDocItems = new ListView();
+			this.lvProperties = new ListView();
+			this.ilTree = new ImageList(this.components);
+			this.ilProperties = new ImageList(this.components);
+			this.ilItemsLarge = new ImageList(this.components);
+			this.ilItemsSmall = new ImageList(this.components);
+			this.ilDocItems = new ImageList(this.components);
 			this.EXilTreeSmallLarge = new ImageList(this.components);
 			this.EXilListSmallLarge = new ImageList(this.components);
 			this.ctxListItem = new ContextMenu();
 			this.ctxDocItems = new ContextMenu();
-			this.aa393c5e66c66a74 = new ContextMenu();
+			this.ctxFolderTree = new ContextMenu();
 			this.diaSelectFolder = new FolderBrowserDialog();
 			this.EXdiaOpenFromOutside = new OpenFileDialog();
 			this.EXPnlMain.SuspendLayout();
@@ -136,16 +136,16 @@ namespace Torrerix.IntraWeb.Studio
 			//
 			// image lists
 			//
-			this.acx.ImageSize = new Size(16, 16);
-			this.aci.ImageSize = new Size(16, 16);
-			this.adb.ImageSize = new Size(32, 32);
-			this.e23ae664c07b9483.ImageSize = new Size(16, 16);
-			this.afm.ImageSize = new Size(16, 16);
+			this.ilTree.ImageSize = new Size(16, 16);
+			this.ilProperties.ImageSize = new Size(16, 16);
+			this.ilItemsLarge.ImageSize = new Size(32, 32);
+			this.ilItemsSmall.ImageSize = new Size(16, 16);
+			this.ilDocItems.ImageSize = new Size(16, 16);
 			this.EXilTreeSmallLarge.ImageSize = new Size(16, 16);
 			this.EXilListSmallLarge.ImageSize = new Size(24, 24);
-			AddPlaceholderImages(this.acx, 7);
-			AddPlaceholderImages(this.adb, 7);
-			AddPlaceholderImages(this.e23ae664c07b9483, 7);
+			AddPlaceholderImages(this.ilTree, 7);
+			AddPlaceholderImages(this.ilItemsLarge, 7);
+			AddPlaceholderImages(this.ilItemsSmall, 7);
 			//
 			// mainMenu1
 			//
@@ -315,9 +315,9 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem("&Properties...", new EventHandler(this.miProperties_Click))});
 			this.ctxDocItems.Popup += new EventHandler(this.mnu1Edit_Popup);
 			//
-			// aa393c5e66c66a74 (folder tree)
+			// ctxFolderTree (folder tree)
 			//
-			this.aa393c5e66c66a74.MenuItems.AddRange(new MenuItem[] {
+			this.ctxFolderTree.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&New folder...", new EventHandler(this.NewFolder_Click)),
 				NewMenuItem("&Rename", new EventHandler(this.OnMenuItem41Click)),
 				NewMenuItem(ref this.aat, "&Delete", new EventHandler(this.FolderAction_Click)),
@@ -335,7 +335,7 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem("-", null),
 				NewMenuItem(ref this.e0ccf0b9168b123d, "Pro&ject properties...", new EventHandler(this.miProjectProperties_Click)),
 				NewMenuItem("&Properties...", new EventHandler(this.menuFolderProperties_Click))});
-			this.aa393c5e66c66a74.Popup += new EventHandler(this.menuToggleLock_Popup);
+			this.ctxFolderTree.Popup += new EventHandler(this.menuToggleLock_Popup);
 			//
 			// EXToolBar (the click handler works by button index)
 			//
@@ -381,23 +381,23 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXToolBar.Name = "EXToolBar";
 			this.EXToolBar.ButtonClick += new ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
 			this.EXToolBar.Controls.Add(this.EXServerList);
-			this.EXToolBar.Controls.Add(this.aeq);
+			this.EXToolBar.Controls.Add(this.cboDeploymentLocations);
 			this.EXServerList.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.EXServerList.Size = new Size(160, 21);
 			this.EXServerList.Name = "EXServerList";
-			this.aeq.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.aeq.Enabled = false;
-			this.aeq.Visible = false;
-			this.aeq.Size = new Size(160, 21);
-			this.aeq.Name = "cboDeploymentLocations";
-			this.aeq.SelectedIndexChanged += new EventHandler(this.cboDeploymentLocations_SelectedIndexChanged);
+			this.cboDeploymentLocations.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.cboDeploymentLocations.Enabled = false;
+			this.cboDeploymentLocations.Visible = false;
+			this.cboDeploymentLocations.Size = new Size(160, 21);
+			this.cboDeploymentLocations.Name = "cboDeploymentLocations";
+			this.cboDeploymentLocations.SelectedIndexChanged += new EventHandler(this.cboDeploymentLocations_SelectedIndexChanged);
 			//
 			// EXSBMain
 			//
 			this.sbpProxy.Style = StatusBarPanelStyle.OwnerDraw;
 			this.sbpProxy.Width = 24;
-			this.adh.AutoSize = StatusBarPanelAutoSize.Spring;
-			this.EXSBMain.Panels.AddRange(new StatusBarPanel[] { this.sbpProxy, this.adh });
+			this.sbpInfo.AutoSize = StatusBarPanelAutoSize.Spring;
+			this.EXSBMain.Panels.AddRange(new StatusBarPanel[] { this.sbpProxy, this.sbpInfo });
 			this.EXSBMain.ShowPanels = true;
 			this.EXSBMain.Dock = DockStyle.Bottom;
 			this.EXSBMain.Name = "EXSBMain";
@@ -411,7 +411,7 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXTVList.HideSelection = false;
 			this.EXTVList.LabelEdit = true;
 			this.EXTVList.AllowDrop = true;
-			this.EXTVList.ImageList = this.acx;
+			this.EXTVList.ImageList = this.ilTree;
 			this.EXTVList.Name = "EXTVList";
 			this.EXTVList.BeforeExpand += new TreeViewCancelEventHandler(this.EXTVList_BeforeExpand);
 			this.EXTVList.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
@@ -441,8 +441,8 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXLVItems.LabelEdit = true;
 			this.EXLVItems.AllowColumnReorder = true;
 			this.EXLVItems.AllowDrop = true;
-			this.EXLVItems.LargeImageList = this.adb;
-			this.EXLVItems.SmallImageList = this.e23ae664c07b9483;
+			this.EXLVItems.LargeImageList = this.ilItemsLarge;
+			this.EXLVItems.SmallImageList = this.ilItemsSmall;
 			this.EXLVItems.ContextMenu = this.ctxListItem;
 			this.EXLVItems.Name = "EXLVItems";
 			this.EXLVItems.SelectedIndexChanged += new EventHandler(this.EXLVItems_SelectedIndexChanged);
@@ -455,44 +455,44 @@ namespace Torrerix.IntraWeb.Studio
 			this.EXLVItems.DragEnter += new DragEventHandler(this.treeView_DragEnter);
 			this.EXLVItems.DragDrop += new DragEventHandler(this.treeView_DragDrop);
 			//
-			// a23d6fe933f5d44b (splitter above the item data)
+			// splItemData (splitter above the item data)
 			//
-			this.a23d6fe933f5d44b.Dock = DockStyle.Bottom;
-			this.a23d6fe933f5d44b.Height = 4;
-			this.a23d6fe933f5d44b.Name = "splitter1";
-			this.a23d6fe933f5d44b.SplitterMoved += new SplitterEventHandler(this.splitter1_SplitterMoved);
+			this.splItemData.Dock = DockStyle.Bottom;
+			this.splItemData.Height = 4;
+			this.splItemData.Name = "splitter1";
+			this.splItemData.SplitterMoved += new SplitterEventHandler(this.splitter1_SplitterMoved);
 			//
-			// baff7dfdf186a0dd (language items of the document)
+			// lvDocItems (language items of the document)
 			//
-			this.baff7dfdf186a0dd.Columns.AddRange(new ColumnHeader[] {
+			this.lvDocItems.Columns.AddRange(new ColumnHeader[] {
 				NewColumn("Language", 140), NewColumn("Size", 70), NewColumn("In sync", 60), NewColumn("Modified", 120), NewColumn("Locked by", 90)});
-			this.baff7dfdf186a0dd.Dock = DockStyle.Fill;
-			this.baff7dfdf186a0dd.View = View.Details;
-			this.baff7dfdf186a0dd.FullRowSelect = true;
-			this.baff7dfdf186a0dd.HideSelection = false;
-			this.baff7dfdf186a0dd.SmallImageList = this.afm;
-			this.baff7dfdf186a0dd.ContextMenu = this.ctxDocItems;
-			this.baff7dfdf186a0dd.Name = "lvDocItems";
-			this.baff7dfdf186a0dd.ColumnClick += new ColumnClickEventHandler(this.list_Items_ColumnClick);
-			this.baff7dfdf186a0dd.DoubleClick += new EventHandler(this.miOpen_Click);
+			this.lvDocItems.Dock = DockStyle.Fill;
+			this.lvDocItems.View = View.Details;
+			this.lvDocItems.FullRowSelect = true;
+			this.lvDocItems.HideSelection = false;
+			this.lvDocItems.SmallImageList = this.ilDocItems;
+			this.lvDocItems.ContextMenu = this.ctxDocItems;
+			this.lvDocItems.Name = "lvDocItems";
+			this.lvDocItems.ColumnClick += new ColumnClickEventHandler(this.list_Items_ColumnClick);
+			this.lvDocItems.DoubleClick += new EventHandler(this.miOpen_Click);
 			//
-			// aex (properties)
+			// lvProperties (properties)
 			//
-			this.aex.Columns.AddRange(new ColumnHeader[] { NewColumn("Property", 160), NewColumn("Value", 400) });
-			this.aex.Dock = DockStyle.Fill;
-			this.aex.View = View.Details;
-			this.aex.FullRowSelect = true;
-			this.aex.SmallImageList = this.aci;
-			this.aex.Name = "lvProperties";
+			this.lvProperties.Columns.AddRange(new ColumnHeader[] { NewColumn("Property", 160), NewColumn("Value", 400) });
+			this.lvProperties.Dock = DockStyle.Fill;
+			this.lvProperties.View = View.Details;
+			this.lvProperties.FullRowSelect = true;
+			this.lvProperties.SmallImageList = this.ilProperties;
+			this.lvProperties.Name = "lvProperties";
 			//
 			// TCMain
 			//
-			this.aev.Text = "Languages";
-			this.aev.Controls.Add(this.baff7dfdf186a0dd);
+			this.tpLanguages.Text = "Languages";
+			this.tpLanguages.Controls.Add(this.lvDocItems);
 			this.tpProperties.Text = "Properties";
-			this.tpProperties.Controls.Add(this.aex);
-			this.afy.Text = "Files";
-			this.TCMain.TabPages.AddRange(new TabPage[] { this.aev, this.tpProperties, this.afy });
+			this.tpProperties.Controls.Add(this.lvProperties);
+			this.tpFiles.Text = "Files";
+			this.TCMain.TabPages.AddRange(new TabPage[] { this.tpLanguages, this.tpProperties, this.tpFiles });
 			this.TCMain.Dock = DockStyle.Fill;
 			this.TCMain.Name = "TCMain";
 			//
@@ -507,7 +507,7 @@ namespace Torrerix.IntraWeb.Studio
 			// EXPnlMain
 			//
 			this.EXPnlMain.Controls.Add(this.EXLVItems);
-			this.EXPnlMain.Controls.Add(this.a23d6fe933f5d44b);
+			this.EXPnlMain.Controls.Add(this.splItemData);
 			this.EXPnlMain.Controls.Add(this.input_ItemData);
 			this.EXPnlMain.Dock = DockStyle.Fill;
 			this.EXPnlMain.Name = "EXPnlMain";

@@ -19,7 +19,7 @@ namespace Torrerix.IntraWeb.Studio
 		private void ShowDocumentProperties(ServerDoc doc)
 		{
 			string str;
-			aex.Items.Clear();
+			lvProperties.Items.Clear();
 			if (doc == null)
 				return;
 			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1870505227);
@@ -91,7 +91,7 @@ namespace Torrerix.IntraWeb.Studio
 		private void ShowFolderProperties(ServerFolder folder)
 		{
 			string str;
-			aex.Items.Clear();
+			lvProperties.Items.Clear();
 			if (folder == null)
 				return;
 			str = com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1772018006);
@@ -141,7 +141,7 @@ namespace Torrerix.IntraWeb.Studio
 				}
 				if (EXLVItems.SelectedItems.Count == 1)
 				{
-					foreach (ListViewItem item in baff7dfdf186a0dd.Items)
+					foreach (ListViewItem item in lvDocItems.Items)
 					{
 						FillDocItemListItem(item, (ServerDocItem)item.Tag);
 					}
@@ -174,7 +174,7 @@ namespace Torrerix.IntraWeb.Studio
 				}
 				if (EXLVItems.SelectedItems.Count == 1)
 				{
-					foreach (ListViewItem item in baff7dfdf186a0dd.Items)
+					foreach (ListViewItem item in lvDocItems.Items)
 					{
 						FillDocItemListItem(item, (ServerDocItem)item.Tag);
 					}
@@ -190,14 +190,14 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			ListViewItem lvi = new ListViewItem(AName);
 			lvi.SubItems.Add(AValue);
-			aex.Items.Add(lvi);
+			lvProperties.Items.Add(lvi);
 		}
 
 		private void ShowDocumentItems(ServerDoc doc)
 		{
 			if (GetProject().GetIsMultiLanguage())
 			{
-				baff7dfdf186a0dd.Items.Clear();
+				lvDocItems.Items.Clear();
 				if (EXLVItems.SelectedItems.Count > 1 || doc == null)
 				{
 					HideItemsTab();
@@ -212,9 +212,9 @@ namespace Torrerix.IntraWeb.Studio
 						ListViewItem lvi = new ListViewItem((string)entry.Value);
 						ServerDocItem serverDocItem = doc.GetDocItem((int)entry.Key);
 						FillDocItemListItem(lvi, serverDocItem);
-						baff7dfdf186a0dd.Items.Add(lvi);
+						lvDocItems.Items.Add(lvi);
 					}
-					baff7dfdf186a0dd.Sort();
+					lvDocItems.Sort();
 				}
 				else
 				{
@@ -307,18 +307,18 @@ namespace Torrerix.IntraWeb.Studio
 		private void FormMain_Load(object sender, EventArgs e)
 		{
 			ade.Visible = false;
-			TCMain.TabPages.Remove(afy);
-			base.ReFillImageList(ref acx);
-			base.ReFillImageList(ref aci);
-			base.ReFillImageList(ref adb);
-			base.ReFillImageList(ref e23ae664c07b9483);
-			base.ReFillImageList(ref afm);
+			TCMain.TabPages.Remove(tpFiles);
+			base.ReFillImageList(ref ilTree);
+			base.ReFillImageList(ref ilProperties);
+			base.ReFillImageList(ref ilItemsLarge);
+			base.ReFillImageList(ref ilItemsSmall);
+			base.ReFillImageList(ref ilDocItems);
 			FDatabases = new ArrayList();
 			FEditors = new ArrayList();
 			FExternalEditors = new ArrayList();
 			TempDir = CreateExplorerTempDir();
-			FileIcons.SetLargeImageList(adb);
-			FileIcons.SetSmallImageList(e23ae664c07b9483);
+			FileIcons.SetLargeImageList(ilItemsLarge);
+			FileIcons.SetSmallImageList(ilItemsSmall);
 			acn.Visible = false;
 			aej.Visible = false;
 			afi.Visible = false;
@@ -332,7 +332,7 @@ namespace Torrerix.IntraWeb.Studio
 			EXTVList.ImageIndex = 1;
 			EXTVList.SelectedImageIndex = 1;
 			EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(0, true);
-			baff7dfdf186a0dd.ListViewItemSorter = new ListViewItemSorterModule(0);
+			lvDocItems.ListViewItemSorter = new ListViewItemSorterModule(0);
 			SaveConfig();
 			StudioSettings.LoadSettings();
 			SetMainSize();
@@ -370,7 +370,7 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				SelectProjectForm.SelectProject(this);
 			}
-			adh.Width = EXSBMain.Width;
+			sbpInfo.Width = EXSBMain.Width;
 			if (StudioSettings.ShowTips)
 			{
 				new formTipDay().ShowDialog(this);
@@ -471,7 +471,7 @@ namespace Torrerix.IntraWeb.Studio
 					EXTVList.SelectedNode = nodeAt;
 					System.Windows.Forms.TreeNode selectedNode = EXTVList.SelectedNode;
 					aat.Enabled = selectedNode != EXTVList.Nodes[0];
-					aa393c5e66c66a74.Show(EXTVList, new Point(e.X, e.Y));
+					ctxFolderTree.Show(EXTVList, new Point(e.X, e.Y));
 				}
 			}
 		}

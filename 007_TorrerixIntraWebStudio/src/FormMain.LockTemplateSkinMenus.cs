@@ -138,7 +138,7 @@ namespace Torrerix.IntraWeb.Studio
         private void form_main_Resize(object sender, EventArgs e)
         {
             int available = input_ItemData.PanelHeight;
-            EXLVItems.Height = ClientSize.Height - EXToolBar.Height - a23d6fe933f5d44b.Height - available - EXSBMain.Height;
+            EXLVItems.Height = ClientSize.Height - EXToolBar.Height - splItemData.Height - available - EXSBMain.Height;
         }
 
         private void splitter1_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
@@ -262,8 +262,8 @@ namespace Torrerix.IntraWeb.Studio
 		private void list_Items_ColumnClick(object sender, ColumnClickEventArgs e)
 		{
 			// Sets the custom sorter for the ListView
-			baff7dfdf186a0dd.ListViewItemSorter = new ListViewItemSorterModule(e.Column);
-			baff7dfdf186a0dd.Sort();
+			lvDocItems.ListViewItemSorter = new ListViewItemSorterModule(e.Column);
+			lvDocItems.Sort();
 		}
 
 		string appPath()
@@ -615,7 +615,7 @@ namespace Torrerix.IntraWeb.Studio
 
         private void statusBarPanel2_Click(object sender, EventArgs e)
         {
-            adh.Text = (GC.GetTotalMemory(true) / 1024).ToString();
+            sbpInfo.Text = (GC.GetTotalMemory(true) / 1024).ToString();
         }
 
         private void menuToggleSkin_Click(object sender, EventArgs e)

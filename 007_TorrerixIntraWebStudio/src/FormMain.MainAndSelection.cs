@@ -143,9 +143,9 @@ namespace Torrerix.IntraWeb.Studio
 			{	
 				if( GetSelectedDoc() != null )
 				{
-					if( baff7dfdf186a0dd.SelectedIndices.Count > 0 )
+					if( lvDocItems.SelectedIndices.Count > 0 )
 					{
-						return (ServerDocItem)baff7dfdf186a0dd.SelectedItems[0].Tag;
+						return (ServerDocItem)lvDocItems.SelectedItems[0].Tag;
 					}
 					else
 					{
@@ -267,25 +267,25 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void ShowItemsTab()
 		{
-			if ( TCMain.TabPages.IndexOf( aev ) == -1 )
+			if ( TCMain.TabPages.IndexOf( tpLanguages ) == -1 )
 			{
-				TCMain.TabPages.Add( aev );
+				TCMain.TabPages.Add( tpLanguages );
 			}
 		}
 
 		private void HideItemsTab()
 		{
-			TCMain.TabPages.Remove( aev );
+			TCMain.TabPages.Remove( tpLanguages );
 		}
 
 		private void EnableItemList()
 		{
-			baff7dfdf186a0dd.Enabled = true;
+			lvDocItems.Enabled = true;
 		}
 
 		private void DisableItemList()
 		{
-			baff7dfdf186a0dd.Enabled = false;
+			lvDocItems.Enabled = false;
 		}
 
 		private void DisableItemButtons()
@@ -535,7 +535,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void ClearItemList()
 		{
-			aex.Items.Clear();
+			lvProperties.Items.Clear();
 		}
 
 		#region Properties and overridden

@@ -37,12 +37,12 @@ namespace Torrerix.IntraWeb.Studio
         #region Private Methods
         private void cboDeploymentLocations_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            if (!aeq.Enabled)
+            if (!cboDeploymentLocations.Enabled)
                 return;
 
             foreach (ProjectTreeDS.DeploymentLocationRow location in ServerProject.FProjectTree.DeploymentLocation)
             {
-                if (aeq.Text == location.Name)
+                if (cboDeploymentLocations.Text == location.Name)
                 {
                     ServerLogic.DeployId = location.DeploymentLocationID;
                     break;

@@ -57,12 +57,12 @@ namespace Torrerix.IntraWeb.Studio
 		private void miDelete_Click(object sender, EventArgs e)
 		{
 			int li;
-			for (li = baff7dfdf186a0dd.Items.Count - 1; 0<=li; li--)
+			for (li = lvDocItems.Items.Count - 1; 0<=li; li--)
 			{
-				if (baff7dfdf186a0dd.Items[li].Selected)
+				if (lvDocItems.Items[li].Selected)
 				{
-					GetSelectedDoc().DeleteDocItem((ServerDocItem)baff7dfdf186a0dd.Items[li].Tag);
-					baff7dfdf186a0dd.Items.RemoveAt(li);
+					GetSelectedDoc().DeleteDocItem((ServerDocItem)lvDocItems.Items[li].Tag);
+					lvDocItems.Items.RemoveAt(li);
 				}
 			}
 
@@ -465,12 +465,12 @@ namespace Torrerix.IntraWeb.Studio
 
 			if (compressionPercent == -1)
 			{
-				adh.Text = "Compression Proxy Info | Compressed : " 
+				sbpInfo.Text = "Compression Proxy Info | Compressed : " 
 					+ ServerLogic.Uncompressed / 1024 + " KB";
 			}
 			else if ((ServerLogic.Compressed > 0) && (ServerLogic.Uncompressed > 0))
 			{
-				adh.Text = "Compression Proxy Info | " 
+				sbpInfo.Text = "Compression Proxy Info | " 
 									+ ServerLogic.Uncompressed / 1024 + " KB / " 
 									+ ServerLogic.Compressed / 1024 + " KB / " 
 									+ "Saved " 

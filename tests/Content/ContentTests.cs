@@ -160,7 +160,7 @@ namespace Tests.Content
 				OpenSite();
 				SelectFolder("translated");
 				SelectDocs("NewDocument");
-				ListView items = Get<ListView>(Main, "baff7dfdf186a0dd");
+				ListView items = Get<ListView>(Main, "lvDocItems");
 				App.Run(delegate
 				{
 					foreach (ListViewItem language in items.Items)
