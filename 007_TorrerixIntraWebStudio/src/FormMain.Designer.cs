@@ -42,7 +42,7 @@ namespace Torrerix.IntraWeb.Studio
 		// main menu
 		private MenuItem aea, adp, aep, acm;
 		private MenuItem abs, f8fd7d11822a84cd, abu, adr, abt, abj, a519c83cacc6d80c;
-		private MenuItem e70dbe4df413a5c1, abx, abw, de6a2cbcbe97c72a, afl, c93b6a3e65da537f, adi;
+		private MenuItem miLargeIcons, miSmallIcons, miList, miDetails, miFolderTree, miFlatList, miShowHiddenItems;
 		private MenuItem abd, abr, abq, adq, abn, b023ae8577062ee1, abo, abp, ee907aa3ffc90838, aej;
 		private MenuItem a31f21609bf08ad2, acn, eed4048bb8f21a4f, afi;
 		private MenuItem a0444f46ed5020c4, acp, acl, ack, acv, d5b25bdb912528c3, acw;
@@ -178,20 +178,20 @@ namespace Torrerix.IntraWeb.Studio
 				this.miToolbarLarge = NewMenuItem("&Large", new EventHandler(this.menuItem53_Click))});
 			this.miView = NewMenuItem("&View", null);
 			this.miView.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.e70dbe4df413a5c1, "Lar&ge icons", new EventHandler(this.miLargeIcons_Click)),
-				NewMenuItem(ref this.abx, "S&mall icons", new EventHandler(this.miSmallIcons_Click)),
-				NewMenuItem(ref this.abw, "&List", new EventHandler(this.miList_Click)),
-				NewMenuItem(ref this.de6a2cbcbe97c72a, "&Details", new EventHandler(this.miDetails_Click)),
+				NewMenuItem(ref this.miLargeIcons, "Lar&ge icons", new EventHandler(this.miLargeIcons_Click)),
+				NewMenuItem(ref this.miSmallIcons, "S&mall icons", new EventHandler(this.miSmallIcons_Click)),
+				NewMenuItem(ref this.miList, "&List", new EventHandler(this.miList_Click)),
+				NewMenuItem(ref this.miDetails, "&Details", new EventHandler(this.miDetails_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.afl, "Folder &tree", new EventHandler(this.minuFolderSortBy_Popup)),
-				NewMenuItem(ref this.c93b6a3e65da537f, "&Flat list", new EventHandler(this.minuFolderSortBy_Popup)),
+				NewMenuItem(ref this.miFolderTree, "Folder &tree", new EventHandler(this.minuFolderSortBy_Popup)),
+				NewMenuItem(ref this.miFlatList, "&Flat list", new EventHandler(this.minuFolderSortBy_Popup)),
 				NewMenuItem("F&ilter...", new EventHandler(this.OnFilterMenuClick)),
-				NewMenuItem(ref this.adi, "Show &hidden items", new EventHandler(this.menuItem6_Click)),
+				NewMenuItem(ref this.miShowHiddenItems, "Show &hidden items", new EventHandler(this.menuItem6_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("&Refresh", new EventHandler(this.miRefresch_Click)),
 				this.miToolbar});
-			this.e70dbe4df413a5c1.RadioCheck = this.abx.RadioCheck = this.abw.RadioCheck = this.de6a2cbcbe97c72a.RadioCheck = true;
-			this.afl.RadioCheck = this.c93b6a3e65da537f.RadioCheck = true;
+			this.miLargeIcons.RadioCheck = this.miSmallIcons.RadioCheck = this.miList.RadioCheck = this.miDetails.RadioCheck = true;
+			this.miFolderTree.RadioCheck = this.miFlatList.RadioCheck = true;
 			this.miServer = NewMenuItem("&Project", null);
 			this.miServer.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem(ref this.abd, "&Properties...", new EventHandler(this.miProjectProperties_Click)),

@@ -238,23 +238,23 @@ namespace Torrerix.IntraWeb.Studio
 		private void SetView(View view)
 		{
 			EXLVItems.View = view;
-			de6a2cbcbe97c72a.Checked = false;
-			abw.Checked = false;
-			e70dbe4df413a5c1.Checked = false;
-			abx.Checked = false;
+			miDetails.Checked = false;
+			miList.Checked = false;
+			miLargeIcons.Checked = false;
+			miSmallIcons.Checked = false;
 			switch (view)
 			{
 				case View.LargeIcon:
-					e70dbe4df413a5c1.Checked = true;
+					miLargeIcons.Checked = true;
 					break;
 				case View.SmallIcon:
-					abx.Checked = true;
+					miSmallIcons.Checked = true;
 					break;
 				case View.List:
-					abw.Checked = true;
+					miList.Checked = true;
 					break;
 				case View.Details:
-					de6a2cbcbe97c72a.Checked = true;
+					miDetails.Checked = true;
 					break;
 				default:
 					break;

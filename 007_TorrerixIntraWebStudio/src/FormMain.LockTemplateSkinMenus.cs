@@ -446,22 +446,22 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void minuFolderSortBy_Popup(object sender, System.EventArgs e)
 		{
-			if (sender == c93b6a3e65da537f)
+			if (sender == miFlatList)
 			{
-				c93b6a3e65da537f.Checked = true;
-				afl.Checked = false;
+				miFlatList.Checked = true;
+				miFolderTree.Checked = false;
 			}
 			else
 			{
-				if (sender == afl)
+				if (sender == miFolderTree)
 				{
-                    c93b6a3e65da537f.Checked = false;
-					afl.Checked = true;
+                    miFlatList.Checked = false;
+					miFolderTree.Checked = true;
 				}
 			}
 
             FOpenItems = null;
-            SetFlatLayout(c93b6a3e65da537f.Checked);
+            SetFlatLayout(miFlatList.Checked);
 		}
 
         private void OnFilterMenuClick(Object sender, EventArgs e)
@@ -486,8 +486,8 @@ namespace Torrerix.IntraWeb.Studio
 
                     this.SetFlatLayout(true);
 
-                    c93b6a3e65da537f.Checked = true;
-                    afl.Checked = true;
+                    miFlatList.Checked = true;
+                    miFolderTree.Checked = true;
                 }
                 finally
                 {

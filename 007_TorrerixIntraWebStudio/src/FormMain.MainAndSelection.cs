@@ -332,12 +332,12 @@ namespace Torrerix.IntraWeb.Studio
 			adk.Enabled = false;
 			fdd180d41936818b.Enabled = false;
 
-			c93b6a3e65da537f.Enabled = false;
-			c93b6a3e65da537f.Checked = false;
+			miFlatList.Enabled = false;
+			miFlatList.Checked = false;
 
-			afl.Checked = true;
+			miFolderTree.Checked = true;
 
-			afl.Enabled = false;
+			miFolderTree.Enabled = false;
 
 			SetFlatLayout( false );
 		}
@@ -356,12 +356,12 @@ namespace Torrerix.IntraWeb.Studio
 			adk.Enabled = true;
 			fdd180d41936818b.Enabled = true;
 
-			c93b6a3e65da537f.Enabled = true;
-			c93b6a3e65da537f.Checked = false;
+			miFlatList.Enabled = true;
+			miFlatList.Checked = false;
 
-			afl.Checked = true;
+			miFolderTree.Checked = true;
 
-			afl.Enabled = true;
+			miFolderTree.Enabled = true;
 
 			SetFlatLayout( false );
 		}

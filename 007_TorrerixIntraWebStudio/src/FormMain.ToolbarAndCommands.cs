@@ -498,7 +498,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void menuItem6_Click(object sender, EventArgs e)
 		{
-			adi.Checked = !adi.Checked;
+			miShowHiddenItems.Checked = !miShowHiddenItems.Checked;
 
 			ProjectSelected(FServerProject);
 		}

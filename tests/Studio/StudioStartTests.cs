@@ -67,8 +67,8 @@ namespace Tests.Studio
 		public void Views_SwitchTheDocumentList()
 		{
 			ListView list = (ListView)StudioApp.Get(App.Main, "EXLVItems");
-			var views = new[] { Tuple.Create("e70dbe4df413a5c1", View.LargeIcon), Tuple.Create("abx", View.SmallIcon),
-				Tuple.Create("abw", View.List), Tuple.Create("de6a2cbcbe97c72a", View.Details) };
+			var views = new[] { Tuple.Create("miLargeIcons", View.LargeIcon), Tuple.Create("miSmallIcons", View.SmallIcon),
+				Tuple.Create("miList", View.List), Tuple.Create("miDetails", View.Details) };
 			foreach (var view in views)
 			{
 				Click(view.Item1);
@@ -96,7 +96,7 @@ namespace Tests.Studio
 				App.Main.WindowState = FormWindowState.Normal;
 				App.Main.SetBounds(30, 40, 700, 500);
 			});
-			Click("abw");
+			Click("miList");
 			ListView list = (ListView)StudioApp.Get(App.Main, "EXLVItems");
 			App.Run(delegate
 			{
