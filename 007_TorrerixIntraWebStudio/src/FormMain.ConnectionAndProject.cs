@@ -72,7 +72,7 @@ namespace Torrerix.IntraWeb.Studio
 			EXLVItems.Items.Clear();
 			lvDocItems.Items.Clear();
 			ClearItemList();
-			acb.MenuItems.Clear();
+			miAddLanguage.MenuItems.Clear();
 
 			if (AProject == null)
 			{
@@ -92,7 +92,7 @@ namespace Torrerix.IntraWeb.Studio
 			root.Expand();
 
 			foreach (DictionaryEntry language in AProject.GetLanguageList())
-				acb.MenuItems.Add(new MenuItem(language.Value.ToString(), new EventHandler(this.miAddLanguage_Click)));
+				miAddLanguage.MenuItems.Add(new MenuItem(language.Value.ToString(), new EventHandler(this.miAddLanguage_Click)));
 
 			EnableProjectControls();
 			EXTVList.SelectedNode = root;

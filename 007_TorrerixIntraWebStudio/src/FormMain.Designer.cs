@@ -53,7 +53,7 @@ namespace Torrerix.IntraWeb.Studio
 		private MenuItem adu, e167453867487cbc, afn, aee, aef, fe949b1d5215e88e, adl, b909f15df18863a9, abc, aav;
 
 		// language item menu
-		private MenuItem acc, e2ab4595bd484f6d, de4db6576719aa2d, aed, adz, acb, acd, ace, acf, acg, aeg, adx, adm;
+		private MenuItem miLangOpen, miLangEditExternally, miLangViewExternally, miLangUpdateContent, miLangCancelUpdate, miAddLanguage, miLangMarkInSync, miLangMarkOutOfSync, miLangLock, miLangForceUnlock, miLangSetAsDefault, miLangShow, miLangDelete;
 
 		// folder tree menu
 		private MenuItem aat, afu, afx, afv, afw, agb, e0ccf0b9168b123d;
@@ -296,22 +296,22 @@ namespace Torrerix.IntraWeb.Studio
 			//
 			// ctxDocItems (language items)
 			//
-			this.acb = NewMenuItem("&Add language", null);
-			this.acb.Popup += new EventHandler(this.OnCustomTypeMenuPopup);
+			this.miAddLanguage = NewMenuItem("&Add language", null);
+			this.miAddLanguage.Popup += new EventHandler(this.OnCustomTypeMenuPopup);
 			this.ctxDocItems.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.acc, "&Open", new EventHandler(this.miOpen_Click)),
-				NewMenuItem(ref this.e2ab4595bd484f6d, "&Edit externally", new EventHandler(this.menuEditExternally_Click)),
-				NewMenuItem(ref this.de4db6576719aa2d, "View e&xternally", new EventHandler(this.menuPreview2_Click)),
-				NewMenuItem(ref this.aed, "&Update content", new EventHandler(this.menuUpdateContent2_Click)),
-				NewMenuItem(ref this.adz, "&Cancel update", new EventHandler(this.btnCancelUpdate2_Click)),
-				this.acb,
-				NewMenuItem(ref this.acd, "Mark &in sync", new EventHandler(this.miSetInSync_Click)),
-				NewMenuItem(ref this.ace, "Mark o&ut of sync", new EventHandler(this.miSetOutSync_Click)),
-				NewMenuItem(ref this.acf, "&Lock", new EventHandler(this.btnLock2_Click)),
-				NewMenuItem(ref this.acg, "&Force unlock", new EventHandler(this.btnReleaseLock2_Click)),
-				NewMenuItem(ref this.aeg, "&Set as default", new EventHandler(this.miSetDefal_Click)),
-				NewMenuItem(ref this.adx, "S&how", new EventHandler(this.miShowItem_Click)),
-				NewMenuItem(ref this.adm, "&Delete", new EventHandler(this.miDelete_Click)),
+				NewMenuItem(ref this.miLangOpen, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.miLangEditExternally, "&Edit externally", new EventHandler(this.menuEditExternally_Click)),
+				NewMenuItem(ref this.miLangViewExternally, "View e&xternally", new EventHandler(this.menuPreview2_Click)),
+				NewMenuItem(ref this.miLangUpdateContent, "&Update content", new EventHandler(this.menuUpdateContent2_Click)),
+				NewMenuItem(ref this.miLangCancelUpdate, "&Cancel update", new EventHandler(this.btnCancelUpdate2_Click)),
+				this.miAddLanguage,
+				NewMenuItem(ref this.miLangMarkInSync, "Mark &in sync", new EventHandler(this.miSetInSync_Click)),
+				NewMenuItem(ref this.miLangMarkOutOfSync, "Mark o&ut of sync", new EventHandler(this.miSetOutSync_Click)),
+				NewMenuItem(ref this.miLangLock, "&Lock", new EventHandler(this.btnLock2_Click)),
+				NewMenuItem(ref this.miLangForceUnlock, "&Force unlock", new EventHandler(this.btnReleaseLock2_Click)),
+				NewMenuItem(ref this.miLangSetAsDefault, "&Set as default", new EventHandler(this.miSetDefal_Click)),
+				NewMenuItem(ref this.miLangShow, "S&how", new EventHandler(this.miShowItem_Click)),
+				NewMenuItem(ref this.miLangDelete, "&Delete", new EventHandler(this.miDelete_Click)),
 				NewMenuItem("&Properties...", new EventHandler(this.miProperties_Click))});
 			this.ctxDocItems.Popup += new EventHandler(this.mnu1Edit_Popup);
 			//

@@ -130,8 +130,8 @@ namespace Torrerix.IntraWeb.Studio
         {
             IWSStringDictionary _dict = GetSelectedDoc().GetDocItemList();
 
-            for (int i = 0; i < acb.MenuItems.Count; i++)
-                acb.MenuItems[i].Enabled = _dict.GetKeyByValue(acb.MenuItems[i].Text) == null;
+            for (int i = 0; i < miAddLanguage.MenuItems.Count; i++)
+                miAddLanguage.MenuItems[i].Enabled = _dict.GetKeyByValue(miAddLanguage.MenuItems[i].Text) == null;
 
         }
 

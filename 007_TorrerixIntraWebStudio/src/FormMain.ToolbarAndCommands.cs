@@ -18,39 +18,39 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			if (GetSelectedDocItem() != null)
 			{
-				this.aed.Visible = this.adz.Visible = FExternalEditors.IndexOf(GetSelectedDocItem()) != -1;
-				this.acc.Visible = !this.aed.Visible;
-				this.e2ab4595bd484f6d.Visible = this.acc.Visible && GetSelectedDocItem().Doc().GetDocumentType() != DocumentType.Other;
+				this.miLangUpdateContent.Visible = this.miLangCancelUpdate.Visible = FExternalEditors.IndexOf(GetSelectedDocItem()) != -1;
+				this.miLangOpen.Visible = !this.miLangUpdateContent.Visible;
+				this.miLangEditExternally.Visible = this.miLangOpen.Visible && GetSelectedDocItem().Doc().GetDocumentType() != DocumentType.Other;
 
-				this.de4db6576719aa2d.Visible = true;
-				this.acb.Visible = false;
-				this.acd.Visible = true;
-				this.ace.Visible = true;
-				this.acf.Visible = true;
-				this.acg.Visible = true;
-				this.aeg.Visible = false;
-				this.adx.Visible = false;
-				this.adm.Visible = true;
+				this.miLangViewExternally.Visible = true;
+				this.miAddLanguage.Visible = false;
+				this.miLangMarkInSync.Visible = true;
+				this.miLangMarkOutOfSync.Visible = true;
+				this.miLangLock.Visible = true;
+				this.miLangForceUnlock.Visible = true;
+				this.miLangSetAsDefault.Visible = false;
+				this.miLangShow.Visible = false;
+				this.miLangDelete.Visible = true;
 			}
 			else
 			{
-				this.acc.Visible = false;
-				this.de4db6576719aa2d.Visible = false;
-				this.acb.Visible = GetSelectedDoc() != null;
-				if (this.acb.Visible)
+				this.miLangOpen.Visible = false;
+				this.miLangViewExternally.Visible = false;
+				this.miAddLanguage.Visible = GetSelectedDoc() != null;
+				if (this.miAddLanguage.Visible)
 				{
-					this.acb.Visible = GetSelectedDoc().GetDocumentType() != DocumentType.Other;
+					this.miAddLanguage.Visible = GetSelectedDoc().GetDocumentType() != DocumentType.Other;
 				}
 
-				this.acf.Visible = false;
-				this.acg.Visible = false;
-				this.acd.Visible = false;
-				this.ace.Visible = false;
-				this.e2ab4595bd484f6d.Visible = false;
-				this.aeg.Visible = false;
-				this.adx.Visible = false;
-				this.adm.Visible = false;
-				this.aed.Visible = this.adz.Visible = false;
+				this.miLangLock.Visible = false;
+				this.miLangForceUnlock.Visible = false;
+				this.miLangMarkInSync.Visible = false;
+				this.miLangMarkOutOfSync.Visible = false;
+				this.miLangEditExternally.Visible = false;
+				this.miLangSetAsDefault.Visible = false;
+				this.miLangShow.Visible = false;
+				this.miLangDelete.Visible = false;
+				this.miLangUpdateContent.Visible = this.miLangCancelUpdate.Visible = false;
 			}
 		}
 

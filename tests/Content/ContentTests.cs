@@ -151,7 +151,7 @@ namespace Tests.Content
 				// Add language > FR: the item is made; marking it out of sync after falls short (hidden SQL)
 				Record.Exception(() => App.Run(delegate
 				{
-					foreach (MenuItem language in Get<MenuItem>(Main, "acb").MenuItems)
+					foreach (MenuItem language in Get<MenuItem>(Main, "miAddLanguage").MenuItems)
 						if (language.Text == "FR")
 							language.PerformClick();
 				}));

@@ -60,7 +60,7 @@ namespace Tests.Content
 			CheckLanguage("German", true);
 			Assert.Equal(1, Count("PROJECTHASLANG WHERE PROJECT_ID = 9001 AND LANGUAGE_ID = 2"));
 			// the add-language menu of the document items offers it now
-			Assert.Equal(2, App.Run(() => Get<MenuItem>(Main, "acb").MenuItems.Count));
+			Assert.Equal(2, App.Run(() => Get<MenuItem>(Main, "miAddLanguage").MenuItems.Count));
 
 			CheckLanguage("German", false);
 			Assert.Equal(0, Count("PROJECTHASLANG WHERE PROJECT_ID = 9001 AND LANGUAGE_ID = 2"));
