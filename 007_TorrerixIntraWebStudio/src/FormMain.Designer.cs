@@ -37,7 +37,7 @@ namespace Torrerix.IntraWeb.Studio
 		private ContextMenu ctxDocItems;
 
 		// toolbar buttons that need a project
-		private ToolBarButton acs, acq, acj, acr, acu, ccbc66f14065a01e, d3e6fea8f5c70946, act, d4bbf6e883f5f9d3, adk, fdd180d41936818b;
+		private ToolBarButton tbbLocations, tbbProperties, tbbLanguages, tbbFolder, tbbForm, tbbItem, tbbVariable, tbbFile, tbbDeleteDoc, tbbRefreshList, tbbDeploy;
 
 		// main menu
 		private MenuItem aea, adp, aep, acm;
@@ -356,22 +356,22 @@ namespace Torrerix.IntraWeb.Studio
 				reserved,
 				this.tbbSeparator1,
 				this.tbbOpen = new ToolBarButton("Open project"),
-				NewToolBarButton(ref this.acs, "Locations"),
-				NewToolBarButton(ref this.acq, "Properties"),
-				NewToolBarButton(ref this.acj, "Languages"),
+				NewToolBarButton(ref this.tbbLocations, "Locations"),
+				NewToolBarButton(ref this.tbbProperties, "Properties"),
+				NewToolBarButton(ref this.tbbLanguages, "Languages"),
 				this.tbbSeparator2,
 				this.tbbSeparator3,
 				this.tbbSeparator4,
-				NewToolBarButton(ref this.acr, "Folder"),
-				NewToolBarButton(ref this.acu, "Form"),
-				NewToolBarButton(ref this.ccbc66f14065a01e, "Item"),
-				NewToolBarButton(ref this.d3e6fea8f5c70946, "Variable"),
-				NewToolBarButton(ref this.act, "File"),
-				NewToolBarButton(ref this.d4bbf6e883f5f9d3, "Delete"),
+				NewToolBarButton(ref this.tbbFolder, "Folder"),
+				NewToolBarButton(ref this.tbbForm, "Form"),
+				NewToolBarButton(ref this.tbbItem, "Item"),
+				NewToolBarButton(ref this.tbbVariable, "Variable"),
+				NewToolBarButton(ref this.tbbFile, "File"),
+				NewToolBarButton(ref this.tbbDeleteDoc, "Delete"),
 				this.tbbSeparator5,
-				NewToolBarButton(ref this.adk, "Refresh"),
+				NewToolBarButton(ref this.tbbRefreshList, "Refresh"),
 				separator6,
-				NewToolBarButton(ref this.fdd180d41936818b, "Deploy")});
+				NewToolBarButton(ref this.tbbDeploy, "Deploy")});
 			this.EXToolBar.Appearance = ToolBarAppearance.Flat;
 			this.EXToolBar.TextAlign = ToolBarTextAlign.Right;
 			this.EXToolBar.Dock = DockStyle.Top;

@@ -328,7 +328,7 @@ namespace Torrerix.IntraWeb.Studio
 			eed4048bb8f21a4f.Visible = false;
 			a31f21609bf08ad2.Visible = false;
 			b023ae8577062ee1.Visible = false;
-			acu.Visible = false;
+			tbbForm.Visible = false;
 			EXTVList.ImageIndex = 1;
 			EXTVList.SelectedImageIndex = 1;
 			EXLVItems.ListViewItemSorter = new ListViewItemSorterDoc(0, true);

@@ -320,17 +320,17 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void DisableProjectControls()
 		{
-			acs.Enabled = false;
-			acq.Enabled = false;
-			acj.Enabled = false;
-			acr.Enabled = false;
-			ccbc66f14065a01e.Enabled = false;
-			acu.Enabled = false;
-			d3e6fea8f5c70946.Enabled = false;
-			act.Enabled = false;
-			d4bbf6e883f5f9d3.Enabled = false;
-			adk.Enabled = false;
-			fdd180d41936818b.Enabled = false;
+			tbbLocations.Enabled = false;
+			tbbProperties.Enabled = false;
+			tbbLanguages.Enabled = false;
+			tbbFolder.Enabled = false;
+			tbbItem.Enabled = false;
+			tbbForm.Enabled = false;
+			tbbVariable.Enabled = false;
+			tbbFile.Enabled = false;
+			tbbDeleteDoc.Enabled = false;
+			tbbRefreshList.Enabled = false;
+			tbbDeploy.Enabled = false;
 
 			miFlatList.Enabled = false;
 			miFlatList.Checked = false;
@@ -344,17 +344,17 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void EnableProjectControls()
 		{
-			acs.Enabled = true;
-			acq.Enabled = true;
-			acj.Enabled = true;
-			acr.Enabled = true;
-			ccbc66f14065a01e.Enabled = true;
-			acu.Enabled = true;
-			d3e6fea8f5c70946.Enabled = true;
-			act.Enabled = true;
-			d4bbf6e883f5f9d3.Enabled = true;
-			adk.Enabled = true;
-			fdd180d41936818b.Enabled = true;
+			tbbLocations.Enabled = true;
+			tbbProperties.Enabled = true;
+			tbbLanguages.Enabled = true;
+			tbbFolder.Enabled = true;
+			tbbItem.Enabled = true;
+			tbbForm.Enabled = true;
+			tbbVariable.Enabled = true;
+			tbbFile.Enabled = true;
+			tbbDeleteDoc.Enabled = true;
+			tbbRefreshList.Enabled = true;
+			tbbDeploy.Enabled = true;
 
 			miFlatList.Enabled = true;
 			miFlatList.Checked = false;
