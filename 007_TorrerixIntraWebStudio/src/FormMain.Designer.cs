@@ -45,7 +45,7 @@ namespace Torrerix.IntraWeb.Studio
 		private MenuItem miLargeIcons, miSmallIcons, miList, miDetails, miFolderTree, miFlatList, miShowHiddenItems;
 		private MenuItem abd, abr, abq, adq, abn, b023ae8577062ee1, abo, abp, ee907aa3ffc90838, aej;
 		private MenuItem a31f21609bf08ad2, acn, eed4048bb8f21a4f, afi;
-		private MenuItem a0444f46ed5020c4, acp, acl, ack, acv, d5b25bdb912528c3, acw;
+		private MenuItem miDocumentOpen, miDocumentProperties, miDocumentEditExternally, miDocumentViewExternally, miDocumentLock, miDocumentUpdateContent, miDocumentCancelUpdate;
 
 		// document list menu
 		private MenuItem ach, b22d3fe6cf4d2f7f, e4c6b550577e96fa, afp, ab38d684a95d2f4b, aek, aes, abe, dd32b198f36aca62, f7e16b0a291071f0, abv;
@@ -56,7 +56,7 @@ namespace Torrerix.IntraWeb.Studio
 		private MenuItem miLangOpen, miLangEditExternally, miLangViewExternally, miLangUpdateContent, miLangCancelUpdate, miAddLanguage, miLangMarkInSync, miLangMarkOutOfSync, miLangLock, miLangForceUnlock, miLangSetAsDefault, miLangShow, miLangDelete;
 
 		// folder tree menu
-		private MenuItem aat, afu, afx, afv, afw, agb, e0ccf0b9168b123d;
+		private MenuItem miFolderDelete, miFolderLockSeparator, miFolderLock, miFolderUnlock, miFolderForceUnlock, miFolderLocked, miFolderProjectProperties;
 
 		#endregion
 
@@ -225,14 +225,14 @@ namespace Torrerix.IntraWeb.Studio
 			this.miTools.Popup += new EventHandler(this.menuFileProperties_Popup);
 			MenuItem miDocument = NewMenuItem("&Document", null);
 			miDocument.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.a0444f46ed5020c4, "&Open", new EventHandler(this.miOpen_Click)),
-				NewMenuItem(ref this.acp, "&Properties...", new EventHandler(this.menuFileProperties_Click)),
-				NewMenuItem(ref this.acl, "&Edit externally", new EventHandler(this.menuEditExternally2_Click)),
-				NewMenuItem(ref this.ack, "&View externally", new EventHandler(this.menuPreview_Click)),
+				NewMenuItem(ref this.miDocumentOpen, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.miDocumentProperties, "&Properties...", new EventHandler(this.menuFileProperties_Click)),
+				NewMenuItem(ref this.miDocumentEditExternally, "&Edit externally", new EventHandler(this.menuEditExternally2_Click)),
+				NewMenuItem(ref this.miDocumentViewExternally, "&View externally", new EventHandler(this.menuPreview_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.acv, "&Lock", new EventHandler(this.btnLock_Click)),
-				NewMenuItem(ref this.d5b25bdb912528c3, "&Update content", new EventHandler(this.menuUpdateContent_Click)),
-				NewMenuItem(ref this.acw, "&Cancel update", new EventHandler(this.btnCancelUpdate_Click)),
+				NewMenuItem(ref this.miDocumentLock, "&Lock", new EventHandler(this.btnLock_Click)),
+				NewMenuItem(ref this.miDocumentUpdateContent, "&Update content", new EventHandler(this.menuUpdateContent_Click)),
+				NewMenuItem(ref this.miDocumentCancelUpdate, "&Cancel update", new EventHandler(this.btnCancelUpdate_Click)),
 				NewMenuItem("&Mark for deployment", new EventHandler(this.menuMarkForDeployment_Click))});
 			this.miWindow = NewMenuItem("&Window", null);
 			this.miWindow.Visible = false;
@@ -320,20 +320,20 @@ namespace Torrerix.IntraWeb.Studio
 			this.ctxFolderTree.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&New folder...", new EventHandler(this.NewFolder_Click)),
 				NewMenuItem("&Rename", new EventHandler(this.OnMenuItem41Click)),
-				NewMenuItem(ref this.aat, "&Delete", new EventHandler(this.FolderAction_Click)),
+				NewMenuItem(ref this.miFolderDelete, "&Delete", new EventHandler(this.FolderAction_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("Re&order...", new EventHandler(this.btnFolderReorder_Click)),
 				NewMenuItem("&Import folder...", new EventHandler(this.btnFolderImport_Click)),
 				NewMenuItem("&Mark for deployment", new EventHandler(this.menuItemMarkForDeployAll_Click)),
 				NewMenuItem("New &skin...", new EventHandler(this.menuTreeNewSkin_Click)),
 				NewMenuItem("&Publish skin", new EventHandler(this.menuPublicNowSkin_Click)),
-				NewMenuItem(ref this.afu, "-", null),
-				NewMenuItem(ref this.afx, "Lock folder", null),
-				NewMenuItem(ref this.afv, "Unlock folder", null),
-				NewMenuItem(ref this.afw, "Force unlock folder", null),
-				NewMenuItem(ref this.agb, "Locked folder", null),
+				NewMenuItem(ref this.miFolderLockSeparator, "-", null),
+				NewMenuItem(ref this.miFolderLock, "Lock folder", null),
+				NewMenuItem(ref this.miFolderUnlock, "Unlock folder", null),
+				NewMenuItem(ref this.miFolderForceUnlock, "Force unlock folder", null),
+				NewMenuItem(ref this.miFolderLocked, "Locked folder", null),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.e0ccf0b9168b123d, "Pro&ject properties...", new EventHandler(this.miProjectProperties_Click)),
+				NewMenuItem(ref this.miFolderProjectProperties, "Pro&ject properties...", new EventHandler(this.miProjectProperties_Click)),
 				NewMenuItem("&Properties...", new EventHandler(this.menuFolderProperties_Click))});
 			this.ctxFolderTree.Popup += new EventHandler(this.menuToggleLock_Popup);
 			//

@@ -323,8 +323,8 @@ namespace Torrerix.IntraWeb.Studio
 			aej.Visible = false;
 			afi.Visible = false;
 			acm.Visible = false;
-			acl.Visible = false;
-			ack.Visible = false;
+			miDocumentEditExternally.Visible = false;
+			miDocumentViewExternally.Visible = false;
 			eed4048bb8f21a4f.Visible = false;
 			a31f21609bf08ad2.Visible = false;
 			b023ae8577062ee1.Visible = false;
@@ -470,7 +470,7 @@ namespace Torrerix.IntraWeb.Studio
 				{
 					EXTVList.SelectedNode = nodeAt;
 					System.Windows.Forms.TreeNode selectedNode = EXTVList.SelectedNode;
-					aat.Enabled = selectedNode != EXTVList.Nodes[0];
+					miFolderDelete.Enabled = selectedNode != EXTVList.Nodes[0];
 					ctxFolderTree.Show(EXTVList, new Point(e.X, e.Y));
 				}
 			}

@@ -15,33 +15,33 @@ namespace Torrerix.IntraWeb.Studio
 			TreeNode current = EXTVList.SelectedNode;
 			TreeNodeCollection tr = EXTVList.Nodes;
 
-			e0ccf0b9168b123d.Visible = current == tr[0];
+			miFolderProjectProperties.Visible = current == tr[0];
 
 			if (IsFolderLocked(GetSelectedFolder()))
 			{
-				afu.Visible = true;
-				afv.Visible = true;
-				afw.Visible = true;
-				afx.Visible = false;
-				agb.Visible = true;
+				miFolderLockSeparator.Visible = true;
+				miFolderUnlock.Visible = true;
+				miFolderForceUnlock.Visible = true;
+				miFolderLock.Visible = false;
+				miFolderLocked.Visible = true;
 
 				return;
 			}
 
-			afu.Visible = false;
-			afv.Visible = false;
-			afw.Visible = false;
-			agb.Visible = false;
+			miFolderLockSeparator.Visible = false;
+			miFolderUnlock.Visible = false;
+			miFolderForceUnlock.Visible = false;
+			miFolderLocked.Visible = false;
 
 			if (CanLockFolder(GetSelectedFolder()))
 			{
-				afx.Visible = true;
-				afu.Visible = true;
+				miFolderLock.Visible = true;
+				miFolderLockSeparator.Visible = true;
 			}
 			else
 			{
-				afx.Visible = false;
-				afu.Visible = false;
+				miFolderLock.Visible = false;
+				miFolderLockSeparator.Visible = false;
 			}
 		}
 

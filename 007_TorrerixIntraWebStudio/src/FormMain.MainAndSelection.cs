@@ -290,32 +290,32 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void DisableItemButtons()
 		{
-			acv.Enabled = false;
-			d5b25bdb912528c3.Enabled = false;
-			acw.Enabled = false;
+			miDocumentLock.Enabled = false;
+			miDocumentUpdateContent.Enabled = false;
+			miDocumentCancelUpdate.Enabled = false;
 		}
 
 		private void EnableItemButtons()
 		{
-			acv.Enabled = true;
-			d5b25bdb912528c3.Enabled = true;
-			acw.Enabled = true;
+			miDocumentLock.Enabled = true;
+			miDocumentUpdateContent.Enabled = true;
+			miDocumentCancelUpdate.Enabled = true;
 		}
 
 		private void DisableDocButtons()
 		{
-			a0444f46ed5020c4.Enabled = false;
-			acp.Enabled = false;
-			acl.Enabled = false;
-			ack.Enabled = false;
+			miDocumentOpen.Enabled = false;
+			miDocumentProperties.Enabled = false;
+			miDocumentEditExternally.Enabled = false;
+			miDocumentViewExternally.Enabled = false;
 		}
 
 		private void EnableDocButtons()
 		{
-			a0444f46ed5020c4.Enabled = true;
-			acp.Enabled = true;
-			acl.Enabled = true;
-			ack.Enabled = true;
+			miDocumentOpen.Enabled = true;
+			miDocumentProperties.Enabled = true;
+			miDocumentEditExternally.Enabled = true;
+			miDocumentViewExternally.Enabled = true;
 		}
 
 		private void DisableProjectControls()
