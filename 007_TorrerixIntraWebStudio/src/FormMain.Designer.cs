@@ -40,10 +40,10 @@ namespace Torrerix.IntraWeb.Studio
 		private ToolBarButton tbbLocations, tbbProperties, tbbLanguages, tbbFolder, tbbForm, tbbItem, tbbVariable, tbbFile, tbbDeleteDoc, tbbRefreshList, tbbDeploy;
 
 		// main menu
-		private MenuItem aea, adp, aep, acm;
-		private MenuItem abs, f8fd7d11822a84cd, abu, adr, abt, abj, a519c83cacc6d80c;
+		private MenuItem miNewItem, miImportFiles, miImportFolder, miNewDataFile;
+		private MenuItem miEditOpen, miEditRename, miEditDeleteDoc, miEditCopyIWSIdentifier, miEditDocumentProperties, miEditFolderProperties, miEditNewFolder;
 		private MenuItem miLargeIcons, miSmallIcons, miList, miDetails, miFolderTree, miFlatList, miShowHiddenItems;
-		private MenuItem abd, abr, abq, adq, abn, b023ae8577062ee1, abo, abp, ee907aa3ffc90838, aej;
+		private MenuItem miProjectProperties, miLanguages, miDeploymentLocations, miDeploy, miOpenStartPage, miReplaceTemplate, miRelink, miCheckConsistency, miFixRepository, miRestartServer;
 		private MenuItem a31f21609bf08ad2, acn, eed4048bb8f21a4f, afi;
 		private MenuItem miDocumentOpen, miDocumentProperties, miDocumentEditExternally, miDocumentViewExternally, miDocumentLock, miDocumentUpdateContent, miDocumentCancelUpdate;
 
@@ -154,23 +154,23 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem("&New project...", new EventHandler(this.miNewProject_Click)),
 				NewMenuItem("&Open project...", new EventHandler(this.menuItem31_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.aea, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
-				NewMenuItem(ref this.adp, "Import &files...", new EventHandler(this.miAdd_Click)),
-				NewMenuItem(ref this.aep, "Import f&older...", new EventHandler(this.btnFolderImport_Click)),
-				NewMenuItem(ref this.acm, "New data file", new EventHandler(this.menuFileNewData_Click)),
+				NewMenuItem(ref this.miNewItem, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
+				NewMenuItem(ref this.miImportFiles, "Import &files...", new EventHandler(this.miAdd_Click)),
+				NewMenuItem(ref this.miImportFolder, "Import f&older...", new EventHandler(this.btnFolderImport_Click)),
+				NewMenuItem(ref this.miNewDataFile, "New data file", new EventHandler(this.menuFileNewData_Click)),
 				NewMenuItem("-", null),
 				this.EXminExit = NewMenuItem("E&xit", new EventHandler(this.miExit_Click))});
 			this.miFile.Popup += new EventHandler(this.menuFile_Popup);
 			this.miEditMenu = NewMenuItem("&Edit", null);
 			this.miEditMenu.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.abs, "&Open", new EventHandler(this.miOpen_Click)),
-				NewMenuItem(ref this.f8fd7d11822a84cd, "&Rename", new EventHandler(this.miRename_Click)),
-				NewMenuItem(ref this.abu, "&Delete", new EventHandler(this.menuFileDelete_Click)),
-				NewMenuItem(ref this.adr, "Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
+				NewMenuItem(ref this.miEditOpen, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.miEditRename, "&Rename", new EventHandler(this.miRename_Click)),
+				NewMenuItem(ref this.miEditDeleteDoc, "&Delete", new EventHandler(this.menuFileDelete_Click)),
+				NewMenuItem(ref this.miEditCopyIWSIdentifier, "Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.abt, "Document properties...", new EventHandler(this.menuFileProperties_Click)),
-				NewMenuItem(ref this.abj, "Folder properties...", new EventHandler(this.menuFolderProperties_Click)),
-				NewMenuItem(ref this.a519c83cacc6d80c, "New folder...", new EventHandler(this.NewFolder_Click))});
+				NewMenuItem(ref this.miEditDocumentProperties, "Document properties...", new EventHandler(this.menuFileProperties_Click)),
+				NewMenuItem(ref this.miEditFolderProperties, "Folder properties...", new EventHandler(this.menuFolderProperties_Click)),
+				NewMenuItem(ref this.miEditNewFolder, "New folder...", new EventHandler(this.NewFolder_Click))});
 			this.miEditMenu.Popup += new EventHandler(this.miEditMenu_Popup);
 			this.miToolbar = NewMenuItem("&Toolbar", null);
 			this.miToolbar.MenuItems.AddRange(new MenuItem[] {
@@ -194,18 +194,18 @@ namespace Torrerix.IntraWeb.Studio
 			this.miFolderTree.RadioCheck = this.miFlatList.RadioCheck = true;
 			this.miServer = NewMenuItem("&Project", null);
 			this.miServer.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.abd, "&Properties...", new EventHandler(this.miProjectProperties_Click)),
-				NewMenuItem(ref this.abr, "&Languages...", new EventHandler(this.miLanguages_Click)),
-				NewMenuItem(ref this.abq, "Deployment l&ocations...", new EventHandler(this.miDeploymentLocations_Click)),
-				NewMenuItem(ref this.adq, "&Deploy", new EventHandler(this.miDeployFast_Click)),
-				NewMenuItem(ref this.abn, "Open &start page", new EventHandler(this.miDeployDefaultFast_Click)),
-				NewMenuItem(ref this.b023ae8577062ee1, "Replace &template...", new EventHandler(this.menuItemReplaceTemplate_Click)),
+				NewMenuItem(ref this.miProjectProperties, "&Properties...", new EventHandler(this.miProjectProperties_Click)),
+				NewMenuItem(ref this.miLanguages, "&Languages...", new EventHandler(this.miLanguages_Click)),
+				NewMenuItem(ref this.miDeploymentLocations, "Deployment l&ocations...", new EventHandler(this.miDeploymentLocations_Click)),
+				NewMenuItem(ref this.miDeploy, "&Deploy", new EventHandler(this.miDeployFast_Click)),
+				NewMenuItem(ref this.miOpenStartPage, "Open &start page", new EventHandler(this.miDeployDefaultFast_Click)),
+				NewMenuItem(ref this.miReplaceTemplate, "Replace &template...", new EventHandler(this.menuItemReplaceTemplate_Click)),
 				NewMenuItem("&Mark folder for deployment", new EventHandler(this.menuItemMarkForDeployAll_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.abo, "Re&link", new EventHandler(this.miRelink_Click)),
-				NewMenuItem(ref this.abp, "&Check consistency", new EventHandler(this.OnCheckConsistencyClick)),
-				NewMenuItem(ref this.ee907aa3ffc90838, "&Fix repository", new EventHandler(this.OnFixRepositoryClick)),
-				NewMenuItem(ref this.aej, "&Restart server", new EventHandler(this.btnServerRestart_Click))});
+				NewMenuItem(ref this.miRelink, "Re&link", new EventHandler(this.miRelink_Click)),
+				NewMenuItem(ref this.miCheckConsistency, "&Check consistency", new EventHandler(this.OnCheckConsistencyClick)),
+				NewMenuItem(ref this.miFixRepository, "&Fix repository", new EventHandler(this.OnFixRepositoryClick)),
+				NewMenuItem(ref this.miRestartServer, "&Restart server", new EventHandler(this.btnServerRestart_Click))});
 			this.miServer.Popup += new EventHandler(this.miServer_Popup);
 			this.miTools = NewMenuItem("&Tools", null);
 			this.miTools.MenuItems.AddRange(new MenuItem[] {

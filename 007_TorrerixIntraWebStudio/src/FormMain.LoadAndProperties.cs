@@ -320,14 +320,14 @@ namespace Torrerix.IntraWeb.Studio
 			FileIcons.SetLargeImageList(ilItemsLarge);
 			FileIcons.SetSmallImageList(ilItemsSmall);
 			acn.Visible = false;
-			aej.Visible = false;
+			miRestartServer.Visible = false;
 			afi.Visible = false;
-			acm.Visible = false;
+			miNewDataFile.Visible = false;
 			miDocumentEditExternally.Visible = false;
 			miDocumentViewExternally.Visible = false;
 			eed4048bb8f21a4f.Visible = false;
 			a31f21609bf08ad2.Visible = false;
-			b023ae8577062ee1.Visible = false;
+			miReplaceTemplate.Visible = false;
 			tbbForm.Visible = false;
 			EXTVList.ImageIndex = 1;
 			EXTVList.SelectedImageIndex = 1;

@@ -509,7 +509,7 @@ namespace Torrerix.IntraWeb.Studio
 
         private void menuFile_Popup(object sender, System.EventArgs e)
         {
-            aea.Enabled = adp.Enabled = aep.Enabled = GetSelectedFolder() != null;
+            miNewItem.Enabled = miImportFiles.Enabled = miImportFolder.Enabled = GetSelectedFolder() != null;
         }
 
         private void menuItemMarkForDeployAll_Click(object sender, EventArgs e)

@@ -251,26 +251,26 @@ namespace Torrerix.IntraWeb.Studio
 		}
 		private void miEditMenu_Popup(object sender, EventArgs e)
 		{
-			MenuItem menuItem = this.abs;
-			MenuItem menuItem2 = this.abt;
+			MenuItem menuItem = this.miEditOpen;
+			MenuItem menuItem2 = this.miEditDocumentProperties;
 			bool flag = this.GetSelectedDoc() != null;
-			this.abu.Enabled = (this.f8fd7d11822a84cd.Enabled = (this.adr.Enabled = flag));
+			this.miEditDeleteDoc.Enabled = (this.miEditRename.Enabled = (this.miEditCopyIWSIdentifier.Enabled = flag));
 			menuItem2.Enabled = flag;
 			menuItem.Enabled = flag;
-			this.abj.Enabled = (this.a519c83cacc6d80c.Enabled = (this.GetSelectedFolder() != null));
+			this.miEditFolderProperties.Enabled = (this.miEditNewFolder.Enabled = (this.GetSelectedFolder() != null));
 			if (this.FLayout)
 			{
-				this.f8fd7d11822a84cd.Enabled = false;
+				this.miEditRename.Enabled = false;
 			}
 		}
 		private void miServer_Popup(object sender, EventArgs e)
 		{
 			bool flag = this.GetProject() != null;
-			this.abd.Enabled = (this.b023ae8577062ee1.Enabled = (this.abr.Enabled = flag));
-			this.abq.Enabled = (this.adq.Enabled = (this.abn.Enabled = flag));
+			this.miProjectProperties.Enabled = (this.miReplaceTemplate.Enabled = (this.miLanguages.Enabled = flag));
+			this.miDeploymentLocations.Enabled = (this.miDeploy.Enabled = (this.miOpenStartPage.Enabled = flag));
 			if (Logic == null)
 			{
-				this.abo.Visible = (this.abp.Visible = (this.ee907aa3ffc90838.Visible = false));
+				this.miRelink.Visible = (this.miCheckConsistency.Visible = (this.miFixRepository.Visible = false));
 			}
 		}
 		private void EXLVItems_SelectedIndexChanged(object sender, EventArgs e)
