@@ -44,7 +44,7 @@ namespace Torrerix.IntraWeb.Studio
 		private MenuItem miEditOpen, miEditRename, miEditDeleteDoc, miEditCopyIWSIdentifier, miEditDocumentProperties, miEditFolderProperties, miEditNewFolder;
 		private MenuItem miLargeIcons, miSmallIcons, miList, miDetails, miFolderTree, miFlatList, miShowHiddenItems;
 		private MenuItem miProjectProperties, miLanguages, miDeploymentLocations, miDeploy, miOpenStartPage, miReplaceTemplate, miRelink, miCheckConsistency, miFixRepository, miRestartServer;
-		private MenuItem a31f21609bf08ad2, acn, eed4048bb8f21a4f, afi;
+		private MenuItem miUserSettings, miConvertToManagedDocument, miDeployedCopyInExplorer, miEditedCopyInExplorer;
 		private MenuItem miDocumentOpen, miDocumentProperties, miDocumentEditExternally, miDocumentViewExternally, miDocumentLock, miDocumentUpdateContent, miDocumentCancelUpdate;
 
 		// document list menu
@@ -211,7 +211,7 @@ namespace Torrerix.IntraWeb.Studio
 			this.miTools.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&Options...", new EventHandler(this.miOptions_Click)),
 				NewMenuItem("&Editors...", new EventHandler(this.miViewEditors_Click)),
-				NewMenuItem(ref this.a31f21609bf08ad2, "&User settings...", new EventHandler(this.command2_Click)),
+				NewMenuItem(ref this.miUserSettings, "&User settings...", new EventHandler(this.command2_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("&New skin...", new EventHandler(this.menuSkinNew_Click)),
 				NewMenuItem("E&xport skin...", new EventHandler(this.menuItemExportSkin_Click)),
@@ -219,9 +219,9 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem("&Apply skin", new EventHandler(this.menuToggleSkin_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("&Move folder to project...", new EventHandler(this.menuItemMoveToProject_Click)),
-				NewMenuItem(ref this.acn, "Convert to managed document", new EventHandler(this.menuFileManagedDocProperties_Click)),
-				NewMenuItem(ref this.eed4048bb8f21a4f, "Deployed copy in explorer", new EventHandler(this.menuItem5_Click)),
-				NewMenuItem(ref this.afi, "Edited copy in explorer", new EventHandler(this.menuItem6_Click_1))});
+				NewMenuItem(ref this.miConvertToManagedDocument, "Convert to managed document", new EventHandler(this.menuFileManagedDocProperties_Click)),
+				NewMenuItem(ref this.miDeployedCopyInExplorer, "Deployed copy in explorer", new EventHandler(this.menuItem5_Click)),
+				NewMenuItem(ref this.miEditedCopyInExplorer, "Edited copy in explorer", new EventHandler(this.menuItem6_Click_1))});
 			this.miTools.Popup += new EventHandler(this.menuFileProperties_Popup);
 			MenuItem miDocument = NewMenuItem("&Document", null);
 			miDocument.MenuItems.AddRange(new MenuItem[] {

@@ -319,14 +319,14 @@ namespace Torrerix.IntraWeb.Studio
 			TempDir = CreateExplorerTempDir();
 			FileIcons.SetLargeImageList(ilItemsLarge);
 			FileIcons.SetSmallImageList(ilItemsSmall);
-			acn.Visible = false;
+			miConvertToManagedDocument.Visible = false;
 			miRestartServer.Visible = false;
-			afi.Visible = false;
+			miEditedCopyInExplorer.Visible = false;
 			miNewDataFile.Visible = false;
 			miDocumentEditExternally.Visible = false;
 			miDocumentViewExternally.Visible = false;
-			eed4048bb8f21a4f.Visible = false;
-			a31f21609bf08ad2.Visible = false;
+			miDeployedCopyInExplorer.Visible = false;
+			miUserSettings.Visible = false;
 			miReplaceTemplate.Visible = false;
 			tbbForm.Visible = false;
 			EXTVList.ImageIndex = 1;

@@ -256,7 +256,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void menuFileProperties_Popup(object sender, System.EventArgs e)
 		{
-			a31f21609bf08ad2.Enabled = ServerLogic.GetCanChangeUserInfo();
+			miUserSettings.Enabled = ServerLogic.GetCanChangeUserInfo();
 		}
 
 		private void list_Items_ColumnClick(object sender, ColumnClickEventArgs e)
