@@ -15,7 +15,7 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 	public class IWDotNetApplication: TDotNETFactory
 	{
 		private const string ext = ".iwp";
-		private const string exta = ".aspx";
+		private const string aspxExtension = ".aspx";
 
 		private const string fileName = "fileName";
 		private const string isMultiLang = "isMultiLang";
@@ -96,7 +96,7 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 					}
 
 					String path = Path.GetExtension(pathTranslated);
-					if ((path != exta) && (path != ext))
+					if ((path != aspxExtension) && (path != ext))
 					{
 						r = new StaticContentHttpHandler(pathTranslated, null, pathTranslated);
 						return r;

@@ -10,18 +10,18 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 	public class ReferenceService : IReferenceService
 	{
 		string appPath;
-		Hashtable ht;
+		Hashtable formFiles;
 
 		public ReferenceService(Hashtable tableIWForms)
 		{
-			ht = tableIWForms;
+			formFiles = tableIWForms;
 			appPath = AppDomain.CurrentDomain.BaseDirectory; 
 		}
 
 		public object GetReference(string name)
 		{
 			name = name.ToLower();
-			string fileName = (string)ht[name];
+			string fileName = (string)formFiles[name];
 
 			string filePath = appPath + fileName;
 			if (File.Exists(filePath))

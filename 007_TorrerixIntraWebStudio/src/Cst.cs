@@ -9,7 +9,7 @@ namespace Torrerix.IntraWeb.Studio
 	internal static class Cst
 	{
 		internal static readonly string DS = Path.DirectorySeparatorChar.ToString();
-		internal const string Vol = " - ";
+		internal const string TitleSeparator = " - ";
 		internal const string OneSlash = "/";
 		internal const string DocItemError = "The document item is not available.";
 		internal const string PropertiesEnabledField = "Maximized";

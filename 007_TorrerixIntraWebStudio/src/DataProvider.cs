@@ -79,7 +79,7 @@ namespace Torrerix.IntraWeb.Studio
 
         public override string GetCaption()
         {
-			return FProject.GetName() + Cst.Vol + System.IO.Path.GetFileNameWithoutExtension(FDocItem.Doc().GetHTTPRef());
+			return FProject.GetName() + Cst.TitleSeparator + System.IO.Path.GetFileNameWithoutExtension(FDocItem.Doc().GetHTTPRef());
         }
 
         bool lContentSaved = false;

@@ -368,26 +368,26 @@ namespace Torrerix.IntraWeb.Studio.DB.Logic {
     /// </summary>
     public void Load(DBConnection aDB, int aFolderID,int ADeployID,
           bool AOrderByOrder, bool AOnlyDocsInRSS) {
-      bn(aDB,aFolderID,AOrderByOrder,false,AOnlyDocsInRSS,ADeployID);
+      LoadDocuments(aDB,aFolderID,AOrderByOrder,false,AOnlyDocsInRSS,ADeployID);
     }
 
     /// <summary>
     /// Loads the documents of every folder in the project, with no feed filter.
     /// </summary>
     public void LoadAll(DBConnection aDB, int aProjectID,int ADeployID) {
-      bn(aDB,aProjectID,false,true,false,ADeployID);
+      LoadDocuments(aDB,aProjectID,false,true,false,ADeployID);
     }
 
-    private void bn(DBConnection aDB, int aID,bool AOrderByOrder,
+    private void LoadDocuments(DBConnection aDB, int aID,bool AOrderByOrder,
         bool ALoadProject,bool AOnlyDocsInRSS,int ADeployID) {
-      bn(aDB,aID,AOrderByOrder,ALoadProject,AOnlyDocsInRSS,ADeployID,false);
+      LoadDocuments(aDB,aID,AOrderByOrder,ALoadProject,AOnlyDocsInRSS,ADeployID,false);
     }
 
     /// <summary>
     /// Shared loader. aID is a project ID when ALoadProject is true and a folder ID otherwise.
     /// AOnlyAlwaysDeploy is checked only in the first pass.
     /// </summary>
-    private void bn(DBConnection aDB, int aID,bool AOrderByOrder,
+    private void LoadDocuments(DBConnection aDB, int aID,bool AOrderByOrder,
         bool ALoadProject,bool AOnlyDocsInRSS,int ADeployID,
         bool AOnlyAlwaysDeploy) {
 
