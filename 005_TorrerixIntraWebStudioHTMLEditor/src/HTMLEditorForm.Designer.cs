@@ -49,7 +49,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		#region Controls
 
-		private System.ComponentModel.IContainer a6edfc7c39af4174;
+		private System.ComponentModel.IContainer components;
 		private Comzept.Genesis.NetRix.HtmlEditor htmlEditor;
 		private QWhale.Editor.SyntaxEdit txtSource;
 		private System.Windows.Forms.TabControl tabControl;
@@ -62,7 +62,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.RichTextBox txtSummary;
 
 		private System.Windows.Forms.Panel pnlElement;
-		private System.Windows.Forms.Splitter da48d3b53fb4f3e0;
+		private System.Windows.Forms.Splitter splElement;
 		private System.Windows.Forms.Label lblElement;
 		private System.Windows.Forms.ComboBox cbElements;
 		private System.Windows.Forms.ComboBox cbInspector;
@@ -76,9 +76,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.ComboBox cboFontSize;
 
 		private System.Windows.Forms.StatusBar statusBar;
-		private System.Windows.Forms.StatusBarPanel fu;
+		private System.Windows.Forms.StatusBarPanel sbpChanged;
 		private System.Windows.Forms.StatusBarPanel sbpTag;
-		private System.Windows.Forms.StatusBarPanel im;
+		private System.Windows.Forms.StatusBarPanel sbpPath;
 
 		private System.Windows.Forms.ToolBar tbrMain;
 		private System.Windows.Forms.ToolBar tbrEdit;
@@ -183,12 +183,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private System.Windows.Forms.MenuItem e9b6a80334ba1e3e;
 
 		private System.Windows.Forms.ColorDialog colorDialog;
-		private System.Windows.Forms.FontDialog il;
-		private System.Windows.Forms.OpenFileDialog ea13c5731a94d3d3;
-		private System.Windows.Forms.OpenFileDialog f755851caa57a0e2;
-		private System.Windows.Forms.Timer f6b336e6e9eb9047;
+		private System.Windows.Forms.FontDialog fontDialog;
+		private System.Windows.Forms.OpenFileDialog dlgOpenHtml;
+		private System.Windows.Forms.OpenFileDialog dlgIFrameSource;
+		private System.Windows.Forms.Timer tmrHideChanges;
 		private System.Windows.Forms.Timer tmrHTMLShow;
-		private System.Windows.Forms.ImageList je;
+		private System.Windows.Forms.ImageList toolbarImages;
 
 		#endregion
 
@@ -337,7 +337,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			bar.TextAlign = ToolBarTextAlign.Right;
 			bar.ButtonSize = new Size(24, 22);
 			bar.Wrappable = true;
-			bar.ImageList = je;
+			bar.ImageList = toolbarImages;
 			bar.ButtonClick += AClick;
 			return bar;
 		}
@@ -356,20 +356,20 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void InitializeComponent()
 		{
-			this.a6edfc7c39af4174 = new System.ComponentModel.Container();
-			this.je = new System.Windows.Forms.ImageList(this.a6edfc7c39af4174);
+			this.components = new System.ComponentModel.Container();
+			this.toolbarImages = new System.Windows.Forms.ImageList(this.components);
 			this.colorDialog = new System.Windows.Forms.ColorDialog();
-			this.il = new System.Windows.Forms.FontDialog();
-			this.ea13c5731a94d3d3 = new System.Windows.Forms.OpenFileDialog();
-			this.f755851caa57a0e2 = new System.Windows.Forms.OpenFileDialog();
-			this.f6b336e6e9eb9047 = new System.Windows.Forms.Timer(this.a6edfc7c39af4174);
-			this.tmrHTMLShow = new System.Windows.Forms.Timer(this.a6edfc7c39af4174);
+			this.fontDialog = new System.Windows.Forms.FontDialog();
+			this.dlgOpenHtml = new System.Windows.Forms.OpenFileDialog();
+			this.dlgIFrameSource = new System.Windows.Forms.OpenFileDialog();
+			this.tmrHideChanges = new System.Windows.Forms.Timer(this.components);
+			this.tmrHTMLShow = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
 
-			this.ea13c5731a94d3d3.Filter = "HTML files (*.htm;*.html)|*.htm;*.html|All files (*.*)|*.*";
-			this.f755851caa57a0e2.Filter = "HTML files (*.htm;*.html)|*.htm;*.html|All files (*.*)|*.*";
-			this.f6b336e6e9eb9047.Interval = 500;
-			this.f6b336e6e9eb9047.Tick += new System.EventHandler(this.tmrHideChanges_Tick);
+			this.dlgOpenHtml.Filter = "HTML files (*.htm;*.html)|*.htm;*.html|All files (*.*)|*.*";
+			this.dlgIFrameSource.Filter = "HTML files (*.htm;*.html)|*.htm;*.html|All files (*.*)|*.*";
+			this.tmrHideChanges.Interval = 500;
+			this.tmrHideChanges.Tick += new System.EventHandler(this.tmrHideChanges_Tick);
 			this.tmrHTMLShow.Interval = 1500;
 			this.tmrHTMLShow.Tick += new System.EventHandler(this.tmrHTMLShow_Tick);
 
@@ -430,7 +430,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			// pnlElement: element bar (the element, its parents, its children)
 			// 
 			this.pnlElement = new System.Windows.Forms.Panel();
-			this.da48d3b53fb4f3e0 = new System.Windows.Forms.Splitter();
+			this.splElement = new System.Windows.Forms.Splitter();
 			this.lblElement = new System.Windows.Forms.Label();
 			this.cbElements = new System.Windows.Forms.ComboBox();
 			this.cbInspector = new System.Windows.Forms.ComboBox();
@@ -452,7 +452,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.pnlElement.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.pnlElement.Height = 24;
 			this.pnlElement.Name = "pnlElement";
-			this.da48d3b53fb4f3e0.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.splElement.Dock = System.Windows.Forms.DockStyle.Bottom;
 
 			// 
 			// pnlInspector: the property inspector
@@ -582,15 +582,15 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			// statusBar: status bar
 			// 
 			this.statusBar = new System.Windows.Forms.StatusBar();
-			this.fu = new System.Windows.Forms.StatusBarPanel();
+			this.sbpChanged = new System.Windows.Forms.StatusBarPanel();
 			this.sbpTag = new System.Windows.Forms.StatusBarPanel();
-			this.im = new System.Windows.Forms.StatusBarPanel();
-			this.fu.Width = 140;
+			this.sbpPath = new System.Windows.Forms.StatusBarPanel();
+			this.sbpChanged.Width = 140;
 			this.sbpTag.Width = 200;
-			this.im.AutoSize = StatusBarPanelAutoSize.Spring;
-			// im stays a text panel: sbPanels_DrawItem adds link labels to the status bar while it is
+			this.sbpPath.AutoSize = StatusBarPanelAutoSize.Spring;
+			// sbpPath stays a text panel: sbPanels_DrawItem adds link labels to the status bar while it is
 			// painted, and under Mono that repaints the bar at once, so owner-drawing it never ends.
-			this.statusBar.Panels.AddRange(new StatusBarPanel[] { this.fu, this.sbpTag, this.im });
+			this.statusBar.Panels.AddRange(new StatusBarPanel[] { this.sbpChanged, this.sbpTag, this.sbpPath });
 			this.statusBar.ShowPanels = true;
 			this.statusBar.Name = "ft";
 			this.statusBar.DrawItem += new StatusBarDrawItemEventHandler(this.sbPanels_DrawItem);
@@ -620,7 +620,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			// 
 			// mainMenu
 			// 
-			this.mainMenu = new System.Windows.Forms.MainMenu(this.a6edfc7c39af4174);
+			this.mainMenu = new System.Windows.Forms.MainMenu(this.components);
 			this.mnuFile = Item(this.mainMenu, "&File", null);
 			Item(this.mnuFile, "&New", new System.EventHandler(this.MenuItem3_Click_1));
 			Item(this.mnuFile, "New, read only", new System.EventHandler(this.MenuItem4_Click));
@@ -827,7 +827,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			this.Controls.Add(this.tabControl);
 			this.Controls.Add(this.splInspector);
 			this.Controls.Add(this.pnlInspector);
-			this.Controls.Add(this.da48d3b53fb4f3e0);
+			this.Controls.Add(this.splElement);
 			this.Controls.Add(this.pnlElement);
 			this.Controls.Add(this.pnlFormat);
 			this.Controls.Add(this.hb);

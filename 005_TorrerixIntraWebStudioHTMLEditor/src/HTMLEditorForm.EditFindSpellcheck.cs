@@ -135,7 +135,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 					if (nf.Checked)
 					{
-						this.f6b336e6e9eb9047.Enabled = true;
+						this.tmrHideChanges.Enabled = true;
 					}
 				}
 			}

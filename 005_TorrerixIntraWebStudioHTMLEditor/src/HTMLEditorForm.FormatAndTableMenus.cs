@@ -235,7 +235,7 @@ public partial class HTMLEditorForm : FormTemplateMain {
         if (a6c70ae95ecb828c != null) {
 
             // Get count of panels that come before the info panel
-            int panelCount = statusBar.Panels.IndexOf(im);
+            int panelCount = statusBar.Panels.IndexOf(sbpPath);
 
             // Initialize location for the first label
             int x = 4;
@@ -289,10 +289,10 @@ public partial class HTMLEditorForm : FormTemplateMain {
     private void statusBarPanel3_Click(object sender, StatusBarPanelClickEventArgs e) {
     }
     private void miInsertIFrame_Click(object sender, EventArgs e) {
-        if (f755851caa57a0e2.ShowDialog() == DialogResult.OK) {
+        if (dlgIFrameSource.ShowDialog() == DialogResult.OK) {
             IFrameElement f = (IFrameElement)this.htmlEditor.Document.InsertIFrame();
             // Set the url on the iframe to the inserted node
-            f.src = f755851caa57a0e2.FileName;
+            f.src = dlgIFrameSource.FileName;
 
             // Hook the doubleclick event of the node
             ((Element)f).OnDblClick += new DocumentEvent(iframe_OnDoubleClick);

@@ -164,11 +164,11 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void MenuItem8_Click(object sender, System.EventArgs e)
 		{
-			if (ea13c5731a94d3d3.ShowDialog() == DialogResult.OK)
+			if (dlgOpenHtml.ShowDialog() == DialogResult.OK)
 			{
-				if (File.Exists(ea13c5731a94d3d3.FileName))
+				if (File.Exists(dlgOpenHtml.FileName))
 				{
-					htmlEditor.LoadUrl(ea13c5731a94d3d3.FileName);
+					htmlEditor.LoadUrl(dlgOpenHtml.FileName);
 				}
 			}			
 		}

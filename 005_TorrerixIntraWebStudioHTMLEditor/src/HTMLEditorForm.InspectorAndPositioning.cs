@@ -71,7 +71,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			if (!documentChanged)
 				documentChanged = htmlEditor.IsDirty;
 
-			fu.Text = (documentChanged) ? "*Document changed" : "Document changed";
+			sbpChanged.Text = (documentChanged) ? "*Document changed" : "Document changed";
 		}
 
 

@@ -181,7 +181,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		}
 
 		private void ReFillImages( object sender, EventArgs e ) {
-			base.ReFillImageList( ref je );
+			base.ReFillImageList( ref toolbarImages );
 		}
 
 		private void InsertNavigation( string AName ) {
@@ -236,7 +236,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		/// <summary>View html in a RichText Field and update it automatically</summary>
 		private void tbrShowHTML_Click( object sender, EventArgs e )
 		{ 
-			this.da48d3b53fb4f3e0.Visible = this.pnlElement.Visible = ni.Checked;
+			this.splElement.Visible = this.pnlElement.Visible = ni.Checked;
 		}
 
 		#endregion
@@ -258,7 +258,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 
 		/// <summary>hide the changes in spell checker tree</summary>
 		private void tmrHideChanges_Tick( object sender, EventArgs e ) {
-			f6b336e6e9eb9047.Enabled = false;
+			tmrHideChanges.Enabled = false;
 			this.StartBackgoundSpellingCheck( true );
 		}
 

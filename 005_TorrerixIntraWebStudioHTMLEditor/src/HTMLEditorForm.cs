@@ -59,11 +59,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       }
       else
       {
-        ea13c5731a94d3d3.Filter = string.Intern(
+        dlgOpenHtml.Filter = string.Intern(
           Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f("", 1002723799));
-        if (ea13c5731a94d3d3.ShowDialog() == DialogResult.OK)
+        if (dlgOpenHtml.ShowDialog() == DialogResult.OK)
         {
-          hyperlink = ea13c5731a94d3d3.FileName;
+          hyperlink = dlgOpenHtml.FileName;
           Result = DialogResult.OK;
         }
       }
@@ -75,9 +75,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       if( disposing )
       {
-        if(a6edfc7c39af4174 != null)
+        if(components != null)
         {
-          a6edfc7c39af4174.Dispose();
+          components.Dispose();
         }
       }
       try

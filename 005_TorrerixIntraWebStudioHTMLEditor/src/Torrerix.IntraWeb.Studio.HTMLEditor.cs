@@ -297,24 +297,24 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				intStyle += 4;
 
 			Font font = new Font(htmlEditor . TextFormatting.FontName, 12, (FontStyle)intStyle);
-			il.Font = font;
-			if(il.ShowDialog() == DialogResult.OK)
+			fontDialog.Font = font;
+			if(fontDialog.ShowDialog() == DialogResult.OK)
 			{
-				htmlEditor . TextFormatting.FontName = il.Font.Name;
+				htmlEditor . TextFormatting.FontName = fontDialog.Font.Name;
 
-				bool bBold = il.Font.Bold;                           
+				bool bBold = fontDialog.Font.Bold;                           
 
 				if(bBold != ho.Pushed)
 				{
 					htmlEditor . TextFormatting.ToggleBold();                         
 				}
 
-				if(il . Font  .Italic != jo.Pushed)
+				if(fontDialog . Font  .Italic != jo.Pushed)
 				{
 					htmlEditor . TextFormatting.ToggleItalics();
 				}
 
-				if(il . Font  .Underline != ed1baa483ab4c82d.Pushed)
+				if(fontDialog . Font  .Underline != ed1baa483ab4c82d.Pushed)
 				{					
 					htmlEditor . TextFormatting.ToggleUnderline();
 				}
