@@ -24,13 +24,13 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private DataProviderBase Provider;
 		/// <summary>Loaded word lists by language, shared by all editor windows.</summary>
-		private static Hashtable ce97d9def0aed902 = new Hashtable();
-		private WordDictionary c441726665161907;
-		private string oc;
+		private static Hashtable wordListCache = new Hashtable();
+		private WordDictionary wordDictionary;
+		private string dictionaryName;
 		private bool documentChanged;
 		private bool kq;
 		private bool eo;
-		private bool od;
+		private bool summaryCheckRunning;
 		private bool ab1a95d8a13b10f2;
 		private bool PropertyGridChanged;
 		private int ny = -1;

@@ -211,19 +211,19 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		#region Spellchecker
 		private bool SetCurrentLanguageFile(string fileName)
 		{
-			c441726665161907 = null;
+			wordDictionary = null;
 
 			if (fileName != "")
 			{
 				fileName = fileName.ToLower();
 
-				if(ce97d9def0aed902[fileName] != null)
+				if(wordListCache[fileName] != null)
 				{
-					IWSWordListEntry loEntry = (IWSWordListEntry)ce97d9def0aed902[fileName];
-					c441726665161907 = loEntry.WordList;
+					IWSWordListEntry loEntry = (IWSWordListEntry)wordListCache[fileName];
+					wordDictionary = loEntry.WordList;
 					loEntry.Usage ++;
 
-					oc = fileName;
+					dictionaryName = fileName;
 					return true;
 				}
 
@@ -238,19 +238,19 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				}
 				if (System.IO.File.Exists(basedir + fileName + ".dic"))
 				{
-					c441726665161907 = new WordDictionary();
-					c441726665161907.DictionaryFile = basedir + fileName + ".dic";
-					c441726665161907.EnableUserFile = false;
-					c441726665161907.Initialize();
+					wordDictionary = new WordDictionary();
+					wordDictionary.DictionaryFile = basedir + fileName + ".dic";
+					wordDictionary.EnableUserFile = false;
+					wordDictionary.Initialize();
 
 					IWSWordListEntry loEntry = new IWSWordListEntry();
 					loEntry.Lang = fileName;
-					loEntry.WordList = c441726665161907;
+					loEntry.WordList = wordDictionary;
 					loEntry.Usage = 1;
 
-					ce97d9def0aed902[fileName] = loEntry;
+					wordListCache[fileName] = loEntry;
 
-					oc = fileName;
+					dictionaryName = fileName;
 					return true;
 				}
 			}
@@ -271,7 +271,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private bool IsWordKnown(string word)
 		{
-			if (c441726665161907 == null)
+			if (wordDictionary == null)
 			{
 				return true;
 			}
@@ -283,11 +283,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			{
 				return true;
 			}
-			if (c441726665161907.Contains(word.ToLower()))
+			if (wordDictionary.Contains(word.ToLower()))
 			{
 				return true;
 			}
-			return c441726665161907.Contains(word);
+			return wordDictionary.Contains(word);
 		}
 
 		private void BadCharSuggestions(string word, ref ArrayList suggestions)
@@ -295,7 +295,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			for (int i = 0; i < word.Length; i++)
 			{
 				StringBuilder tempWord = new StringBuilder(word);
-				char[] tryChars = c441726665161907.TryCharacters.ToCharArray();
+				char[] tryChars = wordDictionary.TryCharacters.ToCharArray();
 				for (int x = 0; x < tryChars.Length; x++)
 				{
 					tempWord[i] = tryChars[x];
@@ -331,7 +331,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void ForgotCharSuggestions(string word, ref ArrayList suggestions)
 		{
-			char[] tryChars = c441726665161907.TryCharacters.ToCharArray();
+			char[] tryChars = wordDictionary.TryCharacters.ToCharArray();
 			for (int i = 0; i <= word.Length; i++)
 			{
 				for (int x = 0; x < tryChars.Length; x++)
@@ -351,7 +351,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void ReplaceCharsSuggestions(string word, ref ArrayList suggestions)
 		{
-			ArrayList replaceChars = c441726665161907.ReplaceCharacters;
+			ArrayList replaceChars = wordDictionary.ReplaceCharacters;
 			for (int i = 0; i < replaceChars.Count; i++)
 			{
 				int split = ((string)replaceChars[i]).IndexOf(' ');

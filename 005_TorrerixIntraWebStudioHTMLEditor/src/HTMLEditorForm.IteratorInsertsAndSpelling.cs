@@ -48,22 +48,22 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 			ArrayList ret = new ArrayList();
 
 			if (se == SuggestionEnum.PhoneticNearMiss || se == SuggestionEnum.Phonetic) {
-				if (c441726665161907.PhoneticRules.Count > 0) {
+				if (wordDictionary.PhoneticRules.Count > 0) {
 					Hashtable codes = new Hashtable();
-					foreach (string s in c441726665161907.PossibleBaseWords( AWord )) {
-						string pCode = c441726665161907.PhoneticCode( s );
+					foreach (string s in wordDictionary.PossibleBaseWords( AWord )) {
+						string pCode = wordDictionary.PhoneticCode( s );
 						if (pCode.Length > 0 && !codes.ContainsKey( pCode )) {
 							codes.Add( pCode, pCode );
 						}
 					}
 
 					if (codes.Count > 0) {
-						foreach (Word w in c441726665161907.BaseWords.Values) {
+						foreach (Word w in wordDictionary.BaseWords.Values) {
 							if (!codes.ContainsKey( w.PhoneticCode )) {
 								continue;
 							}
 
-							foreach (string s2 in c441726665161907.ExpandWord( w )) {
+							foreach (string s2 in wordDictionary.ExpandWord( w )) {
 								Word cWord = new Word();
 								cWord.Text = s2;
 								cWord.EditDistance = EditDistance( AWord, s2 );
@@ -327,10 +327,10 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		}
 		private void tmrHTMLShow_Tick( object sender, EventArgs e)
 		{
-			if(this.c441726665161907 == null)return;
-			if ( od ) return;
+			if(this.wordDictionary == null)return;
+			if ( summaryCheckRunning ) return;
 
-			od = true;
+			summaryCheckRunning = true;
 			try{
 				int cstart = this.txtSummary.SelectionStart;
 
@@ -378,7 +378,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 				this.txtSummary.Rtf = header + result + "\\f1\\par\r\n}\r\n\0";
 				this.txtSummary.SelectionStart = cstart;
 			}finally{
-				od = false;
+				summaryCheckRunning = false;
 			}
 		}
 		private void contextMenu_Popup( object sender, EventArgs e)

@@ -86,9 +86,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       }
       catch{}
 
-      if (oc != null)
+      if (dictionaryName != null)
       {
-        IWSWordListEntry entry = ((IWSWordListEntry)ce97d9def0aed902[oc]);
+        IWSWordListEntry entry = ((IWSWordListEntry)wordListCache[dictionaryName]);
         if (entry != null)
         {
           entry.Usage--;
@@ -99,11 +99,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
               entry.WordList.Dispose();
               entry.WordList = null;
             }
-            ce97d9def0aed902.Remove(oc);
+            wordListCache.Remove(dictionaryName);
           }
         }
-        oc = null;
-        c441726665161907 = null;
+        dictionaryName = null;
+        wordDictionary = null;
       }
     }
     private string GetConnectionState()
