@@ -143,7 +143,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
       if (S != null)
       {
         htmlEditor.ReLoadUrl(S, true);
-        kq = false;
+        designChanged = false;
         documentChanged = false;
       }
       else 
@@ -203,14 +203,14 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     private void TableFormatter_TableLoaded(TableEventArgs e)
     {
       tbTable.Enabled = true;
-      ek    = e.TableElement;
+      currentTable    = e.TableElement;
     }
     
 
     private void TableFormatter_TableUnloaded(TableEventArgs e)
     {
       tbTable.Enabled = true;
-      ek    = null;
+      currentTable    = null;
     }
 
 		private void TableFormatter_CellSelectionChanged(object sender, TableCellSelectionEventArgs e)
@@ -251,9 +251,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void cbElement_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      if (cbElements.Enabled && (cbElements.SelectedIndex < a6c70ae95ecb828c.Count))
+      if (cbElements.Enabled && (cbElements.SelectedIndex < parentHierarchy.Count))
       {
-        IElement E = a6c70ae95ecb828c[cbElements.SelectedIndex] as IElement;
+        IElement E = parentHierarchy[cbElements.SelectedIndex] as IElement;
         if (E != null) 
         {
           try 
@@ -270,9 +270,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
     private void cbInspector_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      if (cbInspector.Enabled && (cbInspector.SelectedIndex < el.Count))
+      if (cbInspector.Enabled && (cbInspector.SelectedIndex < childHierarchy.Count))
       {
-        IElement E = el[cbInspector.SelectedIndex] as IElement;
+        IElement E = childHierarchy[cbInspector.SelectedIndex] as IElement;
         if (E != null) 
         {
           try 

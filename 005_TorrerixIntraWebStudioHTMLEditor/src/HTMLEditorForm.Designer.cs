@@ -28,21 +28,21 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		private WordDictionary wordDictionary;
 		private string dictionaryName;
 		private bool documentChanged;
-		private bool kq;
+		private bool designChanged;
 		private bool eo;
 		private bool summaryCheckRunning;
-		private bool ab1a95d8a13b10f2;
+		private bool loading;
 		private bool PropertyGridChanged;
-		private int ny = -1;
+		private int lastTabIndex = -1;
 		private int selectedFramesCount;
-		private IElement lp;
-		private TableElement ek;
-		private ElementCollection a6c70ae95ecb828c;
-		private ElementCollection el;
-		private HtmlFrameSet nz;
+		private IElement currentElement;
+		private TableElement currentTable;
+		private ElementCollection parentHierarchy;
+		private ElementCollection childHierarchy;
+		private HtmlFrameSet frameSet;
 		private HatchBehavior oa = new HatchBehavior();
 		private Hashtable ob = new Hashtable();
-		private SearchReplace d3df1734acac4a36;
+		private SearchReplace searchReplaceDialog;
 		private HtmlEntityTable entityTable;
 
 		#endregion
@@ -222,7 +222,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				html = File.ReadAllText(AFile);
 			htmlEditor.LoadHtml(ToDesignObject(html), !string.IsNullOrEmpty(AFile) ? AFile : ARoot);
 			documentChanged = false;
-			ny = 0;
+			lastTabIndex = 0;
 		}
 
 		/// <summary>Window place and size and the spelling setting, as the closing code stores them.</summary>

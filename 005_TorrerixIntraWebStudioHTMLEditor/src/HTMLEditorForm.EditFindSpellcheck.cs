@@ -121,15 +121,15 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			
 			if (e.ReadyState == "loading")
 			{
-				ab1a95d8a13b10f2 = true;
+				loading = true;
 				Enabled = false;
 				Cursor =  Cursors.WaitCursor;
 			}
 			else if (e.ReadyState == "complete")
 			{
-				if (ab1a95d8a13b10f2)
+				if (loading)
 				{
-					ab1a95d8a13b10f2 = false;
+					loading = false;
 					Enabled = true;
 					Cursor =  Cursors.Default;
 
@@ -154,22 +154,22 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 
 			// HTML editor
-			d3df1734acac4a36 = new SearchReplace();
-			if (d3df1734acac4a36.ShowDialog() != DialogResult.OK) 
+			searchReplaceDialog = new SearchReplace();
+			if (searchReplaceDialog.ShowDialog() != DialogResult.OK) 
 				return;
 
-			if (d3df1734acac4a36.WithReplace) 
+			if (searchReplaceDialog.WithReplace) 
 			{
-				int cnt = htmlEditor.Replace(d3df1734acac4a36.Search, "ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
-				cnt = htmlEditor.Replace("ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Replace, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
+				int cnt = htmlEditor.Replace(searchReplaceDialog.Search, "ubuibevnnibxu4on905430h8ni", searchReplaceDialog.Match, searchReplaceDialog.Word, searchReplaceDialog.Up);
+				cnt = htmlEditor.Replace("ubuibevnnibxu4on905430h8ni", searchReplaceDialog.Replace, searchReplaceDialog.Match, searchReplaceDialog.Word, searchReplaceDialog.Up);
 				MessageBox.Show(cnt.ToString() + " replace(s)."); 
 			} 
 			else 
 			{
-				bool b = htmlEditor.Find(d3df1734acac4a36.Search, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);  
+				bool b = htmlEditor.Find(searchReplaceDialog.Search, searchReplaceDialog.Match, searchReplaceDialog.Word, searchReplaceDialog.Up);  
 				if (!b)
 				{
-					string m = "Cannot find " + d3df1734acac4a36.Search + ".";
+					string m = "Cannot find " + searchReplaceDialog.Search + ".";
 
 					MessageBox.Show(m);
 				}          
@@ -185,23 +185,23 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 
 			// HTML editor
-			d3df1734acac4a36 = new SearchReplace();
-			d3df1734acac4a36.checkBox4.Checked = true;
-			if (d3df1734acac4a36.ShowDialog() != DialogResult.OK) 
+			searchReplaceDialog = new SearchReplace();
+			searchReplaceDialog.checkBox4.Checked = true;
+			if (searchReplaceDialog.ShowDialog() != DialogResult.OK) 
 				return;
 				
-			if (d3df1734acac4a36.WithReplace) 
+			if (searchReplaceDialog.WithReplace) 
 			{
-				int cnt = htmlEditor.Replace(d3df1734acac4a36.Search, "ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
-				cnt = htmlEditor.Replace("ubuibevnnibxu4on905430h8ni", d3df1734acac4a36.Replace, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);
+				int cnt = htmlEditor.Replace(searchReplaceDialog.Search, "ubuibevnnibxu4on905430h8ni", searchReplaceDialog.Match, searchReplaceDialog.Word, searchReplaceDialog.Up);
+				cnt = htmlEditor.Replace("ubuibevnnibxu4on905430h8ni", searchReplaceDialog.Replace, searchReplaceDialog.Match, searchReplaceDialog.Word, searchReplaceDialog.Up);
 				MessageBox.Show(cnt.ToString() + " replace(s)."); 
 			} 
 			else 
 			{
-				bool b = htmlEditor.Find(d3df1734acac4a36.Search, d3df1734acac4a36.Match, d3df1734acac4a36.Word, d3df1734acac4a36.Up);  
+				bool b = htmlEditor.Find(searchReplaceDialog.Search, searchReplaceDialog.Match, searchReplaceDialog.Word, searchReplaceDialog.Up);  
 				if (!b)
 				{
-					string m = "Cannot find " + d3df1734acac4a36.Search + ".";
+					string m = "Cannot find " + searchReplaceDialog.Search + ".";
 					MessageBox.Show(m); 
 				}          
 			}

@@ -74,7 +74,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
         IElement elem = e.CurrentElement;
         sbpTag.Text = elem.TagName + Environment.NewLine;
         statusBar.Refresh();
-        lp = elem;
+        currentElement = elem;
         if (isVarVariable(elem))
         {
           lblElement.Text = "IWS Iterator";

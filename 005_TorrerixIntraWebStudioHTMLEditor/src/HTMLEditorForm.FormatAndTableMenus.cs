@@ -155,70 +155,70 @@ public partial class HTMLEditorForm : FormTemplateMain {
         caption.Content = "[Add Caption]";
     }
     private void miMergeCellUp_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.MergeUp();
     }
     private void miMergeCellDown_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.MergeDown();
     }
     private void miDeleteCell_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.DeleteCell();
     }
     private void miInsertCell_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.InsertCell();
     }
     private void miSplitCellsVertically_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.SplitVertical();
     }
     private void miMergeCellRight_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.MergeRight();
     }
     private void miSplitCellsHorizontally_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.SplitHorizontal();
     }
     private void miDeleteRow_Click(object sender, EventArgs e) {
-        if (ek == null) {
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
             return;
         }
-        ek.TableFormatter.DeleteTableRow();
+        currentTable.TableFormatter.DeleteTableRow();
     }
     private void miDeleteColumn_Click(object sender, EventArgs e) {
-        if (ek == null) {
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
             return;
         }
-        ek.TableFormatter.DeleteTableColumn();
+        currentTable.TableFormatter.DeleteTableColumn();
     }
     private void miInsertRow_Click(object sender, EventArgs e) {
-        if (ek == null) {
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
             return;
         }
-        ek.TableFormatter.InsertTableRow();
+        currentTable.TableFormatter.InsertTableRow();
     }
     private void miInsertColumn_Click(object sender, EventArgs e) {
-        if (ek == null) {
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
             return;
         }
-        ek.TableFormatter.InsertTableColumn();
+        currentTable.TableFormatter.InsertTableColumn();
     }
     private void miMergeCells_Click(object sender, EventArgs e) {
-        if (ek == null) {
+        if (currentTable == null) {
             MessageBox.Show("You must select a valid block of table cells to access this functionality");
             return;
         }
@@ -226,13 +226,13 @@ public partial class HTMLEditorForm : FormTemplateMain {
         htmlEditor.TableFormatter.MergeCells();
     }
     private void miMergeCellLeft_Click(object sender, EventArgs e) {
-        if (ek == null)
+        if (currentTable == null)
             MessageBox.Show("You must click a table cell to access this functionality");
         htmlEditor.TableFormatter.MergeLeft();
     }
 
     private void sbPanels_DrawItem(object sender, StatusBarDrawItemEventArgs ea) {
-        if (a6c70ae95ecb828c != null) {
+        if (parentHierarchy != null) {
 
             // Get count of panels that come before the info panel
             int panelCount = statusBar.Panels.IndexOf(sbpPath);
@@ -255,10 +255,10 @@ public partial class HTMLEditorForm : FormTemplateMain {
             int linkStart = 0;
             // loop through at most 6 elements starting at last
             const int MAX_TAGS = 6;
-            int numOfTagsToDisplay = Math.Min(MAX_TAGS, a6c70ae95ecb828c.Count) - 1;
+            int numOfTagsToDisplay = Math.Min(MAX_TAGS, parentHierarchy.Count) - 1;
 
             for (int i = numOfTagsToDisplay; i >= 0; i--) {
-                IElement cur = (IElement)a6c70ae95ecb828c[i];
+                IElement cur = (IElement)parentHierarchy[i];
 
                 l.Text += string.Format("/{0}", cur.TagName);
                 // keep tacking onto the existing links collection

@@ -21,9 +21,9 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void MenuItem1_Click(object sender, System.EventArgs e)
 		{
-			nz = htmlEditor.HtmlFrames;
+			frameSet = htmlEditor.HtmlFrames;
 			
-			if (nz == null) 
+			if (frameSet == null) 
 			{
 				System.Windows.Forms.MessageBox.Show(StringResources.String289);
 				return;
@@ -31,13 +31,13 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			
 			if (!e57e436aef79d418.Checked) 
 			{
-				nz.ActivateFrames();
+				frameSet.ActivateFrames();
 				
-				nz.OnFrameActivated += new FrameActivatedHandler(frameset_OnFrameActivated);
+				frameSet.OnFrameActivated += new FrameActivatedHandler(frameset_OnFrameActivated);
 				htmlEditor.ShowContextMenu -= new ShowContextMenuEventHandler(OnShowContextMenu);
 				htmlEditor.ShowContextMenu += new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
 				
-				foreach (HtmlFrameSet.FrameWindow frame in nz.FrameCollection) 
+				foreach (HtmlFrameSet.FrameWindow frame in frameSet.FrameCollection) 
 				{
 					frame.ContentEditable = true;
 					Comzept.Genesis.NetRix.WebEditing.Elements.FrameElement element = (Comzept.Genesis.NetRix.WebEditing.Elements.FrameElement) frame.NativeFrameElement;
@@ -50,10 +50,10 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 			else
 			{
-				nz.OnFrameActivated -= new FrameActivatedHandler(frameset_OnFrameActivated);
+				frameSet.OnFrameActivated -= new FrameActivatedHandler(frameset_OnFrameActivated);
 				htmlEditor.ShowContextMenu -= new ShowContextMenuEventHandler(HtmlEditor_ShowContextMenu);
 				htmlEditor.ShowContextMenu += new ShowContextMenuEventHandler(OnShowContextMenu);
-				nz.DeactivateFrames();
+				frameSet.DeactivateFrames();
 				e57e436aef79d418.Checked = false;
 				f8dfffe1b5b8fac5.Enabled = false;
 			}
@@ -61,7 +61,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void MenuItem1_Click_1(object sender, System.EventArgs e)
 		{
-			HtmlFrameSet.FrameWindow activeFrame = nz.GetActiveFrame();
+			HtmlFrameSet.FrameWindow activeFrame = frameSet.GetActiveFrame();
 			if (activeFrame != null) 
 			{
 				System.Windows.Forms.MessageBox.Show(activeFrame.FrameName + " body:\r\n" + activeFrame.GetBodyContent());
@@ -70,13 +70,13 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void MenuItem3_Click(object sender, System.EventArgs e)
 		{
-			if (nz!=null)
+			if (frameSet!=null)
 			{
-				System.Collections.ICollection coll = nz.FrameCollection;
+				System.Collections.ICollection coll = frameSet.FrameCollection;
 				if (coll!=null)
 				{
 					String display = StringResources.String247;
-					foreach (HtmlFrameSet.FrameWindow win in nz.FrameCollection)
+					foreach (HtmlFrameSet.FrameWindow win in frameSet.FrameCollection)
 					{
 						display+=win.FrameName+ (win.IsDirty? " dirty, " : " not dirty, ");
 					}
@@ -90,7 +90,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			this.bb9dcc48f8475347.Visible = true;
 			e9b6a80334ba1e3e.Visible = true;
 			
-			HtmlFrameSet.FrameWindow frameActive = nz.GetActiveFrame();
+			HtmlFrameSet.FrameWindow frameActive = frameSet.GetActiveFrame();
 			MenuItem menuItem = new MenuItem(StringResources.String292 + frameActive.FrameName);
 			menuItem.Enabled = false;
 			e9b6a80334ba1e3e.MenuItems.Clear();
@@ -104,7 +104,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 		
 		private void frameSetContentEditable_Click(object sender, EventArgs e)
 		{
-			HtmlFrameSet.FrameWindow frameActive = nz.GetActiveFrame();
+			HtmlFrameSet.FrameWindow frameActive = frameSet.GetActiveFrame();
 			string msgPart1 = StringResources.String296;
 			string msgPart2 = frameActive.FrameName;
 			DialogResult result = MessageBox.Show(msgPart1 + msgPart2 + StringResources.String297, "Save Frame", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -119,21 +119,21 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			MenuItem mi = (MenuItem) sender;
 			mi.Checked = ! mi.Checked;
 			
-			HtmlFrameSet.FrameWindow frameActive = nz.GetActiveFrame();
+			HtmlFrameSet.FrameWindow frameActive = frameSet.GetActiveFrame();
 			frameActive.ContentEditable = mi.Checked;
 		}
 		private void frameSetGetBodyContent_Click(object sender, EventArgs e)
 		{
-			HtmlFrameSet.FrameWindow frameActive = nz.GetActiveFrame();
+			HtmlFrameSet.FrameWindow frameActive = frameSet.GetActiveFrame();
 			System.Windows.Forms.MessageBox.Show(frameActive.GetBodyContent());
 		}
 		
 		private void frameset_OnFrameActivated(FrameEventArgs frameEvent)
 		{
 			f8dfffe1b5b8fac5.Enabled = true;
-			foreach (Comzept.Genesis.NetRix.WebEditing.Documents.HtmlFrameSet.FrameWindow frameWindow in nz.FrameCollection)
+			foreach (Comzept.Genesis.NetRix.WebEditing.Documents.HtmlFrameSet.FrameWindow frameWindow in frameSet.FrameCollection)
 			{
-				if (frameWindow.FrameName == nz.GetActiveFrame().FrameName) 
+				if (frameWindow.FrameName == frameSet.GetActiveFrame().FrameName) 
 				{
 					frameWindow.RemoveAllBehaviors();
 				} 
@@ -146,10 +146,10 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void MenuItem1_Click_2(object sender, System.EventArgs e)
 		{
-			if (nz == null) 
+			if (frameSet == null) 
 				return;
 			FrameEditor frameEditor = new FrameEditor();
-			frameEditor.SetStructure(nz.GetFrameStructure());
+			frameEditor.SetStructure(frameSet.GetFrameStructure());
 			DialogResult result = frameEditor.ShowDialog();
 			if (result == DialogResult.OK) 
 			{
@@ -281,7 +281,7 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void HtmlEditor_DocumentChanged(object sender, EventArgs e)
 		{			
-			kq = true;
+			designChanged = true;
 			documentChanged = true;
 		}
 

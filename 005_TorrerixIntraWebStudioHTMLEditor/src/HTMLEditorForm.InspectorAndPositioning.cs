@@ -93,7 +93,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					ky.Pushed = false;
 					break;
 				case "InsertMode.FreeFormText":
-					SetPropertyGrid(lp);
+					SetPropertyGrid(currentElement);
 					break;
 				case "InsertMode.LinkToModule":
 				case "InsertMode.LinkToDataModule":
@@ -135,16 +135,16 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				cbElements.Items.Clear();
 				cbInspector.Items.Clear();
 
-				a6c70ae95ecb828c = htmlEditor.Selection.GetParentHierarchy(element);
-				el = htmlEditor.Selection.GetChildHierarchy(element);
+				parentHierarchy = htmlEditor.Selection.GetParentHierarchy(element);
+				childHierarchy = htmlEditor.Selection.GetChildHierarchy(element);
 				cbElements.BeginUpdate();
 				cbInspector.BeginUpdate();
 				cbElements.Enabled = false;
 				cbInspector.Enabled = false;
 
-				if (a6c70ae95ecb828c != null && a6c70ae95ecb828c.Count > 0)
+				if (parentHierarchy != null && parentHierarchy.Count > 0)
 				{
-					foreach (IElement item in a6c70ae95ecb828c)
+					foreach (IElement item in parentHierarchy)
 					{
 						if (!IsMember(item))
 							cbElements.Items.Add(item.TagName);
@@ -152,9 +152,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 					if (cbElements.Items.Count > 0)
 						cbElements.SelectedIndex = 0;
 				}
-				if (el != null && el.Count > 0 )
+				if (childHierarchy != null && childHierarchy.Count > 0 )
 				{
-					foreach (IElement item in el)
+					foreach (IElement item in childHierarchy)
 					{
 						if (item != null && !IsMember(item))
 							cbInspector.Items.Add(item.TagName);

@@ -301,16 +301,16 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     {
       if (tabControl.SelectedIndex == 0)
       {
-        if (d3df1734acac4a36 != null)
+        if (searchReplaceDialog != null)
         {
-          bool found = htmlEditor.Find(d3df1734acac4a36.Search, 
-            d3df1734acac4a36.Match, d3df1734acac4a36.Word, 
-            d3df1734acac4a36.Up);
+          bool found = htmlEditor.Find(searchReplaceDialog.Search, 
+            searchReplaceDialog.Match, searchReplaceDialog.Word, 
+            searchReplaceDialog.Up);
           if (!found)
           {
             string NotFound = string.Intern(
               Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
-              "", 2049241170)) + d3df1734acac4a36.Search + 
+              "", 2049241170)) + searchReplaceDialog.Search + 
               string.Intern(Torrerix.IntraWeb.Studio.HTMLEditor.Dialogs.c57a6315d050c928.dd0a22b50fc46e2f(
               "", 1932414396));
             MessageBox.Show(NotFound);

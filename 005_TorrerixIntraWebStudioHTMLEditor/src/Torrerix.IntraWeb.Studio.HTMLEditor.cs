@@ -132,26 +132,26 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void tabControl1_SelectionChanged(object sender, System.EventArgs e)
 		{
-			if (ny == -1)
+			if (lastTabIndex == -1)
 				return;
 
-			if(ny == tabControl.SelectedIndex)
+			if(lastTabIndex == tabControl.SelectedIndex)
 				return;
 
-			if (0 == ny) 
+			if (0 == lastTabIndex) 
 			{
 				Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions formatterOptions = new Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterOptions(' ', 2, 100, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, Comzept.Genesis.NetRix.WebEditing.Formatting.HtmlFormatterCase.LowerCase, false);
 				txtSource.Text = ToSerializedObject(htmlEditor.GetFormattedHtml(formatterOptions));
 				documentChanged = htmlEditor.IsDirty;
 			} 
-			else if (1 == ny)
+			else if (1 == lastTabIndex)
 			{
 				try
 				{
 					// Deal with Unicode encodings. 
 					htmlEditor.Encoding = System.Text.Encoding.UTF8;
 					htmlEditor.LoadHtml(ToDesignObject(txtSource.Text), "");
-					kq = false;
+					designChanged = false;
 				}
 				catch (Exception)
 				{
@@ -160,7 +160,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				}
 			}
 			toggleDesignSourceView();
-			ny = tabControl.SelectedIndex;
+			lastTabIndex = tabControl.SelectedIndex;
 		}
 
 		private void toolBarButton1_Click(object sender, System.EventArgs e)
