@@ -84,9 +84,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
           lblElement.Text = elem.TagName;
         }
         SetPropertyGrid(elem);
-        ho.Pushed = false;
-        jo.Pushed = false;
-        ed1baa483ab4c82d.Pushed = false;
+        tbBold.Pushed = false;
+        tbItalic.Pushed = false;
+        tbUnderline.Pushed = false;
 
         // Select tagname in Path
         ElementCollection parents = htmlEditor.Selection.GetParentHierarchy(e.CurrentElement);
@@ -98,18 +98,18 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
             case ("IMG"):
             case ("TD"):
               {
-                ho.Pushed = true;
+                tbBold.Pushed = true;
                 break;
               }
             case ("TR"):
             case ("TBODY"):
               {
-                jo.Pushed = true;
+                tbItalic.Pushed = true;
                 break;
               }
             case ("TABLE"):
               {
-                ed1baa483ab4c82d.Pushed = true;
+                tbUnderline.Pushed = true;
                 break;
               }
             default:

@@ -161,20 +161,20 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
       htmlEditor.DesignModeEnabled        = state;
 
-      la.Enabled                  = state;
-      fdd180d41936818b.Enabled    = state;
-      le.Enabled                  = state;
-      li.Enabled                  = state;
+      tbSuperscript.Enabled                  = state;
+      tbSubscript.Enabled    = state;
+      tbAlignLeft.Enabled                  = state;
+      tbAlignCenter.Enabled                  = state;
       ky.Enabled                  = state;
-      d5b24880076d17d7.Enabled    = state;
+      tbAlignRight.Enabled    = state;
       kz.Enabled                  = state;
-      cb06d850399ae18d.Enabled    = state;
+      tbNumberedList.Enabled    = state;
       lf.Enabled                  = state;
       c0424b3bb12df3ba.Enabled    = state;
-      iv.Enabled                  = state;
-      ld.Enabled                  = state;
-      lc.Enabled                  = state;
-      lb.Enabled                  = state;
+      tbBulletedList.Enabled                  = state;
+      tbIndent.Enabled                  = state;
+      tbOutdent.Enabled                  = state;
+      tbInsertTable.Enabled                  = state;
     }
     //---------------------------------------------------------------------
     private void toolBarRightClick(object sender, 

@@ -60,7 +60,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				cbElements.Text = "";
 				cbElements.Enabled = false;
 				lblElement.Text = "";
-				hb.Visible = false;
+				tbrFormat.Visible = false;
 				fe783acbca2dade6.Visible = false;
 				hd.Visible = false;
 				c31e743f13375d55.Visible = false;
@@ -90,7 +90,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				cbElements.Text = "";
 				cbElements.Enabled = false;
 				lblElement.Text = "";
-				hb.Visible = false;
+				tbrFormat.Visible = false;
 				fe783acbca2dade6.Visible = false;
 				hd.Visible = false;
 				c31e743f13375d55.Visible = false;
@@ -116,7 +116,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 				propertyGrid.Enabled = true;
 				cbInspector.Enabled = true;
 				cbElements.Enabled = true;
-				hb.Visible = true;
+				tbrFormat.Visible = true;
 				fe783acbca2dade6.Visible = true;
 				hd.Visible = true;
 				c31e743f13375d55.Visible = true;
@@ -289,11 +289,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 		private void btnBold_toggleSourceCode(object sender, System.EventArgs e)
 		{
-			int intStyle = ho.Pushed ? 1 : 0; //Bold checked
-			if(jo.Pushed)
+			int intStyle = tbBold.Pushed ? 1 : 0; //Bold checked
+			if(tbItalic.Pushed)
 				intStyle += 2; //Italic checked          
 
-			if(ed1baa483ab4c82d.Pushed) //Underline checked
+			if(tbUnderline.Pushed) //Underline checked
 				intStyle += 4;
 
 			Font font = new Font(htmlEditor . TextFormatting.FontName, 12, (FontStyle)intStyle);
@@ -304,17 +304,17 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 
 				bool bBold = fontDialog.Font.Bold;                           
 
-				if(bBold != ho.Pushed)
+				if(bBold != tbBold.Pushed)
 				{
 					htmlEditor . TextFormatting.ToggleBold();                         
 				}
 
-				if(fontDialog . Font  .Italic != jo.Pushed)
+				if(fontDialog . Font  .Italic != tbItalic.Pushed)
 				{
 					htmlEditor . TextFormatting.ToggleItalics();
 				}
 
-				if(fontDialog . Font  .Underline != ed1baa483ab4c82d.Pushed)
+				if(fontDialog . Font  .Underline != tbUnderline.Pushed)
 				{					
 					htmlEditor . TextFormatting.ToggleUnderline();
 				}
