@@ -154,9 +154,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     //---------------------------------------------------------------------
     private void SetEditMenu( bool state )
     {
-      gm.Enabled                  = state;
-      gn.Enabled                  = state;
-      go.Enabled                  = state;
+      mnuEdit.Enabled                  = state;
+      mnuFormat.Enabled                  = state;
+      mnuInsert.Enabled                  = state;
       df02672978c33467.Enabled    = state;
 
       htmlEditor.DesignModeEnabled        = state;

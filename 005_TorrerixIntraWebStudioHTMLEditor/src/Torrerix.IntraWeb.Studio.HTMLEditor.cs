@@ -41,11 +41,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 		{
 			if (2 == tabControl.SelectedIndex) 
 			{
-				gn.Visible = false;
+				mnuFormat.Visible = false;
 				gp.Visible = false;
-				go.Visible = false;
-				b6394eb01043ddc4.Visible = false;
-				gm.Visible = false;
+				mnuInsert.Visible = false;
+				mnuView.Visible = false;
+				mnuEdit.Visible = false;
 				mv.Visible = false;
 				hn.Visible = false;
 				mw.Visible = false;
@@ -71,12 +71,12 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 			if (1 == tabControl.SelectedIndex) 
 			{
-				gn.Visible = false;
+				mnuFormat.Visible = false;
 				gp.Visible = false;
-				go.Visible = false;
+				mnuInsert.Visible = false;
 				mv.Visible = false;
-				b6394eb01043ddc4.Visible = false;
-				gm.Visible = true;
+				mnuView.Visible = false;
+				mnuEdit.Visible = true;
 				hn.Visible = false;
 				mw.Visible = false;
 				a0385a04cc6dd913.Visible = false;
@@ -104,11 +104,11 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			}
 			if (0 == tabControl.SelectedIndex) 
 			{
-				gn.Visible = true;
+				mnuFormat.Visible = true;
 				gp.Visible = true;
-				go.Visible = true;
-				b6394eb01043ddc4.Visible = true;
-				gm.Visible = true;
+				mnuInsert.Visible = true;
+				mnuView.Visible = true;
+				mnuEdit.Visible = true;
 				hn.Visible = true;
 				mw.Visible = true;
 				a0385a04cc6dd913.Visible = true;
