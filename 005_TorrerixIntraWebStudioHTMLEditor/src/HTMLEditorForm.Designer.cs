@@ -717,7 +717,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			Item(style, "Strikethrough", new System.EventHandler(this.miStike_Click));
 			Item(style, "Subscript", new System.EventHandler(this.miSubscript_Click));
 			Item(style, "Superscript", new System.EventHandler(this.miSuperscript_Click));
-			this.c93b6a3e65da537f = Item(this.mnuFormat, "Font...", new System.EventHandler(this.btnBold_toggleSourceCode));
+			this.c93b6a3e65da537f = Item(this.mnuFormat, "Font...", new System.EventHandler(this.miFont_Click));
 			Item(this.mnuFormat, "Text color...", new System.EventHandler(this.miForeColor_Click));
 			Item(this.mnuFormat, "Background color...", new System.EventHandler(this.miBackColor_Click));
 			MenuItem alignment = Item(this.mnuFormat, "Alignment", null);
@@ -763,8 +763,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			paragraph.Tag = "p";
 			Item(tags, paragraph, "Paragraph", new System.EventHandler(this.InsertHtml_Click));
 			this.hn = Item(this.mnuInsert, "Form", null);
-			Item(this.hn, "Form", new System.EventHandler(this.toolBarButton1_Click));
-			Item(this.hn, "Button", new System.EventHandler(this.tlbInsertLink_Click));
+			Item(this.hn, "Form", new System.EventHandler(this.menuItemInsertForm_Click));
+			Item(this.hn, "Button", new System.EventHandler(this.menuItemInsertButton_Click));
 			Item(this.hn, "Text box", new System.EventHandler(this.menuItemInsertTextBox_Click));
 			Item(this.hn, "Password", new System.EventHandler(this.passwordToolStripMenuItem_Click));
 			Item(this.hn, "Text area", new System.EventHandler(this.menuItemInsertTextArea_Click));

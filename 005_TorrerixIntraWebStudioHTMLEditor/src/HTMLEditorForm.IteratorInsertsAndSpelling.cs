@@ -423,7 +423,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 			this.htmlEditor.SpellChecker.ReplaceWordUnderPointer( false, ((MenuItem)sender).Text );
 		}
 
-		private void tlbInsertLink_Click(object sender, EventArgs e)
+		private void menuItemInsertButton_Click(object sender, EventArgs e)
 		{
             htmlEditor.Document.InsertInputButton();
 		}

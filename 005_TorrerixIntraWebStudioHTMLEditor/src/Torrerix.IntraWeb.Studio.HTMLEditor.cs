@@ -163,7 +163,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			lastTabIndex = tabControl.SelectedIndex;
 		}
 
-		private void toolBarButton1_Click(object sender, System.EventArgs e)
+		private void menuItemInsertForm_Click(object sender, System.EventArgs e)
 		{
 			htmlEditor.Document.InsertForm();
 		}
@@ -287,7 +287,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
 			htmlEditor.Document . InsertInputCheckbox (); 
 		}
 
-		private void btnBold_toggleSourceCode(object sender, System.EventArgs e)
+		private void miFont_Click(object sender, System.EventArgs e)
 		{
 			int intStyle = tbBold.Pushed ? 1 : 0; //Bold checked
 			if(tbItalic.Pushed)
