@@ -48,9 +48,9 @@ namespace Torrerix.IntraWeb.Studio
 		private MenuItem miDocumentOpen, miDocumentProperties, miDocumentEditExternally, miDocumentViewExternally, miDocumentLock, miDocumentUpdateContent, miDocumentCancelUpdate;
 
 		// document list menu
-		private MenuItem ach, b22d3fe6cf4d2f7f, e4c6b550577e96fa, afp, ab38d684a95d2f4b, aek, aes, abe, dd32b198f36aca62, f7e16b0a291071f0, abv;
-		private MenuItem db505e92f5062ace, adc, ade, adf, adg, e8498bde448e11e6, dc98a32acde923ee, aet, f1ef6effc0d32448;
-		private MenuItem adu, e167453867487cbc, afn, aee, aef, fe949b1d5215e88e, adl, b909f15df18863a9, abc, aav;
+		private MenuItem miListOpen, miListView, miListUpdateContent, miListExternalSeparator, miListViewExternally, miListEditExternally, miListNewItem, miListNewFolder, miListNew, miListImportFiles, miListRefreshItems;
+		private MenuItem miListDocumentType, miListTypeHTML, miListTypeIWForm, miListTypeBinary, miListTypeOther, miListTypeTemplate, miListTypeVariable, miListTypeManaged, miListTypeTextVariable;
+		private MenuItem miListSetTemplate, miListMarkForDeployment, miListLock, miListUnlock, miListForceUnlock, miListLinkFile, miListRename, miListDelete, miListCopyIWSIdentifier, miListProperties;
 
 		// language item menu
 		private MenuItem miLangOpen, miLangEditExternally, miLangViewExternally, miLangUpdateContent, miLangCancelUpdate, miAddLanguage, miLangMarkInSync, miLangMarkOutOfSync, miLangLock, miLangForceUnlock, miLangSetAsDefault, miLangShow, miLangDelete;
@@ -249,49 +249,49 @@ namespace Torrerix.IntraWeb.Studio
 			//
 			// ctxListItem (document list)
 			//
-			this.dd32b198f36aca62 = NewMenuItem("&New", null);
-			this.dd32b198f36aca62.MenuItems.AddRange(new MenuItem[] {
+			this.miListNew = NewMenuItem("&New", null);
+			this.miListNew.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&Folder", new EventHandler(this.miNewFolder_Click)),
 				NewMenuItem("F&orm", new EventHandler(this.miAddForm_Click)),
 				NewMenuItem("&Variable", new EventHandler(this.miAddVariable_Click)),
 				NewMenuItem("&Text variable", new EventHandler(this.menuItemNewTextVariable_Click)),
 				NewMenuItem("F&ile", new EventHandler(this.miFileNew_Click))});
-			this.db505e92f5062ace = NewMenuItem("Document &type", null);
-			this.db505e92f5062ace.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.adc, "HTML", new EventHandler(this.cmdHTMLEdit_Click)),
-				NewMenuItem(ref this.ade, "IntraWeb form", new EventHandler(this.menu5File_Click)),
-				NewMenuItem(ref this.adf, "Binary", new EventHandler(this.BtnText_Click)),
-				NewMenuItem(ref this.adg, "Other", new EventHandler(this.cmdAddOther_Click)),
-				NewMenuItem(ref this.e8498bde448e11e6, "Template", new EventHandler(this.miSetTemplate_Click)),
-				NewMenuItem(ref this.dc98a32acde923ee, "Variable", new EventHandler(this.miSetVariable_Click)),
-				NewMenuItem(ref this.aet, "Managed document", null),
-				NewMenuItem(ref this.f1ef6effc0d32448, "Text variable", null)});
-			foreach (MenuItem item in this.db505e92f5062ace.MenuItems)
+			this.miListDocumentType = NewMenuItem("Document &type", null);
+			this.miListDocumentType.MenuItems.AddRange(new MenuItem[] {
+				NewMenuItem(ref this.miListTypeHTML, "HTML", new EventHandler(this.cmdHTMLEdit_Click)),
+				NewMenuItem(ref this.miListTypeIWForm, "IntraWeb form", new EventHandler(this.menu5File_Click)),
+				NewMenuItem(ref this.miListTypeBinary, "Binary", new EventHandler(this.BtnText_Click)),
+				NewMenuItem(ref this.miListTypeOther, "Other", new EventHandler(this.cmdAddOther_Click)),
+				NewMenuItem(ref this.miListTypeTemplate, "Template", new EventHandler(this.miSetTemplate_Click)),
+				NewMenuItem(ref this.miListTypeVariable, "Variable", new EventHandler(this.miSetVariable_Click)),
+				NewMenuItem(ref this.miListTypeManaged, "Managed document", null),
+				NewMenuItem(ref this.miListTypeTextVariable, "Text variable", null)});
+			foreach (MenuItem item in this.miListDocumentType.MenuItems)
 				item.RadioCheck = true;
 			this.ctxListItem.MenuItems.AddRange(new MenuItem[] {
-				NewMenuItem(ref this.ach, "&Open", new EventHandler(this.miOpen_Click)),
-				NewMenuItem(ref this.b22d3fe6cf4d2f7f, "&View", new EventHandler(this.miShowDefaultItem_Click)),
-				NewMenuItem(ref this.e4c6b550577e96fa, "&Update content", new EventHandler(this.menuUpdateContent_Click)),
-				NewMenuItem(ref this.afp, "-", null),
-				NewMenuItem(ref this.ab38d684a95d2f4b, "View e&xternally", new EventHandler(this.menuPreview_Click)),
-				NewMenuItem(ref this.aek, "&Edit externally", new EventHandler(this.menuEditExternally2_Click)),
+				NewMenuItem(ref this.miListOpen, "&Open", new EventHandler(this.miOpen_Click)),
+				NewMenuItem(ref this.miListView, "&View", new EventHandler(this.miShowDefaultItem_Click)),
+				NewMenuItem(ref this.miListUpdateContent, "&Update content", new EventHandler(this.menuUpdateContent_Click)),
+				NewMenuItem(ref this.miListExternalSeparator, "-", null),
+				NewMenuItem(ref this.miListViewExternally, "View e&xternally", new EventHandler(this.menuPreview_Click)),
+				NewMenuItem(ref this.miListEditExternally, "&Edit externally", new EventHandler(this.menuEditExternally2_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.aes, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
-				NewMenuItem(ref this.abe, "New &folder...", new EventHandler(this.NewFolder_Click)),
-				this.dd32b198f36aca62,
-				NewMenuItem(ref this.f7e16b0a291071f0, "&Import files...", new EventHandler(this.miAdd_Click)),
-				NewMenuItem(ref this.abv, "&Refresh", new EventHandler(this.mitDel_Click)),
-				this.db505e92f5062ace,
-				NewMenuItem(ref this.adu, "Set &template...", new EventHandler(this.btnCheckTemplate_Click)),
-				NewMenuItem(ref this.e167453867487cbc, "&Mark for deployment", new EventHandler(this.menuMarkForDeployment_Click)),
-				NewMenuItem(ref this.afn, "&Lock", new EventHandler(this.btnLock_Click)),
-				NewMenuItem(ref this.aee, "U&nlock", new EventHandler(this.btnCancelUpdate_Click)),
-				NewMenuItem(ref this.aef, "&Force unlock", new EventHandler(this.menuReleaseLock_Click)),
-				NewMenuItem(ref this.fe949b1d5215e88e, "Lin&k file", new EventHandler(this.mnuLinkFile_Click)),
-				NewMenuItem(ref this.adl, "Rena&me", new EventHandler(this.miRename_Click)),
-				NewMenuItem(ref this.b909f15df18863a9, "&Delete", new EventHandler(this.menuFileDelete_Click)),
-				NewMenuItem(ref this.abc, "&Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
-				NewMenuItem(ref this.aav, "&Properties...", new EventHandler(this.menuFileProperties_Click))});
+				NewMenuItem(ref this.miListNewItem, "New &item...", new EventHandler(this.menuItemCreateNewFile_Click)),
+				NewMenuItem(ref this.miListNewFolder, "New &folder...", new EventHandler(this.NewFolder_Click)),
+				this.miListNew,
+				NewMenuItem(ref this.miListImportFiles, "&Import files...", new EventHandler(this.miAdd_Click)),
+				NewMenuItem(ref this.miListRefreshItems, "&Refresh", new EventHandler(this.mitDel_Click)),
+				this.miListDocumentType,
+				NewMenuItem(ref this.miListSetTemplate, "Set &template...", new EventHandler(this.btnCheckTemplate_Click)),
+				NewMenuItem(ref this.miListMarkForDeployment, "&Mark for deployment", new EventHandler(this.menuMarkForDeployment_Click)),
+				NewMenuItem(ref this.miListLock, "&Lock", new EventHandler(this.btnLock_Click)),
+				NewMenuItem(ref this.miListUnlock, "U&nlock", new EventHandler(this.btnCancelUpdate_Click)),
+				NewMenuItem(ref this.miListForceUnlock, "&Force unlock", new EventHandler(this.menuReleaseLock_Click)),
+				NewMenuItem(ref this.miListLinkFile, "Lin&k file", new EventHandler(this.mnuLinkFile_Click)),
+				NewMenuItem(ref this.miListRename, "Rena&me", new EventHandler(this.miRename_Click)),
+				NewMenuItem(ref this.miListDelete, "&Delete", new EventHandler(this.menuFileDelete_Click)),
+				NewMenuItem(ref this.miListCopyIWSIdentifier, "&Copy IWS identifier", new EventHandler(this.miCopyIWS_Click)),
+				NewMenuItem(ref this.miListProperties, "&Properties...", new EventHandler(this.menuFileProperties_Click))});
 			this.ctxListItem.Popup += new EventHandler(this.ctxListItem_Popup);
 			//
 			// ctxDocItems (language items)

@@ -306,7 +306,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		private void FormMain_Load(object sender, EventArgs e)
 		{
-			ade.Visible = false;
+			miListTypeIWForm.Visible = false;
 			TCMain.TabPages.Remove(tpFiles);
 			base.ReFillImageList(ref ilTree);
 			base.ReFillImageList(ref ilProperties);

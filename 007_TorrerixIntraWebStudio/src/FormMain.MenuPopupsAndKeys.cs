@@ -16,57 +16,57 @@ namespace Torrerix.IntraWeb.Studio
 			ServerDoc serverDoc = this.GetSelectedDoc();
 			if (serverDoc == null)
 			{
-				this.aes.Visible = !this.FLayout;
-				this.aav.Visible = false;
-				this.abc.Visible = false;
-				this.abe.Visible = !this.FLayout;
-				this.e167453867487cbc.Visible = false;
-				this.abv.Visible = true;
-				this.b22d3fe6cf4d2f7f.Visible = false;
-				this.ach.Visible = false;
-				this.db505e92f5062ace.Visible = false;
-				this.dd32b198f36aca62.Visible = !this.FLayout;
-				this.adl.Visible = false;
-				this.b909f15df18863a9.Visible = false;
-				this.f7e16b0a291071f0.Visible = true;
-				this.adu.Visible = false;
-				this.aee.Visible = false;
-				this.e4c6b550577e96fa.Visible = false;
-				this.ab38d684a95d2f4b.Visible = false;
-				this.aek.Visible = false;
-				this.afp.Visible = false;
-				this.afn.Visible = false;
-				this.fe949b1d5215e88e.Visible = false;
-				this.aef.Visible = false;
+				this.miListNewItem.Visible = !this.FLayout;
+				this.miListProperties.Visible = false;
+				this.miListCopyIWSIdentifier.Visible = false;
+				this.miListNewFolder.Visible = !this.FLayout;
+				this.miListMarkForDeployment.Visible = false;
+				this.miListRefreshItems.Visible = true;
+				this.miListView.Visible = false;
+				this.miListOpen.Visible = false;
+				this.miListDocumentType.Visible = false;
+				this.miListNew.Visible = !this.FLayout;
+				this.miListRename.Visible = false;
+				this.miListDelete.Visible = false;
+				this.miListImportFiles.Visible = true;
+				this.miListSetTemplate.Visible = false;
+				this.miListUnlock.Visible = false;
+				this.miListUpdateContent.Visible = false;
+				this.miListViewExternally.Visible = false;
+				this.miListEditExternally.Visible = false;
+				this.miListExternalSeparator.Visible = false;
+				this.miListLock.Visible = false;
+				this.miListLinkFile.Visible = false;
+				this.miListForceUnlock.Visible = false;
 				return;
 			}
-			this.aes.Visible = false;
-			this.aav.Visible = true;
-			this.abc.Visible = !this.IsMultiSelect();
-			this.abe.Visible = false;
-			this.abv.Visible = false;
-			this.e4c6b550577e96fa.Visible = this.FExternalEditors.IndexOf(this.GetSelectedDoc().GetDefaultDocItem()) != -1;
-			this.ach.Visible = !this.IsMultiSelect() && !this.e4c6b550577e96fa.Visible;
-			this.b22d3fe6cf4d2f7f.Visible = this.ach.Visible && this.GetSelectedDoc().GetDocumentType() != DocumentType.Other;
-			this.adl.Visible = !this.IsMultiSelect();
-			this.b909f15df18863a9.Visible = true;
-			this.f7e16b0a291071f0.Visible = false;
-			this.e167453867487cbc.Visible = true;
-			this.afn.Visible = !this.FLayout;
-			this.fe949b1d5215e88e.Visible = !this.FLayout;
+			this.miListNewItem.Visible = false;
+			this.miListProperties.Visible = true;
+			this.miListCopyIWSIdentifier.Visible = !this.IsMultiSelect();
+			this.miListNewFolder.Visible = false;
+			this.miListRefreshItems.Visible = false;
+			this.miListUpdateContent.Visible = this.FExternalEditors.IndexOf(this.GetSelectedDoc().GetDefaultDocItem()) != -1;
+			this.miListOpen.Visible = !this.IsMultiSelect() && !this.miListUpdateContent.Visible;
+			this.miListView.Visible = this.miListOpen.Visible && this.GetSelectedDoc().GetDocumentType() != DocumentType.Other;
+			this.miListRename.Visible = !this.IsMultiSelect();
+			this.miListDelete.Visible = true;
+			this.miListImportFiles.Visible = false;
+			this.miListMarkForDeployment.Visible = true;
+			this.miListLock.Visible = !this.FLayout;
+			this.miListLinkFile.Visible = !this.FLayout;
 			if (this.GetSelectedDoc().GetDefaultDocItem().LockedByName() != "")
 			{
-				this.aee.Visible = this.GetSelectedDoc().GetDefaultDocItem().LockedByName().ToLower() == ServerLogic.GetUserName().ToLower();
-				this.aef.Visible = ServerLogic.GetIsDBAdmin() == 1;
+				this.miListUnlock.Visible = this.GetSelectedDoc().GetDefaultDocItem().LockedByName().ToLower() == ServerLogic.GetUserName().ToLower();
+				this.miListForceUnlock.Visible = ServerLogic.GetIsDBAdmin() == 1;
 			}
 			else
 			{
-				this.aee.Visible = false;
-				this.aef.Visible = false;
+				this.miListUnlock.Visible = false;
+				this.miListForceUnlock.Visible = false;
 			}
-			this.db505e92f5062ace.Visible = true;
-			this.dd32b198f36aca62.Visible = false;
-			this.adu.Visible = this.IsMultiSelect()
+			this.miListDocumentType.Visible = true;
+			this.miListNew.Visible = false;
+			this.miListSetTemplate.Visible = this.IsMultiSelect()
 				|| this.GetSelectedDoc().GetDocumentType() == DocumentType.Folder
 				|| this.GetSelectedDoc().GetDocumentType() == DocumentType.Project
 				|| this.GetSelectedDoc().GetDocumentType() == DocumentType.Template;
@@ -82,40 +82,40 @@ namespace Torrerix.IntraWeb.Studio
 			case DocumentType.Variable:
 			case DocumentType.ManagedDoc:
 			case DocumentType.TextVariable:
-				this.adc.Checked = documentType == DocumentType.HTML;
-				this.ade.Checked = documentType == DocumentType.IWForm;
-				this.adf.Checked = documentType == DocumentType.Binary;
-				this.adg.Checked = documentType == DocumentType.Other;
-				this.e8498bde448e11e6.Checked = documentType == DocumentType.Template;
-				this.dc98a32acde923ee.Checked = documentType == DocumentType.Variable;
-				this.aet.Checked = documentType == DocumentType.ManagedDoc;
-				this.f1ef6effc0d32448.Checked = documentType == DocumentType.TextVariable;
+				this.miListTypeHTML.Checked = documentType == DocumentType.HTML;
+				this.miListTypeIWForm.Checked = documentType == DocumentType.IWForm;
+				this.miListTypeBinary.Checked = documentType == DocumentType.Binary;
+				this.miListTypeOther.Checked = documentType == DocumentType.Other;
+				this.miListTypeTemplate.Checked = documentType == DocumentType.Template;
+				this.miListTypeVariable.Checked = documentType == DocumentType.Variable;
+				this.miListTypeManaged.Checked = documentType == DocumentType.ManagedDoc;
+				this.miListTypeTextVariable.Checked = documentType == DocumentType.TextVariable;
 				break;
 			}
 
 			switch (this.GetSelectedDoc().GetDocumentType())
 			{
 			case DocumentType.IWForm:
-				this.ab38d684a95d2f4b.Visible = false;
-				this.aek.Visible = false;
-				this.afp.Visible = false;
+				this.miListViewExternally.Visible = false;
+				this.miListEditExternally.Visible = false;
+				this.miListExternalSeparator.Visible = false;
 				return;
 			case DocumentType.HTML:
 			case DocumentType.Template:
 			case DocumentType.Variable:
-				this.ab38d684a95d2f4b.Visible = Shell.CanOpen(c57a6315d050c928.dd0a22b50fc46e2f("", 532375456));
-				this.aek.Visible = Shell.CanEdit(c57a6315d050c928.dd0a22b50fc46e2f("", 491889252));
+				this.miListViewExternally.Visible = Shell.CanOpen(c57a6315d050c928.dd0a22b50fc46e2f("", 532375456));
+				this.miListEditExternally.Visible = Shell.CanEdit(c57a6315d050c928.dd0a22b50fc46e2f("", 491889252));
 				break;
 			case DocumentType.Binary:
 			case DocumentType.Other:
 			case DocumentType.ManagedDoc:
-				this.ab38d684a95d2f4b.Visible = Shell.CanOpen(this.GetSelectedDoc().GetName());
-				this.aek.Visible = Shell.CanEdit(this.GetSelectedDoc().GetName());
+				this.miListViewExternally.Visible = Shell.CanOpen(this.GetSelectedDoc().GetName());
+				this.miListEditExternally.Visible = Shell.CanEdit(this.GetSelectedDoc().GetName());
 				break;
 			default:
 				return;
 			}
-			this.afp.Visible = this.ab38d684a95d2f4b.Visible || this.aek.Visible;
+			this.miListExternalSeparator.Visible = this.miListViewExternally.Visible || this.miListEditExternally.Visible;
 		}
 		private void miNewFolder_Click(object sender, EventArgs e)
 		{

@@ -60,7 +60,7 @@ namespace Tests.Content
 			SelectDocs("NewDocument");
 
 			// Document type > HTML
-			App.Run(() => Get<MenuItem>(Main, "adc").PerformClick());
+			App.Run(() => Get<MenuItem>(Main, "miListTypeHTML").PerformClick());
 			Assert.Equal("1", Value("SELECT DOCUMENT_TYPE FROM DOC WHERE FOLDER = 9230 AND NAME = 'NewDocument'"));
 
 			// label edit of the list
