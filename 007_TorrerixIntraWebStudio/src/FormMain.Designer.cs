@@ -183,8 +183,8 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem(ref this.miList, "&List", new EventHandler(this.miList_Click)),
 				NewMenuItem(ref this.miDetails, "&Details", new EventHandler(this.miDetails_Click)),
 				NewMenuItem("-", null),
-				NewMenuItem(ref this.miFolderTree, "Folder &tree", new EventHandler(this.minuFolderSortBy_Popup)),
-				NewMenuItem(ref this.miFlatList, "&Flat list", new EventHandler(this.minuFolderSortBy_Popup)),
+				NewMenuItem(ref this.miFolderTree, "Folder &tree", new EventHandler(this.miFolderTreeOrFlatList_Click)),
+				NewMenuItem(ref this.miFlatList, "&Flat list", new EventHandler(this.miFolderTreeOrFlatList_Click)),
 				NewMenuItem("F&ilter...", new EventHandler(this.OnFilterMenuClick)),
 				NewMenuItem(ref this.miShowHiddenItems, "Show &hidden items", new EventHandler(this.menuItem6_Click)),
 				NewMenuItem("-", null),
@@ -211,7 +211,7 @@ namespace Torrerix.IntraWeb.Studio
 			this.miTools.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&Options...", new EventHandler(this.miOptions_Click)),
 				NewMenuItem("&Editors...", new EventHandler(this.miViewEditors_Click)),
-				NewMenuItem(ref this.miUserSettings, "&User settings...", new EventHandler(this.command2_Click)),
+				NewMenuItem(ref this.miUserSettings, "&User settings...", new EventHandler(this.miUserSettings_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("&New skin...", new EventHandler(this.menuSkinNew_Click)),
 				NewMenuItem("E&xport skin...", new EventHandler(this.menuItemExportSkin_Click)),
@@ -239,8 +239,8 @@ namespace Torrerix.IntraWeb.Studio
 			this.miHelp = NewMenuItem("&Help", null);
 			this.miHelp.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&Documentation", new EventHandler(this.menuItemHelpDocumentation_Click)),
-				NewMenuItem("&Tip of the day", new EventHandler(this.newsUpdatesToolStripMenuItem_Click)),
-				NewMenuItem("&Web site", new EventHandler(this.miHexIDEClick)),
+				NewMenuItem("&Tip of the day", new EventHandler(this.miTipOfTheDay_Click)),
+				NewMenuItem("&Web site", new EventHandler(this.miWebSite_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("&Register...", new EventHandler(this.miRegister_Click)),
 				this.EXmiHelpAbout = NewMenuItem("&About...", new EventHandler(this.miAbout_Click))});
@@ -259,8 +259,8 @@ namespace Torrerix.IntraWeb.Studio
 			this.miListDocumentType = NewMenuItem("Document &type", null);
 			this.miListDocumentType.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem(ref this.miListTypeHTML, "HTML", new EventHandler(this.cmdHTMLEdit_Click)),
-				NewMenuItem(ref this.miListTypeIWForm, "IntraWeb form", new EventHandler(this.menu5File_Click)),
-				NewMenuItem(ref this.miListTypeBinary, "Binary", new EventHandler(this.BtnText_Click)),
+				NewMenuItem(ref this.miListTypeIWForm, "IntraWeb form", new EventHandler(this.miListTypeIWForm_Click)),
+				NewMenuItem(ref this.miListTypeBinary, "Binary", new EventHandler(this.miListTypeBinary_Click)),
 				NewMenuItem(ref this.miListTypeOther, "Other", new EventHandler(this.cmdAddOther_Click)),
 				NewMenuItem(ref this.miListTypeTemplate, "Template", new EventHandler(this.miSetTemplate_Click)),
 				NewMenuItem(ref this.miListTypeVariable, "Variable", new EventHandler(this.miSetVariable_Click)),
@@ -280,7 +280,7 @@ namespace Torrerix.IntraWeb.Studio
 				NewMenuItem(ref this.miListNewFolder, "New &folder...", new EventHandler(this.NewFolder_Click)),
 				this.miListNew,
 				NewMenuItem(ref this.miListImportFiles, "&Import files...", new EventHandler(this.miAdd_Click)),
-				NewMenuItem(ref this.miListRefreshItems, "&Refresh", new EventHandler(this.mitDel_Click)),
+				NewMenuItem(ref this.miListRefreshItems, "&Refresh", new EventHandler(this.miListRefreshItems_Click)),
 				this.miListDocumentType,
 				NewMenuItem(ref this.miListSetTemplate, "Set &template...", new EventHandler(this.btnCheckTemplate_Click)),
 				NewMenuItem(ref this.miListMarkForDeployment, "&Mark for deployment", new EventHandler(this.menuMarkForDeployment_Click)),
@@ -319,8 +319,8 @@ namespace Torrerix.IntraWeb.Studio
 			//
 			this.ctxFolderTree.MenuItems.AddRange(new MenuItem[] {
 				NewMenuItem("&New folder...", new EventHandler(this.NewFolder_Click)),
-				NewMenuItem("&Rename", new EventHandler(this.OnMenuItem41Click)),
-				NewMenuItem(ref this.miFolderDelete, "&Delete", new EventHandler(this.FolderAction_Click)),
+				NewMenuItem("&Rename", new EventHandler(this.miFolderRename_Click)),
+				NewMenuItem(ref this.miFolderDelete, "&Delete", new EventHandler(this.miFolderDelete_Click)),
 				NewMenuItem("-", null),
 				NewMenuItem("Re&order...", new EventHandler(this.btnFolderReorder_Click)),
 				NewMenuItem("&Import folder...", new EventHandler(this.btnFolderImport_Click)),

@@ -456,7 +456,7 @@ namespace Torrerix.IntraWeb.Studio
 			SelectPath(folderName);
 		}
 
-		private void FolderAction_Click(object sender, EventArgs e)
+		private void miFolderDelete_Click(object sender, EventArgs e)
 		{
 			DeleteFolder();
 		}

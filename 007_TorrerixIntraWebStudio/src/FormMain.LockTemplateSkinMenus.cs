@@ -444,7 +444,7 @@ namespace Torrerix.IntraWeb.Studio
 		    btnOpenDocumentAsType(DocumentType.ManagedDoc);
 		}
 
-		private void minuFolderSortBy_Popup(object sender, System.EventArgs e)
+		private void miFolderTreeOrFlatList_Click(object sender, System.EventArgs e)
 		{
 			if (sender == miFlatList)
 			{
@@ -539,7 +539,7 @@ namespace Torrerix.IntraWeb.Studio
             }
         }
 
-        private void newsUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        private void miTipOfTheDay_Click(object sender, EventArgs e)
         {
             new formTipDay().ShowDialog(this);
         }

@@ -279,7 +279,7 @@ namespace Torrerix.IntraWeb.Studio
 			}
 		}
 
-		private void miHexIDEClick(object sender, System.EventArgs e)
+		private void miWebSite_Click(object sender, System.EventArgs e)
 		{
 			Shell.Execute("http://www.hex-ide.com");
 		}

@@ -215,7 +215,7 @@ namespace Torrerix.IntraWeb.Studio
 					miRelink_Click(sender, e);
 					break;
 				case 2:
-					command2_Click(sender, e);
+					miUserSettings_Click(sender, e);
 					break;
 				case 3:
 					miOptions_Click(sender, e);
@@ -254,7 +254,7 @@ namespace Torrerix.IntraWeb.Studio
 					menuFileDelete_Click(sender, e);
 					break;
 				case 20:
-					mitDel_Click(sender, e);
+					miListRefreshItems_Click(sender, e);
 					break;
 				case 22:
 					miDeployFast_Click(sender, e);
@@ -343,7 +343,7 @@ namespace Torrerix.IntraWeb.Studio
 			DoAsyncAction(0, "Relinking");
 		}
 
-		private void command2_Click(object sender, EventArgs e)
+		private void miUserSettings_Click(object sender, EventArgs e)
 		{
 			UserSettingsForm.EditSelf();
 		}
@@ -382,12 +382,12 @@ namespace Torrerix.IntraWeb.Studio
 			createNewFile(DocumentType.HTML);
 		}
 
-		private void menu5File_Click(object sender, EventArgs e)
+		private void miListTypeIWForm_Click(object sender, EventArgs e)
 		{
 			createNewFile(DocumentType.IWForm);
 		}
 
-		private void BtnText_Click(object sender, EventArgs e)
+		private void miListTypeBinary_Click(object sender, EventArgs e)
 		{
 			createNewFile(DocumentType.Binary);
 		}
@@ -419,7 +419,7 @@ namespace Torrerix.IntraWeb.Studio
 			}
 		}
 
-		private void OnMenuItem41Click(object sender, EventArgs e)
+		private void miFolderRename_Click(object sender, EventArgs e)
 		{
 			this.EXTVList.SelectedNode.BeginEdit();
 		}
@@ -559,7 +559,7 @@ namespace Torrerix.IntraWeb.Studio
 			}
 		}
 
-		private void mitDel_Click(object sender, EventArgs e)
+		private void miListRefreshItems_Click(object sender, EventArgs e)
 		{
 			if (GetSelectedFolder() != null)
 			{

@@ -186,7 +186,7 @@ namespace Tests.Deploy
 				StudioHost.Field<Button>(f, "btnOK").PerformClick();
 				return true;
 			});
-			Studio.Click("command2_Click");
+			Studio.Click("miUserSettings_Click");
 
 			Assert.Equal(new[] { "The password must have at least 8 characters." }, messages);
 			DeveloperInfo self = S.GetDeveloper(-1);
@@ -237,7 +237,7 @@ namespace Tests.Deploy
 				f.Close();
 				return true;
 			});
-			Studio.Click("newsUpdatesToolStripMenuItem_Click");
+			Studio.Click("miTipOfTheDay_Click");
 			Dialogs.Answer<AboutForm>(f =>
 			{
 				about = StudioHost.Field<Label>(f, "lblVersion").Text;
