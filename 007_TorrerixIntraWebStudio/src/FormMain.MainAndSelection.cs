@@ -75,8 +75,8 @@ namespace Torrerix.IntraWeb.Studio
 
 			try
 			{
-                         mgr.MyEvent += new MyEventHandler(MultThreadStart);
-                         mgr.Run(args);
+                         singleInstance.MyEvent += new MyEventHandler(MultThreadStart);
+                         singleInstance.Run(args);
 			}
 			catch( Exception ex )
 			{

@@ -18,7 +18,7 @@ namespace Torrerix.IntraWeb.Studio
         private static string strProjectFileName = null;
         public static string TempDir = "";
 
-        private static SingleInstanceHandler mgr = new SingleInstanceHandler();
+        private static SingleInstanceHandler singleInstance = new SingleInstanceHandler();
 
         private struct LVCOLUMN
         {

@@ -66,7 +66,7 @@ namespace Tests.Studio
 		/// <summary>A later start: the runner Main handed the window to (Main itself would hook its handler twice).</summary>
 		public void Restart()
 		{
-			object runner = typeof(FormMain).GetField("mgr", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			object runner = typeof(FormMain).GetField("singleInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			Start(delegate { ((SingleInstanceHandler)runner).Run(new string[0]); });
 		}
 
