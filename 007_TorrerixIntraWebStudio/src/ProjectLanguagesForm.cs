@@ -14,7 +14,7 @@ namespace Torrerix.IntraWeb.Studio
 		
 		private System.Windows.Forms.Button ProjBtn2;
 		
-		private System.Windows.Forms.CheckedListBox ch;
+		private System.Windows.Forms.CheckedListBox clbLanguages;
 
 		private System.Windows.Forms.Label DefaultLbl;
 		
@@ -48,7 +48,7 @@ namespace Torrerix.IntraWeb.Studio
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ProjectLanguagesForm));
 			this.ProjBtn1 = new System.Windows.Forms.Button();
 			this.ProjBtn2 = new System.Windows.Forms.Button();
-			this.ch = new System.Windows.Forms.CheckedListBox();
+			this.clbLanguages = new System.Windows.Forms.CheckedListBox();
 			this.Label9 = new System.Windows.Forms.Label();
 			this.Label8 = new System.Windows.Forms.Label();
 			this.DefLanLbl = new System.Windows.Forms.Label();
@@ -77,14 +77,14 @@ namespace Torrerix.IntraWeb.Studio
 			this.ProjBtn2.Location = new System.Drawing.Point(150, 294);
 			this.ProjBtn2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			// 
-			// ch
+			// clbLanguages
 			// 
-			this.ch.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.ch.CheckOnClick = true;
-			this.ch.Name = "ch";
-			this.ch.Size = new System.Drawing.Size(216, 212);
-			this.ch.TabIndex = 2;
-			this.ch.Location = new System.Drawing.Point(8, 48);
+			this.clbLanguages.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.clbLanguages.CheckOnClick = true;
+			this.clbLanguages.Name = "ch";
+			this.clbLanguages.Size = new System.Drawing.Size(216, 212);
+			this.clbLanguages.TabIndex = 2;
+			this.clbLanguages.Location = new System.Drawing.Point(8, 48);
 			// 
 			// Label9
 			// 
@@ -128,7 +128,7 @@ namespace Torrerix.IntraWeb.Studio
 			this.Controls.Add(this.DefaultLbl);
 			this.Controls.Add(this.Label8);
 			this.Controls.Add(this.DefLanLbl);
-			this.Controls.Add(this.ch);
+			this.Controls.Add(this.clbLanguages);
 			this.Controls.Add(this.ProjBtn1);
 			this.Controls.Add(this.ProjBtn2);
 			this.Controls.Add(this.Label9);
@@ -179,12 +179,12 @@ namespace Torrerix.IntraWeb.Studio
 					
 					if (RemLanguages.ContainsKey(DictionaryEntry.Key.ToString()))
 					{
-						Item = Form.ch.Items;
+						Item = Form.clbLanguages.Items;
 						Item.Add(DictionaryEntry.Value.ToString(), System.Windows.Forms.CheckState.Checked);
 					}
 					else
 					{
-						Form.ch.Items.Add(DictionaryEntry.Value.ToString(), System.Windows.Forms.CheckState.Unchecked);
+						Form.clbLanguages.Items.Add(DictionaryEntry.Value.ToString(), System.Windows.Forms.CheckState.Unchecked);
 					}
 				}
 			}
@@ -210,14 +210,14 @@ namespace Torrerix.IntraWeb.Studio
 						DictionaryEntryX = Enumerator.Entry;
 			
 			
-						if (Form.ch.GetItemCheckState(I) == CheckState.Unchecked) 
+						if (Form.clbLanguages.GetItemCheckState(I) == CheckState.Unchecked) 
 						{
 							if (RemLanguages.ContainsKey(DictionaryEntryX.Key.ToString())) 
 							{
 								AProject.RemoveLanguage(int.Parse(DictionaryEntryX.Key.ToString()));
 							}
 						} 
-						else if (Form.ch.GetItemCheckState(I) == CheckState.Checked) 
+						else if (Form.clbLanguages.GetItemCheckState(I) == CheckState.Checked) 
 						{
 							if ((RemLanguages.ContainsKey(DictionaryEntryX.Key.ToString())) == false) 
 							{

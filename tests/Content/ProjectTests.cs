@@ -46,7 +46,7 @@ namespace Tests.Content
 		{
 			OnDialog<ProjectLanguagesForm>(dialog =>
 			{
-				CheckedListBox languages = Get<CheckedListBox>(dialog, "ch");
+				CheckedListBox languages = Get<CheckedListBox>(dialog, "clbLanguages");
 				languages.SetItemChecked(languages.Items.IndexOf(AName), AChecked);
 				Get<Button>(dialog, "ProjBtn1").PerformClick();
 			});
