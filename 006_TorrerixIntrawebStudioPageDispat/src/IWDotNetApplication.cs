@@ -89,7 +89,7 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 						HeaderLang = context.Request.Cookies["StudioTestRun"].Value;
 					}
 
-					if (!pathTranslated.ToLower().StartsWith(appRoot.ToLower()))
+					if (!pathTranslated.Replace("\\","/").ToLower().StartsWith(appRoot.ToLower()))
 					{
 						r = new ErrorHttpHandler(403, "Forbidden", url);
 						return r;
@@ -196,6 +196,13 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 								HeaderLang = headerUrl;
 							}
 						}
+
+						// a language is a file name part: one with a path separator names no page here
+						char[] separators = new char[2]{'/','\\'};
+						if (HeaderLang.IndexOfAny(separators) > -1)
+							HeaderLang = ADefaultLang;
+						if (headerUrl.IndexOfAny(separators) > -1)
+							headerUrl = ADefaultLang;
 
 						if (System.IO.File.Exists(dir + @"\" + AFileName.Replace(".aspx", "_" + HeaderLang + ".aspx")))
 						{

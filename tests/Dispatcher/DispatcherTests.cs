@@ -70,6 +70,17 @@ namespace Tests.Dispatcher
             Assert.Equal("DE text", r.Text);
         }
 
+        [Fact]
+        public void LanguageWithPathSegmentsServesNoFileOutsideThePageFolder()
+        {
+            Directory.CreateDirectory(Path.Combine(site.Site, "pages"));
+            site.Write("pages/page.aspx", "<page fileName=\"content.aspx\" isMultiLang=\"true\" defaultLang=\"en\"/>");
+            site.Write("pages/content_en.aspx", "EN text");
+            site.Write("secret.aspx", "secret");
+            Assert.Equal("EN text", site.Get("/pages/page.aspx?STR=/../../secret").Text);
+            Assert.Equal("EN text", site.Get("/pages/page.aspx", "Accept-Language: /../../secret").Text);
+        }
+
         [Theory]
         [InlineData("StudioTestRun=de", "en", "DE text")]
         [InlineData(null, "de-DE,de;q=0.9", "DE text")]
