@@ -38,6 +38,7 @@ namespace IntraWebStudio
         {
             // Take a stream and reconstruct our persisted object...
             Stream stream = (Stream)serializationData;
+            stream.Position = 0;
             BinaryFormatter f = new BinaryFormatter();
             BinarySerializedObject objs = (BinarySerializedObject)f.Deserialize(stream);
             // Now reconstruct the graph based on the designer host...

@@ -297,6 +297,10 @@ namespace IntraWebStudio
 		/// <summary>Called by a ToolBarButton if this service needs to respond to its Click event (For ODF Editing)</summary>
 		private void OnToolClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
+			if (this.disableDesignerCommands)
+			{
+				return;
+			}
 			// Get the CommandID for this item
 			// by looking at the ODF menu commmands first
 			// if its not here, look for the standard menus
