@@ -155,38 +155,52 @@ public partial class HTMLEditorForm : FormTemplateMain {
         caption.Content = "[Add Caption]";
     }
     private void miMergeCellUp_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.MergeUp();
     }
     private void miMergeCellDown_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.MergeDown();
     }
     private void miDeleteCell_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.DeleteCell();
     }
     private void miInsertCell_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.InsertCell();
     }
     private void miSplitCellsVertically_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.SplitVertical();
     }
     private void miMergeCellRight_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.MergeRight();
     }
     private void miSplitCellsHorizontally_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.SplitHorizontal();
     }
     private void miDeleteRow_Click(object sender, EventArgs e) {
@@ -226,8 +240,10 @@ public partial class HTMLEditorForm : FormTemplateMain {
         htmlEditor.TableFormatter.MergeCells();
     }
     private void miMergeCellLeft_Click(object sender, EventArgs e) {
-        if (currentTable == null)
+        if (currentTable == null) {
             MessageBox.Show("You must click a table cell to access this functionality");
+            return;
+        }
         htmlEditor.TableFormatter.MergeLeft();
     }
 
