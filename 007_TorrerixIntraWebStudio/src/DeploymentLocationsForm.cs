@@ -310,6 +310,10 @@ namespace Torrerix.IntraWeb.Studio
 				}
 			}
 
+			// the list is being refilled: no location is selected
+			if (defLoc == null)
+				return;
+
 			// search and change previous default to false
 			foreach (System.Collections.DictionaryEntry item in this.FDeployList) 
 			{

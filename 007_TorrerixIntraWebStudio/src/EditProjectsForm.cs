@@ -78,7 +78,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			ServerProject prj = ServerLogic.CreateProject( dialog.ProjectName, dialog.ProjectShortName, dialog.ProjectLanguage );
 			if ( prj != null )
-				lbProjects.Items.Add( prj.GetName() );
+				ReloadProjectList();
 		}
 		//---------------------------------------------------------------------------
 		private void btnProperties_Click(object sender, System.EventArgs e)

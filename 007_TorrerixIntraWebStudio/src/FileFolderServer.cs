@@ -57,7 +57,7 @@ namespace Torrerix.IntraWeb.Studio
 			}
 
 			// turn into a relative path
-			return "./" + GetHTTPRef((FileFolderServer) ARelativeTo.FParent);
+			return "../" + GetHTTPRef((FileFolderServer) ARelativeTo.FParent);
 		}
 
 		public abstract string GetName();

@@ -52,7 +52,7 @@ namespace Torrerix.IntraWeb.Studio
 			AMessage = AMessage.Substring(className.Length+5);
 			string result = AMessage.Substring(AMessage.IndexOf("IWSException")+5);
 			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSException"));
-			return result;
+			return AMessage;
 		}
 
 	}

@@ -213,6 +213,10 @@ namespace Torrerix.IntraWeb.Studio
         f.chkLimitRssDocs.Checked = true;
       }
 
+      // the boxes set above change no order: only the order tabs do
+      f.docOrderChanged = false;
+      f.folderOrderChanged = false;
+
       if (f.ShowDialog(AParent) == DialogResult.OK)
       {
         if (f.txtProjectName.Text != AProject.GetName())
@@ -339,6 +343,10 @@ namespace Torrerix.IntraWeb.Studio
       }
       
 
+
+      // the boxes set above change no order: only the order tabs do
+      f.docOrderChanged = false;
+      f.folderOrderChanged = false;
 
       if (f.ShowDialog(AParent) == DialogResult.OK)
       {

@@ -391,7 +391,7 @@ namespace Torrerix.IntraWeb.Studio
 		
 		public bool GetIsHidden()
 		{
-			return GetDocInfo().IsHidden;
+			return ServerLogic.Service.GetDocumentInfo(FPK).IsHidden;
 		}
 		
 		public void SetIsHidden(bool AHidden)

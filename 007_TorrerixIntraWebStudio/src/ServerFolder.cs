@@ -617,7 +617,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public bool GetIsHidden()
 		{
-			return GetFolderRow().IsHidden;
+			return ServerLogic.Service.GetFolderInfo(FPK).IsHidden;
 		}
 
 		public void SetIsHidden(bool AHidden)

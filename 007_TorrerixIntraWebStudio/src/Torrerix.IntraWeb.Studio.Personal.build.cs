@@ -253,7 +253,7 @@ namespace Torrerix.IntraWeb.Studio
 
         public static bool IsValidName(System.String AName, bool ASpacesAllowed)
         {
-            if((AName.IndexOfAny(@"<>*?\x22/\\\\:|".ToCharArray()))!=(-1))
+            if((AName.IndexOfAny("<>*?\x22/\\:|".ToCharArray()))!=(-1))
                 return false;
             {
                 for(int LInd = 0; LInd < AName.Length; LInd ++)

@@ -420,7 +420,7 @@ namespace Torrerix.IntraWeb.Studio
             // 
             // _btnUserProjectAdd
             // 
-            this._btnUserProjectAdd.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this._btnUserProjectAdd.DialogResult = System.Windows.Forms.DialogResult.None;
             this._btnUserProjectAdd.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this._btnUserProjectAdd.Location = new System.Drawing.Point(232, 56);
             this._btnUserProjectAdd.Name = "_btnUserProjectAdd";

@@ -15,6 +15,11 @@ namespace Torrerix.IntraWeb.Studio
 		{
 			string regPath =  string.Intern(c57a6315d050c928.dd0a22b50fc46e2f("1148036463", 0));
 			RegistryKey Key= Registry.LocalMachine.OpenSubKey( c57a6315d050c928.dd0a22b50fc46e2f("1580032260", 0) + regPath + c57a6315d050c928.dd0a22b50fc46e2f("1160837971", 0));
+			if (Key == null)
+			{
+				Shell.Execute(AURL);
+				return;
+			}
 			string command = (string)Key.GetValue("");
 
 			int lastQuote = command.LastIndexOf('"') ;

@@ -56,6 +56,9 @@ namespace Tests.Content
 			});
 
 			Menu("btnFolderReorder_Click");
+			// OK on the folder's properties, its order tab left closed, keeps that order
+			OnDialog<PropertiesForm>(dialog => Get<Button>(dialog, "button1").PerformClick());
+			Record.Exception(() => Menu("menuFolderProperties_Click"));
 
 			Assert.True(Convert.ToInt32(Value("SELECT INDEXVALUE FROM DOC WHERE FOLDER = 9320 AND NAME = 'NewDocument (1)'"))
 				< Convert.ToInt32(Value("SELECT INDEXVALUE FROM DOC WHERE FOLDER = 9320 AND NAME = 'NewDocument'")));

@@ -20,8 +20,8 @@ namespace Tests.Content
 		{
 			OnDialog<PropertiesForm>(dialog =>
 			{
-				Get<TextBox>(dialog, "txtProjectName").Text = "Web site";
-				Get<TextBox>(dialog, "txtShortName").Text = "website";
+				Get<TextBox>(dialog, "txtProjectName").Text = "Next site 2";
+				Get<TextBox>(dialog, "txtShortName").Text = "nextsite2";
 				Get<TextBox>(dialog, "txtProjectDescription").Text = "The company's site";
 				Get<TextBox>(dialog, "txtFolderTitle").Text = "Home";
 				Get<Button>(dialog, "button1").PerformClick();
@@ -31,8 +31,8 @@ namespace Tests.Content
 				// Project/Properties...
 				Menu("miProjectProperties_Click");
 
-				Assert.Equal("Web site", Value("SELECT NAME FROM PROJECT WHERE PROJECT_ID = 9001"));
-				Assert.Equal("website", Value("SELECT SHORTNAME FROM PROJECT WHERE PROJECT_ID = 9001"));
+				Assert.Equal("Next site 2", Value("SELECT NAME FROM PROJECT WHERE PROJECT_ID = 9001"));
+				Assert.Equal("nextsite2", Value("SELECT SHORTNAME FROM PROJECT WHERE PROJECT_ID = 9001"));
 				Assert.Equal("The company's site", Value("SELECT DESCRIPTION FROM PROJECT WHERE PROJECT_ID = 9001"));
 				Assert.Equal("Home", Value("SELECT TITLE FROM FOLDER WHERE FOLDER_ID = 9001"));
 			}

@@ -175,6 +175,17 @@ namespace Tests.Deploy
 			{
 				StudioHost.Field<TextBox>(f, "tbName").Text = "Ann Admin";
 				StudioHost.Field<TextBox>(f, "tbEmail").Text = "ann@example.org";
+				// the add-project button opens the project list and leaves this dialog open
+				StudioHost.Field<Button>(f, "_btnUserProjectAdd").PerformClick();
+				return true;
+			});
+			Dialogs.Answer<ProjectListForm>(f =>
+			{
+				f.DialogResult = DialogResult.Cancel;
+				return true;
+			});
+			Dialogs.Answer<UserSettingsForm>(f =>
+			{
 				StudioHost.Field<TextBox>(f, "tbPassword").Text = StudioHost.Field<TextBox>(f, "tbPasswordConfirm").Text = "short";
 				StudioHost.Field<Button>(f, "btnOK").PerformClick();
 				return true;
@@ -281,6 +292,8 @@ namespace Tests.Deploy
 			R.Sql("INSERT INTO FOLDER (FOLDER_ID, PARENTFOLDER, NAME, TITLE, ORDERSUBFOLDERSBYNAME, ORDERFILESBYNAME, INDEXVALUE, PROJECT, DEFAULTLANGUAGE) VALUES (9011, 9010, 'blue', 'blue', 'F', 'F', 1, 9001, 1)");
 			DocInfo main = S.CreateNewDoc(9011, 9001, "Main", DocumentType.Template);
 			S.SetContent(main.DefaultDocItemID, Encoding.UTF8.GetBytes("<html><body>{%CONTENT%}</body></html>"), OutputType.Raw);
+			R.Sql("INSERT INTO FOLDER (FOLDER_ID, PARENTFOLDER, NAME, TITLE, ORDERSUBFOLDERSBYNAME, ORDERFILESBYNAME, INDEXVALUE, PROJECT, DEFAULTLANGUAGE) VALUES (9012, 9011, 'pages', 'pages', 'F', 'F', 1, 9001, 1)");
+			S.SetDocTemplateID(S.CreateNewDoc(9012, 9001, "Page", DocumentType.HTML).ID, main.ID);
 			Studio.Reload();
 			Studio.SelectFolder(9011);
 
@@ -320,7 +333,12 @@ namespace Tests.Deploy
 			Dialogs.AnswerFileDialog(zip);
 			Studio.Click("menuItemExportSkin_Click");
 			using (ICSharpCode.SharpZipLib.Zip.ZipFile file = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
-				Assert.Equal(new[] { "files.xml", "Main", "Skin.xml" }, file.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(e => e.Name).OrderBy(n => n));
+			{
+				Assert.Equal(new[] { "files.xml", "Main", "pages/Page", "Skin.xml" }, file.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(e => e.Name).OrderBy(n => n));
+				// a template in the folder above is named relative to the page's folder
+				using (StreamReader files = new StreamReader(file.GetInputStream(file.GetEntry("files.xml"))))
+					Assert.Contains(">../Main<", files.ReadToEnd());
+			}
 
 			// Import finds the skin's name (skin.xml) and asks before it writes into the folder of that name.
 			// It falls short: DSFiles' column names are hidden (DSFiles.Designer.cs:272-276), so the files

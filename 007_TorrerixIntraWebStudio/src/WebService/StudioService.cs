@@ -354,7 +354,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				DocInfo doc = GetDocument(folder.ID, indexName, false);
 				if (doc != null) 
 				{
-					return GetDocItemBody(GetDocItemByLanguage(doc.ID, GetProjectInfo(doc.ProjectID).DefaultLanguage).ID, "");
+					return GetDocItemBody(GetDocItemByLanguage(doc.ID, GetProjectInfo(GetDocProjectID(doc.ID)).DefaultLanguage).ID, "");
 				}
 
 				ProjectInfo project;

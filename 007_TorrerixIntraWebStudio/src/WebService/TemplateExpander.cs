@@ -15,7 +15,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
     internal string ExpandPlaceholders(DocInfo doc, string text, bool flag)
     {
       int i = text.IndexOf("{%DOC.");
-      while (i > 0)
+      while (i > -1)
       {
         int j = text.IndexOf("%}", i);
         string path = text.Substring(i + 2, j - i - 2);
@@ -25,7 +25,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
       }
 
       i = text.IndexOf("{%FOLDER.");
-      while (i > 0)
+      while (i > -1)
       {
         int j = text.IndexOf("%}", i);
         string f = text.Substring(i + 2, j - i - 2);
