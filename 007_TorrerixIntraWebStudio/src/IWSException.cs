@@ -50,7 +50,6 @@ namespace Torrerix.IntraWeb.Studio
 			AMessage = AMessage.Substring(AMessage.IndexOf("IWSStack")+5);
 			string className = AMessage.Substring(0, AMessage.IndexOf("IWSStack"));
 			AMessage = AMessage.Substring(className.Length+5);
-			string result = AMessage.Substring(AMessage.IndexOf("IWSException")+5);
 			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSException"));
 			return AMessage;
 		}
