@@ -36,7 +36,10 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 
         Found += 2;
 
-        int Fin = Result.IndexOf("}", Found);
+        int Fin = Found > Result.Length ? -1 : Result.IndexOf("}", Found);
+
+        if (Fin == -1)
+          break;
 
         string Flag = Result.Substring(Found, Fin - Found);
 

@@ -32,6 +32,9 @@ namespace Tests.Dispatcher
         {
             site.Write("flags.html", "Hi {{%GET.q}} {{%COOK.StudioTestRun}}\n");
             Assert.Equal("Hi x de\n", site.Get("/flags.html?q=x", "Cookie: StudioTestRun=de").Text);
+            // a brace that no flag closes is served as it stands
+            site.Write("brace.html", "<p>{ open</p>");
+            Assert.Equal("<p>{ open</p>", site.Get("/brace.html").Text);
         }
 
         [Fact]
