@@ -377,6 +377,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       s = Replace(s, "src=\"" + It_begin + "\"", "");
       s = Replace(s, "src=\"" + It_End + "\"", "");
       s = Replace(s, "src=\"" + It + "\"", "");
+      s = Replace(s, "style=\"FILTER:progid:DXImageTransform.Microsoft.Alpha(opacity=70, style=3, finishx=100, finishy=0, startX=100, startY=0)\"", "");
 
       return s;
     }

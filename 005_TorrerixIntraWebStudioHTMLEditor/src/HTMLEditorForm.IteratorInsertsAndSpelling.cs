@@ -159,6 +159,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		public void StartBackgoundSpellingCheck( bool AEnable ) {
 			try {
 				if (AEnable) {
+					htmlEditor.SpellChecker.WordChecker -= new WordCheckerHandler( theHtmlEditor_WordChecker );
+					htmlEditor.SpellChecker.WordCheckerStop -= new WordCheckerStopHandler( theHtmlEditor_WordCheckerStop );
 					htmlEditor.SpellChecker.WordChecker += new WordCheckerHandler( theHtmlEditor_WordChecker );
 					htmlEditor.SpellChecker.WordCheckerStop += new WordCheckerStopHandler( theHtmlEditor_WordCheckerStop );
 					//Start it

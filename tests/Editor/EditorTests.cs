@@ -211,6 +211,12 @@ namespace Tests.Editor
                 Assert.False(host.Provider.SavedUnlock);
                 Assert.False(host.Field<bool>("documentChanged"));
             }
+            // an iterator that shows a list keeps none of its look in the editor
+            using (EditorHost host = new EditorHost("<html><body>{%ITERATOR TYPE=\"TOC\" DISPLAY=\"BULLETS\"%}{%/ITERATOR%}</body></html>"))
+            {
+                host.Click("MenuItem2_Click");
+                Assert.DoesNotContain("FILTER", host.Provider.SavedContent);
+            }
         }
 
         [Fact]
