@@ -15,10 +15,10 @@ namespace Torrerix.IntraWeb.Studio
 			{
 				return "";
 			}
-			AMessage = AMessage.Substring(AMessage.IndexOf("IWSClass")+5);
+			AMessage = AMessage.Substring(AMessage.IndexOf("IWSClass")+8);
 			string result = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
 
-			AMessage = AMessage.Substring(result.Length+5);
+			AMessage = AMessage.Substring(result.Length+10);
 
 			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSClass"));
 
@@ -33,9 +33,9 @@ namespace Torrerix.IntraWeb.Studio
 			}
 
 			int index = AMessage.IndexOf("IWSClass");
-			AMessage = AMessage.Substring(index+5);
+			AMessage = AMessage.Substring(index+8);
 			string className = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
-			AMessage = AMessage.Substring(className.Length+5);
+			AMessage = AMessage.Substring(className.Length+10);
 			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
 			return AMessage;
 		}
@@ -47,9 +47,9 @@ namespace Torrerix.IntraWeb.Studio
 				return "";
 			}
 	
-			AMessage = AMessage.Substring(AMessage.IndexOf("IWSStack")+5);
+			AMessage = AMessage.Substring(AMessage.IndexOf("IWSStack")+8);
 			string className = AMessage.Substring(0, AMessage.IndexOf("IWSStack"));
-			AMessage = AMessage.Substring(className.Length+5);
+			AMessage = AMessage.Substring(className.Length+8);
 			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSException"));
 			return AMessage;
 		}

@@ -86,7 +86,7 @@ namespace Torrerix.IntraWeb.Studio
 				{
 					ATreeNode.LastNode.EnsureVisible();
 					ATreeNode.TreeView.SelectedNode = ATreeNode.LastNode;
-					FillTree(ATreeNode.LastNode, folder, ASelected.Substring(folderName.Length + 1));
+					FillTree(ATreeNode.LastNode, folder, (ASelected + "/").Substring(folderName.Length + 1));
 					ATreeNode.LastNode.Expand();
 				}
 				else

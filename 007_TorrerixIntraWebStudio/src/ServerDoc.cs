@@ -247,7 +247,7 @@ namespace Torrerix.IntraWeb.Studio
 
 		public string GetShortDescription()
 		{
-			return GetDocInfo().ShortDescription;
+			return ServerLogic.Service.GetDocumentInfo(FPK).ShortDescription;
 		}
 
 		public void SetDescription(string AValue)

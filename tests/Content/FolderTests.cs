@@ -63,5 +63,30 @@ namespace Tests.Content
 			Assert.True(Convert.ToInt32(Value("SELECT INDEXVALUE FROM DOC WHERE FOLDER = 9320 AND NAME = 'NewDocument (1)'"))
 				< Convert.ToInt32(Value("SELECT INDEXVALUE FROM DOC WHERE FOLDER = 9320 AND NAME = 'NewDocument'")));
 		}
+
+		[Fact]
+		public void New_RefusesTheNameOfAFolderBesideIt()
+		{
+			Folder(9330, "agenda");
+			Folder(9331, "events");
+			SelectFolder("agenda");
+			OnDialog<Torrerix.IntraWeb.Studio.Wizards.NewFolder>(dialog =>
+			{
+				Torrerix.Base.Wizard.Wizard wizard = Get<Torrerix.Base.Wizard.Wizard>(dialog, "wizard1");
+				wizard.Next();
+				Get<TextBox>(dialog, "tbName").Text = "events";
+				wizard.Next();
+				Get<RadioButton>(dialog, "rbLast").Checked = true;
+				wizard.Next();
+				wizard.Next();
+				wizard.FinishButton.PerformClick();
+			});
+			Answer(DialogResult.OK);
+			Menu("NewFolder_Click");
+
+			// the wizard's own message, before the back end's refusal
+			Assert.DoesNotContain(typeof(MessageBox).GetNestedType("MessageBoxForm", System.Reflection.BindingFlags.NonPublic), App.Dialogs.Keys);
+			Assert.Equal(1, Count("FOLDER WHERE PARENTFOLDER = 9001 AND NAME = 'events'"));
+		}
 	}
 }

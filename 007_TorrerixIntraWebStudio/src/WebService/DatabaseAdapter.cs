@@ -221,8 +221,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
           FbCommand AFBCommand = new FbCommand(QStr, AFBConnection, AFBTransaction);
           AFBCommand.Parameters.Add("@AID", FbDbType.Integer);
           AFBCommand.Parameters.Add("@BID", FbDbType.Integer);
-          AFBCommand.Parameters[0].Value = ADeployID;
-          AFBCommand.Parameters[1].Value = ADocID;
+          AFBCommand.Parameters[0].Value = ADocID;
+          AFBCommand.Parameters[1].Value = ADeployID;
           AFBCommand.ExecuteNonQuery();
           AFBCommand.Dispose();
 

@@ -166,7 +166,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			FTP.MakeDir(Encoding.UTF8.GetString(Convert.FromBase64String("YmluXA==")));
 			Type myType = this.GetType();
 			Stream st = myType.Assembly.GetManifestResourceStream("Torrerix.IntraWeb.Studio.Engines.engine.php");
-			FTP.Put("bin\\Engine.php",st);
+			FTP.Put("bin\\engine.php",st);
 		}
 
         

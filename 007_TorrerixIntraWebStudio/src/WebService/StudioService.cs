@@ -385,7 +385,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				
 				if (indexDoc != null) 
 				{
-					return GetDocItemBody(GetDocItemByLanguage(indexDoc.ID, GetProjectInfo(doc.ProjectID).DefaultLanguage).ID, "");
+					return GetDocItemBody(GetDocItemByLanguage(indexDoc.ID, GetProjectInfo(GetDocProjectID(doc.ID)).DefaultLanguage).ID, "");
 				}
 
 				return GetFolderIndex(GetFolder(doc.ParentFolderID), indexName);

@@ -186,7 +186,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			docItemInfo.Size = reader.GetInt32(6);
 			if (!reader.IsDBNull(7))
 			{
-				docItemInfo.LockedBy = Environment.UserName.ToString();
+				docItemInfo.LockedBy = System.Convert.ToString(ExecuteScalar("SELECT USERNAME FROM DEVELOPER WHERE DEVELOPER_ID = @AID", "@AID", reader.GetInt32(7)));
 			}
 			else
 			{

@@ -227,7 +227,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
                     if (IsNew)
                     {
-                        sc = "INSERT INTO USER_(USER_ID,USERNAME,NAME,DESCRIPTION,USERPASS,EMAIL,ISDBADMIN,IMGPATH,CLEAREDIT,PROJECT,LASTUPDATE) VALUES (" + ID.ToString() + ",@NAME,@DESCRIPTION,@USERNAME,@USERPASS,@EMAIL,@ISDBADMIN,'T','now')";
+                        sc = "INSERT INTO USER_(USER_ID,USERNAME,NAME,DESCRIPTION,USERPASS,EMAIL,ISDBADMIN,IMGPATH,CLEAREDIT,PROJECT,LASTUPDATE) VALUES (" + ID.ToString() + ",@USERNAME,@NAME,@DESCRIPTION,@USERPASS,@EMAIL,@ISDBADMIN,NULL,'T',NULL,'now')";
                     }
                     else
                     {

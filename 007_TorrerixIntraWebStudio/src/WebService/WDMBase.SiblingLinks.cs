@@ -43,7 +43,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal DocInfo RootFolderDocument(DocInfo doc)
         {
-            ProjectInfo p = GetProjectInfo(doc.ProjectID);
+            ProjectInfo p = GetProjectInfo(GetDocProjectID(doc.ID));
 
             return GetDocument(p.RootFolderID, "Hidden", false);
         }

@@ -107,7 +107,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
       using (DBConnection dbCon = new DBConnection())
       {
         int ProID = GetDocProjectID(aDocID);
-        int DInfID = GetDefaultDeploy(ProID).ID;
+        DeployInfo deployInfo = GetDefaultDeploy(ProID);
+        int DInfID = deployInfo != null ? deployInfo.ID : -1;
                 
         trd.Load(dbCon, ProID, DInfID);  
       }

@@ -184,7 +184,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
         {
             int iStart = 0;
             string lcsSource = theData.ToUpper();
-            int iCl = lcsSource.IndexOf(ASeek, iStart);
+            int iCl = lcsSource.IndexOf(ASeek.ToUpper(), iStart);
             while(iCl != -1)
             {
                 iCl += ASeek.Length;
@@ -218,7 +218,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 {
                     iStart = iCl;
                 }
-                iCl = lcsSource.IndexOf(ASeek, iStart);
+                iCl = lcsSource.IndexOf(ASeek.ToUpper(), iStart);
             }
             return theData;
         }

@@ -65,7 +65,8 @@ namespace  Torrerix.IntraWeb.Studio.Wizards
 
 		public override void DoFinish()
 		{
-			if (FParentFolder.OutputFilenameExists(tbName.Text))
+			ServerFolder LTarget = rbFirst.Checked || rbBeforeSelected.Checked || rbAfterSelected.Checked || rbLast.Checked ? FParentFolder.Parent : FParentFolder;
+			if (LTarget.OutputFilenameExists(tbName.Text))
 			{
 				FormMain.ShowErrorDialog("The a file or folder with the specified name already exists.");
 				return;
