@@ -36,6 +36,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					return -1; 
 				}
 
+				return GetDocProjectID(doc);
+		}
+
+		// A document with no project of its own belongs to its folder's.
+		internal int GetDocProjectID(DocInfo doc)
+		{
 				if (doc.ProjectID < 0) 
 				{
 					return GetFolderProjectID(doc.ParentFolderID);
@@ -354,7 +360,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				DocInfo doc = GetDocument(folder.ID, indexName, false);
 				if (doc != null) 
 				{
-					return GetDocItemBody(GetDocItemByLanguage(doc.ID, GetProjectInfo(GetDocProjectID(doc.ID)).DefaultLanguage).ID, "");
+					return GetDocItemBody(GetDocItemByLanguage(doc.ID, GetProjectInfo(GetDocProjectID(doc)).DefaultLanguage).ID, "");
 				}
 
 				ProjectInfo project;
@@ -385,7 +391,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				
 				if (indexDoc != null) 
 				{
-					return GetDocItemBody(GetDocItemByLanguage(indexDoc.ID, GetProjectInfo(GetDocProjectID(doc.ID)).DefaultLanguage).ID, "");
+					return GetDocItemBody(GetDocItemByLanguage(indexDoc.ID, GetProjectInfo(GetDocProjectID(doc)).DefaultLanguage).ID, "");
 				}
 
 				return GetFolderIndex(GetFolder(doc.ParentFolderID), indexName);

@@ -161,7 +161,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 		{
 			DocInfo info = GetDocumentWithDefaultItem(docId);
 
-			DocItemInfo item = GetDocItemForLanguage(info.ID, languageId, GetProjectInfo(GetDocProjectID(info.ID)).DefaultLanguage);
+			DocItemInfo item = GetDocItemForLanguage(info.ID, languageId, GetProjectInfo(GetDocProjectID(info)).DefaultLanguage);
 
 			if(tagPrefix != "")
 				tagPrefix += Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 333130461);
@@ -275,7 +275,7 @@ namespace Torrerix.IntraWeb.Studio.WebService{
 			template = template.Replace(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 205794996) + tagPrefix + "DOC.", "{%DOC." + defaultDoc.ID.ToString() + Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 67748098));
 			template = template.Replace(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 24807587) + tagPrefix + "FOLDER.", "{%FOLDER." + defaultDoc.ParentFolderID.ToString() + Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 610047016));
 
-			DocItemInfo item = GetDocItemForLanguage(defaultDoc.ID, languageId, GetProjectInfo(GetDocProjectID(defaultDoc.ID)).DefaultLanguage);
+			DocItemInfo item = GetDocItemForLanguage(defaultDoc.ID, languageId, GetProjectInfo(GetDocProjectID(defaultDoc)).DefaultLanguage);
 
 			template = template.Replace(Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1479092628) + tagPrefix + "DISPLAY_URL%}", 
 				"{%URL.DOC." + defaultDoc.ID.ToString() + Torrerix.IntraWeb.Studio.com.torrerix.apps.c57a6315d050c928.dd0a22b50fc46e2f("", 1535849839));

@@ -43,7 +43,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 
         internal DocInfo RootFolderDocument(DocInfo doc)
         {
-            ProjectInfo p = GetProjectInfo(GetDocProjectID(doc.ID));
+            ProjectInfo p = GetProjectInfo(GetDocProjectID(doc));
 
             return GetDocument(p.RootFolderID, "Hidden", false);
         }

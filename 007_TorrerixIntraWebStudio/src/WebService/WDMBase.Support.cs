@@ -461,7 +461,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 		{
 			DocInfo LDoc = GetDocumentWithDefaultItem(ADocID);
 			LanguageInfo LLanguage = GetLanguageInfo(ALanguageID);
-			int LFallback = GetProjectInfo(GetDocProjectID(LDoc.ID)).DefaultLanguage;
+			int LFallback = GetProjectInfo(GetDocProjectID(LDoc)).DefaultLanguage;
 			int LPos = AText.IndexOf("{%");
 			while (LPos >= 0)
 			{
