@@ -234,7 +234,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
         }
         else
         {
-          s = s.Substring(0, pos) + "<IMG iwstype=\"it\" src=\"" + It + "\" style=\"FILTER:progid:DXImageTransform.Microsoft.Alpha(opacity=70, style=3, finishx=100, finishy=0, startX=100, startY=0)\" " + s.Substring(pos + 10);
+          s = s.Substring(0, pos) + "<IMG iwstype=\"it\" src=\"" + It + "\" " + ItStyle + " " + s.Substring(pos + 10);
           pos = s.ToUpper().IndexOf("{%/ITERATOR%}", pos);
           if (pos >= 0)
           {
@@ -377,7 +377,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
       s = Replace(s, "src=\"" + It_begin + "\"", "");
       s = Replace(s, "src=\"" + It_End + "\"", "");
       s = Replace(s, "src=\"" + It + "\"", "");
-      s = Replace(s, "style=\"FILTER:progid:DXImageTransform.Microsoft.Alpha(opacity=70, style=3, finishx=100, finishy=0, startX=100, startY=0)\"", "");
+      s = Replace(s, ItStyle, "");
 
       return s;
     }

@@ -30,6 +30,8 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 		private static string It_begin = string.Concat( AppDomain.CurrentDomain.BaseDirectory, "It_begin.gif" );
 		private static string It_End = string.Concat( AppDomain.CurrentDomain.BaseDirectory, "It_End.gif" );
 		private static string It = string.Concat( AppDomain.CurrentDomain.BaseDirectory, "It.gif" );
+		// the look of a list iterator in the editor; it is not saved
+		private const string ItStyle = "style=\"FILTER:progid:DXImageTransform.Microsoft.Alpha(opacity=70, style=3, finishx=100, finishy=0, startX=100, startY=0)\"";
 		private static Hashtable hfontSize = new Hashtable();
 
 		#region "Spelling"
