@@ -85,7 +85,7 @@ namespace Tests.Content
 			Menu("NewFolder_Click");
 
 			// the wizard's own message, before the back end's refusal
-			Assert.DoesNotContain(typeof(MessageBox).GetNestedType("MessageBoxForm", System.Reflection.BindingFlags.NonPublic), App.Dialogs.Keys);
+			Assert.DoesNotContain(MessageBoxForm, App.Dialogs.Keys);
 			Assert.Equal(1, Count("FOLDER WHERE PARENTFOLDER = 9001 AND NAME = 'events'"));
 		}
 	}

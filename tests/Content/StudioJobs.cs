@@ -161,11 +161,13 @@ namespace Tests.Content
 			App.Dialogs[typeof(T)] = form => AHandler((T)form);
 		}
 
+		/// <summary>The form of a message box.</summary>
+		protected static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+
 		/// <summary>Answers the next message box (the program's questions) with this button.</summary>
 		protected void Answer(DialogResult AResult)
 		{
-			Type box = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
-			App.Dialogs[box] = form => form.DialogResult = AResult;
+			App.Dialogs[MessageBoxForm] = form => form.DialogResult = AResult;
 		}
 
 		protected static T Get<T>(object AObject, string AField)
