@@ -122,10 +122,10 @@ namespace ADOPlusGen {
     public override System.Collections.ArrayList             AsArrayList()                        { ArrayList result = new ArrayList();                                                                                 DEPENDSBase.Row row; while ((row = Read()) != null) result.Add(row);               return result; }
     public        System.Collections.Hashtable               AsHashtable()                        { return AsHashtable(DEPENDSBase.ColIdx.DEPENDS_ID); }
     /// <summary>
-    /// Hashtable.Add throws on a duplicate key, so grouping by a non-unique column such as
-    /// DOCITEM_ID fails when two rows share a value.
+    /// Only the first row for a key is kept, so grouping by a non-unique column such as
+    /// DOCITEM_ID gives one row per value.
     /// </summary>
-    public        System.Collections.Hashtable               AsHashtable(DEPENDSBase.ColIdx aColIdx)  { Hashtable result = new Hashtable();                                                                    DEPENDSBase.Row row; while ((row = Read()) != null) result.Add(row[aColIdx], row); return result; }
+    public        System.Collections.Hashtable               AsHashtable(DEPENDSBase.ColIdx aColIdx)  { Hashtable result = new Hashtable();                                                                    DEPENDSBase.Row row; while ((row = Read()) != null) if (!result.ContainsKey(row[aColIdx])) result.Add(row[aColIdx], row); return result; }
     // *** Embedded classes (2)
     // --------------------------
     public partial class Row : ADOPlus.Reader.Row {

@@ -470,15 +470,15 @@ namespace ADOPlusGen
 		}
 
 		/// <summary>
-		/// Hashtable.Add throws on a duplicate key, so the chosen column must be unique across the
-		/// rows read; a null column keys on its default value, not a database null.
+		/// Only the first row for a key is kept when the chosen column repeats a value;
+		/// a null column keys on its default value, not a database null.
 		/// </summary>
 		public Hashtable AsHashtable(ColIdx aColIdx)
 		{
 			Hashtable aResult = new Hashtable();
 
 			Row aRow;
-			while ((aRow = Read()) != null) aResult.Add(aRow[aColIdx], aRow);
+			while ((aRow = Read()) != null) if (!aResult.ContainsKey(aRow[aColIdx])) aResult.Add(aRow[aColIdx], aRow);
 
 			return aResult;
 		}

@@ -268,7 +268,7 @@ namespace ADOPlusGen
       Hashtable result = new Hashtable();
       Row vEntity;
       while ((vEntity = Read()) != null )
-        result.Add(vEntity[aColIdx], vEntity);
+        if (!result.ContainsKey(vEntity[aColIdx])) result.Add(vEntity[aColIdx], vEntity);
       return result;
     }
 

@@ -519,7 +519,7 @@ namespace ADOPlusGen
 			Hashtable lList = new Hashtable();
 			Row lRow;
 			while((lRow = Read()) != null)
-				lList.Add(lRow[aColIdx], lRow); // Indexed by the desired column.
+				if (!lList.ContainsKey(lRow[aColIdx])) lList.Add(lRow[aColIdx], lRow); // Indexed by the desired column.
 			return lList;
 		}
 	}

@@ -333,9 +333,8 @@ namespace ADOPlusGen
         }
 
         /// <summary>
-        /// Hashtable.Add throws on a duplicate key, so only use a column whose values are unique in
-        /// the result set. For example, FOLDER fails as soon as two documents share a folder. A
-        /// boxed int key equals another boxed int with the same value.
+        /// Only the first row for a key is kept, so a column whose values repeat, such as FOLDER,
+        /// gives one document per folder. A boxed int key equals another boxed int with the same value.
         /// </summary>
         public Hashtable AsHashtable(ColIdx aColIdx)
         {
@@ -343,7 +342,7 @@ namespace ADOPlusGen
 
             Row R;
             while ((R = Read()) != null)
-                hashtable.Add(R[aColIdx], R);
+                if (!hashtable.ContainsKey(R[aColIdx])) hashtable.Add(R[aColIdx], R);
 
             return hashtable;
         }

@@ -549,9 +549,9 @@ namespace ADOPlusGen
       Hashtable H = new Hashtable();
       Row R;
       while ((R = Read()) != null) {
-        // Hashtable.Add throws on a duplicate key. Keying by a non-unique column such as LANGUAGE
-        // fails at the second row with that value.
-        H.Add(R[aColIdx], R);
+        // Only the first row for a key is kept. Keying by a non-unique column such as LANGUAGE
+        // skips the later rows with that value.
+        if (!H.ContainsKey(R[aColIdx])) H.Add(R[aColIdx], R);
       }
       return H;
     }

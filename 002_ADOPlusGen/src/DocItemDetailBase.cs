@@ -145,15 +145,15 @@ namespace ADOPlusGen
         }
         
         /// <summary>
-        /// Hashtable.Add throws on a duplicate key. Indexing by a non-unique column such as DOC_ID
-        /// fails when two rows share a value, and a null key throws as well.
+        /// Only the first row for a key is kept when a non-unique column such as DOC_ID
+        /// repeats a value. A null key throws.
         /// </summary>
         public Hashtable AsHashtable( ColIdx aColIdx )
         {
             Hashtable aTable = new Hashtable();
             DocItemDetailBase.Row aRow;
             while( (aRow = Read()) != null )
-                aTable.Add( aRow[aColIdx], aRow );
+                if (!aTable.ContainsKey(aRow[aColIdx])) aTable.Add( aRow[aColIdx], aRow );
             return aTable;
         }
 

@@ -155,7 +155,7 @@ namespace ADOPlusGen
     {
       Hashtable H = new Hashtable();
       for (DualBase.Row R; (R = Read()) != null; )
-        H.Add(R[aColIdx], R);
+        if (!H.ContainsKey(R[aColIdx])) H.Add(R[aColIdx], R);
       return H;
     }
 

@@ -285,8 +285,8 @@
      }
 
      /// <summary>
-     /// Hashtable.Add throws on a duplicate key. Keying by a column that is not unique fails at the
-     /// second row sharing a value. Null columns contribute their default (0 or "") as the key.
+     /// Only the first row for a key is kept. Keying by a column that is not unique skips the
+     /// later rows sharing a value. Null columns contribute their default (0 or "") as the key.
      /// </summary>
      public Hashtable AsHashtable(FOLDERBase.ColIdx aColIdx)
      {
@@ -294,7 +294,7 @@
        FOLDERBase.Row lRow;
        while ((lRow = Read()) != null)
        {
-         lReturn.Add(lRow[aColIdx], lRow);
+         if (!lReturn.ContainsKey(lRow[aColIdx])) lReturn.Add(lRow[aColIdx], lRow);
        }
        return lReturn;
      }

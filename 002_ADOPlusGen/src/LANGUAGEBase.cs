@@ -253,7 +253,7 @@ namespace ADOPlusGen
             System.Collections.Hashtable result = new System.Collections.Hashtable();
             LANGUAGEBase.Row row;
             while ( ( row = this.Read() ) != null )
-                result.Add( row[ aColIdx ], row );
+                if (!result.ContainsKey(row[ aColIdx ])) result.Add( row[ aColIdx ], row );
 
             return result;
         }

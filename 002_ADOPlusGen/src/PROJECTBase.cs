@@ -260,10 +260,9 @@ public class PROJECTBase : TableReader
         // is run.
         while ( (lRow = Read()) != null )
         {
-            // Hashtable.Add throws on a duplicate key, so aColIdx must be unique across the rows
-            // read. Values come through the indexer, so a null column is keyed by its default
-            // value.
-            lTemp.Add( lRow[aColIdx], lRow );
+            // Only the first row for a key is kept when aColIdx repeats a value. Values come
+            // through the indexer, so a null column is keyed by its default value.
+            if (!lTemp.ContainsKey(lRow[aColIdx])) lTemp.Add( lRow[aColIdx], lRow );
         }
         return lTemp;
     }

@@ -170,13 +170,13 @@ namespace ADOPlusGen
 		public Hashtable AsHashtable() { return AsHashtable( ColIdx.PROJECTHASDEV_ID); }
 
 		/// <summary>
-		/// Hashtable.Add throws on a duplicate key. The chosen column must therefore be unique
+		/// Only the first row for a key is kept when the chosen column repeats a value
 		/// within the result set.
 		/// </summary>
 		public Hashtable AsHashtable(ColIdx aColIdx) {
 			Hashtable result = new Hashtable();
 			Row r;
-			while ((r = this.Read()) != null) result.Add(r[aColIdx], r);
+			while ((r = this.Read()) != null) if (!result.ContainsKey(r[aColIdx])) result.Add(r[aColIdx], r);
 			return result;
 		}
 

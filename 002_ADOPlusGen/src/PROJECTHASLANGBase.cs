@@ -195,7 +195,7 @@ namespace ADOPlusGen {
       Hashtable lResult = new Hashtable();
       Row lRow;
       while ((lRow = Read()) != null)
-        lResult.Add(lRow[aColIdx], lRow);
+        if (!lResult.ContainsKey(lRow[aColIdx])) lResult.Add(lRow[aColIdx], lRow);
       return lResult;
     }
 

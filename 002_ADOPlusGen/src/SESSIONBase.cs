@@ -255,7 +255,7 @@ namespace ADOPlusGen
       Hashtable hashTable = new Hashtable();
       Row row;
       while ((row = Read()) != null)
-        hashTable.Add(row[aColIdx], row);
+        if (!hashTable.ContainsKey(row[aColIdx])) hashTable.Add(row[aColIdx], row);
       return hashTable;
     }
 

@@ -401,9 +401,9 @@ namespace ADOPlusGen
             SYSTEMINFOBase.Row lRow;
             while ((lRow = Read()) != null)
             {
-                // Hashtable.Add throws on a duplicate key, so the chosen column must be unique
+                // Only the first row for a key is kept when the chosen column repeats a value
                 // among the rows read.
-                lHashtable.Add(lRow[aColIdx], lRow);
+                if (!lHashtable.ContainsKey(lRow[aColIdx])) lHashtable.Add(lRow[aColIdx], lRow);
             }
             return lHashtable;
         }

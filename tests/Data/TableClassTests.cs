@@ -82,6 +82,17 @@ namespace Tests.Data
 		}
 
 		[Fact]
+		public void AsHashtable_ByARepeatedColumn_KeepsOneRow()
+		{
+			DB.Sql("INSERT INTO SESSION (SESSION_ID, USER_ID) VALUES ('first', 7)");
+			DB.Sql("INSERT INTO SESSION (SESSION_ID, USER_ID) VALUES ('second', 7)");
+			using (DBConnection db = DB.Open())
+			using (SESSIONTbl sessions = new SESSIONTbl(db))
+				Assert.Equal(7, ((SESSIONBase.Row)sessions.AsHashtable(SESSIONBase.ColIdx.USER_ID)[7]).USER_ID);
+			DB.Sql("DELETE FROM SESSION");
+		}
+
+		[Fact]
 		public void JoinQueries_Read()
 		{
 			using (DBConnection db = DB.Open())
