@@ -83,6 +83,8 @@ namespace IntraWebStudio
             parameters.OutputAssembly = pathToResultAssembly;
             System.CodeDom.Compiler.CompilerResults results = compiler.CompileAssemblyFromSource(parameters, sourceCode);
             System.Collections.Specialized.StringCollection output = results.Output;
+            foreach (System.CodeDom.Compiler.CompilerError error in results.Errors)
+                if (!error.IsWarning) throw new InvalidOperationException(error.ToString());
         }
     }
 
