@@ -155,7 +155,7 @@ namespace Torrerix.Intraweb.Studio.PageDispatcher
 							ltFiles.Remove(name);
 						}
 
-						ltFiles.Add(name, AFileName);
+						ltFiles[name] = AFileName;
 
 						r = base.GetHandler(context, requestType, url, pathTranslated);
 						return r;
