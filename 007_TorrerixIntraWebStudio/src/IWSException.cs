@@ -20,7 +20,7 @@ namespace Torrerix.IntraWeb.Studio
 
 			AMessage = AMessage.Substring(result.Length+10);
 
-			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSClass"));
+			AMessage = AMessage.Substring(0, AMessage.IndexOf("IWSMessage"));
 
 			return result;
 		}

@@ -205,10 +205,10 @@ namespace Torrerix.IntraWeb.Studio
 
 		public ServerDoc GetDocFromUrl(string AUrl)
 		{
-			while (AUrl.StartsWith("/d"))
+			while (AUrl.StartsWith("./"))
 				AUrl = AUrl.Substring(2);
 
-			if (AUrl.StartsWith("f/"))
+			if (AUrl.StartsWith("../"))
 			{
 				AUrl = AUrl.Substring(3);
 				if (FParent == null)
@@ -217,13 +217,13 @@ namespace Torrerix.IntraWeb.Studio
 					return FParent.GetDocFromUrl(AUrl);
 			}
 
-			if (AUrl.StartsWith("/f"))
+			if (AUrl.StartsWith("/"))
 			{
 				AUrl = AUrl.Substring(1);
 				return FProject.GetFolders().GetDocFromUrl(AUrl);
 			}
 
-			int LIndex = AUrl.IndexOf("/d");
+			int LIndex = AUrl.IndexOf("/");
 			if (LIndex > -1)
 			{
 				string LFileOrFolder = AUrl.Substring(0, LIndex);

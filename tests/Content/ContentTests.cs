@@ -46,6 +46,8 @@ namespace Tests.Content
 		[Fact]
 		public void Editor_OpensTheExportedItemAndSavesItBack()
 		{
+			Folder(9511, "edited_img");
+			int logo = App.Run(() => ServerLogic.Service.CreateNewDoc(9511, 9001, "logo.gif", Torrerix.IntraWeb.Studio.WebService.DocumentType.Other).ID);
 			ServerDocItem item = Page(9510, "edited");
 			App.Sql("UPDATE DOCITEM SET LOCKEDBY = 1 WHERE DOCITEM_ID = " + item.FPK);
 
@@ -54,12 +56,14 @@ namespace Tests.Content
 			App.Run(delegate
 			{
 				Get<TabControl>(editor, "tabControl").SelectedIndex = 1;
-				Get<QWhale.Editor.SyntaxEdit>(editor, "txtSource").Text = "<html><body><p>Edited</p></body></html>";
+				Get<QWhale.Editor.SyntaxEdit>(editor, "txtSource").Text = "<html><body><p>Edited</p><div style=\"background: url(../edited_img/logo.gif)\"><!-- IWS --></div></body></html>";
 				typeof(HTMLEditorForm).GetMethod("SaveAndClose_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(editor, new object[] { null, EventArgs.Empty });
 			});
 
 			Assert.Contains("<p>Edited</p>", Content(9510));
+			// a url of the folder beside it becomes the document's link; an island with no end is kept as it stands
+			Assert.Contains("url({%URL.DOC." + logo + "%})\"><!-- IWS --></div>", Content(9510));
 			Assert.Null(Value("SELECT LOCKEDBY FROM DOCITEM WHERE DOCITEM_ID = " + item.FPK));
 			Assert.Equal(0, App.Run(() => Main.FEditors.Count));
 		}
@@ -67,6 +71,8 @@ namespace Tests.Content
 		[Fact]
 		public void EditorWizards_HyperlinkFileVariableAndIterator()
 		{
+			Folder(9521, "wizards_other");
+			int other = App.Run(() => ServerLogic.Service.CreateNewDoc(9521, 9001, "target", Torrerix.IntraWeb.Studio.WebService.DocumentType.HTML).ID);
 			ServerDocItem item = Page(9520, "wizards");
 			DataProvider provider = Edit(item);
 			try
@@ -80,6 +86,14 @@ namespace Tests.Content
 				});
 				Assert.True(App.Run(() => provider.ShowHyperlinkDialog("", link, new object[0])));
 				Assert.Equal("{%URL.DOC." + item.Doc().FPK + "%}", provider.GetHyperlinkUrl());
+				// a document of the folder beside it: its relative path leads back to it
+				OnDialog<HyperlinkWizard>(dialog =>
+				{
+					Assert.Equal("../wizards_other/target", Get<TextBox>(dialog, "textBoxDocument").Text);
+					Get<Button>(dialog, "buttonOk").PerformClick();
+				});
+				Assert.True(App.Run(() => provider.ShowHyperlinkDialog("", ServerLogic.GetServerDoc(other).GetIWSIdentifier(), new object[0])));
+				Assert.Equal("{%URL.DOC." + other + "%}", provider.GetHyperlinkUrl());
 
 				// an image: the file picker offers the project's images; the one picked is exported beside the edited file
 				string gif = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "logo.gif");

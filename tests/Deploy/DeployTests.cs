@@ -96,6 +96,8 @@ namespace Tests.Deploy
 			DocInfo home = Page("Home_page", "Hello <a href=\"{%URL.DOC." + contact.ID + "%}\">Contact</a><a href=\"{%URL.RSS.9001%}\">News</a>");
 			S.SetContent(contact.DefaultDocItemID, Encoding.UTF8.GetBytes("<html><head></head><body><a href=\"{%URL.DOC." + home.ID + "}\">Home</a></body></html>"), OutputType.Raw);
 			S.SetDocumentCSS(home.ID, S.CreateNewDoc(9001, 9001, "site.css", DocumentType.Other).ID);
+			// the last page: a link to the next one, outside an anchor, has no target
+			Page("zzz_last", "Next: {%URL.NEXT%} <a href=\"#top\">Top</a> {%URL.NEXT%}<a href=\"#end\">End</a>");
 			S.SetDocumentIncludeInRSSFeed(home.ID, true);
 			S.SetRSSFlag(9001, true, "News", 10);
 			ServerProject project = new ServerProject(9001, 9001);
@@ -113,6 +115,7 @@ namespace Tests.Deploy
 			string[] written = Directory.GetFiles(dir).Select(Path.GetFileName).ToArray();
 			Assert.Contains("<body>Hello <a href=\"contact.html\">Contact</a><a href=\"rss.xml\">News</a></body>", File.ReadAllText(Path.Combine(dir, "Home_page.html")));
 			Assert.Contains("<a href=\"Home_de_page.de.html\">Home</a>", File.ReadAllText(Path.Combine(dir, "contact.de.html")));
+			Assert.Contains("<body>Next:  <a href=\"#top\">Top</a> <a href=\"#end\">End</a></body>", File.ReadAllText(Path.Combine(dir, "zzz_last.html")));
 			foreach (string page in new[] { "Home_page.html", "Home_de_page.de.html", "contact.html", "contact.de.html" })
 				foreach (System.Text.RegularExpressions.Match link in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(Path.Combine(dir, page)), "href=\"([^\"]*)\""))
 					Assert.Contains(link.Groups[1].Value, written);

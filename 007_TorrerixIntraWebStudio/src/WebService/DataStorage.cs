@@ -192,6 +192,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				catch
 				{
 					trans.Rollback();
+					throw;
 				}
 			}
 			finally

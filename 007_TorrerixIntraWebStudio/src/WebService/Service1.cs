@@ -252,7 +252,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 					else
 					if (insert)
                     {
-                        sql = "Insert into Developer values (@AID,@NAME,@DESCRIPTION,@USERNAME,@USERPASS,@EMAIL,@ISDBADMIN,'T','now')";
+                        sql = "update DEVELOPER set NAME=@NAME,DESCRIPTION=@DESCRIPTION,USERNAME=@USERNAME,USERPASS=@USERPASS,EMAIL=@EMAIL,ISDBADMIN=@ISDBADMIN where DEVELOPER_ID=@ID";
                     }
 					else
 					{

@@ -94,7 +94,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				{
 					path = path.Substring(2);
 				}
-				else if (path.StartsWith("/."))
+				else if (path.StartsWith("../"))
 				{
 					path = path.Substring(3);
 					FolderInfo parentFolder = GetFolder(folder.ParentFolderID);
@@ -140,7 +140,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			{
 				path = path.Substring(2);
 			}
-			if (path.StartsWith("/."))
+			if (path.StartsWith("../"))
 			{
 				path = path.Substring(3);
 				FolderInfo parentFolder = GetFolder(folder.ParentFolderID);

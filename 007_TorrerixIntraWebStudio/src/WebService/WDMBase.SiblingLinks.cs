@@ -106,6 +106,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
             string s1 = html.ToUpper();
             int p1 = s1.LastIndexOf("<A", position);
             int p2 = s1.IndexOf("</A", position);
+            if (p1 < 0 || p2 < 0 || s1.LastIndexOf("</A", position) > p1)
+                return html.Remove(position, s1.IndexOf("}", position) + 1 - position);
             p2 = s1.IndexOf(">", p2);
             string s = html.Substring(0, p1);
             s += html.Substring(p2 + 1);

@@ -227,6 +227,8 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				else
 				{
 					posEnd = text.IndexOf("$", posMy);
+					if (posEnd == -1)
+						break;
 
 					varName = text.Substring(posMy, posEnd - posMy);
 

@@ -293,7 +293,9 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			int iStart = AHTML.IndexOf("<!-- IWS -->");
 			while (iStart != -1)
 			{
-				int iEnd = AHTML.IndexOf("<!-- /IWS -->");
+				int iEnd = AHTML.IndexOf("<!-- /IWS -->", iStart);
+				if (iEnd == -1)
+					break;
 				AHTML = AHTML.Substring(0, iStart) + AHTML.Substring(iEnd + 13);
 				iStart = AHTML.IndexOf("<!-- IWS -->");
 			}

@@ -95,6 +95,8 @@ namespace  Torrerix.IntraWeb.Studio.Wizards
 			else if (rbChild.Checked)
 				FNewFolder = FParentFolder.CreateFolder(tbName.Text);
 
+			if (tbTitle.Text != "")
+				FNewFolder.SetTitle(tbTitle.Text);
 			if (rCreateRSSFeed.Checked) 
 				FNewFolder.SetRSS(true, rFeedDescription.Text, 20);
 		}
