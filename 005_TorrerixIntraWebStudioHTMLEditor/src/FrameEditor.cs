@@ -147,7 +147,7 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor
     private void onBtnRemoveClick(object sender, EventArgs e)
     {
       XPathNavigator nav = this.frameDocument.CreateNavigator();
-      if (this.MovingNode == null || this.CurrentNode == null)
+      if (this.MovingNode == null || this.CurrentNode == null || this.CurrentNode.Name.ToUpper() != "FRAME")
         return;
 
       XmlNode xn = this.CurrentNode;

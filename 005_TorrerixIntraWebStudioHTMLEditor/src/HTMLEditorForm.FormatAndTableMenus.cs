@@ -263,7 +263,8 @@ public partial class HTMLEditorForm : FormTemplateMain {
             Font f = statusBar.Font;
 
             // We have to recreate the controls each time the node is changed
-            statusBar.Controls.Clear();
+            while (statusBar.Controls.Count > 0)
+                statusBar.Controls[0].Dispose();
             // Add the navigation links dynamically
             LinkLabel l = new LinkLabel();
             l.LinkClicked += new LinkLabelLinkClickedEventHandler(LinkClicked);
@@ -279,7 +280,7 @@ public partial class HTMLEditorForm : FormTemplateMain {
                 l.Text += string.Format("/{0}", cur.TagName);
                 // keep tacking onto the existing links collection
                 l.Links.Add(linkStart + 1, cur.TagName.Length, cur);
-                linkStart += cur.TagName.Length + 3;
+                linkStart += cur.TagName.Length + 1;
             }
 
             // Size the control and add it to the status bar

@@ -91,6 +91,11 @@ namespace  Torrerix.IntraWeb.Studio.HTMLEditor
 			e9b6a80334ba1e3e.Visible = true;
 			
 			HtmlFrameSet.FrameWindow frameActive = frameSet.GetActiveFrame();
+			if (frameActive == null)
+			{
+				OnShowContextMenu(sender, e);
+				return;
+			}
 			MenuItem menuItem = new MenuItem(StringResources.String292 + frameActive.FrameName);
 			menuItem.Enabled = false;
 			e9b6a80334ba1e3e.MenuItems.Clear();

@@ -366,6 +366,9 @@ namespace Torrerix.IntraWeb.Studio.HTMLEditor {
 					if( "\\{}".IndexOf( c ) > -1 ) {
 						result = result + "\\";
 					}
+					if( c == '\n' ) {
+						result = result + "\\par";
+					}
 					result = result + c;
 				}
 

@@ -41,6 +41,18 @@ namespace Tests.Editor
                 host.Click("miItalics_Click");
                 Assert.Contains("<b><i>world</i></b>", host.Html);
 
+                // the status bar's element path: each link covers its tag's name; a redraw disposes the old links
+                host.Select("world");
+                StatusBar bar = host.Field<StatusBar>("statusBar");
+                StatusBarDrawItemEventArgs draw = new StatusBarDrawItemEventArgs(host.Form.CreateGraphics(), bar.Font, Rectangle.Empty, 2, DrawItemState.None, bar.Panels[2]);
+                host.Click("sbPanels_DrawItem", draw);
+                LinkLabel path = (LinkLabel)bar.Controls[0];
+                Assert.Equal("/HTML/BODY/P/B", path.Text);
+                foreach (LinkLabel.Link link in path.Links)
+                    Assert.Equal(((Comzept.Genesis.NetRix.WebEditing.Elements.IElement)link.LinkData).TagName, path.Text.Substring(link.Start, link.Length));
+                host.Click("sbPanels_DrawItem", draw);
+                Assert.True(path.IsDisposed);
+
                 host.Select("Hello");
                 EditorHost.WhenShown(f => f.Modal, f =>
                 {
@@ -146,29 +158,52 @@ namespace Tests.Editor
                 host.Select("Hello", 1, 0);
                 host.Click("contextMenu_Popup");
                 Assert.False(host.Field<MenuItem>("mnuContextSeparator").Visible);
+
+                // the summary's colored view keeps its lines
+                RichTextBox summary = host.Field<RichTextBox>("txtSummary");
+                summary.Text = "Hello\nwrold";
+                host.Click("tmrHTMLShow_Tick");
+                Assert.Equal("wrold", summary.Lines[1]);
             }
         }
 
         [Fact]
         public void EditsTheFrameset()
         {
-            using (EditorHost host = new EditorHost("<html><frameset rows=\"30%,70%\"><frame name=\"top\" src=\"top.htm\"><frame name=\"main\" src=\"main.htm\"></frameset></html>"))
+            using (EditorHost host = new EditorHost("<html><frameset rows=\"20%,40%,40%\"><frame name=\"top\" src=\"top.htm\"><frame name=\"main\" src=\"main.htm\"><frameset cols=\"50%,50%\"><frame name=\"left\" src=\"left.htm\"><frame name=\"right\" src=\"right.htm\"></frameset></frameset></html>"))
             {
                 host.Click("MenuItem1_Click");
+                Exception removeFrameset = null;
                 EditorHost.WhenShown<FrameEditor>(f =>
                 {
                     TreeView tree = EditorHost.Find<TreeView>(f);
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     EditorHost.Find<TextBox>(f, "txtCaption").Text = "menu";
+                    // remove on a frameset's own page acts on frames alone
+                    tree.SelectedNode = tree.Nodes[0].Nodes[2];
+                    removeFrameset = Record.Exception(() => EditorHost.Find<Button>(f, "btnSrcRemove").PerformClick());
                     tree.SelectedNode = tree.Nodes[0].Nodes[1];
                     EditorHost.AnswerMessageBox(DialogResult.No);
                     EditorHost.Find<Button>(f, "btnRemove").PerformClick();
                     EditorHost.Find<Button>(f, "&OK").PerformClick();
                 });
                 host.Click("MenuItem1_Click_2");
-                Assert.Contains("<FRAMESET rows=\"30%\">", host.Html);
+                Assert.Contains("<FRAMESET rows=\"20%,40%\">", host.Html);
                 Assert.Contains("name=\"menu\"", host.Html);
                 Assert.DoesNotContain("main.htm", host.Html);
+                Assert.Null(removeFrameset);
+
+                // the frames' context menu on a page whose frames are gone is the editor's own
+                TabControl tabs = host.Field<TabControl>("tabControl");
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                host.Field<QWhale.Editor.SyntaxEdit>("txtSource").Text = Template;
+                tabs.SelectedIndex = 0;
+                Application.DoEvents();
+                // on a variable, which has no menu
+                host.Select("iwstype", 0, 0);
+                host.Click("HtmlEditor_ShowContextMenu", new Comzept.Genesis.NetRix.Events.ShowContextMenuEventArgs(Point.Empty));
+                Assert.False(host.Field<MenuItem>("e9b6a80334ba1e3e").Visible);
             }
         }
 
