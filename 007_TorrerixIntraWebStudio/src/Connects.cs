@@ -29,9 +29,9 @@ namespace Torrerix.IntraWeb.Studio
                 AServer = AServer + "/";
             }
 
-            if (AServer.IndexOf("Torrerix.IntraWeb.Studio.WebAdm.WAService") <= 0)
+            if (AServer.IndexOf("Torrerix.IntraWeb.Studio.WebAdm.WAService") < 0)
             {
-                AServer = "Torrerix.IntraWeb.Studio.WebAdm.WAService/" + AServer;
+                AServer = AServer + "Torrerix.IntraWeb.Studio.WebAdm.WAService/";
             }
 
             return AServer;

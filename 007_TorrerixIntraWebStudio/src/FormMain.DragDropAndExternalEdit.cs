@@ -276,10 +276,10 @@ namespace Torrerix.IntraWeb.Studio
       if (e.Label != null)
       {
         // Check if root
-        if (e.Node != EXTVList.TopNode)
+        if (e.Node.Parent != null)
         {
           // Check if the specified folder does not exist
-          ServerFolder parentFolder = GetSelectedFolder();
+          ServerFolder parentFolder = GetFolder(e.Node.Parent);
           if (parentFolder.GetObject(e.Label) != null)
           {
             e.CancelEdit = true;

@@ -655,6 +655,10 @@ namespace Torrerix.IntraWeb.Studio
 		public void SetDocumentOrder(int [] DocumentIDs)
 		{
 			ServerLogic.Service.SetDocOrdering(FPK, DocumentIDs);
+
+			//update project tree
+			for (int i = 0; i < DocumentIDs.Length; i++)
+				ServerProject.GetProjectTreeDocumentRow(DocumentIDs[i]).Index = i + 1;
 		}
 
 		public void SetFolderOrder(int [] FolderIDs)

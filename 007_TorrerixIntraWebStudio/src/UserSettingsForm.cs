@@ -80,6 +80,7 @@ namespace Torrerix.IntraWeb.Studio
 			i.Name = tbName.Text;
 			i.Password = tbPassword.Text;
 			i.Email = tbEmail.Text;
+			i.Description = eComment.Text;
 			i.IsRepositoryAdmin = cbRepositoryAdmin.Checked;
 			i.CannotChangePassword = cbCannotChangePassword.Checked;
 
@@ -111,6 +112,7 @@ namespace Torrerix.IntraWeb.Studio
 			tbPassword.Text = ADeveloper.Password; 
 			tbPasswordConfirm.Text = ADeveloper.Password;
 			tbEmail.Text = ADeveloper.Email;
+			eComment.Text = ADeveloper.Description;
 
 			cbRepositoryAdmin.Checked = ADeveloper.IsRepositoryAdmin;
 			cbCannotChangePassword.Checked = ADeveloper.CannotChangePassword;

@@ -23,6 +23,8 @@ namespace Torrerix.IntraWeb.Studio
 			string command = (string)Key.GetValue("");
 
 			int lastQuote = command.LastIndexOf('"') ;
+			if (lastQuote < 0)
+				lastQuote = (command + " ").IndexOf(' ') - 1;
 			string browser = command.Substring(0, lastQuote + 1);
 			string argumentsBegin = command.Substring(lastQuote + 1);
 			string argumentsRest = string.Intern(c57a6315d050c928.dd0a22b50fc46e2f("1010905891", 0));

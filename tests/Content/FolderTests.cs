@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Content
 {
-	/// <summary>Folders: properties and ordering; new, rename, move and delete fall short (hidden SQL).</summary>
+	/// <summary>Folders: properties and ordering; new, rename, move and delete fall short (hidden SQL), their checks run.</summary>
 	[Collection("Studio")]
 	public class FolderTests : StudioJobs
 	{
@@ -56,6 +56,7 @@ namespace Tests.Content
 			});
 
 			Menu("btnFolderReorder_Click");
+			Assert.Equal("NewDocument (1)", App.Run(() => Documents.Items[0].Text));
 			// OK on the folder's properties, its order tab left closed, keeps that order
 			OnDialog<PropertiesForm>(dialog => Get<Button>(dialog, "button1").PerformClick());
 			Record.Exception(() => Menu("menuFolderProperties_Click"));
@@ -87,6 +88,32 @@ namespace Tests.Content
 			// the wizard's own message, before the back end's refusal
 			Assert.DoesNotContain(MessageBoxForm, App.Dialogs.Keys);
 			Assert.Equal(1, Count("FOLDER WHERE PARENTFOLDER = 9001 AND NAME = 'events'"));
+		}
+
+		[Fact]
+		public void Rename_RefusesTheNameOfAFolderBesideIt()
+		{
+			Folder(9332, "minutes");
+			Folder(9333, "reports");
+			SelectFolder("minutes");
+			Answer(DialogResult.OK);
+			string label = App.Run(delegate
+			{
+				TreeView tree = Get<TreeView>(Main, "EXTVList");
+				TreeNode node = tree.SelectedNode;
+				// scrolled so that the folder is the first node shown
+				tree.TopNode = node;
+				node.BeginEdit();
+				foreach (Control box in tree.Controls)
+					box.Text = "reports";
+				node.EndEdit(false);
+				return node.Text;
+			});
+
+			Assert.Equal("minutes", label);
+			Assert.DoesNotContain(MessageBoxForm, App.Dialogs.Keys);
+			Assert.Equal("Site", Value("SELECT NAME FROM PROJECT WHERE PROJECT_ID = 9001"));
+			Assert.Equal("minutes", Value("SELECT NAME FROM FOLDER WHERE FOLDER_ID = 9332"));
 		}
 	}
 }

@@ -120,6 +120,24 @@ namespace Tests.Deploy
 				foreach (System.Text.RegularExpressions.Match link in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(Path.Combine(dir, page)), "href=\"([^\"]*)\""))
 					Assert.Contains(link.Groups[1].Value, written);
 			Assert.Contains("<link>http://localhost/Home_page.html</link>", File.ReadAllText(Path.Combine(dir, "rss.xml")));
+
+			// Replace template puts a template inside the one it replaces: that template is its own now, and
+			// the deployment of a page in it stops with an error; saving the template ends
+			DocInfo outer = S.CreateNewDoc(9001, 9001, "outer", DocumentType.Template), inner = S.CreateNewDoc(9001, 9001, "inner", DocumentType.Template);
+			S.SetTemplate(inner.ID, outer.ID);
+			S.SetTemplate(Page("looped", "Looped").ID, outer.ID);
+			S.ReplaceDefaultTemplate(9001, outer.ID, inner.ID, false);
+			try
+			{
+				DeployStatus status = Deploy(location, FileTypesToDeploy.All);
+				Assert.Equal(DeployResult.Failed, status.Result);
+				Assert.Contains("Recursive templates detected", string.Join(" ", status.Errors));
+				S.SetContent(inner.DefaultDocItemID, Encoding.UTF8.GetBytes("<html><body>{%CONTENT%}</body></html>"), OutputType.Edit);
+			}
+			finally
+			{
+				S.SetTemplate(inner.ID, 0);
+			}
 		}
 
 		[Fact]
@@ -211,7 +229,7 @@ namespace Tests.Deploy
 				foreach (string name in runtime)
 					File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name));
 			}
-			Assert.Contains("fileName=\"dyn.data.html\"", File.ReadAllText(Path.Combine(dir, "dyn.aspx")));
+			Assert.Contains("fileName=\"dyn.data.aspx\"", File.ReadAllText(Path.Combine(dir, "dyn.aspx")));
 			Assert.True(File.Exists(Path.Combine(dir, "bin", "Solbevio.Sockets.dll")));
 			Assert.True(File.Exists(Path.Combine(dir, "bin", "IntraWeb.Dll")));
 

@@ -170,6 +170,8 @@ namespace Tests.Deploy
 		{
 			// the user has a project: it is listed by name from the projects the dialog is given
 			R.Sql("UPDATE PROJECT SET CREATEDBY = (SELECT DEVELOPER_ID FROM DEVELOPER WHERE USERNAME = 'Admin') WHERE PROJECT_ID = 9001");
+			// the comment is kept
+			R.Sql("UPDATE DEVELOPER SET DESCRIPTION = 'Site editor' WHERE USERNAME = 'Admin'");
 			List<string> messages = new List<string>();
 			Dialogs.Answer<UserSettingsForm>(f =>
 			{
@@ -201,7 +203,7 @@ namespace Tests.Deploy
 
 			Assert.Equal(new[] { "The password must have at least 8 characters." }, messages);
 			DeveloperInfo self = S.GetDeveloper(-1);
-			Assert.Equal(new object[] { "Ann Admin", "ann@example.org", "long-enough" }, new object[] { self.Name, self.Email, self.Password });
+			Assert.Equal(new object[] { "Ann Admin", "ann@example.org", "long-enough", "Site editor" }, new object[] { self.Name, self.Email, self.Password, self.Description });
 		}
 
 		[Fact]

@@ -160,16 +160,18 @@ namespace Torrerix.IntraWeb.Studio.WebService
                 dds.List.AddListRow(doc.Template);
             }
             DocInfo current = doc;
+            System.Collections.ArrayList visited = new System.Collections.ArrayList(new int[] { doc.ID });
             while (true)
             {
                 if (current.CSS > 0)
                 {
                     dds.List.AddListRow(current.CSS);
                 }
-                if (current.Template <= 0)
+                if (current.Template <= 0 || visited.Contains(current.Template))
                 {
                     break;
                 }
+                visited.Add(current.Template);
                 current = this.GetDocumentWithDefaultItem(current.Template);
             }
             return dds;

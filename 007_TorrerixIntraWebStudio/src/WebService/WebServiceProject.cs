@@ -96,7 +96,7 @@ namespace Torrerix.IntraWeb.Studio.WebService
 				if (name.IndexOf("_GO_") != -1)
 					return name;
 
-				if (currentDeploy.Deploy.OutputType != DeployOutputType.Static)
+				if (currentDeploy.Deploy.OutputType == DeployOutputType.Static)
 					return name + ".html";
 
 				return name + currentDeploy.Deploy.Extension;

@@ -119,10 +119,12 @@ namespace Torrerix.IntraWeb.Studio.WebService
 			DocInfo theDoc = GetDocument(ADocId);
 			string result = ByteArrayToString(GetDocumentPriorData(GetDocItemForLanguage(theDoc.ID, ALCID, ADocVersion).ID));
 
+			ArrayList visited = new ArrayList(new int[] { ADocId });
 			while (theDoc.Template > 0)
 			{
-				if (theDoc.Template == ADocId)
+				if (visited.Contains(theDoc.Template))
 					throw new Exception("Recursive templates detected");
+				visited.Add(theDoc.Template);
 
 				theDoc = GetDocument(theDoc.Template);
 				string theTemplate = ByteArrayToString(GetDocumentPriorData(GetDocItemForLanguage(theDoc.ID, ALCID, ADocVersion).ID));
